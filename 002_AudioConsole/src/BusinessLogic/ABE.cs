@@ -1,0 +1,10 @@
+namespace AudioConsole.BusinessLogic
+{
+    public enum ABE:uint
+    {
+        Left=0,
+        Top=1,
+        Right=2,
+        Bottom=3
+    }
+}

@@ -1,0 +1,8 @@
+namespace AudioConsole.BusinessLogic.Concepts
+{
+    public enum ACUnit
+    {
+        MilliLiter,
+        DekaPascal
+    }
+}

@@ -1,0 +1,7 @@
+namespace AudioConsole.BusinessLogic.Concepts
+{
+    /// <summary>
+    /// Enumeration of the Interface Types
+    /// </summary>
+    public enum ProgramInterfaces { DEFAULT = 0, XML, TXT, GDT, VAL, IDS, XML2, NOAH, TEST, XML3, WEBAPI }
+}

@@ -1,0 +1,23 @@
+namespace AudioConsole.BusinessLogic.Concepts
+{
+    /// <summary>
+    /// Possible places where the signal can be directed. Only to the first 10 may 
+    /// be assigned interpretation tables and stored in the database.
+    /// For user defined types the ID numbers are assigned in the xml file.
+    /// </summary>
+    public enum SignalOutput { Unknown = 0, NoSignalOutput = 1, 
+        /// <summary>
+        /// Outputs count on from NoSignalOutput = 1: AirConductorLeft is 2 and InsertPhoneBinaural
+        /// is 13.
+        /// </summary>
+        AirConductorLeft, AirConductorRight, AirConductorBinaural,
+        BoneConductorLeft, BoneConductorRight, BoneConductorBinaural,
+        FreeFieldLeft, FreeFieldRight, FreeFieldBinaural,
+        InsertPhoneLeft, InsertPhoneRight, InsertPhoneBinaural,
+        /// <summary>
+        /// TympPrope is pinned at 21, so User2 is 22, User3 is 23 and BoneWeber follows at 24.
+        /// </summary>
+        TympPrope = 21, User2, User3, BoneWeber}
+
+    
+}

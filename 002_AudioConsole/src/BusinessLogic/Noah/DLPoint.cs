@@ -1,0 +1,61 @@
+namespace AudioConsole.BusinessLogic.Noah
+{
+	/// <summary>
+	/// Every field, including ModSize, starts at -32767, which means not set. Any value that has
+	/// not been assigned keeps this marker and should be read as invalid.
+	/// </summary>
+	public class DLPoint
+	{
+		private short _freq1					= -32767;	// Value is Invalid 
+		private short _freq2					= -32767;	// Value is Invalid 
+		private short _intensity1				= -32767;	// Value is Invalid 
+		private short _intensity2				= -32767;	// Value is Invalid 
+		private short _status					= -32767;	// Value is Invalid 
+		private short _modSize				= -32767;	// Value is Invalid 
+
+		public DLPoint()
+		{
+			// empty constructor
+		}
+
+		#region Property Methods
+		
+		public short ModSize
+		{
+			get { return _modSize; }
+			set { _modSize = value; }
+		}
+		
+		public short Freq1 
+		{
+			get { return _freq1; }
+			set { _freq1 = value; }
+		}
+
+		public short Freq2
+		{
+			get { return _freq2; }
+			set { _freq2 = value; }
+		}
+
+		public short Intensity1
+		{
+			get { return _intensity1; }
+			set { _intensity1 = value; }
+		}
+
+		public short Intensity2
+		{
+			get { return _intensity2; }
+			set { _intensity2 = value; }
+		}
+
+		public short Status
+		{
+			get { return _status; }
+			set { _status = value; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,10 @@
+namespace AudioConsole.BusinessLogic
+{
+    public enum autosender
+    {
+        Timer=0,
+        ResponseButton=1,
+        Control=2,
+        NoUsed=3
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace AudioConsole.Presentation.UserControls.ExpandableDataGridView
+{
+    /// <summary>
+    /// Follows the standard sender and event-args handler signature.
+    /// </summary>
+    public delegate void CollapsingEventHandler(object sender, CollapsingEventArgs e);
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace AudioConsole.Presentation.UserControls.ExpandableDataGridView
+{
+    /// <summary>
+    /// Follows the standard sender and event-args handler signature.
+    /// </summary>
+    public delegate void ExpandingEventHandler(object sender, ExpandingEventArgs e);
+
+    
+}
