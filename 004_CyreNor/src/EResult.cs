@@ -1,0 +1,8 @@
+namespace CyreNor
+{
+    public enum EResult
+    {
+        Ok,
+        Error
+    }
+}
