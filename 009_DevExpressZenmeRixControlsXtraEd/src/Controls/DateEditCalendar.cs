@@ -8,7 +8,6 @@ using DevExpress.ZenmeRix.Controls.XtraEditors.Repository;
 using DevExpress.ZenmeRix.Controls.XtraEditors.Drawing;
 using DevExpress.ZenmeRix.Controls.Utils;
 using System.ComponentModel.Design;
-using DevExpress.ZenmeRix.Controls.Data.Localization;
 using DevExpress.ZenmeRix.Controls.XtraEditors.Helpers;
 namespace DevExpress.ZenmeRix.Controls.XtraEditors.Controls {
 	public class DateEditCalendar : DateEditCalendarBase {

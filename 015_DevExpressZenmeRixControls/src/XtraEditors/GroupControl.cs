@@ -7,7 +7,6 @@ namespace DevExpress.ZenmeRix.Controls.XtraEditors {
 	using DevExpress.ZenmeRix.Controls.Utils.Drawing;
 	using DevExpress.ZenmeRix.Controls.XtraEditors.Controls;
 	using DevExpress.ZenmeRix.Controls.Utils;
-    using DevExpress.ZenmeRix.Controls.Utils.Design;
 
 	[
 	Description("Combines controls into a group and allows a caption to be displayed along any group edge.")
