@@ -30,6 +30,9 @@ namespace Quadetor.Common
 		N71 = 50,
 		NB71 = 51,
 		HDA280 = 52,
+		Bone = 60,
+		Insert = 61,
+		Unwearable = 62,
 	}
 
 	/// <summary>

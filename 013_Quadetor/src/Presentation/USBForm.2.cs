@@ -34,6 +34,9 @@ namespace Quadetor.Presentation
             this.checkBoxDebug.Checked = _debug;
             this.D2 = new QuadetorDevice("D2");
         }
+        // Backing delegates of the events below; az is raised for a repeated patient response.
+        private EventHandler az, ba, bb, bc, bd, be, bf, bg, bh, bi, bj;
+
         /// <summary>
         /// The OnPatientResponseDone
         /// </summary>

@@ -21,8 +21,8 @@ namespace Quadetor.Presentation
             // state.
             _Bit_ToneOn = true;
             ToneIndicator.BackColor = Color.LightGreen;
-            if (al != null)
-                al(this, EventArgs.Empty);
+            if (OnToneOn != null)
+                OnToneOn(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -33,10 +33,32 @@ namespace Quadetor.Presentation
             // Cleared before the off event is raised, so subscribers read the tone as off.
             _Bit_ToneOn = false;
             ToneIndicator.BackColor = Color.White;
-            if (am != null)
+            if (OnToneOff != null)
 
-                am(this, EventArgs.Empty);
+                OnToneOff(this, EventArgs.Empty);
          }
+
+        /// <summary>
+        /// Event for masking on
+        /// </summary>
+        public void RaiseMaskingOnEvent()
+        {
+            _Bit_MaskingOn = true;
+            MaskIndicator.BackColor = Color.LightGreen;
+            if (OnMaskingOn != null)
+                OnMaskingOn(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Event for masking off
+        /// </summary>
+        public void RaiseMaskingOffEvent()
+        {
+            _Bit_MaskingOn = false;
+            MaskIndicator.BackColor = Color.White;
+            if (OnMaskingOff != null)
+                OnMaskingOff(this, EventArgs.Empty);
+        }
 
         /// <summary>
         /// Eventyhandler for quadetor device ID change
@@ -558,8 +580,8 @@ namespace Quadetor.Presentation
                     // reaches the ready states.
                     if (UsbDeviceType == "No Device-id")
                     {
-                        if (af != null)
-                            af(this, EventArgs.Empty);
+                        if (OnQuadetorDeviceArrivedNoId != null)
+                            OnQuadetorDeviceArrivedNoId(this, EventArgs.Empty);
                         QuadetorDeviceArrivedNoId = true;
                         listBox1.Items.Insert(0, "##########  Quadetor Device D1 Arrived NO ID ###########");
                         TimerStartUsb.Enabled = false;
@@ -598,8 +620,8 @@ namespace Quadetor.Presentation
 
                         QuadetorDeviceArrivedAndReady = true;
 
-                        if (ae != null)
-                            ae(this, EventArgs.Empty);
+                        if (OnQuadetorDeviceArrivedAndReady != null)
+                            OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
                       }
                         TimerStartUsb.Enabled = false;
                     break;
@@ -655,8 +677,8 @@ namespace Quadetor.Presentation
 
             ReadCalTimeOut.Enabled = false;
             CalByteEventArgs args = new CalByteEventArgs(val, NewReadVal, Errors);
-            if (ag != null)
-                ag(this, args);
+            if (OnQuadetorCalibrationDataRecieved != null)
+                OnQuadetorCalibrationDataRecieved(this, args);
             // Always true. The outcome is carried in the event arguments.
             return true;
         }

@@ -34,9 +34,9 @@ namespace Quadetor.Presentation
             }
             else
             {
-                if (ForwardDataRecievedEvent != null)
+                if (OnDataRecieved != null)
                 {
-                    ForwardDataRecievedEvent(this, args);
+                    OnDataRecieved(this, args);
                 }
                 //----------------GUI Debug-------------
                 if (checkBoxDebug.Checked == true)
@@ -155,15 +155,15 @@ namespace Quadetor.Presentation
                             {
                                 _Bit_ToneOn = true;
                                 ToneIndicator.BackColor = Color.LightGreen;
-                                if (Event_Bit_ToneOn_On != null)
-                                    Event_Bit_ToneOn_On(this, EventArgs.Empty);
+                                if (OnToneOn != null)
+                                    OnToneOn(this, EventArgs.Empty);
                             }
                             else
                             {
                                 _Bit_ToneOn = false;
                                 ToneIndicator.BackColor = Color.White;
-                                if (Event_Bit_ToneOn_Off != null)
-                                    Event_Bit_ToneOn_Off(this, EventArgs.Empty);
+                                if (OnToneOff != null)
+                                    OnToneOff(this, EventArgs.Empty);
                             }
                         }
 
@@ -174,15 +174,15 @@ namespace Quadetor.Presentation
                             {
                                 _Bit_LeftRight = true;
                                 SetInvokeLabel(LR_Indicator, "Right");
-                                if (Event_Bit_LeftRight_On != null)
-                                    Event_Bit_LeftRight_On(this, EventArgs.Empty);
+                                if (OnRightEar != null)
+                                    OnRightEar(this, EventArgs.Empty);
                             }
                             else
                             {
                                 _Bit_LeftRight = false;
                                 SetInvokeLabel(LR_Indicator, "Left");
-                                if (Event_Bit_LeftRight_Off != null)
-                                    Event_Bit_LeftRight_Off(this, EventArgs.Empty);
+                                if (OnLeftEar != null)
+                                    OnLeftEar(this, EventArgs.Empty);
                             }
                         }
                         if ((byte3 & 0x04) != (CheckBuffer[3] & 0x04))//Bit_PulseOn (Bit 2)
@@ -190,15 +190,15 @@ namespace Quadetor.Presentation
                             if ((byte3 & 0x04) == 0x04)
                             {
                                 _Bit_PulseOn = true;
-                                if (Event_Bit_PulseOn_On != null)
-                                    Event_Bit_PulseOn_On(this, EventArgs.Empty);
+                                if (OnPulseOn != null)
+                                    OnPulseOn(this, EventArgs.Empty);
                                 PulseIndicator.BackColor = Color.LightGreen;
                             }
                             else
                             {
                                 _Bit_PulseOn = false;
-                                if (Event_Bit_PulseOn_Off != null)
-                                    Event_Bit_PulseOn_Off(this, EventArgs.Empty);
+                                if (OnPulseOff != null)
+                                    OnPulseOff(this, EventArgs.Empty);
                                 PulseIndicator.BackColor = Color.White;
                             }
                         }
@@ -210,19 +210,19 @@ namespace Quadetor.Presentation
                                 // Repeat event fires first, then On. Listeners therefore see
                                 // Repeat followed by On for a repeated press.
                                 if (_Bit_PatientResponseOn == true)//Det er ok, for at kunne modtage hurtigere klik
-                                    if (Event_Bit_PatientResponseOn_Repeat != null)
-                                        Event_Bit_PatientResponseOn_Repeat(this, EventArgs.Empty);
+                                    if (az != null)
+                                        az(this, EventArgs.Empty);
 
                                 _Bit_PatientResponseOn = true;
-                                if (Event_Bit_PatientResponseOn_On != null)
-                                    Event_Bit_PatientResponseOn_On(this, EventArgs.Empty);
+                                if (OnPatientResponseOn != null)
+                                    OnPatientResponseOn(this, EventArgs.Empty);
                                 PatientResponseIndicator.BackColor = Color.LightGreen;
                             }
                             else
                             {
                                 _Bit_PatientResponseOn = false;
-                                if (Event_Bit_PatientResponseOn_Off != null)
-                                    Event_Bit_PatientResponseOn_Off(this, EventArgs.Empty);
+                                if (OnPatientResponseOff != null)
+                                    OnPatientResponseOff(this, EventArgs.Empty);
                                 PatientResponseIndicator.BackColor = Color.White;
                             }
                         }
@@ -242,15 +242,15 @@ namespace Quadetor.Presentation
                             if ((byte3 & 0x20) == 0x20)
                             {
                                 _Bit_BoneOn = true;
-                                if (Event_Bit_BoneOn_On != null)
-                                    Event_Bit_BoneOn_On(this, EventArgs.Empty);
+                                if (OnBoneOn != null)
+                                    OnBoneOn(this, EventArgs.Empty);
                                 BoneIndicator.BackColor = Color.LightGreen;
                             }
                             else
                             {
                                 _Bit_BoneOn = false;
-                                if (Event_Bit_BoneOn_Off != null)
-                                    Event_Bit_BoneOn_Off(this, EventArgs.Empty);
+                                if (OnBoneOff != null)
+                                    OnBoneOff(this, EventArgs.Empty);
                                 BoneIndicator.BackColor = Color.White;
                             }
                         }
@@ -265,15 +265,15 @@ namespace Quadetor.Presentation
                             {
                                 _Bit_MaskingOn = true;
                                 MaskIndicator.BackColor = Color.LightGreen;
-                                if (Event_Bit_MaskingOn_On != null)
-                                    Event_Bit_MaskingOn_On(this, EventArgs.Empty);
+                                if (OnMaskingOn != null)
+                                    OnMaskingOn(this, EventArgs.Empty);
                             }
                             else
                             {
                                 _Bit_MaskingOn = false;
                                 MaskIndicator.BackColor = Color.White;
-                                if (Event_Bit_MaskingOn_Off != null)
-                                    Event_Bit_MaskingOn_Off(this, EventArgs.Empty);
+                                if (OnMaskingOff != null)
+                                    OnMaskingOff(this, EventArgs.Empty);
                             }
                         }
 
@@ -435,15 +435,15 @@ namespace Quadetor.Presentation
                             {
                                 _Bit_ToneOn = true;
                                 ToneIndicator.BackColor = Color.LightGreen;
-                                if (Event_Bit_ToneOn_On != null)
-                                    Event_Bit_ToneOn_On(this, EventArgs.Empty);
+                                if (OnToneOn != null)
+                                    OnToneOn(this, EventArgs.Empty);
                             }
                             else
                             {
                                 _Bit_ToneOn = false;
                                 ToneIndicator.BackColor = Color.White;
-                                if (Event_Bit_ToneOn_Off != null)
-                                    Event_Bit_ToneOn_Off(this, EventArgs.Empty);
+                                if (OnToneOff != null)
+                                    OnToneOff(this, EventArgs.Empty);
                             }
                         }
                         if ((byte1 & 0x02) != (CheckBuffer[3] & 0x02))//Bit_LeftRight
@@ -452,15 +452,15 @@ namespace Quadetor.Presentation
                             {
                                 _Bit_LeftRight = true;
                                 SetInvokeLabel(LR_Indicator, "Right");
-                                if (Event_Bit_LeftRight_On != null)
-                                    Event_Bit_LeftRight_On(this, EventArgs.Empty);
+                                if (OnRightEar != null)
+                                    OnRightEar(this, EventArgs.Empty);
                             }
                             else
                             {
                                 _Bit_LeftRight = false;
                                 SetInvokeLabel(LR_Indicator, "Left");
-                                if (Event_Bit_LeftRight_Off != null)
-                                    Event_Bit_LeftRight_Off(this, EventArgs.Empty);
+                                if (OnLeftEar != null)
+                                    OnLeftEar(this, EventArgs.Empty);
                             }
                         }
                         if ((byte1 & 0x04) != (CheckBuffer[3] & 0x04))//Bit_PulseOn (Bit 2)
@@ -468,15 +468,15 @@ namespace Quadetor.Presentation
                             if ((byte1 & 0x04) == 0x04)
                             {
                                 _Bit_PulseOn = true;
-                                if (Event_Bit_PulseOn_On != null)
-                                    Event_Bit_PulseOn_On(this, EventArgs.Empty);
+                                if (OnPulseOn != null)
+                                    OnPulseOn(this, EventArgs.Empty);
                                 PulseIndicator.BackColor = Color.LightGreen;
                             }
                             else
                             {
                                 _Bit_PulseOn = false;
-                                if (Event_Bit_PulseOn_Off != null)
-                                    Event_Bit_PulseOn_Off(this, EventArgs.Empty);
+                                if (OnPulseOff != null)
+                                    OnPulseOff(this, EventArgs.Empty);
                                 PulseIndicator.BackColor = Color.White;
                             }
                         }
@@ -487,19 +487,19 @@ namespace Quadetor.Presentation
                                 // Same order as in protocol 0: Repeat fires before On when the
                                 // flag is already set.
                                 if (_Bit_PatientResponseOn == true)//Det er ok, for at kunne modtage hurtigere klik
-                                    if (Event_Bit_PatientResponseOn_Repeat != null)
-                                        Event_Bit_PatientResponseOn_Repeat(this, EventArgs.Empty);
+                                    if (az != null)
+                                        az(this, EventArgs.Empty);
 
                                 _Bit_PatientResponseOn = true;
-                                if (Event_Bit_PatientResponseOn_On != null)
-                                    Event_Bit_PatientResponseOn_On(this, EventArgs.Empty);
+                                if (OnPatientResponseOn != null)
+                                    OnPatientResponseOn(this, EventArgs.Empty);
                                 PatientResponseIndicator.BackColor = Color.LightGreen;
                             }
                             else
                             {
                                 _Bit_PatientResponseOn = false;
-                                if (Event_Bit_PatientResponseOn_Off != null)
-                                    Event_Bit_PatientResponseOn_Off(this, EventArgs.Empty);
+                                if (OnPatientResponseOff != null)
+                                    OnPatientResponseOff(this, EventArgs.Empty);
                                 PatientResponseIndicator.BackColor = Color.White;
                             }
                         }
@@ -519,15 +519,15 @@ namespace Quadetor.Presentation
                             if ((byte1 & 0x20) == 0x20)
                             {
                                 _Bit_BoneOn = true;
-                                if (Event_Bit_BoneOn_On != null)
-                                    Event_Bit_BoneOn_On(this, EventArgs.Empty);
+                                if (OnBoneOn != null)
+                                    OnBoneOn(this, EventArgs.Empty);
                                 BoneIndicator.BackColor = Color.LightGreen;
                             }
                             else
                             {
                                 _Bit_BoneOn = false;
-                                if (Event_Bit_BoneOn_Off != null)
-                                    Event_Bit_BoneOn_Off(this, EventArgs.Empty);
+                                if (OnBoneOff != null)
+                                    OnBoneOff(this, EventArgs.Empty);
                                 BoneIndicator.BackColor = Color.White;
                             }
                         }
@@ -538,15 +538,15 @@ namespace Quadetor.Presentation
                             {
                                 _Bit_MaskingOn = true;
                                 MaskIndicator.BackColor = Color.LightGreen;
-                                if (Event_Bit_MaskingOn_On != null)
-                                    Event_Bit_MaskingOn_On(this, EventArgs.Empty);
+                                if (OnMaskingOn != null)
+                                    OnMaskingOn(this, EventArgs.Empty);
                             }
                             else
                             {
                                 _Bit_MaskingOn = false;
                                 MaskIndicator.BackColor = Color.White;
-                                if (Event_Bit_MaskingOn_Off != null)
-                                    Event_Bit_MaskingOn_Off(this, EventArgs.Empty);
+                                if (OnMaskingOff != null)
+                                    OnMaskingOff(this, EventArgs.Empty);
                             }
                         }
 
@@ -578,14 +578,14 @@ namespace Quadetor.Presentation
                         // reads.
                         if ((byte1 & 0x01) == 1)
                         {
-                            if (Event_Card_Playing_On != null)
-                                Event_Card_Playing_On(this, EventArgs.Empty);
+                            if (bd != null)
+                                bd(this, EventArgs.Empty);
                             WavPlaying_busy = true;
                         }
                         else
                         {
-                            if (Event_Card_Playing_Off != null)
-                                Event_Card_Playing_Off(this, EventArgs.Empty);
+                            if (be != null)
+                                be(this, EventArgs.Empty);
                             WavPlaying_busy = false;
                         }
                     }
@@ -599,8 +599,8 @@ namespace Quadetor.Presentation
                     {
                         if ((byte1 & 0x01) == 1)
                         {
-                            if (Event_SpeechCard_Error != null)
-                                Event_SpeechCard_Error(this, EventArgs.Empty);
+                            if (bf != null)
+                                bf(this, EventArgs.Empty);
                         }
                         // Zero is a read failure. During the ID search it goes back into startup;
                         // otherwise it is raised as an error.
@@ -614,8 +614,8 @@ namespace Quadetor.Presentation
                                 }
                                 else
                                 {
-                                    if (Event_SpeechCard_Error != null)
-                                        Event_SpeechCard_Error(this, EventArgs.Empty);
+                                    if (bf != null)
+                                        bf(this, EventArgs.Empty);
                                 }
                             }
                         }
@@ -628,8 +628,8 @@ namespace Quadetor.Presentation
                             {
                                 _state = 2;
                                 StartUp_State();
-                                if (EventSpeechCardIDResived != null)
-                                    EventSpeechCardIDResived(this, EventArgs.Empty);
+                                if (bh != null)
+                                    bh(this, EventArgs.Empty);
                             }
                         }
                         //--------version.txt------------
@@ -656,8 +656,8 @@ namespace Quadetor.Presentation
                     {
                         if ((byte3 & 0x01) == 1)
                         {
-                            if (EventReadCalibrationFile != null)
-                                EventReadCalibrationFile(this, EventArgs.Empty);
+                            if (bj != null)
+                                bj(this, EventArgs.Empty);
                         }
                         else
                         {
@@ -670,8 +670,8 @@ namespace Quadetor.Presentation
 
                             label2.Text = "Level of Calibration file [79]: " + _CalibrationFileLevel.ToString();
 
-                            if (EventReadCalibrationFileOK != null)
-                                EventReadCalibrationFileOK(this, EventArgs.Empty);
+                            if (bi != null)
+                                bi(this, EventArgs.Empty);
 
                         }
                     }
@@ -725,8 +725,8 @@ namespace Quadetor.Presentation
                         // Raised only when both bytes are nonzero.
                         if (byte1 != 0 && byte2 != 0)
                         {
-                            if (EventAcImpedanceResived != null)
-                                EventAcImpedanceResived(this, byte1, byte2);
+                            if (OnFirmwareError != null)
+                                OnFirmwareError(this, byte1, byte2);
                         }
 
                     }
@@ -826,8 +826,8 @@ namespace Quadetor.Presentation
             SpeechEnabled = false;
             QuadetorDeviceArrivedAndReady = false;
             QuadetorDeviceArrivedNoId = false;
-            if (QuadetorDeviceDisconnected != null)
-                QuadetorDeviceDisconnected(this, EventArgs.Empty);
+            if (OnQuadetorDeviceRemoved != null)
+                OnQuadetorDeviceRemoved(this, EventArgs.Empty);
 
         }
 

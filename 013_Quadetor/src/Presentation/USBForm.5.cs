@@ -654,12 +654,12 @@ namespace Quadetor.Presentation{
     private void SambaDevice_OnSpecifiedDeviceArrived(object sender, EventArgs e)
     {
         // Each handler is raised only when it has subscribers. This avoids a null delegate call.
-        if (ai != null) ai.Invoke(this, EventArgs.Empty);
+        if (OnSambaDeviceArrived != null) OnSambaDeviceArrived.Invoke(this, EventArgs.Empty);
     }
 
     private void SambaDevice_OnSpecifiedDeviceRemoved(object sender, EventArgs e)
     {
-        if (aj != null) aj.Invoke(this, EventArgs.Empty);
+        if (OnSambaDeviceRemoved != null) OnSambaDeviceRemoved.Invoke(this, EventArgs.Empty);
     }
 
     protected override void Dispose(bool disposing)
