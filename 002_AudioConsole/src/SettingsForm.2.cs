@@ -10,7 +10,6 @@ using AudioConsole.Presentation.UserControls.Modules;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.Resources;
 using Application = System.Windows.Forms.Application;
 using Label = System.Windows.Forms.Label;
 

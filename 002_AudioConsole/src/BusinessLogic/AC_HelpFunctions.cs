@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using AT_Helper;
 using System.IO;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows;
-using AudioConsole.Common;
 using AudioConsole.BusinessLogic.Concepts;
 using Quadetor.Common;
 using System.Drawing.Imaging;

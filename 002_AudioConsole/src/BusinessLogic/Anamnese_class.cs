@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using Quadetor.Common;
-using AT_Helper;
-using Atray;
-using AudioConsole.Common;
 using AudioConsole.BusinessLogic.Concepts;
 using Quadetor.Presentation;
 

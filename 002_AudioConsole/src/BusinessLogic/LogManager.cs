@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using AudioConsole.BusinessLogic.Noah;
+using MeasCond = AudioConsole.BusinessLogic.Concepts.MeasCond;
 
 namespace AudioConsole.BusinessLogic
 {

@@ -6,9 +6,6 @@ using System.Data.SQLite;
 using Xceed.Wpf.Toolkit;
 
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.PartnerProtocols;
-using ATCommon;
-using ATGuiCommon;
 using FastReport;
 
 namespace AudioConsole.BusinessLogic

@@ -3,7 +3,6 @@ using NAudio.Wave;
 using Quadetor;
 using FastReport;
 using FastReport.Data;
-using ATCalibration;
 
 using AudioConsole.BusinessLogic.Concepts;
 

@@ -4,7 +4,6 @@ using NAudio.CoreAudioApi;
 using System.Data;
 using System.Timers;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Hardware;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Presentation.UserControls;
 using System.Windows.Forms;

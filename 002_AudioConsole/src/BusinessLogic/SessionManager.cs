@@ -6,7 +6,6 @@ using System.Drawing;
 using AudioConsole.Interfaces;
 using AudioConsole.Persistence.Gateways;
 using Quadetor.Common;
-using AudioConsole.BusinessLogic.Exceptions;
 using System.Data;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using ModuleAPI;
 using System.Collections.Generic;
-using AudioConsole.ViewModel.AudioLab.SymbolSetEditor;
 using AudioConsole.BusinessLogic.Concepts;
 
 namespace AudioConsole.BusinessLogic{

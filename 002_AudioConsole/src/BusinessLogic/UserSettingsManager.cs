@@ -1,7 +1,5 @@
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
-using AudioConsole.BusinessLogic.DB;
-using AudioConsole.ModuleAPI;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Properties;
 using Quadetor.Common;
@@ -12,7 +10,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using UserControls;
 
 namespace AudioConsole.BusinessLogic
 {

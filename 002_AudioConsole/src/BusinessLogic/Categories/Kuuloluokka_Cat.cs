@@ -4,7 +4,6 @@ using AudioConsole.BusinessLogic.Concepts;
 using System.Drawing;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Categories;
-using ATlib64;
 
 namespace AudioConsole.BusinessLogic.Categories
 {

@@ -1,4 +1,3 @@
-using AudioConsole.BusinessLogic.Response;
 using System;
 using AudioConsole.BusinessLogic.Concepts;
 

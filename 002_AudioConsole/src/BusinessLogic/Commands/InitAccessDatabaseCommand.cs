@@ -1,6 +1,5 @@
 using System;
 using AudioConsole.Interfaces;
-using ATlib64;
 using System.IO;
 using System.Data.OleDb;
 

@@ -3,7 +3,6 @@ using AudioConsole.BusinessLogic.Concepts;
 using System.Windows.Forms;
 using System.IO;
 using AudioConsole.Interfaces;
-using ATlib64;
 
 namespace AudioConsole.BusinessLogic.Commands
 {

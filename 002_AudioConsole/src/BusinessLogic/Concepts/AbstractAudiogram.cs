@@ -1,4 +1,3 @@
-using Quadetor.LRM.Sensation;
 using System.Xml;
 using System.Security.Cryptography;
 using System.Linq;

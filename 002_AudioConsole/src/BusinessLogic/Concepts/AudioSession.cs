@@ -5,10 +5,7 @@ using System.Windows;
 using System.Xml;
 
 using Quadetor.Common;
-using Quadetor.DataHandlers;
-using Quadetor.Settings;
 using AudioConsole.BusinessLogic;
-using AudioConsole.BusinessLogic.Concepts.Categories;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
 
 namespace AudioConsole.BusinessLogic.Concepts

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows;
 using Quadetor.Common;
-using Quadetor.DataHandlers;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
 
 namespace AudioConsole.BusinessLogic.Concepts

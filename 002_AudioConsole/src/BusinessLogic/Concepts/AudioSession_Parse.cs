@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using Quadetor.Common;
-using Quadetor.DataHandlers;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
 
 namespace AudioConsole.BusinessLogic.Concepts

@@ -1,5 +1,4 @@
 using System;
-using ModuleAPI;
 using AudioConsole.BusinessLogic.Concepts;
 using System.Data.SQLite;
 

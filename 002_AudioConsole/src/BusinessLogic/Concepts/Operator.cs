@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using AudioConsole.Interfaces;
-using AudioConsole.BLL;
 
 namespace AudioConsole.BusinessLogic.Concepts
 {

@@ -1,5 +1,4 @@
 using System;
-using AudioConsole.DatabaseAccess.DataModels;
 using Quadetor.Common;
 
 namespace AudioConsole.BusinessLogic.Concepts

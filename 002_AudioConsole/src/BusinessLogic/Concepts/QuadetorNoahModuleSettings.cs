@@ -1,4 +1,3 @@
-using AudioConsole.BusinessLogic.Concepts.PresetCalib;
 
 namespace AudioConsole.BusinessLogic.Concepts
 {

@@ -1,5 +1,4 @@
 using System;
-using ModuleAPI.Audiogram;
 
 namespace AudioConsole.BusinessLogic.Concepts
 {

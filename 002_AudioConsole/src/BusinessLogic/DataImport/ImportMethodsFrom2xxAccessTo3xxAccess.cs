@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Quadetor.Common;
 using System.Collections;
 using System.Windows.Forms;
-using AudioConsole.Language;
 using System.Text;
 using System.Data.OleDb;
 using AudioConsole.BusinessLogic.Concepts;

@@ -1,4 +1,5 @@
 using System;
+using AudioConsole.BusinessLogic.Concepts;
 
 namespace AudioConsole.BusinessLogic.Noah
 {

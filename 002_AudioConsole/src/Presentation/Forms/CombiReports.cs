@@ -12,8 +12,6 @@ using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Presentation.UserControls.ExpandableDataGridView;
-using AudioConsole.Presentation.UserControls.Reports.CE;
-using AudioConsole.Presentation.UserControls.Reports.PA;
 using Quadetor.Common;
 
 namespace AudioConsole.Presentation.Forms

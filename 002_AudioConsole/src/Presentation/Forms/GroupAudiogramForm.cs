@@ -8,7 +8,6 @@ using AudioConsole.BusinessLogic;
 using AudioConsole.Presentation.UserControls;
 using Quadetor.Common;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Common;
 using System.ComponentModel;
 using AudioConsole.Interfaces;
 

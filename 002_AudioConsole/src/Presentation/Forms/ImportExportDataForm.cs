@@ -11,7 +11,6 @@ using AudioConsole.BusinessLogic;
 using System.Collections.Generic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.DataImport;
-using AudioConsole.BusinessLogic.UpdateManager;
 using AudioConsole.Persistence.Gateways.DB;
 using AudioConsole.Persistence.Gateways.Interface;
 using AudioConsole.Interfaces;

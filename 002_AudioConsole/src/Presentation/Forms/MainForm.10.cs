@@ -7,9 +7,6 @@ using AudioConsole.Interfaces;
 using AudioConsole.Presentation.UserControls;
 using Himsa.Noah.Modules;
 using System.Collections.Generic;
-using AudioConsole.Management;
-using AudioConsole.Exceptions;
-using AudioConsole.Persistence.Gateways.Exceptions;
 using AudioConsole.Persistence.Gateways.Interface;
 using NAudio.CoreAudioApi;
 using System.Drawing;
@@ -17,7 +14,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 using System.Security;
-using AudioConsole.BusinessLogic.Concepts.PrintOut;
 using System.Runtime.ExceptionServices;
 
 namespace AudioConsole.Presentation.Forms

@@ -13,12 +13,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-using AudioConsole.BusinessLogic.ClinicalEvaluationModules;
 using AudioConsole.BusinessLogic.Commands;
-using AudioConsole.BusinessLogic.DeviceSupportModules;
-using AudioConsole.BusinessLogic.ExportModules;
 using AudioConsole.Interfaces;
-using AudioConsole.Persistence.Gateways.PatientDatabase;
 
 namespace AudioConsole.Presentation.Forms
 {

@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Commands;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.Exceptions;
-using AudioConsole.BusinessLogic.Specialisations;
 using AudioConsole.Interfaces;
 using AudioConsole.Persistence.Gateways.Interface;
 using AudioConsole.Presentation.UserControls;
-using GDT;
 using Quadetor.Common;
 
 using System.IO.Ports;
@@ -23,8 +20,6 @@ using DataMatrix.net;
 
 using Quadetor;
 using Himsa.Noah.Modules;
-using AudioConsole.Persistence.DTO;
-using AudioConsole.Persistence.Helpers;
 using System.Xml.Serialization;
 
 #endregion

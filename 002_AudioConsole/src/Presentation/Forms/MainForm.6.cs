@@ -2,21 +2,15 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Ini;
 using ATlib;
 
 using AudioConsole.Presentation.UserControls;
-using AudioConsole.Presentation.Dialogue;
 using AudioConsole.BusinessLogic;
-using AudioConsole.BusinessLogic.File;
-using AudioConsole.BusinessLogic.Logging;
-using AudioConsole.BusinessLogic.Utilities;
 using AudioConsole.Interfaces;
 using AudioConsole.Properties;
 
 using System.Drawing.Printing;
 #region for AT64 printer
-using Noah;
 #endregion
 using Himsa.Noah.Modules;
 

@@ -2,22 +2,12 @@ using System;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.ControlPanels;
-using AudioConsole.BusinessLogic.Instruments;
-using AudioConsole.BusinessLogic.PreviousValues;
-using AudioConsole.DataAccess;
 using AudioConsole.Interfaces;
-using AudioConsole.IO.XML;
 using DataMatrix.net;
 using Himsa.Noah.Modules;
 using System.Linq;
 using AudioConsole.Presentation.UserControls.ExpandableDataGridView;
-using AudioConsole.BusinessLogic.ControlPanels.OperationControlPanels;
-using AudioConsole.DataAccess.Database;
-using AudioConsole.BusinessLogic.SoundDevice;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
-using AudioConsole.BusinessLogic.RiskScreener;
-using AudioConsole.IO.RiskScreener;
 
 namespace AudioConsole.Presentation.Forms
 {

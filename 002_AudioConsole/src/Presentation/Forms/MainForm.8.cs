@@ -1,7 +1,5 @@
 using Himsa.Noah.Modules;
-using Quadetor.Attributes;
 using Quadetor.Common;
-using Quadetor.Logging;
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -11,19 +9,13 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-using AudioConsole.Common;
 using AudioConsole.Presentation.UserControls;
 using AudioConsole.Properties;
 using AudioConsole.BusinessLogic;
 using AudioConsole.Interfaces;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.DataLayer.Database;
-using Quadetor.DeviceManagement;
-using AudioConsole.DataLayer.Concepts;
 using System.Windows.Controls;
-using Quadetor.Instruments.Audiometer;
-using AudioConsole.DataLayer.AH;
 using Quadetor;
 using ATlib;
 

@@ -16,7 +16,6 @@ using Himsa.Noah.Modules.Client;
 
 using ATlib;
 
-using AudioConsole.ApplicationWrapper.BasicFrame;
 using AudioConsole;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Presentation.UserControls;
@@ -26,23 +25,15 @@ using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Persistence.Gateways;
 using AudioConsole.Interfaces;
 
-using Additional;
 
 using global::BusinessLogic.StreamingEngines;
 using global::BusinessLogic.AudioStreaming;
-using Quadetor.Reports;
 using Quadetor.Common;
 using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
-using TasksEngineWAN;
-using Quadetor.Synchronous;
 using Quadetor;
-using Quadetor.Tasks;
 using System.Collections.Generic;
-using Additional.Extensions;
-using Quadetor.UserEntry;
 using System.Data.SQLite;
 using Xceed.Wpf.Toolkit.Primitives;
-using Quadetor.CustomMessageBox;
 using System.Windows.Forms.VisualStyles;
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;

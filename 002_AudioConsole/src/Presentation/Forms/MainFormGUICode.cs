@@ -3,21 +3,14 @@ using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Persistence.Gateways.Interface;
-using AudioConsole.Presentation.Wizard.UserControls.InstrumentCalibration;
-using AudioConsole.Presentation.Printer;
-using AudioConsole.Presentation.Printer.Concepts;
 using Quadetor;
 using Quadetor.Common;
-using Quadetor.Concepts;
-using Quadetor.Devices.D2;
 using System.Net;
 using System.IO;
 using ATlib;
 using Himsa.Noah.Modules;
 using AudioConsole.Interfaces;
-using AudioConsole.Persistence.Gateways.Log;
 using System.Drawing;
-using AudioConsole.Presentation.Forms.UserPassword;
 using AudioConsole.Presentation.UserControls;
 
 namespace AudioConsole.Presentation.Forms

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using AudioConsole.BusinessLogic;
-using AudioConsole.Extensions;
 using AudioConsole.Interfaces;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;

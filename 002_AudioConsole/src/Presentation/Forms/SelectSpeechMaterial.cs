@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
-using AudioConsole.DataModel.DBDatasetTableAdapters;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation.UserControls;
 

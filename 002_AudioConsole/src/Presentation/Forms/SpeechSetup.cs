@@ -8,10 +8,8 @@ using System.Threading;
 using AudioConsole.Presentation.UserControls;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using Quadetor.Utilities.Common;
 using Quadetor.Common;
 using Quadetor.Presentation;
-using Quadetor.Common.Concepts;
 using AudioConsole.Interfaces;
 
 namespace AudioConsole.Presentation.Forms

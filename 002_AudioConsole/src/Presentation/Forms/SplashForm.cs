@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using System.Runtime.InteropServices;
 using System.Drawing.Drawing2D;
 using System.Threading;
-using ATlib.SerialCheck;
 using System.ComponentModel;
 using System.Drawing.Imaging;
 using ATlib.EncryptionManager;

@@ -12,9 +12,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using AudioConsole;
-using AudioConsole.Common.ExceptionsHandler;
 using AudioConsole.BusinessLogic;
-using AudioConsole.DataAccess;
 using AudioConsole.BusinessLogic.Concepts;
 #endregion
 

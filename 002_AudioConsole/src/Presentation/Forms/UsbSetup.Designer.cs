@@ -3,7 +3,6 @@ using System.Drawing;
 
 using System.Windows.Forms;
 using AudioConsole.Presentation.UserControls;
-using AudioConsole.Audiometer;
 using AudioConsole;
 
 namespace AudioConsole.Presentation.Forms

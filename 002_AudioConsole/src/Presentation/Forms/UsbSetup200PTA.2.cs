@@ -3,10 +3,8 @@ using Quadetor.Presentation;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Quadetor.BusinessLogic;
 using AudioConsole.BusinessLogic;
 using AudioConsole.Presentation.UserControls;
-using AudioConsole.Presentation.MainWindow;
 
 namespace AudioConsole.Presentation.Forms
 {

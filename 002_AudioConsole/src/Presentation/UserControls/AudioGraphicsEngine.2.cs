@@ -9,14 +9,11 @@ using System.Threading;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
-using AudioConsole.Objects;
 using Quadetor.Common;
 
-using AudioConsole.BusinessLogic.ToneCalibration;
 using System.Windows.Automation.Peers;
 using System.Runtime.Remoting;
 using System.Windows.Markup;
-using AT64_com;
 using DataMatrix;
 
 namespace AudioConsole.Presentation.UserControls

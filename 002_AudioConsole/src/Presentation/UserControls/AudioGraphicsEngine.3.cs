@@ -7,15 +7,9 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using AudioConsole.Presentation.PopupWindow;
-using AudioConsole.DAL;
 using Quadetor.Common;
-using Quadetor.Comm;
-using Quadetor.Language;
-using AudioConsole.Resources.Localization;
 using System.Windows;
 using Binding = AudioConsole.BusinessLogic.Concepts.Binding;
-using Quadetor.Configuration;
 namespace AudioConsole.Presentation.UserControls
 {
     public partial class AudioGraphicsEngine : UserControl, IMultiLanguage

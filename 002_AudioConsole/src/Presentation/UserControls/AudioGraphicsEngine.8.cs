@@ -8,10 +8,7 @@ using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation;
-using Quadetor.Interfaces;
 using Quadetor.Common;
-using Quadetor.PureToneAudiometry.Concepts;
-using AudioGraphicsEngine;
 
 namespace AudioConsole.Presentation.UserControls
 {

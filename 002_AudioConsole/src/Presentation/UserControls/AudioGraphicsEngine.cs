@@ -7,13 +7,11 @@ using NAudio;
 using NAudio.Wave;
 
 using Quadetor;
-using Quadetor.Devices;
 
 
 using AudioConsole;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.DataAccess.Concepts;
 using AudioConsole.Interfaces;
 
 namespace AudioConsole.Presentation.UserControls

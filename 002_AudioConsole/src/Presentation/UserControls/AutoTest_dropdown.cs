@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
-using AudioConsole.Forms;
 using AudioConsole.Interfaces;
 using Quadetor.Common;
 

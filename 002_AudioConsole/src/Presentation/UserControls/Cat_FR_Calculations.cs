@@ -5,7 +5,6 @@ using AudioConsole.Interfaces;
 using AudioConsole.BusinessLogic;
 using System.Windows.Forms.Integration;
 using AudioConsole.Presentation.UserControls.WPF;
-using Quadetor.ErrorLogger;
 
 
 namespace AudioConsole.Presentation.UserControls

@@ -8,11 +8,7 @@ using AudioConsole.Presentation.Forms;
 using AudioConsole.Properties;
 using BusinessLogic.AudioStreaming;
 using Quadetor.Common;
-using Quadetor.DeviceImplementation;
-using static Quadetor.Common.UnitConversions;
-using static Quadetor.Common.Constants;
 using AudioConsole.Presentation;
-using AT64_com;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using NAudio.Wave.SampleProviders;
 using NAudio.Wave;
 using Quadetor.Common;
-using AudioConsole.Presentation.Controls;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.ComponentModel;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.Concepts.Templates;
-using AudioConsole.BusinessLogic.Concepts.Templates.ToneTemplate;
 using AudioConsole.Presentation.Forms;
 using Quadetor.Common;
-using AudioConsole.Data;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -1,19 +1,12 @@
 using Quadetor;
-using AT.MIDI;
 using System;
 using System.Windows;
 using System.Windows.Forms;
-using AT;
 using System.Drawing;
-using AudioConsole.Core.Services.Patient;
 using FastReport;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using static AudioConsole.Presentation.UserControls.TONscreen;
 using AudioConsole;
-using ButtonTest;
-using ButtonTest.Legacy;
-using ButtonTest.Control._64Dot3;
 
 
 namespace AudioConsole.Presentation.UserControls

@@ -1,7 +1,6 @@
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.Presentation.UserControls.Common.AudiogramDisplay;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using BusinessLogic.AudioStreaming;
-using BusinessLogic.AudioStreaming.BufferManagement;
-using BusinessLogic.AudioStreaming.Resampling;
-using BusinessLogic.AudioStreaming.Resampling.Instances;
 
 using NAudio.Wave;
 
@@ -15,14 +12,11 @@ using Quadetor.Presentation;
 
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Persistence.Files.Export;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Interfaces;
 using AudioConsole.Persistence.Gateways.Interface;
 using System.Diagnostics;
 using AudioConsole.Properties;
-using AudioConsole.BusinessLogic.Datastructures;
-using AudioConsole.modulAPI;
 using ATlib.EncryptionManager;
 using System.ComponentModel;
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.Concepts.Constants;
-using AudioConsole.BusinessLogic.Concepts.Enums;
 
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Interfaces;

@@ -1,9 +1,6 @@
 namespace AudioConsole.Presentation.UserControls
 {
     using BusinessLogic;
-    using BusinessLogic.Concepts;
-    using Forms;
-    using Interfaces;
     using Quadetor.Common;
     using Quadetor.Common.USB200_class;
     using System;

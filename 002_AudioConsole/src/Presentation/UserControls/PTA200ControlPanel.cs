@@ -8,7 +8,6 @@ using AudioConsole.BusinessLogic;
 using Quadetor.Common;
 using AudioConsole.Presentation;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.BusinessLogic.Enums;
 using Quadetor.Presentation;
 
 namespace AudioConsole.Presentation.UserControls

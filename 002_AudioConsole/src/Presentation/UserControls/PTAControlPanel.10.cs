@@ -8,7 +8,6 @@ using AudioConsole.Presentation.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
-using AudioConsole.Presentation.Winforms;
 using System.Windows.Media;
 using Button = System.Windows.Forms.Button;
 

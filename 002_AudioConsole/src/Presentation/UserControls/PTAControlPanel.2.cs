@@ -4,18 +4,10 @@ using System.Windows.Forms;
 
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Presentation.UserControls.Audiogram;
-using Gma.UserActivityMonitor;
-using AudioConsole.Infrastructure.MemoryRepository;
 using Quadetor.Common;
 using AudioConsole.Interfaces;
-using AudioConsole.BusinessLogic.Communication;
 using System.Drawing.Drawing2D;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.Presentation.UserControls.SISI;
-using AudioConsole.Presentation.UserControls.Help;
-using static AudioConsole.Presentation.Forms.MainForm;
-using CartAPILink;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -1,13 +1,10 @@
-using AT64_com.Packets;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Persistence.Gateways.Interface;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Properties;
 using ICSharpCode.SharpZipLib.Zip;
-using Quadetor.BusinessLogic;
 using Quadetor.Common;
-using Quadetor.Properties;
 using System;
 using System.Data.Sql;
 using System.Drawing.Drawing2D;

@@ -6,7 +6,6 @@ using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Properties;
-using BatchControl.Platform;
 using FastReport;
 using FastReport.Data;
 using FastReport.Preview;

@@ -4,14 +4,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Net.Sockets;
 using Quadetor;
-using Quadetor.Properties;
 using Quadetor.Common;
 using Quadetor.Presentation;
-using Quadetor.BusinessLogic;
 using AudioConsole.Interfaces;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Presentation.Dialogs;
 using System.Linq;
 
 using System.Data;

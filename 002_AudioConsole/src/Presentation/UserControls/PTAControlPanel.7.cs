@@ -9,10 +9,7 @@ using AudioConsole.Interfaces;
 
 using Quadetor.Common;
 using System.Threading;
-using ModuleAPI;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.Utils;
-using AT64_com;
 using AudioConsole.Presentation.UserControls;
 
 namespace AudioConsole.Presentation.UserControls

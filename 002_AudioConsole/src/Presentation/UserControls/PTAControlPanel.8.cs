@@ -10,21 +10,11 @@ using AudioConsole.Presentation.Forms;
 using Quadetor.Common;
 using NAudio.Utils;
 using NAudio.Wave;
-using static AudioConsole.BusinessLogic.SoundManager;
 using NAudio;
-using AudioConsole.BusinessLogic.Enumerations;
 using System.Drawing.Drawing2D;
 using AudioConsole.Properties;
-using AudioConsole.Presentation.Dialog;
-using AudioConsole.BusinessLogic.ExternalInterfaces.Outputs;
-using static AudioConsole.BusinessLogic.InstrumentManager;
-using static AudioConsole.Presentation.UserControls.OperationControlContainer;
-using static AudioConsole.Presentation.UserControls.PTAControlPanel;
-using AudioConsole.BusinessLogic.Enumerations.Tones;
 using NAudio.Wave.SampleProviders;
-using static AudioConsole.Presentation.UserControls.PTAControlPanel.CommandCarretChangeEvent;
 
-using AudioConsole.BusinessLogic.ExternalInterfaces.Inputs;
 
 
 namespace AudioConsole.Presentation.UserControls

@@ -7,7 +7,6 @@ using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using System.Resources;
 using ATlib;
-using AudioConsole.Common;
 using Quadetor.Common;
 using AudioConsole.Interfaces;
 

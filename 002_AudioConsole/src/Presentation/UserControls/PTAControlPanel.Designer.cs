@@ -4,12 +4,8 @@ namespace AudioConsole.Presentation.UserControls
     using System.ComponentModel;
     using System.Threading;
     using System.Windows.Forms;
-    using AudioConsole.Business.ApplicationStates;
-    using AudioConsole.Business.FreeFieldSignal;
     using AudioConsole.BusinessLogic;
     using AudioConsole.BusinessLogic.Concepts;
-    using AudioConsole.BusinessLogic.MainService;
-    using AudioConsole.BusinessLogic.PTA;
     using AudioConsole.Interfaces;
     using AudioConsole.Properties;
     using Microsoft.Win32;

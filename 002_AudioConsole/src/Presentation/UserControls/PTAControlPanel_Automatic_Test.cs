@@ -1,17 +1,11 @@
-using Quadetor.Models;
 using System;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Communication.Data;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.Presentation.ViewModels;
 using AudioConsole.Interfaces;
-using AudioConsole.Persistence.Concepts;
-using Resource;
 using AudioConsole.Presentation;
 using AudioConsole.Persistence.Gateways.Interface;
-using IO_USBcom;
 
 namespace AudioConsole.Presentation.UserControls
 {

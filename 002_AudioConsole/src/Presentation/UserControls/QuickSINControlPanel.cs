@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 using NAudio.Wave;
 
-using Quadetor.BusinessLogic;
-using Quadetor.Plattform;
 using Quadetor.Presentation;
 using Quadetor.Common;
-using Quadetor.Concepts;
 
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;

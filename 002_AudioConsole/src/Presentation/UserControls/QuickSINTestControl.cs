@@ -8,11 +8,9 @@ using AudioConsole.Interfaces;
 using Quadetor;
 using Quadetor.Common;
 using Quadetor.Presentation;
-using AudioConsole.Hardware;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Presentation;
-using AUDIOLIB;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -3,32 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BusinessLogic;
-using BusinessLogic.Concepts;
 using Quadetor.Common;
-using Quadetor.Forms;
-using Presentation.Forms;
-using ATMessage;
-using ImpXml.Interfaces;
-using MyMessageBox;
-using Quadetor.Controls;
-using Quadetor.Localization;
-using AudioConsoleTypes;
-using BusinessLogic.NoahLink;
-using Tools;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.BusinessLogic.XmlParsers;
 using AudioConsole.BusinessLogic;
-using AT64NoahSession;
 using AudioConsole.Presentation.UserControls;
-using DataAccess;
-using ATDataAccessLib;
-using AT64DBClasses;
 using System.IO;
 using AudioConsole.BusinessLogic.Concepts;
-using ATLibInterface.Interfaces;
-using AT64NoahSession.Transition;
-using Logging;
 
 namespace AudioConsole.Presentation.UserControls
 {

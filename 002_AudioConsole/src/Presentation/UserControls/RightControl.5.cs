@@ -9,15 +9,8 @@ using System.Drawing;
 using System.Collections;
 using System.Drawing.Drawing2D;
 using System.Windows.Media;
-using AudioConsole.NWMSuite;
-using AudioConsole.Presentation.UserControls.Speech;
 using Quadetor.Common;
-using AudioConsole.BusinessLogic.Printer;
-using AudioConsole.BusinessLogic.ResultConverter;
 
-using AudioConsole.DataBaseLogic.DataBase;
-using AudioConsole.Presentation.UserControls.QuickSIN;
-using AudioConsole.BusinessLogic.ResultConverter.QuickSIN;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -1,14 +1,9 @@
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Categories;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.Graphics;
 using AudioConsole.Interfaces;
-using AT64;
 using Quadetor;
 using Quadetor.Common;
-using Quadetor.DataTypes;
-using Quadetor.Devices;
-using Quadetor.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

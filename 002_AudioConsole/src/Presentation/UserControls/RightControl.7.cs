@@ -7,20 +7,12 @@ using AudioConsole.BusinessLogic;
 using Quadetor.Common;
 using System.Data.SQLite;
 using System.Data;
-using Quadetor.Common.Utilities;
-using AudioConsole.BusinessLogic.Exceptions;
-using AudioConsole.Data.Repositories;
-using AudioConsole.Presentation.UserControls.UserControls;
 using AudioConsole.BusinessLogic.Categories;
 using AudioConsole.Interfaces;
 using AudioConsole.Properties;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.Patient;
 using Quadetor.Common.USB200_class;
-using static AudioConsole.Presentation.Forms.NewPatientForm;
-using AudioConsole.Presentation.Forms.AC_TempPortectionUserControl;
 using MediaView = AudioConsole.Presentation.Forms.MediaView;
-using AudioConsole.Utilities;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -9,12 +9,10 @@ using AudioConsole.Interfaces;
 using Quadetor.Presentation;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.ExceptionManagement;
 using AudioConsole.Properties;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Presentation.UserControls.WPF;
 using AudioConsole.Presentation.UserControls;
-using AudioConsole.Common;
 
 namespace AudioConsole.Presentation.UserControls
 {

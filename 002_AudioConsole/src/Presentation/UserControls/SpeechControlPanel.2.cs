@@ -8,7 +8,6 @@ namespace AudioConsole.Presentation.UserControls
   using NAudio.Wave;
   using NAudio.Wave.SampleProviders;
   using Quadetor.Common;
-  using Quadetor.Enums;
   using Quadetor.Presentation;
   using System;
   using System.Diagnostics;

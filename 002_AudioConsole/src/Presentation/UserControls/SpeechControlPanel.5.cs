@@ -1,14 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AudioConsole.BusinessLogic.Enum;
 using AudioConsole.BusinessLogic;
 using Quadetor.Common;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.BusinessLogic.Concepts;
 using NAudio.Wave;
 using NAudio.Mixer;
-using Quadetor.Presentation.MixerAppendon;
 using AudioConsole.Interfaces;
 using Quadetor.Presentation;
 

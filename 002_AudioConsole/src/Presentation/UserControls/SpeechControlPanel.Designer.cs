@@ -1,14 +1,11 @@
-using GlossyProgressBar;
 using System.Drawing;
 using System.IO.Ports;
 using System.Timers;
 using System.Reflection.Emit;
 using System.Threading;
-using AttlibSpeechTestAudioConsole;
 using Quadetor;
 using AudioConsole;
 using AudioConsole.Interfaces;
-using AudioConsole.Logic.Quadetor;
 
 namespace AudioConsole.Presentation.UserControls
 {

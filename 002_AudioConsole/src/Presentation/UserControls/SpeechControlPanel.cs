@@ -5,7 +5,6 @@ using AudioConsole.Presentation.Forms;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 using Quadetor.Presentation;
-using AT64_com;
 using System;
 using System.Windows.Forms;
 

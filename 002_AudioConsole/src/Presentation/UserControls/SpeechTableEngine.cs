@@ -1,6 +1,5 @@
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.DataLayer;
 using AudioConsole.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 namespace AudioConsole.Presentation.UserControls
 {
     using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
-    using AudioConsole.Presentation.UserControls.UserControls;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -1,11 +1,7 @@
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
-using AudioConsole.BusinessLogic.DatabaseManagement;
-using AudioConsole.BusinessLogic.Sound;
-using AudioConsole.Communication;
 using AudioConsole.Presentation.Forms;
-using AudioConsole.Presentation.UserControls.Common;
 using System;
 using System.Windows.Forms;
 

@@ -1,7 +1,5 @@
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.BusinessLogic.SessionObjects;
-using AudioConsole.Common.Constants;
 using System.Drawing;
 using System.Security;
 using System.Collections.Generic;

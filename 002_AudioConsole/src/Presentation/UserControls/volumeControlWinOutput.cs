@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Quadetor;
 using Quadetor.Common;
 using Xceed.Wpf.Toolkit;
-using static Quadetor.Mixers.Native.Mixer;
-using ModuleAPI;
 
 namespace AudioConsole.Presentation.UserControls
 {

@@ -13,7 +13,6 @@ using AudioConsole.Interfaces;
 
 namespace AudioConsole.Persistence.Gateways.Interface
 {
-    using static AudioConsole.SvarAT64;
 
     public class WEBAPIInterfaceGateway : IInterfaceGateway
     {

@@ -5,7 +5,6 @@ using System.Data;
 using System.IO;
 
 using ATlib;
-using AudioConsole.Utils;
 using Quadetor.Common;
 using AudioConsole.Interfaces;
 using AudioConsole.BusinessLogic.Concepts;

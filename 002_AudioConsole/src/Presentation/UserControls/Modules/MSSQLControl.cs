@@ -6,7 +6,6 @@ using AudioConsole.Interfaces;
 using AudioConsole.BusinessLogic;
 using System.Data.OleDb;
 using AudioConsole.Persistence.Gateways.DB;
-using AudioConsole.Presentation.Common;
 using AudioConsole.Presentation.Forms;
 using System.Data.SqlClient;
 

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Categories;
-using AudioConsole.BusinessLogic.Constants;
 using AudioConsole.Interfaces;
 #endregion
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Utilities;
 using AudioConsole.Persistence.Gateways.DB.Odbc;
 using AudioConsole.BusinessLogic;
 using AudioConsole.Interfaces;

@@ -4,7 +4,6 @@ using System.Data.Odbc;
 using System.Windows.Forms;
 
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Utilities;
 using AudioConsole.Interfaces;
 using AudioConsole.BusinessLogic;
 

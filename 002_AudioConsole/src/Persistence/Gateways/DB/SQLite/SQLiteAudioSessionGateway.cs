@@ -4,7 +4,6 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
     using AudioConsole.BusinessLogic.Concepts;
     using AudioConsole.Interfaces;
     using AudioConsole.Properties;
-    using AudioConsole.Utils;
     using Quadetor.Common;
 
     using System;

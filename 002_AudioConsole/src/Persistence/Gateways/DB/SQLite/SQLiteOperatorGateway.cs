@@ -1,7 +1,6 @@
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
-using AudioConsole.Persistence.Mapper;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;

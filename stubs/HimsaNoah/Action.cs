@@ -1,0 +1,32 @@
+// Stand-in for Himsa.Noah.Modules (the Noah module SDK): a Noah action, one stored measurement.
+using System;
+
+namespace Himsa.Noah.Modules
+{
+	public class DataType
+	{
+		public int Code { get; set; }
+		public int Format { get; set; }
+		public int FormatExt { get; set; }
+	}
+
+	[Serializable]
+	public class Action
+	{
+		private byte[] _publicData = new byte[0];
+		private byte[] _privateData = new byte[0];
+
+		public int Id { get; set; }
+		public DateTime CreateDate { get; set; } = DateTime.Now;
+		public DateTime ActionGroup { get; set; }
+		public string Description { get; set; } = "";
+		public string UserInitials { get; set; } = "";
+		public int DeviceType { get; set; }
+		public DataType DataType { get; set; } = new DataType();
+
+		public byte[] GetPublicData() { return _publicData; }
+		public void SetPublicData(byte[] data) { _publicData = data ?? new byte[0]; }
+		public byte[] GetPrivateData() { return _privateData; }
+		public void SetPrivateData(byte[] data) { _privateData = data ?? new byte[0]; }
+	}
+}
