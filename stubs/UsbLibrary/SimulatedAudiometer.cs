@@ -22,6 +22,8 @@ namespace UsbLibrary
         public string Manufacturer = "", Model = "", Serial = "", CalibrationDate = "";
         public int Firmware;
         public int ReactionTimeMs = 150;
+        public int StatusIntervalMs = 250;
+        bool _interruptTransfer;
         byte[] _transducers = new byte[7]; // H1, Bone, FF, H2, FF angle, contralateral, tymp probe
         readonly Dictionary<string, int> _thresholds = new Dictionary<string, int>();
         readonly List<int> _calValues = new List<int>();
@@ -61,6 +63,7 @@ namespace UsbLibrary
                     case "Firmware": Firmware = int.Parse(val); break;
                     case "CalibrationDate": CalibrationDate = val; break;
                     case "ReactionTimeMs": ReactionTimeMs = int.Parse(val); break;
+                    case "StatusIntervalMs": StatusIntervalMs = int.Parse(val); break;
                     case "Transducers":
                         string[] t = val.Split(',');
                         for (int i = 0; i < t.Length && i < _transducers.Length; i++) _transducers[i] = byte.Parse(t[i].Trim());
@@ -117,6 +120,7 @@ namespace UsbLibrary
             {
                 case 0: // tone state: freq index, att index, control byte, [4] masking att index
                     _freqIndex = p[0]; _attIndex = p[1]; _control = p[2]; _maskIndex = p[4];
+                    _responseHeld = false;
                     int serial = ++_toneSerial;
                     Send(Status(false));
                     bool toneOn = (_control & 0x01) != 0;
@@ -126,6 +130,13 @@ namespace UsbLibrary
                         // The patient presses after the reaction time, if the same tone is still on.
                         _pendingResponse = serial;
                         Reply(PatientPress, ReactionTimeMs);
+                    }
+                    break;
+                case 1: // interrupt transfer: from now on the status report also comes unasked, every StatusIntervalMs
+                    if (!_interruptTransfer)
+                    {
+                        _interruptTransfer = true;
+                        Reply(PeriodicStatus, StatusIntervalMs);
                     }
                     break;
                 case 2: // read calibration value p[0]
@@ -154,13 +165,21 @@ namespace UsbLibrary
         }
 
         int _pendingResponse;
+        bool _responseHeld;
 
         /// <summary>The patient's button press, due after the reaction time: a status report with the response bit.</summary>
         byte[] PatientPress()
         {
             if (_pendingResponse == 0 || _pendingResponse != _toneSerial) return null;
             _pendingResponse = 0;
+            _responseHeld = true;
             return Status(true);
+        }
+
+        byte[] PeriodicStatus()
+        {
+            Reply(PeriodicStatus, StatusIntervalMs);
+            return Status(_responseHeld);
         }
 
         byte[] Status(bool response)

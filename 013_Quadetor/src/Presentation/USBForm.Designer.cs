@@ -999,228 +999,228 @@ namespace Quadetor.Presentation
 			// label_TimerStartUsb
 			this.label_TimerStartUsb.Name = "label_TimerStartUsb";
 			this.label_TimerStartUsb.Text = "label_TimerStartUsb";
-			this.label_TimerStartUsb.Location = new System.Drawing.Point(6, 18);
+			this.label_TimerStartUsb.Location = new System.Drawing.Point(6, 8);
 			this.label_TimerStartUsb.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_TimerStartUsb);
 			// label_Transducer
 			this.label_Transducer.Name = "label_Transducer";
 			this.label_Transducer.Text = "label_Transducer";
-			this.label_Transducer.Location = new System.Drawing.Point(241, 18);
+			this.label_Transducer.Location = new System.Drawing.Point(241, 8);
 			this.label_Transducer.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_Transducer);
 			// LR_Indicator
 			this.LR_Indicator.Name = "LR_Indicator";
 			this.LR_Indicator.Text = "LR_Indicator";
-			this.LR_Indicator.Location = new System.Drawing.Point(476, 18);
+			this.LR_Indicator.Location = new System.Drawing.Point(6, 36);
 			this.LR_Indicator.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.LR_Indicator);
 			// PulseIndicator
 			this.PulseIndicator.Name = "PulseIndicator";
 			this.PulseIndicator.Text = "PulseIndicator";
-			this.PulseIndicator.Location = new System.Drawing.Point(711, 18);
+			this.PulseIndicator.Location = new System.Drawing.Point(241, 36);
 			this.PulseIndicator.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.PulseIndicator);
 			// MaskIndicator
 			this.MaskIndicator.Name = "MaskIndicator";
 			this.MaskIndicator.Text = "MaskIndicator";
-			this.MaskIndicator.Location = new System.Drawing.Point(6, 46);
+			this.MaskIndicator.Location = new System.Drawing.Point(6, 64);
 			this.MaskIndicator.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.MaskIndicator);
 			// BoneIndicator
 			this.BoneIndicator.Name = "BoneIndicator";
 			this.BoneIndicator.Text = "BoneIndicator";
-			this.BoneIndicator.Location = new System.Drawing.Point(241, 46);
+			this.BoneIndicator.Location = new System.Drawing.Point(241, 64);
 			this.BoneIndicator.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.BoneIndicator);
 			// button19
 			this.button19.Name = "button19";
 			this.button19.Text = "button19";
-			this.button19.Location = new System.Drawing.Point(476, 46);
+			this.button19.Location = new System.Drawing.Point(6, 92);
 			this.button19.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button19);
 			// button5
 			this.button5.Name = "button5";
 			this.button5.Text = "button5";
-			this.button5.Location = new System.Drawing.Point(711, 46);
+			this.button5.Location = new System.Drawing.Point(241, 92);
 			this.button5.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button5);
 			// button18
 			this.button18.Name = "button18";
 			this.button18.Text = "button18";
-			this.button18.Location = new System.Drawing.Point(6, 74);
+			this.button18.Location = new System.Drawing.Point(6, 120);
 			this.button18.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button18);
 			// button17
 			this.button17.Name = "button17";
 			this.button17.Text = "button17";
-			this.button17.Location = new System.Drawing.Point(241, 74);
+			this.button17.Location = new System.Drawing.Point(241, 120);
 			this.button17.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button17);
 			// button16
 			this.button16.Name = "button16";
 			this.button16.Text = "button16";
-			this.button16.Location = new System.Drawing.Point(476, 74);
+			this.button16.Location = new System.Drawing.Point(6, 148);
 			this.button16.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button16);
 			// numericUpDown_controlByte
 			this.numericUpDown_controlByte.Name = "numericUpDown_controlByte";
-			this.numericUpDown_controlByte.Location = new System.Drawing.Point(711, 74);
+			this.numericUpDown_controlByte.Location = new System.Drawing.Point(241, 148);
 			this.numericUpDown_controlByte.Size = new System.Drawing.Size(80, 22);
 			this.splitContainer3.Panel1.Controls.Add(this.numericUpDown_controlByte);
 			// button15
 			this.button15.Name = "button15";
 			this.button15.Text = "button15";
-			this.button15.Location = new System.Drawing.Point(6, 102);
+			this.button15.Location = new System.Drawing.Point(6, 176);
 			this.button15.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button15);
 			// button14
 			this.button14.Name = "button14";
 			this.button14.Text = "button14";
-			this.button14.Location = new System.Drawing.Point(241, 102);
+			this.button14.Location = new System.Drawing.Point(241, 176);
 			this.button14.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button14);
 			// label_CalibrationDate
 			this.label_CalibrationDate.Name = "label_CalibrationDate";
 			this.label_CalibrationDate.Text = "label_CalibrationDate";
-			this.label_CalibrationDate.Location = new System.Drawing.Point(476, 102);
+			this.label_CalibrationDate.Location = new System.Drawing.Point(6, 204);
 			this.label_CalibrationDate.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_CalibrationDate);
 			// button13
 			this.button13.Name = "button13";
 			this.button13.Text = "button13";
-			this.button13.Location = new System.Drawing.Point(711, 102);
+			this.button13.Location = new System.Drawing.Point(241, 204);
 			this.button13.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button13);
 			// button12
 			this.button12.Name = "button12";
 			this.button12.Text = "button12";
-			this.button12.Location = new System.Drawing.Point(6, 130);
+			this.button12.Location = new System.Drawing.Point(6, 232);
 			this.button12.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button12);
 			// button3
 			this.button3.Name = "button3";
 			this.button3.Text = "button3";
-			this.button3.Location = new System.Drawing.Point(241, 130);
+			this.button3.Location = new System.Drawing.Point(241, 232);
 			this.button3.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button3);
 			// button2
 			this.button2.Name = "button2";
 			this.button2.Text = "button2";
-			this.button2.Location = new System.Drawing.Point(476, 130);
+			this.button2.Location = new System.Drawing.Point(6, 260);
 			this.button2.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button2);
 			// button1
 			this.button1.Name = "button1";
 			this.button1.Text = "button1";
-			this.button1.Location = new System.Drawing.Point(711, 130);
+			this.button1.Location = new System.Drawing.Point(241, 260);
 			this.button1.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button1);
 			// label29
 			this.label29.Name = "label29";
 			this.label29.Text = "label29";
-			this.label29.Location = new System.Drawing.Point(6, 158);
+			this.label29.Location = new System.Drawing.Point(6, 288);
 			this.label29.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label29);
 			// label_mask_att
 			this.label_mask_att.Name = "label_mask_att";
 			this.label_mask_att.Text = "label_mask_att";
-			this.label_mask_att.Location = new System.Drawing.Point(241, 158);
+			this.label_mask_att.Location = new System.Drawing.Point(241, 288);
 			this.label_mask_att.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_mask_att);
 			// label28
 			this.label28.Name = "label28";
 			this.label28.Text = "label28";
-			this.label28.Location = new System.Drawing.Point(476, 158);
+			this.label28.Location = new System.Drawing.Point(6, 316);
 			this.label28.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label28);
 			// label16
 			this.label16.Name = "label16";
 			this.label16.Text = "label16";
-			this.label16.Location = new System.Drawing.Point(711, 158);
+			this.label16.Location = new System.Drawing.Point(241, 316);
 			this.label16.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label16);
 			// label_att
 			this.label_att.Name = "label_att";
 			this.label_att.Text = "label_att";
-			this.label_att.Location = new System.Drawing.Point(6, 186);
+			this.label_att.Location = new System.Drawing.Point(6, 344);
 			this.label_att.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_att);
 			// label_freq
 			this.label_freq.Name = "label_freq";
 			this.label_freq.Text = "label_freq";
-			this.label_freq.Location = new System.Drawing.Point(241, 186);
+			this.label_freq.Location = new System.Drawing.Point(241, 344);
 			this.label_freq.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_freq);
 			// label_ChannelSelector
 			this.label_ChannelSelector.Name = "label_ChannelSelector";
 			this.label_ChannelSelector.Text = "label_ChannelSelector";
-			this.label_ChannelSelector.Location = new System.Drawing.Point(476, 186);
+			this.label_ChannelSelector.Location = new System.Drawing.Point(6, 372);
 			this.label_ChannelSelector.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_ChannelSelector);
 			// label_UsbDeviceType
 			this.label_UsbDeviceType.Name = "label_UsbDeviceType";
 			this.label_UsbDeviceType.Text = "label_UsbDeviceType";
-			this.label_UsbDeviceType.Location = new System.Drawing.Point(711, 186);
+			this.label_UsbDeviceType.Location = new System.Drawing.Point(241, 372);
 			this.label_UsbDeviceType.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_UsbDeviceType);
 			// label_Transducer2
 			this.label_Transducer2.Name = "label_Transducer2";
 			this.label_Transducer2.Text = "label_Transducer2";
-			this.label_Transducer2.Location = new System.Drawing.Point(6, 214);
+			this.label_Transducer2.Location = new System.Drawing.Point(6, 400);
 			this.label_Transducer2.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_Transducer2);
 			// AutoSend
 			this.AutoSend.Name = "AutoSend";
 			this.AutoSend.Text = "AutoSend";
-			this.AutoSend.Location = new System.Drawing.Point(241, 214);
+			this.AutoSend.Location = new System.Drawing.Point(241, 400);
 			this.AutoSend.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.AutoSend);
 			// label_FirmwareVersion
 			this.label_FirmwareVersion.Name = "label_FirmwareVersion";
 			this.label_FirmwareVersion.Text = "label_FirmwareVersion";
-			this.label_FirmwareVersion.Location = new System.Drawing.Point(476, 214);
+			this.label_FirmwareVersion.Location = new System.Drawing.Point(6, 428);
 			this.label_FirmwareVersion.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_FirmwareVersion);
 			// label_SerielNumber
 			this.label_SerielNumber.Name = "label_SerielNumber";
 			this.label_SerielNumber.Text = "label_SerielNumber";
-			this.label_SerielNumber.Location = new System.Drawing.Point(711, 214);
+			this.label_SerielNumber.Location = new System.Drawing.Point(241, 428);
 			this.label_SerielNumber.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_SerielNumber);
 			// label_CommunicationMode
 			this.label_CommunicationMode.Name = "label_CommunicationMode";
 			this.label_CommunicationMode.Text = "label_CommunicationMode";
-			this.label_CommunicationMode.Location = new System.Drawing.Point(6, 242);
+			this.label_CommunicationMode.Location = new System.Drawing.Point(6, 456);
 			this.label_CommunicationMode.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_CommunicationMode);
 			// PatientResponseIndicator
 			this.PatientResponseIndicator.Name = "PatientResponseIndicator";
 			this.PatientResponseIndicator.Text = "PatientResponseIndicator";
-			this.PatientResponseIndicator.Location = new System.Drawing.Point(241, 242);
+			this.PatientResponseIndicator.Location = new System.Drawing.Point(241, 456);
 			this.PatientResponseIndicator.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.PatientResponseIndicator);
 			// ToneIndicator
 			this.ToneIndicator.Name = "ToneIndicator";
 			this.ToneIndicator.Text = "ToneIndicator";
-			this.ToneIndicator.Location = new System.Drawing.Point(476, 242);
+			this.ToneIndicator.Location = new System.Drawing.Point(6, 484);
 			this.ToneIndicator.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.ToneIndicator);
 			// label_HWPrinttype
 			this.label_HWPrinttype.Name = "label_HWPrinttype";
 			this.label_HWPrinttype.Text = "label_HWPrinttype";
-			this.label_HWPrinttype.Location = new System.Drawing.Point(711, 242);
+			this.label_HWPrinttype.Location = new System.Drawing.Point(241, 484);
 			this.label_HWPrinttype.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_HWPrinttype);
 			// button4
 			this.button4.Name = "button4";
 			this.button4.Text = "button4";
-			this.button4.Location = new System.Drawing.Point(6, 270);
+			this.button4.Location = new System.Drawing.Point(6, 512);
 			this.button4.Size = new System.Drawing.Size(110, 24);
 			this.splitContainer3.Panel1.Controls.Add(this.button4);
 			// label_FF_angle
 			this.label_FF_angle.Name = "label_FF_angle";
 			this.label_FF_angle.Text = "label_FF_angle";
-			this.label_FF_angle.Location = new System.Drawing.Point(241, 270);
+			this.label_FF_angle.Location = new System.Drawing.Point(241, 512);
 			this.label_FF_angle.Size = new System.Drawing.Size(220, 20);
 			this.splitContainer3.Panel1.Controls.Add(this.label_FF_angle);
 			// ranges the form's properties need
@@ -1272,6 +1272,9 @@ namespace Quadetor.Presentation
 			this.OutputTextboxArray.Size = new System.Drawing.Size(770, 96);
 			this.debugByteHeader1.Location = new System.Drawing.Point(6, 230);
 			this.debugByteHeader1.Size = new System.Drawing.Size(770, 56);
+			this.splitContainer3.SplitterDistance = 480;
+			this.splitContainer3.Panel1.AutoScroll = true;
+			this.splitContainer3.Panel2.AutoScroll = true;
 			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.splitContainer1.SplitterDistance = 420;
 			// timers
