@@ -153,8 +153,10 @@ namespace DevExpress.ZenmeRix.Controls.XtraEditors.Calendar {
 		}
 		protected internal virtual void CalcElementSize() {
 			Size ds = Size.Ceiling(CalendarAppearance.CalcTextSize(Cache, "00", 0));
+			foreach(string name in DateFormat.AbbreviatedDayNames)
+				ds.Width = Math.Max(ds.Width, Size.Ceiling(CalendarAppearance.CalcTextSize(Cache, name, 0)).Width);
 			int h = ds.Height + 2 * TextHeightIndent;
-			cellSize = new Size(Math.Max(ds.Width + 2 * TextWidthIndent + 4, h), h);
+			cellSize = new Size(Math.Max(ds.Width + 2 * TextWidthIndent + 2, h), h);
 			dayNamesHeight = cellSize.Height + UnderlineHeight;
 			weekNumberWidth = ShowWeekNumbers ? cellSize.Width : 0;
 			minHeaderHeight = Size.Ceiling(HeaderAppearance.CalcTextSize(Cache, "Wg", 0)).Height + 2 * TextHeightIndent + 2;
