@@ -61,6 +61,7 @@ namespace Controls.Tests {
 				Point p = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
 				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
 			}
+			public void ClickClear() { OnClearButtonClick(ClearButton, EventArgs.Empty); }
 			public DayNumberCellInfo Cell(DateTime d) { return Info.DayCells.Single(c => c.Date == d); }
 		}
 
@@ -102,6 +103,19 @@ namespace Controls.Tests {
 				Assert.True(cal.Cell(new DateTime(2026, 3, 20)).Selected);
 				Assert.Equal(1, cal.Commits);
 				Assert.False(cal.IsDateCleared);
+			}
+		}
+
+		[Fact]
+		public void ClearStoresNoDateAndResetStateForgetsTheClear() {
+			using(TestCalendar cal = new TestCalendar()) {
+				cal.ResetState(new DateTime(2026, 3, 15), new DateTime(2026, 3, 15));
+				cal.ClickClear();
+				Assert.True(cal.IsDateCleared);
+				Assert.Null(cal.Edited);
+				cal.ResetState(null, new DateTime(2026, 5, 2));
+				Assert.False(cal.IsDateCleared);
+				Assert.Equal(new DateTime(2026, 5, 1), cal.StartDate);
 			}
 		}
 	}

@@ -94,7 +94,6 @@ namespace DevExpress.ZenmeRix.Controls.XtraEditors.Calendar {
 		public int MinHeaderHeight { get { return minHeaderHeight; } }
 		public Rectangle Header { get { return header; } }
 		public Rectangle ContentBounds { get { return contentBounds; } }
-		public Size CellSize { get { return cellSize; } }
 		public IList<DayNumberCellInfo> DayCells { get { return dayCells; } }
 		public IList<KeyValuePair<Rectangle, string>> DayNames { get { return dayNames; } }
 		public IList<KeyValuePair<Rectangle, string>> WeekNumbers { get { return weekNumbers; } }

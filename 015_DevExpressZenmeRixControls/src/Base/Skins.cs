@@ -17,17 +17,14 @@ namespace DevExpress.ZenmeRix.Controls.Skins {
 	}
 
 	public class SkinElement {
-		string name;
 		SkinColor color = new SkinColor();
-		public SkinElement(string name) { this.name = name; }
-		public string ElementName { get { return name; } }
 		public SkinColor Color { get { return color; } }
 	}
 
 	public class Skin {
 		Dictionary<string, SkinElement> elements = new Dictionary<string, SkinElement>();
 		public Skin(params string[] elementNames) {
-			foreach(string name in elementNames) elements[name] = new SkinElement(name);
+			foreach(string name in elementNames) elements[name] = new SkinElement();
 		}
 		public SkinElement this[string name] {
 			get {

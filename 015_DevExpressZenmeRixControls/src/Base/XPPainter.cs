@@ -73,7 +73,7 @@ namespace DevExpress.ZenmeRix.Controls.Utils.Drawing {
 		}
 	}
 
-	// A header: its button painter draws the frame, the caption text is drawn on top.
+	// A header drawn by its button painter.
 	public class HeaderObjectPainter : ObjectPainter {
 		ObjectPainter buttonPainter;
 		public HeaderObjectPainter(ObjectPainter buttonPainter) { this.buttonPainter = buttonPainter; }
