@@ -94,7 +94,6 @@ namespace DevExpress.ZenmeRix.Controls.XtraEditors.Calendar {
 		public int MinHeaderHeight { get { return minHeaderHeight; } }
 		public Rectangle Header { get { return header; } }
 		public Rectangle ContentBounds { get { return contentBounds; } }
-		public Size CellSize { get { return cellSize; } }
 		public IList<DayNumberCellInfo> DayCells { get { return dayCells; } }
 		public IList<KeyValuePair<Rectangle, string>> DayNames { get { return dayNames; } }
 		public IList<KeyValuePair<Rectangle, string>> WeekNumbers { get { return weekNumbers; } }
@@ -153,8 +152,10 @@ namespace DevExpress.ZenmeRix.Controls.XtraEditors.Calendar {
 		}
 		protected internal virtual void CalcElementSize() {
 			Size ds = Size.Ceiling(CalendarAppearance.CalcTextSize(Cache, "00", 0));
+			foreach(string name in DateFormat.AbbreviatedDayNames)
+				ds.Width = Math.Max(ds.Width, Size.Ceiling(CalendarAppearance.CalcTextSize(Cache, name, 0)).Width);
 			int h = ds.Height + 2 * TextHeightIndent;
-			cellSize = new Size(Math.Max(ds.Width + 2 * TextWidthIndent + 4, h), h);
+			cellSize = new Size(Math.Max(ds.Width + 2 * TextWidthIndent + 2, h), h);
 			dayNamesHeight = cellSize.Height + UnderlineHeight;
 			weekNumberWidth = ShowWeekNumbers ? cellSize.Width : 0;
 			minHeaderHeight = Size.Ceiling(HeaderAppearance.CalcTextSize(Cache, "Wg", 0)).Height + 2 * TextHeightIndent + 2;
