@@ -60,7 +60,7 @@ namespace Raltania.Addins.RemoteDesktop
 
         public static RemoteDesktopSetup Test1
         {
-            get { return new RemoteDesktopSetup{Protocol = RemoteDesktopProtocol.Rdp, Computer = "192.168.32.97", UserName = "Test", Port = 3389, Password = "", Disabled = false};}
+            get { return new RemoteDesktopSetup{Protocol = RemoteDesktopProtocol.Rdp, Computer = Properties.Settings.Default.TestWorkstation, UserName = "Test", Port = 3389, Password = "", Disabled = false};}
         }
         public static RemoteDesktopSetup Test2
         {

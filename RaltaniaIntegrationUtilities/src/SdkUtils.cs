@@ -36,7 +36,6 @@ namespace Raltania.Integration.Utilities
                 }
                 catch
                 {
-                    handshake.Value.Close();
                     return false;
                 }
             }

@@ -84,6 +84,8 @@ namespace RemoteDesktop.Tests
             var services = ServiceModelSectionGroup.GetSectionGroup(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None)).Services.Services;
             Service = Connect(services["Raltania.Addins.RemoteDesktop.RemoteDesktopService"].Endpoints[0].Address.ToString(), Callback);
             Until(() => ViewerType.GetField("CurrentInstance").GetValue(null) != null);
+            // Workstations on this machine before any window is shown, so the built-in test ones are never used.
+            Service.SetWorkstations(new[] { new RemoteDesktopSetup { Protocol = RemoteDesktopProtocol.Rdp, Computer = "127.0.0.1", Port = 3389 } });
         }
 
         static readonly Type ViewerType = typeof(IRemoteDesktopService).Assembly.GetType("Raltania.Addins.RemoteDesktop.RemoteDesktopViewer");

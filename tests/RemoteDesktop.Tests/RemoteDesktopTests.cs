@@ -82,7 +82,7 @@ namespace RemoteDesktop.Tests
     public class AddinProgramTests
     {
         [Fact]
-        public void TheProgramEndsOnceTheSdkIsGone()
+        public void TheProgramEndsOnceTheSdkIsGoneAndItsTestWorkstationComesFromTheSetting()
         {
             var exe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Raltania.Addins.RemoteDesktop.exe");
             var config = ConfigurationManager.OpenExeConfiguration(exe);
@@ -99,6 +99,10 @@ namespace RemoteDesktop.Tests
 
                 Assert.True(process.WaitForExit(15000));
                 Assert.Equal(0, process.ExitCode);
+                // Shown before SetWorkstations: the built-in test workstation, from the setting.
+                var output = process.StandardOutput.ReadToEnd();
+                Assert.Contains("connected to 127.0.0.1:3389 as Test", output);
+                Assert.DoesNotContain("192.168", output);
             }
             finally
             {

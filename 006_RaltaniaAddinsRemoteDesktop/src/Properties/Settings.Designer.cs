@@ -12,5 +12,14 @@ namespace Raltania.Addins.RemoteDesktop.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("192.168.32.97")]
+        public string TestWorkstation {
+            get {
+                return ((string)(this["TestWorkstation"]));
+            }
+        }
     }
 }
