@@ -3608,6 +3608,21 @@ namespace Quadetor.Common
         public delegate void ComplCurvEventHandler(object sender, ComplCurvDataSendEventArgs args);
         public delegate void ReflexCurvEventHandler(object sender, ReflexCurvDataSendEventArgs args);
 
+        /// <summary>
+        /// Action values for M0.G1.Action. They are not in the repository: COMPLETE_AUDIOGRAM takes
+        /// 3 and AUTOTEST_ENDS 0, as "clear all stored curves" and "end current mode" do on M100.G1;
+        /// AUTOTEST_START takes 9, which no panel uses for another M0.G1 action.
+        /// </summary>
+        public class G1Class
+        {
+            public enum Aon1Action : short
+            {
+                AUTOTEST_ENDS = 0,
+                COMPLETE_AUDIOGRAM = 3,
+                AUTOTEST_START = 9,
+            }
+        }
+
         public enum EventSenderEnum : int
         {
             unknown = 0,
