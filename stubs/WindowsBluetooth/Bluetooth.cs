@@ -179,11 +179,9 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
         internal GattValueChangedEventArgs(IBuffer value)
         {
             CharacteristicValue = value;
-            Timestamp = DateTimeOffset.Now;
         }
 
         public IBuffer CharacteristicValue { get; }
-        public DateTimeOffset Timestamp { get; }
     }
 
     public sealed class GattCharacteristic

@@ -124,7 +124,7 @@ namespace Windows.Devices.Enumeration
         {
             return new AsyncWork<DevicePairingResult>(() =>
             {
-                var args = new DevicePairingRequestedEventArgs(pairingKindsSupported);
+                var args = new DevicePairingRequestedEventArgs();
                 PairingRequested?.Invoke(this, args);
                 if (device.Paired) return new DevicePairingResult(DevicePairingResultStatus.AlreadyPaired);
                 return new DevicePairingResult(args.Accepted ? DevicePairingResultStatus.NotPaired : DevicePairingResultStatus.AuthenticationFailure);
@@ -134,12 +134,9 @@ namespace Windows.Devices.Enumeration
 
     public sealed class DevicePairingRequestedEventArgs
     {
-        internal DevicePairingRequestedEventArgs(DevicePairingKinds kind)
+        internal DevicePairingRequestedEventArgs()
         {
-            PairingKind = kind;
         }
-
-        public DevicePairingKinds PairingKind { get; }
 
         internal bool Accepted { get; private set; }
 
@@ -403,15 +400,13 @@ namespace Windows.Devices.Enumeration.Pnp
     /// <summary>A device container of a simulated device, with its System.Devices.Connected state.</summary>
     public sealed class PnpObject
     {
-        internal PnpObject(SimulatedOximeter device, PnpObjectType type)
+        internal PnpObject(SimulatedOximeter device)
         {
             Id = "{" + device.ContainerId + "}";
-            Type = type;
             Properties = new Dictionary<string, object> { { "System.Devices.Connected", device.InRange } };
         }
 
         public string Id { get; }
-        public PnpObjectType Type { get; }
         public IReadOnlyDictionary<string, object> Properties { get; }
 
         public static IAsyncOperation<PnpObject> CreateFromIdAsync(PnpObjectType type, string id, IEnumerable<string> requestedProperties)
@@ -424,7 +419,7 @@ namespace Windows.Devices.Enumeration.Pnp
                 {
                     throw new ArgumentException("Element not found.", "id");
                 }
-                return new PnpObject(device, type);
+                return new PnpObject(device);
             });
         }
 
@@ -439,12 +434,10 @@ namespace Windows.Devices.Enumeration.Pnp
         internal PnpObjectUpdate(PnpObject container)
         {
             Id = container.Id;
-            Type = container.Type;
             Properties = container.Properties;
         }
 
         public string Id { get; }
-        public PnpObjectType Type { get; }
         public IReadOnlyDictionary<string, object> Properties { get; }
     }
 
@@ -474,7 +467,7 @@ namespace Windows.Devices.Enumeration.Pnp
         {
             if (type == PnpObjectType.DeviceContainer)
             {
-                Updated?.Invoke(this, new PnpObjectUpdate(new PnpObject(device, type)));
+                Updated?.Invoke(this, new PnpObjectUpdate(new PnpObject(device)));
             }
         }
     }

@@ -21,7 +21,7 @@ namespace WindowsBluetooth.Simulation
         /// <summary>Raised when a device comes into or goes out of range.</summary>
         internal static event Action<SimulatedOximeter> ConnectionChanged;
 
-        public static string DefaultDataFile
+        internal static string DefaultDataFile
         {
             get
             {
@@ -30,7 +30,7 @@ namespace WindowsBluetooth.Simulation
             }
         }
 
-        public static IReadOnlyList<SimulatedOximeter> Devices
+        internal static IReadOnlyList<SimulatedOximeter> Devices
         {
             get
             {
@@ -139,7 +139,7 @@ namespace WindowsBluetooth.Simulation
         };
     }
 
-    public sealed class SimulatedOximeter
+    internal sealed class SimulatedOximeter
     {
         private readonly object gate = new object();
         private readonly List<Sample> samples;
@@ -168,15 +168,15 @@ namespace WindowsBluetooth.Simulation
             timer = new Timer(_ => SendMeasurement(), null, interval, interval);
         }
 
-        public string Name { get; }
-        public string Address { get; }
-        public Guid ContainerId { get; }
-        public bool Paired { get; }
-        public int SecurityMode { get; private set; }
-        public int FramesSent { get; private set; }
+        internal string Name { get; }
+        internal string Address { get; }
+        internal Guid ContainerId { get; }
+        internal bool Paired { get; }
+        internal int SecurityMode { get; private set; }
+        internal int FramesSent { get; private set; }
 
         /// <summary>Out of range, GATT requests answer Unreachable and no frame goes out.</summary>
-        public bool InRange
+        internal bool InRange
         {
             get { return inRange; }
             set

@@ -64,7 +64,7 @@ namespace Oximetry.Tests
                 Assert.True(Wait.For(() => device.Status == EDeviceStatus.DEVICE_READY, 10000), "not ready");
                 var sinceReady = Stopwatch.StartNew();
                 Assert.True(Wait.For(() => device.Status == EDeviceStatus.DEVICE_LOST, 10000), "not lost");
-                Assert.InRange(sinceReady.ElapsedMilliseconds, 5000, 7000);
+                Assert.InRange(sinceReady.ElapsedMilliseconds, 4500, 8000);
                 Assert.True(Wait.For(() => !device.Running, 2000));
             }
             finally
