@@ -197,6 +197,14 @@ namespace AudioConsole.BusinessLogic
 			}
 		}
 
+		/// <summary>
+		/// The same lookup for the text-id tables (LangKeys), whose ids are long.
+		/// </summary>
+		public string GetItem( long index )
+		{
+			return GetItem( (int)index );
+		}
+
 		public override string ToString()
 		{
 			return _languageFile;

@@ -303,7 +303,7 @@ namespace AudioConsole.BusinessLogic.Concepts
         /// The path is built with a literal backslash and ends in a trailing separator, for example
         /// &lt;db folder&gt;\Export\Pdf\.
         /// </summary>
-        private string _PdfFilepath = Path.GetDirectoryName(ModuleAPI.DBManager.GetInstance.Datasource) + @"\Export\Pdf\"; //Gibt den Zielpfad für generierte PDF-Reports an. Nur genericInterface.
+        private string _PdfFilepath = Path.GetDirectoryName(DBManager.GetInstance.Datasource) + @"\Export\Pdf\"; //Gibt den Zielpfad für generierte PDF-Reports an. Nur genericInterface.
         /// <summary>
         /// Each list starts empty rather than null, so GetReportsToAutoGenerateByType never returns
         /// null unless a setter assigns null.

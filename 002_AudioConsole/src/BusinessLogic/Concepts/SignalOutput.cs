@@ -17,7 +17,10 @@ namespace AudioConsole.BusinessLogic.Concepts
         /// <summary>
         /// TympPrope is pinned at 21, so User2 is 22, User3 is 23 and BoneWeber follows at 24.
         /// </summary>
-        TympPrope = 21, User2, User3, BoneWeber}
+        TympPrope = 21, User2, User3, BoneWeber,
+        // Free field (Reserved2-7) and headphone (Reserved8-13) outputs, left/right/binaural
+        Reserved2, Reserved3, Reserved4, Reserved5, Reserved6, Reserved7,
+        Reserved8, Reserved9, Reserved10, Reserved11, Reserved12, Reserved13}
 
     
 }

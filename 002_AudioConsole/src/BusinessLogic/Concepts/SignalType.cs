@@ -14,6 +14,6 @@ namespace AudioConsole.BusinessLogic.Concepts
         /// <summary>
         /// User slots are pinned at 21 to 23.
         /// </summary>
-        User1 = 21, User2, User3 }
+        User1 = 21, User2, User3, RTSpeech }
     
 }

@@ -122,10 +122,9 @@ namespace AudioConsole.BusinessLogic.Noah
       ParseSISITests(br, _SISITests);
       br.ReadBytes(1612);
 
-      // On reading, SRT comes before DL, which is the reverse of the order EncodeData writes them
-      // in.
-      ParseSpeechAudiogram(br, _speechSRTAudiogram, 24);
+      // DL comes before SRT, in the order EncodeData writes them.
       ParseSpeechAudiogram(br, _speechDLAudiogram, 24);
+      ParseSpeechAudiogram(br, _speechSRTAudiogram, 24);
       ParseSpeechAudiogram(br, _speechMCLAudiogram, 1);
       ParseSpeechAudiogram(br, _speechUCLAudiogram, 1);
       ParseToneMeasurementNotes(br, _toneMeasurementNotes);

@@ -1,5 +1,3 @@
-using System.IO;
-
 namespace AudioConsole.BusinessLogic.Noah
 {
 	/// <summary>Unit of a Noah complex value: two 16-bit arguments (-32767 = not set).</summary>
@@ -197,30 +195,5 @@ namespace AudioConsole.BusinessLogic.Noah
 		public short Pressure1 { get; set; } = -32767;
 		public short Pressure2 { get; set; } = -32767;
 		public short Pressure3 { get; set; } = -32767;
-	}
-
-	/// <summary>Turns a Noah ImpedanceSession100 blob into its object and back.</summary>
-	public static class ParseImpedanceSession100
-	{
-		public static ImpedanceSession100 ParseData(byte[] data)
-		{
-			using (MemoryStream ms = new MemoryStream(data))
-			using (BlobReader br = new BlobReader(ms))
-			{
-				return new ImpedanceSession100(br);
-			}
-		}
-
-		public static byte[] EncodeData(ImpedanceSession100 session)
-		{
-			using (MemoryStream ms = new MemoryStream())
-			{
-				using (BlobWriter bw = new BlobWriter(ms))
-				{
-					session.EncodeData(bw);
-				}
-				return ms.ToArray();
-			}
-		}
 	}
 }

@@ -109,7 +109,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
 				{
 					// Only the personal fields are encrypted; the curve values, measure time,
 					// serial number and calibration date stay plain.
-					patElem.InnerText = EncryptionManager.aes2.EncryptSpecial(AudioSession.Patient.ID);
+					patElem.InnerText = ATlib.EncryptionManager.aes2.EncryptSpecial(AudioSession.Patient.ID);
 				}
 				else
 				{
@@ -121,7 +121,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
                 patElem = aXmlDoc.CreateElement("Name");
                 if (DataEncryption)
 				{
-					patElem.InnerText = EncryptionManager.aes2.EncryptSpecial(AudioSession.Patient.Name.FirstName);
+					patElem.InnerText = ATlib.EncryptionManager.aes2.EncryptSpecial(AudioSession.Patient.Name.FirstName);
 				}
 				else
 				{
@@ -132,7 +132,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
                 patElem = aXmlDoc.CreateElement("Lastname");
                 if (DataEncryption)
 				{
-					patElem.InnerText = EncryptionManager.aes2.EncryptSpecial(AudioSession.Patient.Name.LastName);
+					patElem.InnerText = ATlib.EncryptionManager.aes2.EncryptSpecial(AudioSession.Patient.Name.LastName);
 				}
 				else
 				{
@@ -143,7 +143,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
                 patElem = aXmlDoc.CreateElement("Firm_school");
                 if (DataEncryption)
 				{
-					patElem.InnerText = EncryptionManager.aes2.EncryptSpecial(AudioSession.FirmSchool);
+					patElem.InnerText = ATlib.EncryptionManager.aes2.EncryptSpecial(AudioSession.FirmSchool);
 				}
 				else
 				{
@@ -154,7 +154,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
                 patElem = aXmlDoc.CreateElement("Date_of_birth");
                 if (DataEncryption)
 				{
-					patElem.InnerText = EncryptionManager.aes2.EncryptSpecial(GetDateString(AudioSession.Patient.BirthDate));
+					patElem.InnerText = ATlib.EncryptionManager.aes2.EncryptSpecial(GetDateString(AudioSession.Patient.BirthDate));
 				}
 				else
 				{
@@ -332,19 +332,19 @@ namespace AudioConsole.Persistence.Gateways.Interface
 
 			if (DataEncryption)
 			{
-				string tempCPR = EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Cpr_id")[0].InnerText);
+				string tempCPR = ATlib.EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Cpr_id")[0].InnerText);
 				info = new Patient(tempCPR);
 
-				string tempS = EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Name")[0].InnerText);
+				string tempS = ATlib.EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Name")[0].InnerText);
 				info.Name.FirstName = tempS;
 
-				tempS = EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Lastname")[0].InnerText);
+				tempS = ATlib.EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Lastname")[0].InnerText);
 				info.Name.LastName = tempS;
 
-				tempS = EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Firm_school")[0].InnerText);
+				tempS = ATlib.EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Firm_school")[0].InnerText);
 				info.FirmSchool = tempS;
 
-				temp = EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Date_of_birth")[0].InnerText.ToString());
+				temp = ATlib.EncryptionManager.aes2.DecryptSpecial(doc.GetElementsByTagName("Date_of_birth")[0].InnerText.ToString());
 				if (temp.Length == 8)
 					info.BirthDate = new DateTime(GeneralHelper.GetInstance.ConvertFromStringToInt(temp.Substring(0, 4)), GeneralHelper.GetInstance.ConvertFromStringToInt(temp.Substring(4, 2)), GeneralHelper.GetInstance.ConvertFromStringToInt(temp.Substring(6, 2)));
 			}

@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+
+namespace AudioConsole.BusinessLogic.Concepts.ZenrefenTest
+{
+    public enum EarIndex { Left = 0, Right = 1, Both = 2 }
+
+    /// <summary>
+    /// A ZENREFEN picture test: its screens (each a test item and distractors), the patient's
+    /// answers and the presentation settings.
+    /// </summary>
+    public class ZenrefenTestClass
+    {
+        private List<ZenrefenScreen> _screens = new List<ZenrefenScreen>();
+
+        public ZenrefenTestClass()
+        {
+            State = ZenrefenTestState.INIT;
+            EarIndex = EarIndex.Both;
+            SignalOutput = SignalOutput.NoSignalOutput;
+            Language = "";
+        }
+
+        public List<ZenrefenScreen> Screens
+        {
+            get { return _screens; }
+            set { _screens = value; }
+        }
+
+        public ZenrefenTestState State { get; set; }
+        /// <summary>Set while a test runs; answers and removals are then logged.</summary>
+        public bool TestMode { get; set; }
+        public int CurrentLevel { get; set; }
+        public EarIndex EarIndex { get; set; }
+        public SignalOutput SignalOutput { get; set; }
+        /// <summary>Language code of the pictures (folder ZENREFEN\skt_&lt;language&gt;).</summary>
+        public string Language { get; set; }
+        public SpeechMaterialObject SpeechMaterial { get; set; }
+
+        /// <summary>True when at least one screen has an answer.</summary>
+        public bool HasData
+        {
+            get
+            {
+                foreach (ZenrefenScreen screen in _screens)
+                    if (screen.PatientAnswer != null) return true;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Share (in %) of the scored screens (pretest screens left out) whose answer is the test
+        /// item.
+        /// </summary>
+        public int Score
+        {
+            get
+            {
+                int scored = 0, correct = 0;
+                foreach (ZenrefenScreen screen in _screens)
+                {
+                    if (screen.Pretest) continue;
+                    scored++;
+                    ZenrefenTestItem answer = screen.PatientAnswer as ZenrefenTestItem;
+                    if (answer != null && answer.ID != -1) correct++;
+                }
+                return scored == 0 ? 0 : correct * 100 / scored;
+            }
+        }
+
+        public void SetImages()
+        {
+            foreach (ZenrefenScreen screen in _screens)
+                screen.SetImages(Language);
+        }
+
+        public void DisposeImages()
+        {
+            foreach (ZenrefenScreen screen in _screens)
+                screen.DisposeImages();
+        }
+
+        /// <summary>Clears the answers and shows every word again, ready for a new run.</summary>
+        public void ResetTest()
+        {
+            State = ZenrefenTestState.INIT;
+            foreach (ZenrefenScreen screen in _screens)
+            {
+                screen.PatientAnswer = null;
+                foreach (ZenrefenGenericWord word in screen.Words)
+                    word.Visible = true;
+            }
+        }
+
+        /// <summary>
+        /// Stored form: state (int), current level (int), ear (byte), screen count (short), then
+        /// each screen's level and answer id.
+        /// </summary>
+        public void EncodeZenrefenTest(BlobWriter bw)
+        {
+            bw.Write((int)State);
+            bw.Write(CurrentLevel);
+            bw.Write((byte)EarIndex);
+            bw.Write((short)_screens.Count);
+            foreach (ZenrefenScreen screen in _screens)
+                screen.EncodeZenrefenScreen(bw);
+        }
+
+        public void ParseZenrefenTest(BlobReader br)
+        {
+            State = (ZenrefenTestState)br.ReadInt32();
+            CurrentLevel = br.ReadInt32();
+            EarIndex = (EarIndex)br.ReadByte();
+            int count = br.ReadInt16();
+            for (int i = 0; i < count; i++)
+            {
+                if (i >= _screens.Count) _screens.Add(new ZenrefenScreen());
+                _screens[i].ParseZenrefenScreen(br);
+            }
+        }
+    }
+}
