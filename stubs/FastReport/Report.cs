@@ -1,5 +1,5 @@
 // Stand-in for FastReport.Report (FastReport .NET, not served): the called members only.
-// Load reads a .frx template (XML); Prepare turns it into text lines: each object's Text with its
+// Load reads a .frx template (XML; data sources named in its Dictionary are enabled when registered); Prepare turns it into text lines: each object's Text with its
 // [Table.Column] fields filled from the registered data (a DataBand repeats per row of its source),
 // followed by every enabled data source's rows ("COLUMN: value"). Export hands these lines to the
 // export; ShowPrepared opens a window that lists them; Print prints them.
@@ -27,6 +27,8 @@ namespace FastReport
     {
         private readonly List<DataSourceBase> _dataSources = new List<DataSourceBase>();
         private XmlDocument _template;
+        // data sources the template's Dictionary uses (enabled when such data is registered)
+        private readonly Dictionary<string, bool> _templateSources = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
         private List<string> _prepared;
 
         public Report()
@@ -56,6 +58,10 @@ namespace FastReport
             if (doc.DocumentElement == null || doc.DocumentElement.Name != "Report")
                 throw new FormatException("Not a report template: " + fileName);
             _template = doc;
+            _templateSources.Clear();
+            foreach (XmlElement source in doc.DocumentElement.SelectNodes("Dictionary/*"))
+                if (source.GetAttribute("Name") != "")
+                    _templateSources[source.GetAttribute("Name")] = source.GetAttribute("Enabled") != "false";
             FileName = fileName;
             ReportName = doc.DocumentElement.GetAttribute("ReportInfo.Name");
             if (ReportName == "")
@@ -72,7 +78,11 @@ namespace FastReport
         public void RegisterData(DataTable data, string name)
         {
             _dataSources.RemoveAll(d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase));
-            _dataSources.Add(new TableDataSource(name, data));
+            TableDataSource added = new TableDataSource(name, data);
+            bool enabled;
+            if (_templateSources.TryGetValue(name, out enabled))
+                added.Enabled = enabled;
+            _dataSources.Add(added);
         }
 
         public DataSourceBase GetDataSource(string alias)

@@ -14,7 +14,6 @@ namespace AudioConsole.BusinessLogic
 {
     public partial class ReportManager
     {
-        private static ReportManager _instance;
         private bool _initialized = false;
 
         /// <summary>
