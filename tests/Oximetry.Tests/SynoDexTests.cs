@@ -81,6 +81,8 @@ namespace Oximetry.Tests
             finally
             {
                 if (!host.HasExited) host.Kill();
+                host.WaitForExit();
+                Directory.Delete(Path.GetDirectoryName(host.StartInfo.FileName), true);
                 if (synoDex != null && !synoDex.HasExited) synoDex.Kill();
             }
         }
