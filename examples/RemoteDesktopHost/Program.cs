@@ -1,6 +1,8 @@
 // The ECG system's part for the RemoteDesktop add-in: it makes the SDK available (hosts the SDK handshake
-// service where the add-in's setting Raltania.SDK.Handshake points SdkUtils.IsSdkAvailable), starts the add-in, drives its service and withdraws the SDK.
+// service where the add-in's setting Raltania.SDK.Handshake points SdkUtils.IsSdkAvailable), starts the
+// add-in, drives its service, prints the callbacks and withdraws the SDK.
 // Usage: mono RemoteDesktopHost.exe PATH/Raltania.Addins.RemoteDesktop.exe
+// (HOST_SHOW_SECONDS: how long the window stays shown for choosing a tab, default 3.)
 using System;
 using System.Configuration;
 using System.Diagnostics;
@@ -48,7 +50,7 @@ static class Program
             new RemoteDesktopSetup { Protocol = RemoteDesktopProtocol.Rdp, Computer = "127.0.0.1", UserName = "off", Port = 3391, Number = 2, Disabled = true },
         });
         Console.WriteLine("host: SetWorkstations sent");
-        Thread.Sleep(2500);
+        Thread.Sleep(1000);
 
         service.ShowWindow(new RemoteWindowSetup { PositionX = 100, PositionY = 80, Width = 640, Height = 480,
             State = FormWindowState.Normal, StartPostion = FormStartPosition.Manual, Title = "Remote workstations",
