@@ -65,8 +65,7 @@ namespace Raltania.Integration.Utilities
             if (host == null) return;
             try
             {
-                if (host.State == CommunicationState.Opened) host.Close();
-                else host.Abort();
+                host.Close();
             }
             catch
             {
