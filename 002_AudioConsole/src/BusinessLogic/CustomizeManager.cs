@@ -1907,7 +1907,7 @@ namespace AudioConsole.BusinessLogic
             // whatever that call sets up. AutoTests must have an entry at index DF_Test4.
             InstrumentManager.GetInstance.SetupAutomaticTests();
 
-            AutomaticTestDefinition definition = InstrumentManager.GetInstance.AutoTests[(int)AutoTestTypes.DF_Test4];
+            AutoTestHelperObject definition = InstrumentManager.GetInstance.AutoTests[(int)AutoTestTypes.DF_Test4];
             definition.FriendlyName = "xxdB Auto Test";
             definition.RandomizeFrequencies = false;
 
