@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SQLite;
-using Xceed.Wpf.Toolkit;
 
 using AudioConsole.BusinessLogic.Concepts;
 using FastReport;
