@@ -2059,7 +2059,7 @@ namespace AudioConsole.BusinessLogic
                 mBox.HeaderText = "AudioConsole";
                 mBox.MessageText = LanguageManager.GetInstance.GetItem(444); 
                 mBox.BtnTwoClicked += ErrorMsgBoxOk_Click;
-                mBox.Icon = FlexibleMessageBoxIcons.Warning;
+                mBox.Icon = FlexibleMessageBoxIcon.Warning;
                 mBox.Owner = MainForm.GetInstance;
                 mBox.StartPosition = FormStartPosition.CenterParent;
                 mBox.ShowDialog();
