@@ -1,40 +1,27 @@
 namespace AudioConsole.BusinessLogic.Categories
 {
     /// <summary>
-    /// A hearing category scheme ("HSE", "NR07", "KUU", "MER", "CAL", ...): the base of the
-    /// category calculations and the item shown in the category selector.
+    /// A hearing category (calculation) by its type code ("HSE", "KUU", "NR07", "MER", "CAL", ...)
+    /// and its display name, as the category selector lists it.
     /// </summary>
     public class Cat
     {
-        private string _type;
-        private string _name;
-
-        public Cat(string type)
-            : this(type, type)
+        public Cat(string type) : this(type, type)
         {
         }
 
         public Cat(string type, string name)
         {
-            _type = type;
-            _name = name;
+            Type = type;
+            Name = name;
         }
 
-        public string Type
-        {
-            get { return _type; }
-            set { _type = value; }
-        }
-
-        public string Name
-        {
-            get { return _name; }
-            set { _name = value; }
-        }
+        public string Type { get; private set; }
+        public string Name { get; private set; }
 
         public override string ToString()
         {
-            return _name;
+            return Name;
         }
     }
 }
