@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Quadetor;
 using Quadetor.Common;
-using Xceed.Wpf.Toolkit;
 
 namespace AudioConsole.Presentation.UserControls
 {
