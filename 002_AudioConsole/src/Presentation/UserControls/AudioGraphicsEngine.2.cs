@@ -14,7 +14,6 @@ using Quadetor.Common;
 using System.Windows.Automation.Peers;
 using System.Runtime.Remoting;
 using System.Windows.Markup;
-using DataMatrix;
 
 namespace AudioConsole.Presentation.UserControls
 {

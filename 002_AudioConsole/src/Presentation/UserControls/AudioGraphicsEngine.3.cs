@@ -9,7 +9,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using Quadetor.Common;
 using System.Windows;
-using Binding = AudioConsole.BusinessLogic.Concepts.Binding;
 namespace AudioConsole.Presentation.UserControls
 {
     public partial class AudioGraphicsEngine : UserControl, IMultiLanguage

@@ -503,11 +503,6 @@ namespace AudioConsole.Presentation.UserControls
         #endregion
 
         #region Events - SWB
-        public delegate void CursorChangedEventHandler(object sender, CursorChangedEventArgs e);
-        public delegate void AudiogramChangedEventHandler(object sender, AudioSessionChangedEventArgs e);
-        public delegate void ToneOnEventHandler(object sender, ToneEventArgs e);
-        public delegate void ToneOffEventHandler(object sender, ToneEventArgs e);
-        public delegate void MaskingOnEventHandler(object sender, MaskingEventArgs e);
         public event CursorChangedEventHandler OnCursorChange;
         public event AudiogramChangedEventHandler OnAudiogramChange;
         public event ToneOnEventHandler OnToneOn;
@@ -589,28 +584,28 @@ namespace AudioConsole.Presentation.UserControls
             // Each buffer is released only if its device context handle is non-zero, so the first
             // call, before any buffer exists, skips this block. The order is: delete the GDI
             // bitmap, then the memory DC, then the managed Bitmap.
-            if (HDC_Backbuffer0.ToInt32() != 0)
+            if (HDC_Backbuffer0 != IntPtr.Zero)
             {
                 NativeMethods.DeleteObject(hBackbufferBitmap0);
                 NativeMethods.DeleteDC(HDC_Backbuffer0);
                 BackbufferBitmap0.Dispose();
             }
 
-            if (HDC_Backbuffer1.ToInt32() != 0)
+            if (HDC_Backbuffer1 != IntPtr.Zero)
             {
                 NativeMethods.DeleteObject(hBackbufferBitmap1);
                 NativeMethods.DeleteDC(HDC_Backbuffer1);
                 BackbufferBitmap1.Dispose();
             }
 
-            if (HDC_AudiogramGitter0.ToInt32() != 0)
+            if (HDC_AudiogramGitter0 != IntPtr.Zero)
             {
                 NativeMethods.DeleteObject(hAudiogramGitterBitmap0);
                 NativeMethods.DeleteDC(HDC_AudiogramGitter0);
                 AudiogramGitterBitmap0.Dispose();
             }
 
-            if (HDC_AudiogramGitter1.ToInt32() != 0)
+            if (HDC_AudiogramGitter1 != IntPtr.Zero)
             {
                 NativeMethods.DeleteObject(hAudiogramGitterBitmap1);
                 NativeMethods.DeleteDC(HDC_AudiogramGitter1);
@@ -618,14 +613,14 @@ namespace AudioConsole.Presentation.UserControls
             }
 
 
-            if (HDC_GitterBitmap.ToInt32() != 0)
+            if (HDC_GitterBitmap != IntPtr.Zero)
             {
                 NativeMethods.DeleteObject(hGitterBitmap);
                 NativeMethods.DeleteDC(HDC_GitterBitmap);
                 GitterBitmap.Dispose();
             }
 
-            if (HDC_GitterBitmapRight.ToInt32() != 0)
+            if (HDC_GitterBitmapRight != IntPtr.Zero)
             {
                 NativeMethods.DeleteObject(hGitterBitmapRight);
                 NativeMethods.DeleteDC(HDC_GitterBitmapRight);
