@@ -2,7 +2,7 @@ namespace AudioConsole.Presentation.UserControls
 {
     using BusinessLogic;
     using Quadetor.Common;
-    using Quadetor.Common.USB200_class;
+    using static Quadetor.Common.USB200_class;
     using System;
     using System.Drawing;
     using System.Windows.Forms;

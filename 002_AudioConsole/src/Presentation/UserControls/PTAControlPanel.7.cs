@@ -16,24 +16,6 @@ namespace AudioConsole.Presentation.UserControls
 {
     public partial class PTAControlPanel : UserControl, IMultiLanguage
     {
-
-        public int InitialWidth { get; set; }
-
-        public int dBlevel { get; set; }
-
-        public int leftrightIndex { get; set; }
-
-        private bool AutTestT1_Out_of_time = false;
-
-        public bool ControlWithBone { get; set; }
-
-        public bool AutTestRun = false;
-        public bool AutTestPause = false;
-        public bool AutTestCancel = false;
-        public bool BlinkFlag = false;
-
-        private string _TextPauseAutoTest, _TextRunning, _TextContinueAutoTest, _TextPause;
-
         /// <summary>
         /// Resets the 11 points (indices 0 to 10) of the audiogram curves. When the flag is true,
         /// only the curve type of the current output is cleared. Otherwise every point is cleared.
@@ -272,10 +254,6 @@ namespace AudioConsole.Presentation.UserControls
             Keypress_MaskingOnOff();
         }
 
-        public System.Windows.Forms.Button button_PauseAutTest;
-        public System.Windows.Forms.ListBox listBox1;
-        private GlossyDrobDown PresentationToneTypeDropDown;
-
         /// <summary>
         /// The timers are stopped before the tone is switched off, so a pending clock or pulse tick
         /// cannot start the tone again. AutTestCancel is set before AutStateTest(99), so the state
@@ -407,9 +385,6 @@ namespace AudioConsole.Presentation.UserControls
                 clockTimer.Enabled = false;
             }
         }
-
-        public System.Windows.Forms.Timer BlinkTextTimer;
-        private System.Windows.Forms.Timer FixedToneLengthTimer;
 
         /// <summary>
         /// Alternates the first line between the pause text and an empty line. The answer lines are
@@ -932,18 +907,6 @@ namespace AudioConsole.Presentation.UserControls
         #endregion
 
         #region Automatic test
-        /// <summary>
-        /// State is the step of the automatic test that AutStateTest acts on. Stopping the test
-        /// sets it to 99.
-        /// </summary>
-        public int State = 0;
-
-        /// <summary>
-        /// Entries 0 to 3 are shown as numbered answer lines while the test runs, is paused or
-        /// blinks.
-        /// </summary>
-        public string[] AutMemoTable = new string[10];
-
         private void AutStateTest(string command)
         {
             AutStateTest(this, EventArgs.Empty, command);
@@ -970,15 +933,6 @@ namespace AudioConsole.Presentation.UserControls
         #endregion
 
         #region Controls
-
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private System.Windows.Forms.Button btnLarm1;
-        private System.Windows.Forms.Button btnLarm2;
-        private System.Windows.Forms.Panel panelTrackbars;
-        private System.Windows.Forms.Button btnScreening;
-        private System.Windows.Forms.Timer clockTimer;
-        private System.Windows.Forms.Timer PulseTimer;
-        private BusinessLogic.Concepts.AudioSession Audiogram0;
 
         private EventHandler fw;
 

@@ -11,7 +11,7 @@ using AudioConsole.BusinessLogic.Categories;
 using AudioConsole.Interfaces;
 using AudioConsole.Properties;
 using AudioConsole.BusinessLogic.Concepts;
-using Quadetor.Common.USB200_class;
+using static Quadetor.Common.USB200_class;
 using MediaView = AudioConsole.Presentation.Forms.MediaView;
 
 namespace AudioConsole.Presentation.UserControls

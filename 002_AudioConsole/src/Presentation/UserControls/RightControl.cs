@@ -80,162 +80,6 @@ namespace AudioConsole.Presentation.UserControls
         private bool _ptPanelInitialized = false;
 
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Panel gbRight;
-        private System.Windows.Forms.TabControl tcMeasure;
-        private System.Windows.Forms.TabPage tabPTA;
-        private System.Windows.Forms.TabPage tabData;
-        private System.Windows.Forms.TextBox txtFirmSchool;
-        private System.Windows.Forms.TextBox txtPatientAge;
-        private System.Windows.Forms.TextBox txtDepartment;
-        private System.Windows.Forms.TextBox txtNotes;
-        private System.Windows.Forms.TextBox txtTestMethod;
-        private System.Windows.Forms.Label lblFirmSchool;
-        private System.Windows.Forms.Button btnSaveChanges;
-        private System.Windows.Forms.Label lblOperator;
-        private System.Windows.Forms.Label lblAge;
-        private System.Windows.Forms.Label lblDepartment;
-        private System.Windows.Forms.Label lblTestMethod;
-        private System.Windows.Forms.Label lblNotes;
-        private System.Windows.Forms.TextBox txtOperatorName;
-        private System.Windows.Forms.TabPage tabCalculations;
-        private DrawLine drawLine1;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.TabPage tabTable;
-        private System.Windows.Forms.Panel pnlDataTables;
-        private System.Windows.Forms.CheckBox cbSISI;
-        private System.Windows.Forms.CheckBox cbAIR_UCL_UNAID;
-        private System.Windows.Forms.CheckBox cbAIR_MCL_UNAID;
-        private System.Windows.Forms.CheckBox cbAIR_HL_UNAID;
-        private System.Windows.Forms.Label lblAC;
-        private System.Windows.Forms.Label lblAC_UCL;
-        private System.Windows.Forms.Label lblAC_MCL;
-        private System.Windows.Forms.Label lblAC_HL;
-        private System.Windows.Forms.Label lblBC_UCL;
-        private System.Windows.Forms.Label lblBC_MCL;
-        private System.Windows.Forms.Label lblBC_HL;
-        private System.Windows.Forms.CheckBox cbBC_UCL_UNAID;
-        private System.Windows.Forms.CheckBox cbBC_MCL_UNAID;
-        private System.Windows.Forms.CheckBox cbBC_HL_UNAID;
-        private System.Windows.Forms.Label lblBC;
-        private System.Windows.Forms.Label lblIP_UCL;
-        private System.Windows.Forms.Label lblIP_MCL;
-        private System.Windows.Forms.Label lblIP_HL;
-        private System.Windows.Forms.CheckBox cbIP_UCL_UNAID;
-        private System.Windows.Forms.CheckBox cbIP_MCL_UNAID;
-        private System.Windows.Forms.CheckBox cbIP_HL_UNAID;
-        private System.Windows.Forms.Label lblIP;
-        private System.Windows.Forms.Label lblFF_UCL;
-        private System.Windows.Forms.Label lblFF_MCL;
-        private System.Windows.Forms.Label lblFF_HL;
-        private System.Windows.Forms.CheckBox cbFF_UCL_UNAID;
-        private System.Windows.Forms.CheckBox cbFF_MCL_UNAID;
-        private System.Windows.Forms.CheckBox cbFF_HL_UNAID;
-        private System.Windows.Forms.Label lblFF;
-        private System.Windows.Forms.Label lblBC_img;
-        private System.Windows.Forms.Label lblAC_img;
-        private System.Windows.Forms.CheckBox cbIP_UCL_AID;
-        private System.Windows.Forms.CheckBox cbIP_MCL_AID;
-        private System.Windows.Forms.CheckBox cbIP_HL_AID;
-        private System.Windows.Forms.CheckBox cbFF_UCL_AID;
-        private System.Windows.Forms.CheckBox cbFF_MCL_AID;
-        private System.Windows.Forms.CheckBox cbFF_HL_AID;
-        private System.Windows.Forms.CheckBox cbBC_UCL_AID;
-        private System.Windows.Forms.CheckBox cbBC_MCL_AID;
-        private System.Windows.Forms.CheckBox cbBC_HL_AID;
-        private System.Windows.Forms.CheckBox cbAIR_UCL_AID;
-        private System.Windows.Forms.CheckBox cbAIR_MCL_AID;
-        private System.Windows.Forms.CheckBox cbAIR_HL_AID;
-        private System.Windows.Forms.Label lblFF_img;
-        private System.Windows.Forms.Label lblIP_img;
-        private System.Windows.Forms.Panel pnlSelectTableTypes;
-        private System.Windows.Forms.Label lblIP_AID;
-        private System.Windows.Forms.Label lblFF_AID;
-        private System.Windows.Forms.Label lblBC_AID;
-        private System.Windows.Forms.Label lblAC_AID;
-        private System.Windows.Forms.Label lblAC_UNAID;
-        private System.Windows.Forms.Label lblBC_UNAID;
-        private System.Windows.Forms.Label lblFF_UNAID;
-        private System.Windows.Forms.Label lblIP_UNAID;
-        private System.Windows.Forms.TabPage tabSpeech;
-        private System.Windows.Forms.TabPage tabImpedance;
-        private CustomFieldsControl _customFieldsControl;
-        private System.Windows.Forms.Label lblCustomFields;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
-        private System.Windows.Forms.ImageList imageList1;
-        private System.Windows.Forms.FlowLayoutPanel flLayoutButtons;
-        private NoFocusBorderCheckBox btnAnsi;
-        private NoFocusBorderCheckBox btnYearGraph;
-        private NoFocusBorderCheckBox btnSpeechBanana;
-        private NoFocusBorderCheckBox btnMaxDbLine;
-        private NoFocusBorderCheckBox btnSymbols;
-        private NoFocusBorderCheckBox btnMerluzzi1979;
-        private NoFocusBorderCheckBox btnTomatisCurve;
-        private System.Windows.Forms.TabPage tabQuickSIN;
-        private NoFocusBorderCheckBox btnG20Curve;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel5;
-        private System.Windows.Forms.TabPage tabLarm;
-        private System.Windows.Forms.TextBox textBox1;
-        private Larm1 larm11;
-        private System.Windows.Forms.GroupBox gbFenvodor;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.CheckBox checkBox2;
-        private System.Windows.Forms.CheckBox checkBox1;
-        private System.Windows.Forms.CheckBox checkBox5;
-        private System.Windows.Forms.CheckBox checkBox6;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.CheckBox checkBox3;
-        private System.Windows.Forms.CheckBox checkBox4;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.CheckBox checkBox7;
-        private System.Windows.Forms.CheckBox checkBox8;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.CheckBox checkBox9;
-        private System.Windows.Forms.CheckBox checkBox10;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.CheckBox checkBox13;
-        private System.Windows.Forms.CheckBox checkBox14;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.CheckBox checkBox11;
-        private System.Windows.Forms.CheckBox checkBox12;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.CheckBox checkBox15;
-        private System.Windows.Forms.CheckBox checkBox16;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.TextBox textBox2;
-        private System.Windows.Forms.Label label9;
-        private NoFocusBorderCheckBox btnMPB2002;
-        private System.Windows.Forms.TabPage tabWeber;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel6;
-        private System.Windows.Forms.CheckBox cbAppendOpAndTimeAndDate;
-        private AudioGraphicsEngine audioGraphicsEngineWeber;
-        private AudioSessionTableControl audioSessionTableControlWeber;
-        private GlossyCheckedDropDown layoutBtnCurves;
-        private System.Windows.Forms.TabPage tabZenrefen;
-        private ZenrefenOperatorControl zenrefenOperatorControl;
-        private System.Windows.Forms.Button btnSingleDualTable;
-        private GlossyCheckedDropDown layoutBtnTables;
-        private System.Windows.Forms.TabPage tabDualSpeech;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel8;
-        private MainSpeechGraphics mainSpeechGraphicsDual;
-        private System.Windows.Forms.SplitContainer splitContainerQuickSIN;
-        private System.Windows.Forms.PictureBox picBoxPTAMiniatureQS;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel9;
-        private System.Windows.Forms.Button btnLockSplitter;
-        private System.Windows.Forms.CheckBox chkBoxPTAMiniature;
-        private NoFocusBorderCheckBox btnKlockhoff;
-        private NoFocusBorderCheckBox btnJerger;
-        private System.Windows.Forms.TextBox txtTestReliability;
-        private System.Windows.Forms.Label lblTestReliability;
-        private System.Windows.Forms.Integration.ElementHost qsResControlHost;
-        private QuickSINResultControlWPF quickSINResultControlWPF;
-        private System.Windows.Forms.ComboBox cmbSelectedCategory;
-        private System.Windows.Forms.Button button_checkForDevice;
-        private System.Windows.Forms.Button button1;
-        private NoFocusBorderCheckBox btnSundhedsstyrrelsen;
-        private NoFocusBorderCheckBox btn_childrenslayer;
 
         #region Constructor
         /// <summary>
@@ -422,7 +266,7 @@ namespace AudioConsole.Presentation.UserControls
             get { return _weberControlPanel; }
             set { _weberControlPanel = value; }
         }
-        public Quadetor.Presentation.AudioGraphicsEngine AudiogramDisplayControlWeber
+        public AudioConsole.Presentation.UserControls.AudioGraphicsEngine AudiogramDisplayControlWeber
         {
             get { return audioGraphicsEngineWeber; }
         }
@@ -520,28 +364,24 @@ namespace AudioConsole.Presentation.UserControls
             set { tabLarm = value; }
         }
 
-        private AudioGraphicsEngine _audiogramDisplayControl;
         public AudioGraphicsEngine AudiogramDisplayControl
         {
             get { return _audiogramDisplayControl; }
             set { _audiogramDisplayControl = value; }
         }
 
-        private TympanogramTableControl _tympanogramTableControl;
         public TympanogramTableControl TympanogramTableControl
         {
             get { return _tympanogramTableControl; }
             set { _tympanogramTableControl = value; }
         }
 
-        private TympGraphicsEngine1 _tympanogramDisplayControl;
         public TympGraphicsEngine1 TympanogramDisplayControl
         {
             get { return _tympanogramDisplayControl; }
             set { _tympanogramDisplayControl = value; }
         }
 
-        private AudioSessionTableControl _audioSessionTableControl;
         public AudioSessionTableControl AudiogramTableControl
         {
             get { return _audioSessionTableControl; }
@@ -552,14 +392,12 @@ namespace AudioConsole.Presentation.UserControls
             get { return audioSessionTableControlWeber; }
             set { audioSessionTableControlWeber = value; }
         }
-        private AudioSessionTableControl _audioSessionTableControlInTab;
         public AudioSessionTableControl AudioSessionTableControlInTab
         {
             get { return _audioSessionTableControlInTab; }
             set { _audioSessionTableControlInTab = value; }
         }
 
-        private MainSpeechGraphics _speechMainGraphics;
         public MainSpeechGraphics MainSpeechGraphics
         {
             get { return _speechMainGraphics; }
@@ -586,7 +424,6 @@ namespace AudioConsole.Presentation.UserControls
             get { return MainSpeechGraphics.SpeechTableControl; }
             set { MainSpeechGraphics.SpeechTableControl = value; }
         }
-        private OperationControlContainer _operationControlContainer;
         public OperationControlContainer OperationControlContainer
         {
             get { return _operationControlContainer; }
