@@ -2616,16 +2616,16 @@ namespace AudioConsole.Presentation.UserControls
             this.btnRepeat = new System.Windows.Forms.Button();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.btnSignalOutput = new System.Windows.Forms.Button();
-            this.SpeechCurveTypeDrobDown = new AudioConsole.Presentation.Controls.GlossyDrobDown();
-            this.Topbar_CH1 = new AudioConsole.Presentation.Controls.LRB_TOP();
-            this.Display_Mcl_Ucl = new AudioConsole.Presentation.Controls.GlossyDisplay();
-            this.Display_RecognitionScore = new AudioConsole.Presentation.Controls.GlossyDisplay();
-            this.wordListControl2 = new AudioConsole.Presentation.Controls.WordListControl();
+            this.SpeechCurveTypeDrobDown = new AudioConsole.Presentation.UserControls.GlossyDrobDown();
+            this.Topbar_CH1 = new AudioConsole.Presentation.UserControls.LRB_TOP();
+            this.Display_Mcl_Ucl = new AudioConsole.Presentation.UserControls.GlossyDisplay();
+            this.Display_RecognitionScore = new AudioConsole.Presentation.UserControls.GlossyDisplay();
+            this.wordListControl2 = new AudioConsole.Presentation.UserControls.WordListControl();
             this.attStepButton2 = new attStepButton();
-            this.Topbar_CH2 = new AudioConsole.Presentation.Controls.LRB_TOP();
-            this.Display_CH2 = new AudioConsole.Presentation.Controls.GlossyDisplay();
+            this.Topbar_CH2 = new AudioConsole.Presentation.UserControls.LRB_TOP();
+            this.Display_CH2 = new AudioConsole.Presentation.UserControls.GlossyDisplay();
             this.attStepButton1 = new attStepButton();
-            this.Display_CH1 = new AudioConsole.Presentation.Controls.GlossyDisplay();
+            this.Display_CH1 = new AudioConsole.Presentation.UserControls.GlossyDisplay();
             this._communicationControl1 = new AudioConsole.Presentation.UserControls.CommunicationControl();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picBoxCH1WavTrack)).BeginInit();
@@ -2988,7 +2988,7 @@ namespace AudioConsole.Presentation.UserControls
             this.Topbar_CH1.ResponseTxtStr = "Response";
             this.Topbar_CH1.Size = new System.Drawing.Size(327, 22);
             this.Topbar_CH1.TabIndex = 61;
-            this.Topbar_CH1.TextLoaction = AudioConsole.Presentation.Controls.LRB_TOP.TextAlign.Leftside;
+            this.Topbar_CH1.TextLoaction = AudioConsole.Presentation.UserControls.LRB_TOP.TextAlign.Leftside;
             this.Topbar_CH1.TextString = "CH1";
             this.Topbar_CH1.ToneIndicator = false;
             this.Topbar_CH1.ToneTxtStr = "Tone";
@@ -3069,7 +3069,7 @@ namespace AudioConsole.Presentation.UserControls
             this.Topbar_CH2.ResponseTxtStr = "Response";
             this.Topbar_CH2.Size = new System.Drawing.Size(159, 22);
             this.Topbar_CH2.TabIndex = 61;
-            this.Topbar_CH2.TextLoaction = AudioConsole.Presentation.Controls.LRB_TOP.TextAlign.Leftside;
+            this.Topbar_CH2.TextLoaction = AudioConsole.Presentation.UserControls.LRB_TOP.TextAlign.Leftside;
             this.Topbar_CH2.TextString = "CH2";
             this.Topbar_CH2.ToneIndicator = false;
             this.Topbar_CH2.ToneTxtStr = "Tone";
@@ -3183,31 +3183,31 @@ namespace AudioConsole.Presentation.UserControls
         #endregion
 
         private System.Windows.Forms.Button Button_CH1_Output;
-        private AudioConsole.Presentation.Controls.GlossyDisplay Display_CH1;
+        private AudioConsole.Presentation.UserControls.GlossyDisplay Display_CH1;
         private System.Windows.Forms.Button Button_CH1_dBlevel_Down;
         private System.Windows.Forms.Button Button_CH1_dBlevel_Up;
-        private AudioConsole.Presentation.Controls.LRB_TOP Topbar_CH1;
+        private AudioConsole.Presentation.UserControls.LRB_TOP Topbar_CH1;
         private System.Windows.Forms.Button buttonCH1Enable;
         private AudioConsole.Presentation.UserControls.CommunicationControl _communicationControl1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.PictureBox pictureBox2;
-        private AudioConsole.Presentation.Controls.LRB_TOP Topbar_CH2;
+        private AudioConsole.Presentation.UserControls.LRB_TOP Topbar_CH2;
         private System.Windows.Forms.Button Button_CH2_Wav_track;
         private System.Windows.Forms.Button Button_CH2_Output;
         private System.Windows.Forms.Button Button_CH2_dBlevel_Up;
         private System.Windows.Forms.Button buttonCH2Enable;
         private System.Windows.Forms.Button Button_CH2_dBlevel_Down;
-        private AudioConsole.Presentation.Controls.GlossyDisplay Display_CH2;
-        private AudioConsole.Presentation.Controls.WordListControl wordListControl2;
-        private AudioConsole.Presentation.Controls.GlossyDisplay Display_RecognitionScore;
+        private AudioConsole.Presentation.UserControls.GlossyDisplay Display_CH2;
+        private AudioConsole.Presentation.UserControls.WordListControl wordListControl2;
+        private AudioConsole.Presentation.UserControls.GlossyDisplay Display_RecognitionScore;
         private System.Windows.Forms.Button buttonStore;
         private System.Windows.Forms.Button buttonWrong;
         private System.Windows.Forms.Button buttonHeardOk;
         private System.Windows.Forms.Button buttonStartTest;
         private System.Windows.Forms.Timer WordTimer;
-        private AudioConsole.Presentation.Controls.GlossyDisplay Display_Mcl_Ucl;
+        private AudioConsole.Presentation.UserControls.GlossyDisplay Display_Mcl_Ucl;
         private System.Windows.Forms.Button buttonWordDown;
         private System.Windows.Forms.Button buttonWordUp;
         private System.Windows.Forms.Label label_group_index;
@@ -3222,7 +3222,7 @@ namespace AudioConsole.Presentation.UserControls
         private System.Windows.Forms.Button btnRepeat;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.Button btnSignalOutput;
-        private AudioConsole.Presentation.Controls.GlossyDrobDown SpeechCurveTypeDrobDown;
+        private AudioConsole.Presentation.UserControls.GlossyDrobDown SpeechCurveTypeDrobDown;
         #endregion
 
     }
