@@ -25,18 +25,6 @@ namespace AudioConsole.Presentation.Forms
     public partial class MainForm : Form, IMultiLanguage, ICallbackHandler
     {
 
-        #region Singleton
-        /// <summary>
-        /// Get/Set ref of MainForm.
-        /// </summary>
-        public static MainForm GetInstance { get; private set; }
-        #endregion
-
-        #region property
-        public RightControl RightControl { get; set; }
-        #endregion
-
-
         private void manuals_Click(object sender, EventArgs e)
         {
             if (SetupManager.GetInstance.AdvancedSettings.TabletMode) TopMost = false;

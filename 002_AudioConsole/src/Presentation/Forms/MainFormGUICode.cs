@@ -17,40 +17,6 @@ namespace AudioConsole.Presentation.Forms
 {
     public partial class MainForm : IMultiLanguage, ICallbackHandler
     {
-        public bool DataEncryption;
-
-		private WebManager WM;
-
-        #region Control and UI properties
-
-        private MenuStrip _menu;
-        public bool NewGuiLook;
-        private ToolStrip _toolMenu;
-        private ToolStripSeparator toolStripSeparator2;
-        private ToolStripButton tsbHelp;
-        private ToolStripButton tsbPrint;
-        private ToolStripButton tsbPrintPreview;
-        private ToolStripButton tsbSetup;
-        private ToolStripSeparator toolStripSeparator1;
-        private ToolStripButton tsbPdfExport;
-        private ToolStripButton tsmHandleOperators;
-        private ToolStripButton tsmCreateNewOperator;
-        private ToolStripSeparator toolStripSeparator4;
-        private ToolStripButton tsbManageAudiogram;
-        private ToolStripButton tsbCombiReports;
-
-        public static MainForm GetInstance
-		{
-			get
-			{
-				return Application.OpenForms["MainForm"] as MainForm;
-			}
-		}
-
-		public RightControl RightControl { get; set; }
-
-		#endregion
-
 		#region Public methods
 
 		public void PerformCloseOperations()
