@@ -197,7 +197,7 @@ namespace AudioConsole
             MeasureTypes measureType = MeasureTypes.None;
 
             // This is for other interfaces (whether the other interface is started or an audioconsole measure)
-            if ((SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.Standalone) || 
+            if ((SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT) || 
                 (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH))
             {
                 if (MainForm.GetInstance.LeftControl.GetSelectedMeasure() != null)

@@ -528,7 +528,7 @@ namespace AudioConsole.Presentation.Forms
 		{
 			// The checks apply only when the user closes the window in normal or resume-test mode.
 			// Any other close reason or state goes straight to PerformCloseOperations.
-			if ((SessionManager.GetInstance.ProgramState == ProgramState.NormalMode ||
+			if ((SessionManager.GetInstance.ProgramState == ProgramState.TestMode ||
 				 SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode) &&
 				e.CloseReason == CloseReason.UserClosing)
 			{

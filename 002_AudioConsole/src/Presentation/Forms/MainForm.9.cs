@@ -725,7 +725,7 @@ namespace AudioConsole.Presentation.Forms
                                 // The response key goes to the PTA panel when it is active; any
                                 // other active panel is cast to PTA200ControlPanel, and that cast
                                 // throws if it is neither.
-                                if (RightControl.OperationControlContainer.GetActiveControlPanel == (int)MeasureTypes.PTA)
+                                if (RightControl.OperationControlContainer.GetActiveControlPanel == OperationControlContainer.PTA_CONTROLPANEL_INDEX)
                                     ((PTAControlPanel)RightControl.OperationControlContainer.ControlPanels[(int)RightControl.OperationControlContainer.GetActiveControlPanel]).Keypress_Arc_PTA();
                                 else
                                     ((PTA200ControlPanel)RightControl.OperationControlContainer.ControlPanels[(int)RightControl.OperationControlContainer.GetActiveControlPanel]).Key_Press_ResponseButton();

@@ -27,8 +27,8 @@ namespace AudioConsole.Presentation.Forms
 
             #region payload
             // Only GDT, XML3, WEBAPI and the generic gateway export here. XML2 and NOAH are
-            // handled separately below, and NONE and TEST export nothing.
-            if (SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.NONE && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.XML2
+            // handled separately below, and DEFAULT and TEST export nothing.
+            if (SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.DEFAULT && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.XML2
                     && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.NOAH && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.TEST)
 			{
 				if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.GDT)
@@ -102,9 +102,9 @@ namespace AudioConsole.Presentation.Forms
             }
             #endregion payload
 
-            // Reaches every interface except NONE and NOAH that has not already exported a report,
+            // Reaches every interface except DEFAULT and NOAH that has not already exported a report,
             // so XML2, XML3, WEBAPI, TEST and the generic case all get one here.
-            if ((SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.NONE && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.NOAH) && resultTypeExportSend == false) 
+            if ((SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.DEFAULT && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.NOAH) && resultTypeExportSend == false) 
             { 
                 ExportPDFFromInterface();
             }
@@ -610,7 +610,7 @@ namespace AudioConsole.Presentation.Forms
             RightControl.AudiogramDisplayControl.MouseClickAndCursorEnable = false;
 
             // Combined reports are offered only when no interface or the NOAH interface is in use.
-            tsbCombiReports.Visible = SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NONE || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH;
+            tsbCombiReports.Visible = SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH;
             
             this.Text = "AudioConsole";
 			if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.GDT)
