@@ -287,7 +287,7 @@ namespace AudioConsole
                     FlexibleMessageBox box = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                     box.HeaderText = LanguageManager.GetInstance.GetItem(194);
                     box.MessageText = LanguageManager.GetInstance.GetItem(195);
-                    box.BtnTwoClicked += restartBox_BtnOneClicked;
+                    box.BtnOneClicked += restartBox_BtnOneClicked;
                     box.ShowDialog();
                 }
 

@@ -331,7 +331,7 @@ namespace AudioConsole
 
             // The MSSQL check runs whatever the flag is, so an MSSQL module in the combo always
             // hides the location group, even for a file database.
-            foreach (ModuleDB module in cmbModules.Items)
+            foreach (Module module in cmbModules.Items)
             {
                 if (module.Name.Equals("MSSQL"))
                 {
@@ -356,7 +356,7 @@ namespace AudioConsole
         {
             lbActiveModules.Items.Clear();
 
-            foreach (ModuleDB module in SetupManager.GetInstance.Modules)
+            foreach (Module module in SetupManager.GetInstance.Modules)
             {
                 // Modules with ID 11 are left out of the active list; LoadModulesTab applies no
                 // such filter.
@@ -433,13 +433,13 @@ namespace AudioConsole
             bool anyModulesToDisplay = false;
             cmbModules.Items.Clear();
 
-            foreach (ModuleDB module in SetupManager.GetInstance.Modules)
+            foreach (Module module in SetupManager.GetInstance.Modules)
             {
                 bool flag = false;
 
                 // Skips a module whose ID is already in the combo, so duplicate entries in the
                 // module list show only once.
-                foreach (ModuleDB addedModule in cmbModules.Items)
+                foreach (Module addedModule in cmbModules.Items)
                 {
                     if (addedModule.ID == module.ID)
                     {
