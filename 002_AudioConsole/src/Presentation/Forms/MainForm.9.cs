@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -773,6 +774,32 @@ namespace AudioConsole.Presentation.Forms
             {
                 if (((PTA200ControlPanel)RightControl.OperationControlContainer.ControlPanels[3]).AutTestRun)
                     ((PTA200ControlPanel)RightControl.OperationControlContainer.ControlPanels[3]).Keypress_StopAutoTest();
+            }
+        }
+
+        /// <summary>
+        /// Connects this module to the Noah host (as manufacturer 142, module 9306113) with the
+        /// main window answering the host's questions (AcceptToDisconnect, CanSwitchPatient).
+        /// Without a host there is no client to load, so the failure goes to HandleNOAH's log.
+        /// </summary>
+        private void InitializeNOAH()
+        {
+            _moduleAPI = new ModuleAPI();
+            _ActionRefList = new ArrayList();
+            SessionManager.GetInstance.IsNOAH = true;
+
+            _connectedToNoah = _moduleAPI.Connect(ManufacturerId, ManufactureModuleId, this);
+            if (!_connectedToNoah)
+                throw new InvalidOperationException("No connection to Noah.");
+        }
+
+        /// <summary>Ends the connection to the Noah host when the program closes.</summary>
+        private void DisconnectFromNoah()
+        {
+            if (_moduleAPI != null && _connectedToNoah)
+            {
+                _moduleAPI.Disconnect();
+                _connectedToNoah = false;
             }
         }
     }
