@@ -1,4 +1,5 @@
-// Stand-in for Himsa.Noah.Modules (the Noah module SDK): a Noah action, one stored measurement.
+// Stand-in for Himsa.Noah.Modules (the Noah module SDK): a Noah action, one stored measurement
+// with its data type and its public and private data blocks.
 using System;
 
 namespace Himsa.Noah.Modules
@@ -10,12 +11,12 @@ namespace Himsa.Noah.Modules
 		public int FormatExt { get; set; }
 	}
 
-	[Serializable]
 	public class Action
 	{
 		private byte[] _publicData = new byte[0];
 		private byte[] _privateData = new byte[0];
 
+		/// <summary>0 until the action is stored in a session.</summary>
 		public int Id { get; set; }
 		public DateTime CreateDate { get; set; } = DateTime.Now;
 		public DateTime ActionGroup { get; set; }
