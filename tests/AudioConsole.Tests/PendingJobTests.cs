@@ -87,6 +87,24 @@ namespace AudioConsole.Tests
         }
 
         [Fact]
+        public void AudioSessionRoundTripsThroughItsStoredForm()
+        {
+            AudioSession written = Session("F", 40, new[] { 10, 10, 10, 10, 25, 10, 10, 40, 10, 10, 10 }, Flat10);
+            SpeechAudiogram wr1 = written.CreateSpeechAudiogram(SignalOutput.AirConductorRight, CurveType.WR1_UnAided, 1);
+            wr1.AddAudioPoint(new AudioPoint(wr1, 55, false, 0, 90, 25) { Status = AudioPointStatus.Heard });
+            written.EncodeData();
+
+            AudioSession read = new AudioSession(1) { Data = written.Data, PrivateData = written.PrivateData };
+            Assert.True(read.ParseData(true));
+
+            Assert.Equal(25, read.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided)[4].dBLevel);
+            Assert.Equal(40, read.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided)[7].dBLevel);
+            SpeechAudiogram back = read.GetSpeechAudiogram(SignalOutput.AirConductorRight, CurveType.WR1_UnAided, 1);
+            Assert.Equal(55, back.Curve[0].dBLevel);
+            Assert.Equal(90, back.Curve[0].Score);
+        }
+
+        [Fact]
         public void TympanogramRoundTripsThroughItsStoredForm()
         {
             Tympanogram written = new Tympanogram();

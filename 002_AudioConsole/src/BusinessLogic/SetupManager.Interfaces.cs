@@ -10,11 +10,11 @@ namespace AudioConsole.BusinessLogic
     /// </summary>
     public partial class SetupManager
     {
-        private static readonly string[] InterfaceNames = { "GDT", "XML", "XML2/XML3", "VAL", "IDS", "WEBAPI" };
-
         partial void SetInterfaceDefaults()
         {
-            foreach (string name in InterfaceNames)
+            // A local list: the singleton is built by a static initializer that may run before
+            // the static fields of this file are set.
+            foreach (string name in new string[] { "GDT", "XML", "XML2/XML3", "VAL", "IDS", "WEBAPI" })
                 InterfaceSettings[name] = name == "GDT" ? new GDTInterfaceSettings() : new GenericInterfaceSettings();
         }
 
