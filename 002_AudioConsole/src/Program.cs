@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
-using AudioConsole.Persistence.Gateways.DB;
 using AudioConsole.Persistence.Gateways.Interface;
 using AudioConsole.Presentation.Forms;
 
@@ -28,8 +27,6 @@ namespace AudioConsole
             Application.SetCompatibleTextRenderingDefault(false);
 
             SetupManager.GetInstance.LoadSetup();
-            DBManager.GetInstance.Type = (RDBMS)Enum.Parse(typeof(RDBMS), SetupManager.GetInstance.DatabaseType, true);
-            DBManager.GetInstance.Datasource = SetupManager.GetInstance.DatabaseLocation;
             LanguageManager.GetInstance.SetLanguageFile = SetupManager.GetInstance.Language;
             UserSettingsManager.GetInstance.LoadSetup();
 

@@ -145,11 +145,13 @@ namespace AudioConsole.BusinessLogic
         partial void SetInterfaceDefaults();
         partial void LoadInterfaces(XmlElement root);
         partial void SaveInterfaces(XmlDocument doc, XmlElement root);
+        partial void ApplyDatabaseSettings();
 
         #region Load
         /// <summary>
-        /// Reads the setup file, then the installed languages and manuals. A missing file keeps
-        /// the defaults; a damaged file is reported and keeps the defaults.
+        /// Reads the setup file and points DBManager at its database, then reads the installed
+        /// languages and manuals. A missing file keeps the defaults; a damaged file is reported and
+        /// keeps the defaults.
         /// </summary>
         public void LoadSetup()
         {
@@ -215,6 +217,7 @@ namespace AudioConsole.BusinessLogic
                     SetDefaults();
                 }
             }
+            ApplyDatabaseSettings();
             LoadInstalledLanguages();
             LoadUserManuals();
         }
