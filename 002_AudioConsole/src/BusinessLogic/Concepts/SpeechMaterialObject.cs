@@ -45,7 +45,21 @@ namespace AudioConsole.BusinessLogic.Concepts
         public int Speech_90_RETSPL { get; set; }
         public byte TrackSide_for_MonoTest { get; set; }
         public byte TrackSide_for_BinauralTest { get; set; }
+        /// <summary>WAV file level offset in tenths of a dB.</summary>
         public int WAVFileOffSet10 { get; set; }
+        public string SpeechMaterialTagName { get; set; } = "";
+
+        // Level values in tenths of a dB, shown in dB with one decimal.
+        public string WAVFileOffSetFriendlyString { get { return Tenths(WAVFileOffSet10); } }
+        public string CalOffset_FriendlyString { get { return Tenths(CalOffset); } }
+        public string CalOffset_FF_FriendlyString { get { return Tenths(CalOffset_FF); } }
+        public string CalOffset_phone2_FriendlyString { get { return Tenths(CalOffset_phone2); } }
+        public string Speech_RETSPL_FriendlyString { get { return Tenths(Speech_RETSPL); } }
+
+        private static string Tenths(int value)
+        {
+            return (value / 10.0).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + "dB";
+        }
 
         /// <summary>
         /// The nine fields SpeechMaterialManager.SetTagString reads back, ';'-separated and closed
