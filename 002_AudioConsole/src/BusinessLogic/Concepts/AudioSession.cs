@@ -1568,6 +1568,9 @@ namespace AudioConsole.BusinessLogic.Concepts
             }
         }
 
+        /// <summary>Automatic test that produced the session: name, description, duration.</summary>
+        public string[] AutoTestInfo { get; } = new string[3];
+
         public AudioConsole.BusinessLogic.Concepts.ZenrefenTest.ZenrefenTestClass ZenrefenTest
         {
             get
