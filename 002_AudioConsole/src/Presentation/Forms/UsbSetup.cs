@@ -269,7 +269,6 @@ namespace AudioConsole.Presentation.Forms
         private List<AutoTestHelperObject> _autoTests = new List<AutoTestHelperObject>();
         private List<TextBox> _maskingAssistantTextBoxes = new List<TextBox>();
 
-        public List<AutoTestHelperObject> AutoTests { get; set; }
 
         #endregion
 

@@ -10,74 +10,10 @@ namespace AudioConsole.Presentation.Forms
 {
     public partial class UsbSetup200PTA : Form
     {
-        private List<TextBox> _maskingAssistantTextBoxes;
 
         #region Fields
-        private Button button_ok;
-        private CheckBox CB_TurnOffTone;
-        private CheckBox CB_MoveCursorStartFreq;
-        private GroupBox groupBox_FixedToneLength;
-        private CheckBox CB_FixedToneLength;
-        private CheckBox CB_MouseCursorControlStartup;
-        private ComboBox CB_StartFrequency;
-        private dBlevelTrackbar CH1_startlevelAtt;
-        private dBlevelTrackbar CH1_fixedToneLength;
-        private dBlevelTrackbar CH2_startlevelAtt;
-        private ComboBox CB_TestEarStartUp;
-        private CheckBox CB_CH1_Pulse;
-        private CheckBox CB_CH1_normal_intr;
-        private CheckBox CB_CH1_TonePermanentOnStartup;
-        private CheckBox CB_CH2_Pulse;
-        private KeypressControl keypressControl_CH1;
-        private KeypressControl keypressControl_CH2;
-        private KeypressControl keypressControlmain;
-        private dBlevelTrackbar Aut_ResponseTime;
-        private dBlevelTrackbar Aut_Tonelength;
-        private dBlevelTrackbar Aut_MaxRndInterval;
-        private dBlevelTrackbar Aut_MinRndInterval;
-        private dBlevelTrackbar Aut_MinLevel;
-        private dBlevelTrackbar Aut_MaxLevel;
-        private dBlevelTrackbar Aut_StartLevel;
-        private PictureBox pictureBox1;
-        private AutoTest_dropdown autoTest_dropdown1;
-        private RadioButton radioButton2of3;
-        private GroupBox gbMaskingAssistant;
-        private CheckBox cbMaskingAssistant;
-        private TextBox txtEar125;
-        private TextBox txtEar250;
-        private TextBox txtEar500;
-        private TextBox txtInsert125;
-        private TextBox txtInsert250;
-        private TextBox txtInsert500;
-        private TextBox txtEar2K;
-        private TextBox txtInsert2K;
-        private TextBox txtEar1K;
-        private TextBox txtInsert1K;
-        private TextBox txtEar750;
-        private TextBox txtInsert750;
-        private TextBox txtEar3K;
-        private TextBox txtInsert3K;
-        private TextBox txtEar4K;
-        private TextBox txtInsert4K;
-        private TextBox txtEar6K;
-        private TextBox txtInsert6K;
-        private TextBox txtEar8K;
-        private TextBox txtInsert8K;
-        private TextBox txtBone;
-        private CheckBox CB_InsertSymbolsManually;
-        private CheckBox CB_MoveCursorStartDB;
-        private TrackBar TB_CursorOffsetLevel;
-        private CheckBox CB_MoveCursorOffsetDB;
-        private CheckBox CB_TonePermanentOn;
-        private CheckBox CB_MouseCursorControl;
         #endregion
 
-        private CheckBox cbMask20dBOffset;
-        private string[] FreqArray;
-        private ComboBox cmbStartFreqWeber;
-        private TrackBar trackBarStartLvlWeber;
-        private int[] _weberMaxLevels;
-        private CheckBox cb_SetNotHeardSymbol;
 
         #region Init
         /// <summary>
