@@ -5,6 +5,7 @@ using Xunit;
 
 namespace AudioConsole.Managers.Tests
 {
+    [Collection("managers")]
     public class SymbolTests
     {
         private static int InkPixels(Bitmap bmp)

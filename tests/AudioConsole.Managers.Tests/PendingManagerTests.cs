@@ -1,0 +1,105 @@
+// Jobs of issue 10 whose managers are not in the build yet (they wait for AudioSession/Tympanogram
+// of the model, SessionManager, MainForm, SettingsForm, InstrumentManagerControl, ComPortControl,
+// GroupAudiogramForm, MainSpeechGraphics, AudioGraphicsEngine, PatientResponseForm,
+// OperationControlContainer). Kept out of the test build (see the csproj) until they join.
+using System;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.Presentation.Forms;
+using Xunit;
+
+namespace AudioConsole.Managers.Tests
+{
+    [Collection("managers")]
+    public class PendingManagerTests
+    {
+        [Fact]
+        public void LogLineReachesTheLogFile()
+        {
+            string logFile = Application.StartupPath + "\\log.txt";
+            LogManager.GetInstance.LoggingEnabled = true;
+            LogManager.GetInstance.AppendLineToLog(LogType.WARNING, "probe line 4711");
+
+            string log;
+            using (FileStream fs = new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (StreamReader reader = new StreamReader(fs))
+                log = reader.ReadToEnd();
+            Assert.Contains("Logging started.", log);
+            Assert.Contains("];\tprobe line 4711", log);
+        }
+
+        [Fact]
+        public void OperatorSettingsAreSavedAndReadBack()
+        {
+            UserSettingsManager settings = UserSettingsManager.GetInstance;
+            string file = Path.Combine(Path.GetTempPath(), "UserSettings-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserSettings.xml"), file);
+            settings.SetupFile = file;
+            Assert.Equal("", settings.LoadSetup());
+
+            settings.GeneralSettings.SwapLeftRight = true;
+            settings.GeneralSettings.DefaultAudReportIndex = 3;
+            settings.SisiTest.SisiLevelFromTreshold = 25;
+            settings.UpdateGeneralSettings();
+            settings.UpdateSisiTest();
+            settings.SaveConfigFile();
+
+            settings.GeneralSettings.SwapLeftRight = false;
+            settings.GeneralSettings.DefaultAudReportIndex = 0;
+            settings.SisiTest.SisiLevelFromTreshold = 0;
+            Assert.Equal("", settings.LoadSetup());
+
+            Assert.True(settings.GeneralSettings.SwapLeftRight);
+            Assert.Equal(3, settings.GeneralSettings.DefaultAudReportIndex);
+            Assert.Equal(25, settings.SisiTest.SisiLevelFromTreshold);
+        }
+
+        [Fact]
+        public void SpeechMaterialListIsLoadedFromItsFile()
+        {
+            string folder = Application.StartupPath + "\\SpeechMaterial";
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(folder + "\\Numbers.xml",
+                "<SpeechMaterials><Card Id=\"01\"/>" +
+                "<SpeechMaterial ID=\"3\" Name=\"Numbers\" CalWav=\"cal.wav\" CalStartPos=\"0\" CalLenght=\"1000\" Cal_SPL=\"65\" cal_offset_ph1=\"0\"" +
+                " Speech_RETSPL=\"20\" WN_RETSPL=\"20\" SPN_RETSPL=\"20\" Speech_0_RETSPL=\"15\" Speech_45_RETSPL=\"13\" Speech_90_RETSPL=\"12\"" +
+                " cal_offset_ff=\"0\" cal_offset_ph2=\"0\" TrackSide_for_MonoTest=\"1\" TrackSide_for_BinauralTest=\"3\" Channels=\"1\">" +
+                "<Type Name=\"Words\"><Group Name=\"List 1\" description=\"first list\">" +
+                "<Word Word=\"one\" StartPos=\"100\" Lenght=\"800\" FileName=\"list1.wav\"/>" +
+                "<Word Word=\"two\" StartPos=\"1200\" Lenght=\"700\" FileName=\"list1.wav\"/>" +
+                "</Group></Type></SpeechMaterial></SpeechMaterials>");
+
+            SpeechMaterialManager manager = SpeechMaterialManager.GetInstance;
+            // entitlement record: id;card;description;wav offset;language;customer;module key;key message;enabled
+            manager.SetTagString("3;01;Numbers;0;*;*;0;0;1#", "01");
+            manager.LoadSpeechMaterial("01", "10");
+
+            SpeechMaterialObject material = manager.GetSpeechMaterial(3);
+            Assert.True(material.Enabled);
+            Assert.Equal("Numbers", material.SpeechMaterialFriendlyName);
+            Assert.Equal(2, material.Types[0].Groups[0].SpeechWords.Count);
+            Assert.Equal("two", material.Types[0].Groups[0].SpeechWords[1].word);
+        }
+
+        [Fact]
+        public void AudiogramReportIsExportedToPdfWithThePatientsData()
+        {
+            SessionManager.GetInstance.A1.Patient.Name.FirstName = "Ingrid";
+            SessionManager.GetInstance.A1.Patient.Name.LastName = "Halvorsen";
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Audio_Report", "01_Standard.frx");
+            string pdf = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".pdf");
+            ReportManager.GetInstance.ExportFilename = pdf;
+
+            ReportManager.GetInstance.HandleReport(new AudioConsole.Presentation.UserControls.ComboBoxExItem("Standard", -1, template, MeasureTypes.AudioSession), ReportAction.Export);
+
+            string text = Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(pdf));
+            Assert.StartsWith("%PDF", text);
+            Assert.Contains("Ingrid", text);
+            Assert.Contains("Halvorsen", text);
+        }
+    }
+}
