@@ -1,16 +1,17 @@
 namespace AudioConsole.BusinessLogic
 {
     /// <summary>
-    /// Markers of the one-off customer presets, stored in AdvancedSettings.SpecialConfig so that a
-    /// preset runs once per installation. 50 is the Fenvodor configuration (RightControl shows the
-    /// Fenvodor group for SpecialConfig 50); the others only need to be distinct from the numbers
-    /// the program tests elsewhere (45, 50, 64).
+    /// Markers of the customer presets, stored in AdvancedSettings.SpecialConfig. The program reads
+    /// 45 (GNUS preset, MELDADOR marker: MainForm and HandleCustomization run GNUSSetup for it),
+    /// 50 (Fenvodor: RightControl shows the Fenvodor group) and 64 (GNUK preset, ZENREVO marker);
+    /// only MELDADOR and ZENREVO store a marker in CustomizeManager.SpecialConfig, which
+    /// HandleCustomization switches on 45 and 64. Dalberel's number is not read anywhere else.
     /// </summary>
     public enum SpecialConfigs
     {
         DF_Dalberel = 1,
-        DF_MELDADOR = 2,
-        DF_ZENREVO = 3,
+        DF_MELDADOR = 45,
+        DF_ZENREVO = 64,
         DF_FenvoDor = 50
     }
 

@@ -16,7 +16,7 @@ namespace AudioConsole.BusinessLogic
     /// Singleton that applies one-off customer presets on top of the running configuration. Most
     /// presets guard themselves with a persisted marker, either AdvancedSettings.SpecialConfig or
     /// CustomizationComplete, so they run once per installation. GermanSettings, BADSetup,
-    /// JalbeZaSetup, ZENREVOSetup and both Init_ symbol methods have no guard and apply on every
+    /// JalbeZaSetup, GNUKSetup (ZENREVO) and both Init_ symbol methods have no guard and apply on every
     /// call. Every preset touches Windows Forms controls through MainForm and other singletons, so
     /// calls belong on the UI thread.
     /// </summary>
@@ -36,7 +36,7 @@ namespace AudioConsole.BusinessLogic
         private bool _restart = false;
 
         /// <summary>
-        /// Holds -1 until MELDADORSetup or ZENREVOSetup stores a preset value here. DalberelSetup
+        /// Holds -1 until GNUSSetup (MELDADOR) or GNUKSetup (ZENREVO) stores a preset value here. DalberelSetup
         /// and FenvodorSetup write only AdvancedSettings.SpecialConfig, so this field stays -1
         /// after them. Read the persisted setting when the active preset matters.
         /// </summary>
@@ -1735,7 +1735,7 @@ namespace AudioConsole.BusinessLogic
         /// The instrument features, the automatic-test definition and the table flag after it are
         /// outside that guard and are set on every call.
         /// </summary>
-        public void MELDADORSetup()
+        public void GNUSSetup()
         {
             if (SetupManager.GetInstance.AdvancedSettings.SpecialConfig != (int)SpecialConfigs.DF_MELDADOR)
             {
@@ -1918,7 +1918,7 @@ namespace AudioConsole.BusinessLogic
         /// Sets the marker only in the field and in AdvancedSettings. No Update or save call is
         /// made here, and there is no guard.
         /// </summary>
-        public void ZENREVOSetup()
+        public void GNUKSetup()
         {
             _specialConfig = (int)SpecialConfigs.DF_ZENREVO;
             SetupManager.GetInstance.AdvancedSettings.SpecialConfig = _specialConfig;
