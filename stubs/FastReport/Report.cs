@@ -175,7 +175,9 @@ namespace FastReport
             if (_prepared == null)
                 Prepare();
             Form preview = new Form();
-            preview.Text = ReportName;
+            preview.Text = Config.PreviewSettings.Text != "" ? Config.PreviewSettings.Text : ReportName;
+            if (Config.PreviewSettings.Icon != null)
+                preview.Icon = Config.PreviewSettings.Icon;
             preview.Size = new Size(700, 800);
             ListBox list = new ListBox();
             list.Dock = DockStyle.Fill;
