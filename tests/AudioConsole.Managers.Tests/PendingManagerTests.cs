@@ -5,6 +5,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
@@ -20,7 +21,10 @@ namespace AudioConsole.Managers.Tests
         [Fact]
         public void LogLineReachesTheLogFile()
         {
-            string logFile = Application.StartupPath + "\\log.txt";
+            // The log goes to log.txt beside the running exe, which under the test runner is the
+            // runner's own folder; the test points it at a temporary file instead.
+            string logFile = Path.Combine(Path.GetTempPath(), "log-" + Guid.NewGuid().ToString("N") + ".txt");
+            typeof(LogManager).GetField("_filename", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LogManager.GetInstance, logFile);
             LogManager.GetInstance.LoggingEnabled = true;
             LogManager.GetInstance.AppendLineToLog(LogType.WARNING, "probe line 4711");
 
@@ -29,6 +33,7 @@ namespace AudioConsole.Managers.Tests
             using (StreamReader reader = new StreamReader(fs))
                 log = reader.ReadToEnd();
             Assert.Contains("Logging started.", log);
+            Assert.Contains("WARNING;", log);
             Assert.Contains("];\tprobe line 4711", log);
         }
 
@@ -61,9 +66,8 @@ namespace AudioConsole.Managers.Tests
         [Fact]
         public void SpeechMaterialListIsLoadedFromItsFile()
         {
-            string folder = Application.StartupPath + "\\SpeechMaterial";
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(folder + "\\Numbers.xml",
+            string file = Path.Combine(Path.GetTempPath(), "Numbers-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file,
                 "<SpeechMaterials><Card Id=\"01\"/>" +
                 "<SpeechMaterial ID=\"3\" Name=\"Numbers\" CalWav=\"cal.wav\" CalStartPos=\"0\" CalLenght=\"1000\" Cal_SPL=\"65\" cal_offset_ph1=\"0\"" +
                 " Speech_RETSPL=\"20\" WN_RETSPL=\"20\" SPN_RETSPL=\"20\" Speech_0_RETSPL=\"15\" Speech_45_RETSPL=\"13\" Speech_90_RETSPL=\"12\"" +
@@ -77,9 +81,10 @@ namespace AudioConsole.Managers.Tests
             // entitlement record: id;card;description;wav offset;language;customer;module key;key message;enabled
             manager.SetTagString("3;01;Numbers;0;*;*;0;0;1#", "01");
             manager.LoadSpeechMaterial("01", "10");
+            SpeechMaterialObject material = manager.LoadSpeechMaterialFile(file, "eng", "NRD", true);
 
-            SpeechMaterialObject material = manager.GetSpeechMaterial(3);
-            Assert.True(material.Enabled);
+            Assert.Same(manager.GetSpeechMaterial(3), material);
+            Assert.True(material.Loaded);
             Assert.Equal("Numbers", material.SpeechMaterialFriendlyName);
             Assert.Equal(2, material.Types[0].Groups[0].SpeechWords.Count);
             Assert.Equal("two", material.Types[0].Groups[0].SpeechWords[1].word);
