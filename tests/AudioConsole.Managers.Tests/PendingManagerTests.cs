@@ -4,6 +4,7 @@
 // OperationControlContainer). Kept out of the test build (see the csproj) until they join.
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -18,6 +19,62 @@ namespace AudioConsole.Managers.Tests
     [Collection("managers")]
     public class PendingManagerTests
     {
+        private readonly ProgramStart _start;
+
+        public PendingManagerTests(ProgramStart start)
+        {
+            _start = start;
+        }
+
+        /// <summary>The status labels and pictures InstrumentManagerControl hands the manager.</summary>
+        private static void WireInstrumentDisplay()
+        {
+            InstrumentManager im = InstrumentManager.GetInstance;
+            im.USBxxxLabel1 = new Label(); im.USBxxxLabel2 = new Label();
+            im.SMxxxLabel1 = new Label(); im.SMxxxLabel2 = new Label();
+            im.TSMxxxLabel1 = new Label(); im.TSMxxxLabel2 = new Label();
+            im.PictureBox1 = new PictureBox { Image = new Bitmap(16, 16) };
+            im.PictureBox2 = new PictureBox { Image = new Bitmap(16, 16) };
+            im.PictureBox3 = new PictureBox { Image = new Bitmap(16, 16) };
+        }
+
+        [Fact]
+        public void InstrumentManagerGivesTheStandInModelsFeaturesAndLimits()
+        {
+            _start.Run(() =>
+            {
+                WireInstrumentDisplay();
+                Instrumentfeature feature = new Instrumentfeature();
+                InstrumentManager.GetInstance.SetupInstrumentFeatures("D1", feature);
+
+                // USB-350B, firmware 104
+                Assert.True(feature.PureToneAudiometri && feature.Bone && feature.Masking_NB && feature.SISITest && feature.WeberTest);
+                Assert.True(feature.Warble && feature.Binaural && feature.MCLUCL && feature.Aided);
+                Assert.False(feature.SpeechAudiometri || feature.FreeField || feature.LicensekeyNeeded);
+                Assert.Equal(new[] { 70, 90, 110, 110, 110, 110, 110, 110, 110, 100, 90 }, InstrumentManager.GetInstance.CurrentMaxdBLevelPuretone(SignalOutput.AirConductorLeft));
+                Assert.Equal(new[] { 5, 35, 60, 60, 60, 60, 60, 60, 60, 35, 35 }, InstrumentManager.GetInstance.CurrentMaxdBLevelPuretone(SignalOutput.BoneConductorRight));
+            });
+        }
+
+        [Fact]
+        public void AnOldCalibrationDateGivesTheWarning()
+        {
+            _start.Run(() =>
+            {
+                WireInstrumentDisplay();
+                _start.Unplug();
+                _start.Plug("USB-350B", 10, "104", new DateTime(2015, 3, 1));
+                _start.WaitReady();
+                InstrumentManager.GetInstance.UpdateInstrumentDisplayInformation();
+                Assert.True(InstrumentManager.GetInstance.USBCalibWarning);
+
+                _start.Unplug();
+                _start.Plug("USB-350B", 10, "104", DateTime.Today.AddMonths(-2));
+                _start.WaitReady();
+                InstrumentManager.GetInstance.UpdateInstrumentDisplayInformation();
+                Assert.False(InstrumentManager.GetInstance.USBCalibWarning);
+            });
+        }
         [Fact]
         public void LogLineReachesTheLogFile()
         {
