@@ -323,9 +323,32 @@ namespace AudioConsole.BusinessLogic
                            "Driver={Microsoft Access Driver (*.mdb, *.accdb)};DBQ=" + _datasource + ";PWD=" + _password :
                            "Driver={Microsoft Access Driver (*.mdb)};DBQ=" + _datasource + ";PWD=" + _password;
                 else if (_type == RDBMS.SQLite)
+                {
+                    CreateSQLiteDatabase(_datasource);
                     return "Data Source=" + _datasource;
+                }
                 else
                     return "";
+            }
+        }
+
+        /// <summary>
+        /// Makes a new SQLite database at the given path from sqlfiles/create_db_sqlite.sql (the
+        /// schema the SQLite gateways read and write, at database version 315). An existing file
+        /// is left as it is.
+        /// </summary>
+        public void CreateSQLiteDatabase(string filename)
+        {
+            if (string.IsNullOrEmpty(filename) || File.Exists(filename))
+                return;
+
+            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sqlfiles", "create_db_sqlite.sql"));
+            SQLiteConnection.CreateFile(filename);
+            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + filename))
+            {
+                connection.Open();
+                using (SQLiteCommand command = new SQLiteCommand(script, connection))
+                    command.ExecuteNonQuery();
             }
         }
 
@@ -380,6 +403,7 @@ namespace AudioConsole.BusinessLogic
         {
             get
             {
+                CreateSQLiteDatabase(_datasource);
                 return "Data Source=" + _datasource + ";";
             }
         }

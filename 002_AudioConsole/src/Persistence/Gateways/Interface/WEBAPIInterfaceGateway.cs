@@ -305,7 +305,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
             DataEncryption = DoEncryption;
             #region Saving in local DB
 
-            if (((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[InterfaceProgram.WEBAPI.ToString()]).StoreDataInLocalDB)
+            if (((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[ProgramInterfaces.WEBAPI.ToString()]).StoreDataInLocalDB)
             {
                 IAudioSessionDBGateway database = PersistenceManager.GetInstance.GetAudioSessionDBGateway();
                 // This stores the session held by SessionManager (A1), not the AudioSession
@@ -330,7 +330,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
             {
                 #region filling output file
 
-                string comIdPath = ((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[InterfaceProgram.WEBAPI.ToString()]).OutputFilename;
+                string comIdPath = ((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[ProgramInterfaces.WEBAPI.ToString()]).OutputFilename;
                 XmlDocument document = new XmlDocument();
                 try
                 {
@@ -600,7 +600,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
             }
 
             SessionManager.GetInstance.CurrentPatient = patient;
-            if (((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[InterfaceProgram.WEBAPI.ToString()]).StoreDataInLocalDB)
+            if (((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[ProgramInterfaces.WEBAPI.ToString()]).StoreDataInLocalDB)
                 CreatePatientInLocalDatabase(patient);
 
             return SessionManager.GetInstance.CurrentPatient;

@@ -765,10 +765,8 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
 
                 cn.Open();
                 // ExecuteScalar returns the result of the trailing SELECT MAX(ID), which already
-                // includes the row just inserted. The ID kept here is that maximum plus one, so it
-                // is one higher than the new row's ID. Any later update by this ID will match a
-                // different row or none.
-                int ID = GeneralHelper.GetInstance.ConvertFromStringToInt(cmd.ExecuteScalar().ToString()) + 1;
+                // includes the row just inserted, so it is the new row's ID.
+                int ID = GeneralHelper.GetInstance.ConvertFromStringToInt(cmd.ExecuteScalar().ToString());
 
                 // Now we need to update the edited id value in both the audiogram object and in the current session.
                 SessionManager.GetInstance.A1 = sa;

@@ -100,7 +100,7 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
 
                 dt = new DataTable();
                 da = new SQLiteDataAdapter(query, DBManager.GetInstance.GetConnectionString);
-                da.SelectCommand.Parameters.AddWithValue("?", id ?? "");
+                da.SelectCommand.Parameters.AddWithValue(null, id ?? "");
                 da.Fill(dt);
                 // Only exactly one match is mapped; zero or several matching rows give null.
                 if (dt.Rows.Count == 1)
@@ -192,29 +192,29 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
 
                 cmd = new SQLiteCommand(query, cn);
 
-                cmd.Parameters.AddWithValue("?", o.ID);
-                cmd.Parameters.AddWithValue("?", o.Name.Title);
-                cmd.Parameters.AddWithValue("?", o.Name.FirstName);
-                cmd.Parameters.AddWithValue("?", o.Name.MiddleName);
-                cmd.Parameters.AddWithValue("?", o.Name.LastName);
-                cmd.Parameters.AddWithValue("?", o.Address.Street);
-                cmd.Parameters.AddWithValue("?", o.Address.PostalCode);
-                cmd.Parameters.AddWithValue("?", o.Address.City);
-                cmd.Parameters.AddWithValue("?", o.Address.Country);
-                cmd.Parameters.AddWithValue("?", o.PhoneNumber);
-                cmd.Parameters.AddWithValue("?", o.Email);
-                cmd.Parameters.AddWithValue("?", o.Note);
-                cmd.Parameters.AddWithValue("?", o.FirmSchool);
+                cmd.Parameters.AddWithValue(null, o.ID);
+                cmd.Parameters.AddWithValue(null, o.Name.Title);
+                cmd.Parameters.AddWithValue(null, o.Name.FirstName);
+                cmd.Parameters.AddWithValue(null, o.Name.MiddleName);
+                cmd.Parameters.AddWithValue(null, o.Name.LastName);
+                cmd.Parameters.AddWithValue(null, o.Address.Street);
+                cmd.Parameters.AddWithValue(null, o.Address.PostalCode);
+                cmd.Parameters.AddWithValue(null, o.Address.City);
+                cmd.Parameters.AddWithValue(null, o.Address.Country);
+                cmd.Parameters.AddWithValue(null, o.PhoneNumber);
+                cmd.Parameters.AddWithValue(null, o.Email);
+                cmd.Parameters.AddWithValue(null, o.Note);
+                cmd.Parameters.AddWithValue(null, o.FirmSchool);
                 // The signature is stored as a byte array in the fourteenth placeholder, between
                 // firmSchool and specialization.
-                SQLiteParameter param = new SQLiteParameter("?", (object)System.Data.SqlDbType.VarBinary);
+                SQLiteParameter param = new SQLiteParameter((string)null, System.Data.DbType.Binary);
                 // A missing signature is replaced on the caller's own object before it is
                 // converted, so the caller sees the blank signature after this call even if the
                 // insert fails.
                 if (o.Signature == null) o.InitBlankSignature();
                 param.Value = AC_HelpFunctions.GetInstance.ConvertImageToByteArray(o.Signature);                
                 cmd.Parameters.Add(param);
-                cmd.Parameters.AddWithValue("?", o.Specialization);
+                cmd.Parameters.AddWithValue(null, o.Specialization);
 
                 cn.Open();
 
@@ -321,26 +321,26 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
 
                 // Keep this order in step with the SET list above; the recID in the WHERE clause
                 // is not a parameter.
-                cmd.Parameters.AddWithValue("?", o.ID);
-                cmd.Parameters.AddWithValue("?", o.Name.Title);
-                cmd.Parameters.AddWithValue("?", o.Name.FirstName);
-                cmd.Parameters.AddWithValue("?", o.Name.MiddleName);
-                cmd.Parameters.AddWithValue("?", o.Name.LastName);
-                cmd.Parameters.AddWithValue("?", o.Address.Street);
-                cmd.Parameters.AddWithValue("?", o.Address.PostalCode);
-                cmd.Parameters.AddWithValue("?", o.Address.City);
-                cmd.Parameters.AddWithValue("?", o.Address.Country);
-                cmd.Parameters.AddWithValue("?", o.PhoneNumber);
-                cmd.Parameters.AddWithValue("?", o.Email);
-                cmd.Parameters.AddWithValue("?", o.Note);
-                cmd.Parameters.AddWithValue("?", o.FirmSchool);
-                SQLiteParameter param = new SQLiteParameter("?", (object)System.Data.SqlDbType.VarBinary);
+                cmd.Parameters.AddWithValue(null, o.ID);
+                cmd.Parameters.AddWithValue(null, o.Name.Title);
+                cmd.Parameters.AddWithValue(null, o.Name.FirstName);
+                cmd.Parameters.AddWithValue(null, o.Name.MiddleName);
+                cmd.Parameters.AddWithValue(null, o.Name.LastName);
+                cmd.Parameters.AddWithValue(null, o.Address.Street);
+                cmd.Parameters.AddWithValue(null, o.Address.PostalCode);
+                cmd.Parameters.AddWithValue(null, o.Address.City);
+                cmd.Parameters.AddWithValue(null, o.Address.Country);
+                cmd.Parameters.AddWithValue(null, o.PhoneNumber);
+                cmd.Parameters.AddWithValue(null, o.Email);
+                cmd.Parameters.AddWithValue(null, o.Note);
+                cmd.Parameters.AddWithValue(null, o.FirmSchool);
+                SQLiteParameter param = new SQLiteParameter((string)null, System.Data.DbType.Binary);
                 // As in CreateOperator, a null signature is replaced on the passed object before
                 // conversion.
                 if (o.Signature == null) o.InitBlankSignature();
                 param.Value = AC_HelpFunctions.GetInstance.ConvertImageToByteArray(o.Signature);                                
                 cmd.Parameters.Add(param);
-                cmd.Parameters.AddWithValue("?", o.Specialization);
+                cmd.Parameters.AddWithValue(null, o.Specialization);
 
 
                 cn.Open();

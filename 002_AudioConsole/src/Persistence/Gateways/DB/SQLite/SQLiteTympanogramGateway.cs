@@ -570,7 +570,7 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
                 sqliteCmd.Parameters.AddWithValue("@notes", t.Notes);
                 // measureType is always stored as the Tympanogram enum value, whatever the object
                 // carries.
-                sqliteCmd.Parameters.AddWithValue("@measureType", (int)MeasurementTypesEnum.Tympanogram);
+                sqliteCmd.Parameters.AddWithValue("@measureType", (int)MeasureTypes.ImpedanceSession);
                 sqliteCmd.Parameters.AddWithValue("@firmSchool", t.FirmSchool);
                 sqliteCmd.Parameters.AddWithValue("@department", t.Department);
                 // Custom fields are stored as one serialized value produced by PersistenceManager.
@@ -750,7 +750,7 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
 
                     sqliteCmd.Parameters.AddWithValue("@testMethod", t.TestMethod);
                     sqliteCmd.Parameters.AddWithValue("@notes", t.Notes);
-                    sqliteCmd.Parameters.AddWithValue("@measureType", (int) MeasurementTypesEnum.Tympanogram);
+                    sqliteCmd.Parameters.AddWithValue("@measureType", (int) MeasureTypes.ImpedanceSession);
                     sqliteCmd.Parameters.AddWithValue("@firmSchool", t.FirmSchool);
                     sqliteCmd.Parameters.AddWithValue("@department", t.Department);
                     sqliteCmd.Parameters.AddWithValue("@customFieldData", PersistenceManager.GetInstance.SerializeCustomFieldValues(t.CustomFields) );

@@ -1,0 +1,371 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.BusinessLogic.DataImport;
+using AudioConsole.Interfaces;
+using AudioConsole.Persistence.Gateways.DB;
+using AudioConsole.Persistence.Gateways.Interface;
+using Xunit;
+
+namespace AudioConsole.Data.Tests
+{
+    /// <summary>
+    /// The database, import and interface jobs on a SQLite database that the tests make. The
+    /// gateways choose their database engine once, so all jobs share one database file; each job
+    /// uses its own patient IDs.
+    /// </summary>
+    [Collection("database")]
+    public class DataJobsTests
+    {
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "acdata_" + Guid.NewGuid().ToString("N"));
+
+        static DataJobsTests()
+        {
+            Directory.CreateDirectory(Folder);
+            DBManager.GetInstance.Type = RDBMS.SQLite;
+            DBManager.GetInstance.Datasource = Path.Combine(Folder, "AudioConsole.db");
+        }
+
+        private static IPatientDBGateway Patients { get { return PersistenceManager.GetInstance.GetPatientDBGateway(); } }
+
+        private static Patient NewPatient(string id, string lastName)
+        {
+            Patient p = new Patient(id);
+            p.Name = new Name("", "Anna", "", lastName);
+            p.Address = new Address("Main Street 1", "8000", "Aarhus", "DK");
+            p.BirthDate = new DateTime(1980, 5, 3);
+            p.Sex = "F";
+            return p;
+        }
+
+        private static Patient StoredPatient(string id, string lastName)
+        {
+            Assert.Equal(1, Patients.CreatePatient(NewPatient(id, lastName)));
+            return Patients.GetPatient(id);
+        }
+
+        private static Operator StoredOperator()
+        {
+            Operator o = new Operator("OP-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            o.Name = new Name("Dr.", "Hans", "", "Berg");
+            o.Address = new Address("Clinic Road 2", "8200", "Aarhus N", "DK");
+            Assert.Equal(1, PersistenceManager.GetInstance.GetOperatorDBGateway().CreateOperator(o));
+            return PersistenceManager.GetInstance.GetOperatorDBGateway().GetOperator(o.ID);
+        }
+
+        [Fact]
+        public void PatientIsCreatedFoundEditedAndDeleted()
+        {
+            Patient p = StoredPatient("P-100", "Hansen");
+            Assert.NotNull(p);
+            Assert.True(Patients.PatientExists("P-100"));
+            Assert.Equal("Hansen", p.Name.LastName);
+            Assert.Equal(new DateTime(1980, 5, 3), p.BirthDate);
+
+            p.Name.LastName = "Jensen";
+            p.Address.City = "Odense";
+            Assert.Equal(1, Patients.UpdatePatient(p));
+            Patient edited = Patients.GetPatient(p.RecID);
+            Assert.Equal("Jensen", edited.Name.LastName);
+            Assert.Equal("Odense", edited.Address.City);
+            Assert.Contains(Patients.GetPatients().Rows.Cast<DataRow>(), r => r["ID"].ToString() == "P-100");
+
+            Assert.Equal(1, Patients.DeletePatient(p.RecID));
+            Assert.False(Patients.PatientExists("P-100"));
+        }
+
+        [Fact]
+        public void OperatorIsCreated()
+        {
+            Operator o = StoredOperator();
+            Assert.NotNull(o);
+            Assert.Equal("Berg", o.Name.LastName);
+            Assert.Equal("Aarhus N", o.Address.City);
+        }
+
+        [Fact]
+        public void AudiogramIsStoredForAPatientAndLoadedBack()
+        {
+            Patient p = StoredPatient("P-200", "Audio");
+            AudioSession a = new AudioSession();
+            a.Patient = p;
+            a.Operator = StoredOperator();
+            a.DateAndTime = new DateTime(2026, 3, 4, 10, 11, 12);
+            a.Notes = "left ear";
+            PureToneAudiogram left = a.CreatePureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided);
+            left.Curve[4].SetdBLevel = 35;
+            left.Curve[4].Status = AudioPointStatus.Heard;
+            left.Curve[4].Enabled = true;
+
+            Assert.True(PersistenceManager.GetInstance.GetAudioSessionDBGateway().CreateAudioSession(a) > 0);
+
+            DataTable rows = PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(p.RecID);
+            Assert.Equal(1, rows.Rows.Count);
+            // The session keeps the ID of its row, so later updates find it.
+            Assert.Equal(Convert.ToInt32(rows.Rows[0]["ID"]), a.ID);
+            AudioSession loaded = PersistenceManager.GetInstance.GetAudioSessionDBGateway().MapDataRowToAudioSessionObject(rows.Rows[0]);
+            Assert.Equal(a.DateAndTime, loaded.DateAndTime);
+            Assert.Equal("left ear", loaded.Notes);
+            PureToneAudiogram back = loaded.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided);
+            Assert.Equal(35, back.Curve[4].dBLevel);
+            Assert.Equal(AudioPointStatus.Heard, back.Curve[4].Status);
+            // The patient carries the date of the last audiogram.
+            Assert.Equal(a.DateAndTime, Patients.GetPatients().Rows.Cast<DataRow>()
+                .Where(r => r["ID"].ToString() == "P-200").Select(r => Convert.ToDateTime(r["lastAudiogramDateTime"])).Single());
+        }
+
+        [Fact]
+        public void TympanogramIsStoredForAPatientAndLoadedBack()
+        {
+            Patient p = StoredPatient("P-300", "Tymp");
+            Tympanogram t = new Tympanogram();
+            t.Patient = p;
+            t.Operator = StoredOperator();
+            t.DateAndTime = new DateTime(2026, 3, 5, 9, 0, 0);
+            t.LeftCompl.Compliance = 0.8;
+            t.LeftCompl.EarVolume = 1.2;
+            t.LeftCompl.Pressure = -25;
+
+            Assert.Equal(1, PersistenceManager.GetInstance.GetTympanogramDBGateway().CreateTympanogram(t));
+
+            DataTable rows = PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(p.RecID);
+            Assert.Equal(1, rows.Rows.Count);
+            Tympanogram loaded = PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(rows.Rows[0]);
+            Assert.Equal(t.DateAndTime, loaded.DateAndTime);
+            Assert.Equal(0.8, loaded.LeftCompl.Compliance, 3);
+            Assert.Equal(1.2, loaded.LeftCompl.EarVolume, 3);
+            Assert.Equal((short)-25, loaded.LeftCompl.Pressure);
+            // The tympanogram is listed among the patient's measures.
+            Assert.Contains(Patients.GetMeasuresToList(p.RecID).Rows.Cast<DataRow>(), r => r["measureType"].ToString() == "2");
+        }
+
+        // ---- CSV import ----
+
+        /// <summary>The import object the program takes for a database that is not Access.</summary>
+        private class CsvImport : AbstractImportObject
+        {
+            public override void CreateMappings() { }
+            public override bool ImportPatients() { return false; }
+            public override bool ImportOperators() { return false; }
+            public override bool ImportTympanograms() { return false; }
+            public override void GetUpdatedPatients() { }
+            public override bool ImportAudiograms() { return false; }
+            public override string GetDatabaseVersion() { return ""; }
+            public override void GetImportData() { }
+        }
+
+        private static string WriteFile(string name, string text)
+        {
+            string file = Path.Combine(Folder, name);
+            File.WriteAllText(file, text, Encoding.Default);
+            return file;
+        }
+
+        private static string AudioConsoleLine(string id, string last, params string[] extra)
+        {
+            string line = id + ",F,1990-01-02,Ms,Eva,,"+ last + ",Street 3,9000,Aalborg,DK,12345678,eva@example.com,note,Nurse,Clinic,Ear";
+            return extra.Length > 0 ? line + "," + string.Join(",", extra) : line;
+        }
+
+        [Fact]
+        public void PatientsAreImportedFromAnAudioConsoleCsvFile()
+        {
+            string file = WriteFile("ac401.csv",
+                "[AudioConsole/4.0.1 Format]\r\n" +
+                "ID,Sex,Birthdate,Title,FirstName,MiddleName,LastName,Street,PostalCode,City,Country,Phone,Email,Notes,Job,FirmSchool,Department\r\n" +
+                AudioConsoleLine("C-401", "Csv") + "\r\n" +
+                AudioConsoleLine("C-402", "Csv2"));
+            CsvImport import = new CsvImport();
+
+            Assert.Equal("AudioConsole 4.0.1", import.GetDataFormatCSV(file));
+            Assert.Equal(2, import.GetNumberOfPatientsCSV(file));
+            Assert.True(import.ImportPatientsFromCsv(file));
+
+            Patient p = Patients.GetPatient("C-401");
+            Assert.Equal("Csv", p.Name.LastName);
+            Assert.Equal("Aalborg", p.Address.City);
+            Assert.Equal(new DateTime(1990, 1, 2), p.BirthDate);
+            Assert.True(Patients.PatientExists("C-402"));
+            Assert.Equal(2, import.ImportedCSVRows);
+        }
+
+        [Fact]
+        public void PatientsAndAudiogramsAreImportedFromAnAuditbaseCsvFile()
+        {
+            string[] columns = new string[155];
+            for (int i = 0; i < columns.Length; i++) columns[i] = "";
+            columns[0] = "AB-52"; columns[1] = "Base"; columns[2] = "Ole Peter"; columns[3] = "15/06/2020"; columns[4] = "10:30:00";
+            columns[6] = "01/02/1970"; columns[12] = "Male"; columns[13] = "Tester"; columns[20] = "Manual";
+            columns[35] = "20"; columns[44] = "30";
+            string file = WriteFile("adb52.csv",
+                "[ADB/5.2 Format]\r\nheader," + string.Join(",", new string[154]) + "\r\n" + string.Join(",", columns) + "\r\n");
+            CsvImport import = new CsvImport();
+
+            Assert.Equal("Amplivox Auditbase 5.2", import.GetDataFormatCSV(file));
+            Assert.Equal(1, import.GetNumberOfAudiogramsCSV(file));
+            Assert.True(import.ImportPatientsFromCsv(file));
+
+            Patient p = Patients.GetPatient("AB-52");
+            Assert.Equal("Ole", p.Name.FirstName);
+            Assert.Equal("M", p.Sex);
+            DataTable audiograms = PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(p.RecID);
+            Assert.Equal(1, audiograms.Rows.Count);
+            AudioSession a = PersistenceManager.GetInstance.GetAudioSessionDBGateway().MapDataRowToAudioSessionObject(audiograms.Rows[0]);
+            Assert.Equal(new DateTime(2020, 6, 15, 10, 30, 0), a.DateAndTime);
+            Assert.Equal(20, a.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided).Curve[4].dBLevel);
+        }
+
+        [Fact]
+        public void CsvLineWithAFieldMissingIsNotImported()
+        {
+            string shortLine = string.Join(",", AudioConsoleLine("C-501", "Short").Split(',').Take(16));
+            string file = WriteFile("ac401_missing.csv",
+                "[AudioConsole/4.0.1 Format]\r\nheader,a\r\n" + AudioConsoleLine("C-500", "Full") + "\r\n" + shortLine);
+            CsvImport import = new CsvImport();
+
+            Assert.True(import.ImportPatientsFromCsv(file));
+
+            Assert.True(Patients.PatientExists("C-500"));
+            Assert.False(Patients.PatientExists("C-501"));
+        }
+
+        // ---- GDT ----
+
+        private static GDTInterfaceSettings GdtSettings(string input, string output)
+        {
+            GDTInterfaceSettings settings = new GDTInterfaceSettings();
+            settings.InputFilename = input;
+            settings.OutputFilename = output;
+            settings.StoreDataInLocalDB = true;
+            settings.GeneratePDF = false;
+            SetupManager.GetInstance.InterfaceSettings["GDT"] = settings;
+            return settings;
+        }
+
+        private static string GdtLine(string id, string value)
+        {
+            return (9 + value.Length).ToString("000") + id + value + "\r\n";
+        }
+
+        [Fact]
+        public void GdtRequestIsReadAndTheResultWritten()
+        {
+            string request6302 = GdtLine("8000", "6302") + GdtLine("8402", "TYMP01") + GdtLine("3000", "G-630") +
+                GdtLine("3101", "Schmidt") + GdtLine("3102", "Karl") + GdtLine("3103", "24121965") +
+                GdtLine("3106", "10115 Berlin Mitte") + GdtLine("3110", "1");
+            string input = WriteFile("request.gdt", request6302);
+            string output = Path.Combine(Folder, "result.gdt");
+            GdtSettings(input, output);
+            GDTInterfaceGateway gdt = new GDTInterfaceGateway();
+
+            Assert.Equal("6302", gdt.GetGdtType(input));
+            Assert.True(gdt.IsReceiverTymp(input));
+            Patient p = gdt.GetPatient(input);
+            Assert.Equal("Schmidt", p.Name.LastName);
+            Assert.Equal(new DateTime(1965, 12, 24), p.BirthDate);
+            Assert.Equal("Berlin Mitte", p.Address.City);
+            Assert.Equal("M", p.Sex);
+            gdt.CreatePatientInLocalDatabase(p);
+            p = Patients.GetPatient("G-630");
+
+            Tympanogram t = new Tympanogram();
+            t.Patient = p;
+            t.Operator = StoredOperator();
+            t.DateAndTime = new DateTime(2026, 1, 2, 3, 4, 5);
+            SessionManager.GetInstance.T1 = t;
+            Assert.True(gdt.ExportTympanogram(t));
+
+            string[] lines = File.ReadAllText(output, Encoding.Default).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal("01380006310", lines[0]);
+            Assert.Contains("0143000G-630", lines);
+            Assert.Contains("0176200" + "02012026", lines);
+            Assert.Contains("0158402TYMP01", lines);
+            int total = File.ReadAllText(output, Encoding.Default).Length;
+            Assert.Contains("0148100" + total.ToString("00000"), lines);
+            foreach (string line in lines)
+                Assert.Equal(int.Parse(line.Substring(0, 3)), line.Length + 2);
+
+            // 6301 is the other new-test request; 6311 asks to show a stored test by its time.
+            string input6311 = WriteFile("request6311.gdt", GdtLine("8000", "6311") + GdtLine("3000", "G-630") +
+                GdtLine("6200", "02012026") + GdtLine("6201", "030405"));
+            Assert.Equal("6311", gdt.GetGdtType(input6311));
+            GDTDateTime when = gdt.GetTestDateTime(input6311);
+            Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(when.year, when.month, when.day, when.hour, when.minute, when.second));
+            Assert.Equal("6301", gdt.GetGdtType(WriteFile("request6301.gdt", GdtLine("8000", "6301") + GdtLine("3000", "G-631"))));
+        }
+
+        // ---- XML interface ----
+
+        [Fact]
+        public void XmlInterfaceFileIsReadAndItsResultWritten()
+        {
+            string input = WriteFile("patient.xml",
+                "<?xml version=\"1.0\"?><Patient><Cpr_id>X-700</Cpr_id><Name>Lise</Name><Lastname>Holm</Lastname>" +
+                "<Firm_school>Works</Firm_school><Date_of_birth>1975-04-03</Date_of_birth></Patient>");
+            string output = Path.Combine(Folder, "result.xml");
+            GenericInterfaceSettings settings = new GenericInterfaceSettings();
+            settings.InputFilename = input;
+            settings.OutputFilename = output;
+            settings.StoreDataInLocalDB = true;
+            SetupManager.GetInstance.InterfaceSettings["XML"] = settings;
+            SetupManager.GetInstance.ProgramInterface = ProgramInterfaces.XML;
+            IInterfaceGateway xml = PersistenceManager.GetInstance.GetInterfaceGateway();
+
+            Patient p = xml.GetPatient(input);
+            Assert.Equal("Holm", p.Name.LastName);
+            Assert.Equal("Works", p.FirmSchool);
+            Assert.True(Patients.PatientExists("X-700"));
+
+            AudioSession a = new AudioSession();
+            a.Patient = Patients.GetPatient("X-700");
+            a.Operator = StoredOperator();
+            a.DateAndTime = new DateTime(2026, 2, 3, 4, 5, 6);
+            PureToneAudiogram right = a.CreatePureToneAudiogram(SignalOutput.AirConductorRight, CurveType.HL_UnAided);
+            right.Curve[4].SetdBLevel = 40;
+            right.Curve[4].Status = AudioPointStatus.Heard;
+            right.Curve[4].Enabled = true;
+            SessionManager.GetInstance.A1 = a;
+            SessionManager.GetInstance.CurrentPatient = a.Patient;
+            Assert.True(xml.ExportAudiogram(a, false));
+
+            XmlDocument result = new XmlDocument();
+            result.Load(output);
+            Assert.Contains("X-700", result.OuterXml);
+            Assert.Contains("40", result.OuterXml);
+        }
+
+        // ---- command.xml ----
+
+        [Fact]
+        public void CommandXmlCommandIsReadAndAnswered()
+        {
+            GenericInterfaceSettings settings = new GenericInterfaceSettings();
+            settings.InputFilename = Path.Combine(Folder, "xml3in.xml");
+            SetupManager.GetInstance.InterfaceSettings["XML2/XML3"] = settings;
+            CommandXmlHandler handler = CommandXmlHandler.GetInstance;
+            // The handler names the file with a backslash (MONO_IOMAP=all maps it).
+            string commandFile = Path.Combine(Folder, "command.xml");
+            Guid partnerId = Guid.NewGuid();
+            File.WriteAllText(commandFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><LiveCommands><UUID>" + partnerId +
+                "</UUID><Commands><StartTest>1</StartTest><!-- SaveCommand --></Commands></LiveCommands>");
+
+            XmlNodeList commands = handler.GetLiveCommands();
+            Assert.Equal("StartTest", commands[0].Name);
+            // The same command file is not handled twice.
+            Assert.Null(handler.GetLiveCommands());
+
+            handler.SetPollForLiveCommands(true);
+            handler.SendSaveCommand();
+            XmlDocument answer = new XmlDocument();
+            answer.Load(commandFile);
+            Assert.NotNull(answer.SelectSingleNode("/LiveCommands/Commands/SaveCommand"));
+            Assert.NotEqual(partnerId.ToString(), answer.SelectSingleNode("/LiveCommands/UUID").InnerText);
+        }
+    }
+}
