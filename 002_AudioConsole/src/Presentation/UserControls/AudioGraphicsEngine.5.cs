@@ -1128,7 +1128,7 @@ namespace AudioConsole.Presentation.UserControls
             {
                 // If any step throws, drawing stops at that point with whatever is already
                 // painted, and only this debug line is written.
-                Debug.WriteLine("error");
+                System.Diagnostics.Debug.WriteLine("error");
             }
         }
     }

@@ -371,9 +371,9 @@ namespace AudioConsole.Presentation.UserControls
 				{
 					this.RefreshCursor(false, true);
 				}
-				if (this.df != null)
+				if (this.OnCursorChange != null)
 				{
-					this.df(this, EventArgs.Empty);
+					this.OnCursorChange(this, EventArgs.Empty);
 				}
 				this.Cursorposition.Updated = false;
 			}
@@ -600,9 +600,9 @@ namespace AudioConsole.Presentation.UserControls
 				this.Cursorposition.dBlevel = this.Cursorposition.LastdBlevel;
                 this.Cursorposition.ButtonDown = false;
 				this.Cursorposition.Updated = false;
-				if (this.de != null)
+				if (this.OnCursorOutOfAudiogram != null)
 				{
-					this.de(this, EventArgs.Empty);
+					this.OnCursorOutOfAudiogram(this, EventArgs.Empty);
 				}
 			}
 			// Step 3: commit only when something changed and the cursor is inside the chart. Only
@@ -653,9 +653,9 @@ namespace AudioConsole.Presentation.UserControls
 					this.Cursorposition.LastdBlevel = this.Cursorposition.dBlevel;
 					this.Cursorposition.LastfreqIndex = this.Cursorposition.freqIndex;
 					this.Cursorposition.LastleftrightIndex = this.Cursorposition.leftrightIndex;
-					if (this.dh != null)
+					if (this.OnToneOn != null)
 					{
-						this.dh(this, EventArgs.Empty);
+						this.OnToneOn(this, EventArgs.Empty);
 					}
 				}
 				// A right click sets narrow-band masking on the point under the cursor. It is
@@ -695,16 +695,16 @@ namespace AudioConsole.Presentation.UserControls
                                     audioPoint.SetMaskingDBLevel = this.Cursorposition.dBlevel;
                                 }
                                 this.Cursorposition.MaskdBlevel = this.Cursorposition.dBlevel;
-                                if (this.dj != null && pureToneAudiogram.MeasCond.CurveType != CurveType.User1 && pureToneAudiogram.MeasCond.CurveType != CurveType.User2)
+                                if (this.OnMaskingOn != null && pureToneAudiogram.MeasCond.CurveType != CurveType.User1 && pureToneAudiogram.MeasCond.CurveType != CurveType.User2)
                                 {
-                                    this.dj(this, EventArgs.Empty);
+                                    this.OnMaskingOn(this, EventArgs.Empty);
                                 }
                             }
                             else
                             {
-                                if (this.dk != null && pureToneAudiogram.MeasCond.CurveType != CurveType.User1 && pureToneAudiogram.MeasCond.CurveType != CurveType.User2)
+                                if (this.OnMaskingOff != null && pureToneAudiogram.MeasCond.CurveType != CurveType.User1 && pureToneAudiogram.MeasCond.CurveType != CurveType.User2)
                                 {
-                                    this.dk(this, EventArgs.Empty);
+                                    this.OnMaskingOff(this, EventArgs.Empty);
                                 }
                             }
                             break;
@@ -719,9 +719,9 @@ namespace AudioConsole.Presentation.UserControls
 
 		private void MouseUpFunction(object sender, MouseEventArgs e)
 		{
-			if (this.MouseClickAndCursorEnable && this.di != null)
+			if (this.MouseClickAndCursorEnable && this.OnToneOff != null)
 			{
-				this.di(this, EventArgs.Empty);
+				this.OnToneOff(this, EventArgs.Empty);
 			}
 		}
 
