@@ -151,7 +151,7 @@ namespace AudioConsole.Presentation.UserControls
             int bottomText = GeneralHelper.GetInstance.GetDPICorrectedVal(16);
             int tympHeight = Math.Max(10, (int)(height * 0.62) - bottomText - margin * 2);
             panel.TympArea = new Rectangle(left, margin + bottomText, Math.Max(10, width - left - margin), tympHeight);
-            int reflexTop = panel.TympArea.Bottom + bottomText + margin;
+            int reflexTop = panel.TympArea.Bottom + bottomText * 2 + margin;
             int reflexLeft = left;
             int reflexWidth = Math.Max(10, width - reflexLeft - margin);
             int reflexHeight = Math.Max(10, height - reflexTop - margin);

@@ -1,0 +1,144 @@
+using System;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.Presentation.UserControls;
+using Xunit;
+
+namespace AudioConsole.Controls.Tests
+{
+    /// <summary>The graphics engines' jobs, each on a form (run under xvfb-run).</summary>
+    public class EngineTests
+    {
+        static EngineTests()
+        {
+            // the settings shipped beside the program (the test host's own folder is elsewhere)
+            UserSettingsManager.GetInstance.SetupFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserSettings.xml");
+            UserSettingsManager.GetInstance.LoadSetup();
+        }
+
+        private static int Count(Bitmap b, Func<Color, bool> f)
+        {
+            int n = 0;
+            for (int y = 0; y < b.Height; y++)
+                for (int x = 0; x < b.Width; x++)
+                    if (f(b.GetPixel(x, y)))
+                        n++;
+            return n;
+        }
+
+        private static bool Blue(Color c) { return c.B > 150 && c.R < 80 && c.G < 80; }
+        private static bool Red(Color c) { return c.R > 150 && c.B < 80 && c.G < 80; }
+
+        [Fact]
+        public void AudiogramWithPointsForBothEarsIsDrawnWithItsSymbols()
+        {
+            AudioSession session = new AudioSession();
+            PureToneAudiogram left = session.CreatePureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided);
+            PureToneAudiogram right = session.CreatePureToneAudiogram(SignalOutput.AirConductorRight, CurveType.HL_UnAided);
+            for (int i = 1; i < 10; i++)
+            {
+                left[i].SetdBLevel = 5 * i;
+                left[i].Status = AudioPointStatus.Heard;
+                right[i].SetdBLevel = 5 * i + 30;
+                right[i].Status = AudioPointStatus.Heard;
+            }
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                AudioGraphicsEngine engine = new AudioGraphicsEngine { Dock = DockStyle.Fill };
+                form.Controls.Add(engine);
+                form.Show();
+                engine.InitAudioGraphicsEngine(true);
+                engine.ResizeAudiogram();
+                engine.SetAudiogram0(session);
+
+                engine.RefreshAll();
+                Bitmap hidden = engine.AudiogramPictureMono;
+                Assert.Equal(0, Count(hidden, Blue) + Count(hidden, Red));
+
+                engine.AudiogramVisible_0 = true;
+                engine.RefreshAll();
+                Application.DoEvents();
+                Bitmap picture = engine.AudiogramPictureMono;
+                Assert.True(Count(picture, Blue) > 100);
+                Assert.True(Count(picture, Red) > 100);
+
+                // the chart on screen, through the back buffers
+                foreach (Control c in engine.Controls)
+                {
+                    if (c is PictureBox && c.Visible && c.Width > 100)
+                    {
+                        Bitmap screen = new Bitmap(c.Width, c.Height);
+                        c.DrawToBitmap(screen, new Rectangle(0, 0, c.Width, c.Height));
+                        Assert.True(Count(screen, Blue) > 100 && Count(screen, Red) > 100);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void TympanogramCurveIsDrawn()
+        {
+            Tympanogram tympanogram = new Tympanogram();
+            // a peak of 1.1 ml at -20 daPa on a 0.3 ml floor, in the device's hex form
+            StringBuilder hex = new StringBuilder();
+            for (int i = 0; i < 225; i++)
+            {
+                double pressure = -300 + 700.0 * i / 224;
+                double ml = 0.3 + 0.8 * Math.Exp(-Math.Pow((pressure + 20) / 60.0, 2));
+                hex.Append(((int)Math.Round((ml + 0.5) * 64)).ToString("X2"));
+            }
+            tympanogram.LeftCompl.ComplCurve.HexString = hex.ToString();
+            using (Form form = new Form { Size = new Size(900, 500) })
+            {
+                TympGraphicsEngine1 engine = new TympGraphicsEngine1 { Dock = DockStyle.Fill };
+                form.Controls.Add(engine);
+                form.Show();
+                engine.SetTympanogram(tympanogram);
+                engine.refresh_Tympanogram();
+                int blue = 0, red = 0;
+                foreach (Control c in engine.Controls)
+                {
+                    Bitmap canvas = (Bitmap)((PictureBox)c).Image;
+                    blue += Count(canvas, Blue);
+                    red += Count(canvas, Red);
+                }
+                // the left ear's curve in blue; the right ear has none (only its red caption)
+                Assert.True(blue > 300);
+                Assert.True(red < blue / 4);
+            }
+        }
+
+        [Fact]
+        public void SpeechAudiogramIsDrawn()
+        {
+            AudioSession session = new AudioSession();
+            SpeechAudiogram left = session.CreateSpeechAudiogram(SignalOutput.AirConductorLeft, CurveType.WR1_UnAided, 1);
+            int[] levels = { 20, 30, 40, 50, 60 };
+            int[] scores = { 10, 40, 70, 90, 100 };
+            for (int i = 0; i < levels.Length; i++)
+            {
+                AudioPoint point = new AudioPoint(left, (short)levels[i], false, 0, (short)scores[i], 20);
+                point.Status = AudioPointStatus.Heard;
+                left.AddAudioPoint(point);
+            }
+            using (Form form = new Form { Size = new Size(900, 600) })
+            {
+                MainSpeechGraphics speech = new MainSpeechGraphics { Dock = DockStyle.Fill, Dual_Mono = false, TableMode = 4 };
+                form.Controls.Add(speech);
+                form.Show();
+                speech.SA0 = session;
+                speech.Refresh();
+                SpeechGraphicsEngine chart = null;
+                foreach (Control c in speech.Controls)
+                    if (c is SpeechGraphicsEngine && c.Visible)
+                        chart = (SpeechGraphicsEngine)c;
+                Bitmap picture = new Bitmap(chart.Width, chart.Height);
+                chart.DrawToBitmap(picture, new Rectangle(0, 0, chart.Width, chart.Height));
+                Assert.True(Count(picture, c => c.B > 100 && c.R < 60 && c.G < 60) > 100);
+            }
+        }
+    }
+}
