@@ -3,6 +3,9 @@ namespace AudioConsole.Presentation.UserControls
     using BusinessLogic;
     using Quadetor.Common;
     using static Quadetor.Common.USB200_class;
+    using AudioConsole.BusinessLogic.Concepts;
+    using AudioConsole.Interfaces;
+    using AudioConsole.Presentation.Forms;
     using System;
     using System.Drawing;
     using System.Windows.Forms;
