@@ -9,7 +9,8 @@ using AudioConsole.Presentation.Forms;
 using System.Drawing.Imaging;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
-using ZenrefenSettings = AudioConsole.BusinessLogic.Concepts.Zenrefen.ZenrefenSettings;
+using ZenrefenSettings = AudioConsole.BusinessLogic.Concepts.ZenrefenTest.ZenrefenSettings;
+using ZenrefenTest = AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
 using Timer = System.Windows.Forms.Timer;
 
 

@@ -1,6 +1,7 @@
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
+using ZenrefenTest = AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
 using AudioConsole.Presentation.Forms;
 using System;
 using System.Windows.Forms;
