@@ -381,13 +381,13 @@ namespace AudioConsole.Presentation.UserControls
                             }
                         }
 
-                        // The last presented table, frequency and ear are saved before the ga
+                        // The last presented table, frequency and ear are saved before the OnSetLastFreq
                         // event fires, so its subscribers can read them.
                         LastTableIndex = sendIndex;
                         LastfreqIndex = freqIndex;
                         LastLeftRightIndex = leftrightIndex;
-                        if (ga != null)
-                            ga(this, EventArgs.Empty);
+                        if (OnSetLastFreq != null)
+                            OnSetLastFreq(this, EventArgs.Empty);
                         // A fixed tone length is timed only in manual mode. For example, 1.5 s
                         // gives a timer interval of 1500 ms.
                         if (!AutTestRun & UserSettingsManager.GetInstance.ManualTest.IsToneLengthFixed)

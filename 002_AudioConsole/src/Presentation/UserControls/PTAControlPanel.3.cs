@@ -11,8 +11,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Timers;
 using System.Windows.Forms;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
-using Message = AT64_com.Packets.Message;
 
 namespace AudioConsole.Presentation.UserControls
 {
@@ -589,7 +587,7 @@ namespace AudioConsole.Presentation.UserControls
                 // default test or the start key.
                 if (dialogResult == DialogResult.OK)
                     toolTip.SetToolTip(buttonAutoTest, LanguageManager.GetInstance.GetItem(353) + "  [" + UserSettingsManager.GetInstance.ControlKeys["StartAutTest"].ToString() + "]" + "\n(" + InstrumentManager.GetInstance.AutoTests[UserSettingsManager.GetInstance.AutomaticTest.DefaultTest].FriendlyName + ")");
-                if (fy != null) fy(this, EventArgs.Empty);
+                if (RefreshControls != null) RefreshControls(this, EventArgs.Empty);
                 buttonTone.Focus();
                 if (SetupManager.GetInstance.AdvancedSettings.TabletMode) MainForm.GetInstance.TopMost = true;
             }

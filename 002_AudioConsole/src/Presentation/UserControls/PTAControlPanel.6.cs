@@ -1020,8 +1020,8 @@ namespace AudioConsole.Presentation.UserControls
 
         private void UpdateCursor()
         {
-            if (fx != null)
-                fx(this, EventArgs.Empty);
+            if (UpdataAudiogramCursor != null)
+                UpdataAudiogramCursor(this, EventArgs.Empty);
         }
 
         private void ClearCurrentAudiogram()

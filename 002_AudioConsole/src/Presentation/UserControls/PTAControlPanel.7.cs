@@ -313,8 +313,8 @@ namespace AudioConsole.Presentation.UserControls
         /// </summary>
         private void button2_Click_1(object sender, EventArgs e)
         {
-            if (fw != null)
-                fw(this, EventArgs.Empty);
+            if (SetAudiogramCursorToLastFreq_dB_Ear != null)
+                SetAudiogramCursorToLastFreq_dB_Ear(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -934,7 +934,6 @@ namespace AudioConsole.Presentation.UserControls
 
         #region Controls
 
-        private EventHandler fw;
 
         #endregion
     }

@@ -152,12 +152,12 @@ namespace AudioConsole.Presentation.UserControls
 		}
 
 		/// <summary>
-		/// Device removal is passed on through fz, with this control as sender, when a handler is
+		/// Device removal is passed on through EventQuadetorUSBConnected, with this control as sender, when a handler is
 		/// attached.
 		/// </summary>
 		private void USBcont_OnQuadetorDeviceRemoved(object sender, EventArgs e)
 		{
-			if(fz != null) fz(this, EventArgs.Empty);
+			if(EventQuadetorUSBConnected != null) EventQuadetorUSBConnected(this, EventArgs.Empty);
 		}
 		/// <summary>
 		/// The response indicator is always cleared during an automatic test. The state machine

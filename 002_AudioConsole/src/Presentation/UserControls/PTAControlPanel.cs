@@ -310,6 +310,7 @@ namespace AudioConsole.Presentation.UserControls
         public event EventHandler RefreshControls;
         public event EventHandler EventQuadetorUSBConnected;
         public event EventHandler OnSetLastFreq;
+        public event EventHandler EvtSettingsClosedd;
 
         public AudioConsole.BusinessLogic.Concepts.AudioSession Audiogram
         {

@@ -84,7 +84,7 @@ namespace AudioConsole.Presentation.UserControls
 									// Random.Next excludes its upper bound, so 1 is added to make
 									// RandomIntervalSeconds reachable. For example, min 1 and max
 									// 3 picks 1, 2 or 3 seconds.
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									// A zero pause still waits 100 ms on the timer, so the tone
@@ -377,7 +377,7 @@ namespace AudioConsole.Presentation.UserControls
 								else
 								{// Add 1 second to the upper random time and get a random number
 									Random random = new Random();
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									if (AutRandomTime == 0)
@@ -727,7 +727,7 @@ namespace AudioConsole.Presentation.UserControls
 								else
 								{ // Add 1 second to the upper random time and get a random number
 									Random random = new Random();
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									if (AutRandomTime == 0)
@@ -1067,7 +1067,7 @@ namespace AudioConsole.Presentation.UserControls
 								else
 								{ // Add 1 second to the upper random time and get a random number
 									Random random = new Random();
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									if (AutRandomTime == 0)

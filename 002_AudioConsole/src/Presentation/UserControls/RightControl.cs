@@ -70,10 +70,11 @@ namespace AudioConsole.Presentation.UserControls
         /// <summary>
         /// Starts in pure-tone audiogram mode until another mode is chosen.
         /// </summary>
-        private MeasureTypes _mode = MeasureTypes.Audiogram_PureTone;
+        private MeasureTypes _mode = MeasureTypes.AudioSession;
         private AudioSession _audsession;
         private Quadetor.Presentation.USBForm _USBcon;
         private bool _fenvodor;
+        private bool _promedico = false;
         private bool _saveButtonPressed;
         private TSM200ControlPanel _tsm200ControlPanel = null;
         private bool _speechPanelInitialized = false;
