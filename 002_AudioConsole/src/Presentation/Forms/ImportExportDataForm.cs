@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using AudioConsole.BusinessLogic;
+using static AudioConsole.BusinessLogic.UpdateManager;
 using System.Collections.Generic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.DataImport;

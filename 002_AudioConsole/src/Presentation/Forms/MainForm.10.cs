@@ -6,6 +6,7 @@ using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation.UserControls;
 using Himsa.Noah.Modules;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 using System.Collections.Generic;
 using AudioConsole.Persistence.Gateways.Interface;
 using NAudio.CoreAudioApi;

@@ -20,6 +20,7 @@ namespace AudioConsole.Presentation.Forms
     using AudioConsole.Properties;
     using Quadetor.Common;
     using global::Himsa.Noah.Modules;
+    using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 
     #endregion
 

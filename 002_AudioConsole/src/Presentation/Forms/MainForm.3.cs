@@ -10,6 +10,7 @@ using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
 using AudioConsole.Persistence.Gateways.Interface;
 using Himsa.Noah.Modules;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 
 namespace AudioConsole.Presentation.Forms
 {

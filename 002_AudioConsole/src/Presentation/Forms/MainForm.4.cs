@@ -6,6 +6,7 @@ using AudioConsole.Presentation.UserControls;
 using Quadetor.Common;
 using AudioConsole.Properties;
 using Himsa.Noah.Modules;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 using Action = Himsa.Noah.Modules.Action;
 using AudioConsole.BusinessLogic;
 using Quadetor;

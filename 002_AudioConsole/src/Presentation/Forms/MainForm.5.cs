@@ -20,6 +20,7 @@ using DataMatrix.net;
 
 using Quadetor;
 using Himsa.Noah.Modules;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 using System.Xml.Serialization;
 
 #endregion

@@ -15,6 +15,7 @@ using AudioConsole.BusinessLogic.Noah;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation.UserControls;
 using Himsa.Noah.Modules;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 using ModuleAPI = Himsa.Noah.Modules.ModuleAPI;
 
 namespace AudioConsole.Presentation.Forms

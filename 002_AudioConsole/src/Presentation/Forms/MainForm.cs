@@ -12,7 +12,7 @@ using System.Collections;
 using Microsoft.Win32;
 
 using Himsa.Noah.Modules;
-using Himsa.Noah.Modules.Client;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 
 using ATlib;
 
@@ -29,11 +29,9 @@ using AudioConsole.Interfaces;
 using global::BusinessLogic.StreamingEngines;
 using global::BusinessLogic.AudioStreaming;
 using Quadetor.Common;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using Quadetor;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using Xceed.Wpf.Toolkit.Primitives;
 using System.Windows.Forms.VisualStyles;
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;
