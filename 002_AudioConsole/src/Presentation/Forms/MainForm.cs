@@ -158,6 +158,13 @@ namespace AudioConsole.Presentation.Forms
             BusinessLogic.LogManager.GetInstance.AppendLineToLog("AudioConsole MainForm loading...");
             try
             {
+                // The device window looks for the audiometer when its Load runs, so it is made in
+                // the program's (dual-channel) mode and shown once before any panel asks for it.
+                Quadetor.Presentation.USBForm.RunMode = Quadetor.Presentation.RunMode.AUDIOCONSOLE;
+                USBManager.GetInstance.ConnectedDevice = Quadetor.Presentation.USBForm.GetInstance;
+                Quadetor.Presentation.USBForm.GetInstance.Show();
+                Quadetor.Presentation.USBForm.GetInstance.Hide();
+
                 // This must run first: every step below uses controls it creates, including
                 // liveCommandPoller, which PollForLiveCommands enables.
                 InitializeComponent();
