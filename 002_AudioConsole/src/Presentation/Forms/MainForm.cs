@@ -165,7 +165,7 @@ namespace AudioConsole.Presentation.Forms
                 Quadetor.Presentation.USBForm.GetInstance.Show();
                 Quadetor.Presentation.USBForm.GetInstance.Hide();
 
-                // This must run first: every step below uses controls it creates, including
+                // This must come before the steps below: they use controls it creates, including
                 // liveCommandPoller, which PollForLiveCommands enables.
                 InitializeComponent();
 
