@@ -258,7 +258,7 @@ namespace AudioConsole.Presentation.Forms
                 FlexibleMessageBox myMessageBox = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                 myMessageBox.HeaderText = LanguageManager.GetInstance.GetItem(806);// "Error";
                 myMessageBox.MessageText = LanguageManager.GetInstance.GetItem(807);// "Please copy files with speech material to your Audio Console (press Associate and Browse);
-                myMessageBox.Icon = MessageBoxIcon.Error;
+                myMessageBox.Icon = FlexibleMessageBoxIcon.Stop;
                 myMessageBox.StartPosition = FormStartPosition.CenterParent;
                 myMessageBox.ShowDialog();
             }

@@ -17,6 +17,7 @@ using AudioConsole.Presentation.UserControls;
 using Himsa.Noah.Modules;
 using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 using ModuleAPI = Himsa.Noah.Modules.ModuleAPI;
+using ExpandableDataGridView = AudioConsole.Presentation.UserControls.ExpandableDataGridView;
 
 namespace AudioConsole.Presentation.Forms
 {

@@ -13,6 +13,7 @@ using AudioConsole.Interfaces;
 using AudioConsole.Persistence.Gateways.DB;
 
 using AudioConsole.Presentation.UserControls.FilterableDataGrid;
+using AudioConsole.Presentation.UserControls.FilterableDataGrid.GridFilterFactories;
 using AudioConsole.Presentation.UserControls.FilterableDataGrid.GridFilters;
 using AudioConsole.Properties;
 using Quadetor.Common;

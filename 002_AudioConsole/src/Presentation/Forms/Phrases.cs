@@ -84,4 +84,38 @@ namespace AudioConsole.Presentation.Forms
         public const int NOT_AVAILABLE = 5303;
         public const int STOP_TEST_FIRST = 5304;
     }
+
+    /// <summary>Text ids of the key operations of the USB-200 setup (KeypressControl.AddNewKey).</summary>
+    public enum UnikeyOperation_Enum : ushort
+    {
+        ID_AUDIO_SETUP = 5600,
+        ID_BUTTON_TONE = 5601,
+        ID_CURVETYPE = 5602,
+        ID_DB_LEVEL_DOWN = 5603,
+        ID_DB_LEVEL_UP = 5604,
+        ID_DELETE_SYMBOL = 5605,
+        ID_FREQ_DOWN = 5606,
+        ID_FREQ_UP = 5607,
+        ID_INSERT_SYMBOL = 5608,
+        ID_LEFT = 5609,
+        ID_LEFT_RIGHT = 5610,
+        ID_MASTER_CH_DOWN = 5611,
+        ID_MASTER_CH_UP = 5612,
+        ID_MASTER_LOCK = 5613,
+        ID_MASTER_LOCK_DWN = 5614,
+        ID_MASTER_LOCK_UP = 5615,
+        ID_MASTER_ON_OFF = 5616,
+        ID_PULSE_STEADY_WARBLE = 5617,
+        ID_RIGHT = 5618,
+        ID_SIGNAL_OUT_PUT = 5619,
+        ID_START_AUT_TEST = 5620,
+        ID_SYMBOL_HEARD_NOT_HEARD_TOGGLE = 5621
+    }
+
+    /// <summary>Values of AudiogramLayout.YearGrabType: which layer the year-graph button shows.</summary>
+    public static class YearGrabType
+    {
+        public const int Average = 0;
+        public const int Danish_Met_Graf = 1;
+    }
 }

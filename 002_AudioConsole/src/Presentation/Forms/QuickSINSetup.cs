@@ -6,6 +6,7 @@ using AudioConsole.Interfaces;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 using Quadetor.Common;
+using Concepts = AudioConsole.BusinessLogic.Concepts;
 
 namespace AudioConsole.Presentation.Forms
 {

@@ -10,6 +10,7 @@ using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using Quadetor.Common;
 using Quadetor.Presentation;
+using NAudio.Wave;
 using AudioConsole.Interfaces;
 
 namespace AudioConsole.Presentation.Forms

@@ -1,4 +1,5 @@
 using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
