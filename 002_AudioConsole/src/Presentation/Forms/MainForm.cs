@@ -12,7 +12,7 @@ using System.Collections;
 using Microsoft.Win32;
 
 using Himsa.Noah.Modules;
-using Himsa.Noah.Modules.Client;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 
 using ATlib;
 
@@ -29,11 +29,9 @@ using AudioConsole.Interfaces;
 using global::BusinessLogic.StreamingEngines;
 using global::BusinessLogic.AudioStreaming;
 using Quadetor.Common;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using Quadetor;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using Xceed.Wpf.Toolkit.Primitives;
 using System.Windows.Forms.VisualStyles;
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;
@@ -160,7 +158,14 @@ namespace AudioConsole.Presentation.Forms
             BusinessLogic.LogManager.GetInstance.AppendLineToLog("AudioConsole MainForm loading...");
             try
             {
-                // This must run first: every step below uses controls it creates, including
+                // The device window looks for the audiometer when its Load runs, so it is made in
+                // the program's (dual-channel) mode and shown once before any panel asks for it.
+                Quadetor.Presentation.USBForm.RunMode = Quadetor.Presentation.RunMode.AUDIOCONSOLE;
+                USBManager.GetInstance.ConnectedDevice = Quadetor.Presentation.USBForm.GetInstance;
+                Quadetor.Presentation.USBForm.GetInstance.Show();
+                Quadetor.Presentation.USBForm.GetInstance.Hide();
+
+                // This must come before the steps below: they use controls it creates, including
                 // liveCommandPoller, which PollForLiveCommands enables.
                 InitializeComponent();
 
