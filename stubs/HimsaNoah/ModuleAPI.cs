@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Xml;
+using Himsa.Noah.Modules.Client;
 
 namespace Himsa.Noah.Modules
 {
@@ -21,31 +22,6 @@ namespace Himsa.Noah.Modules
 	public class User
 	{
 		public string Initials { get; set; } = "";
-	}
-
-	public class Patient
-	{
-		public int Id { get; set; }
-		public string FirstName { get; set; } = "";
-		public string MiddleName { get; set; } = "";
-		public string LastName { get; set; } = "";
-		public DateTime BirthDate { get; set; }
-		/// <summary>0 = male, 1 = female.</summary>
-		public int Gender { get; set; }
-		public string Salutation { get; set; } = "";
-		public string Address1 { get; set; } = "";
-		public string City { get; set; } = "";
-		public string PostalCode { get; set; } = "";
-		public string Country { get; set; } = "";
-		public string MobileTelephone { get; set; } = "";
-		public string Email { get; set; } = "";
-		public string SSNumber { get; set; } = "";
-		public string Insurance1 { get; set; } = "";
-		public string Insurance2 { get; set; } = "";
-		public string Number { get; set; } = "";
-		public string Other1 { get; set; } = "";
-		public string Other2 { get; set; } = "";
-		public List<Session> Sessions { get; } = new List<Session>();
 	}
 
 	public class LaunchInfo
@@ -91,6 +67,8 @@ namespace Himsa.Noah.Modules
 	public class ModuleAPI : IDisposable
 	{
 		private ICallbackHandler _callbackHandler;
+		/// <summary>The module id the connected module gave; the host stamps it on the actions the module stores.</summary>
+		private int _moduleId;
 
 		public ModuleAPI()
 		{
@@ -101,7 +79,7 @@ namespace Himsa.Noah.Modules
 		public string DataFolder { get; private set; }
 		public bool IsConnected { get; private set; }
 		public User CurrentUser { get; private set; }
-		public Patient CurrentPatient { get; private set; }
+		public Client.Client CurrentPatient { get; private set; }
 		public Session CurrentSession { get; private set; }
 
 		/// <summary>Every action stored for the current patient, in all sessions.</summary>
@@ -124,6 +102,7 @@ namespace Himsa.Noah.Modules
 		public bool Connect(int manufacturerId, int manufacturerModuleId, ICallbackHandler callbackHandler)
 		{
 			_callbackHandler = callbackHandler;
+			_moduleId = manufacturerModuleId;
 			string patientFile = Path.Combine(DataFolder, "patient.xml");
 			if (!File.Exists(patientFile)) return false;
 
@@ -132,8 +111,8 @@ namespace Himsa.Noah.Modules
 			doc.Load(patientFile);
 			XmlElement p = doc.DocumentElement;
 			CurrentUser = new User { Initials = p.GetAttribute("UserInitials") };
-			Patient patient = new Patient();
-			foreach (System.Reflection.PropertyInfo prop in typeof(Patient).GetProperties())
+			Client.Client patient = new Client.Client();
+			foreach (System.Reflection.PropertyInfo prop in typeof(Client.Client).GetProperties())
 			{
 				if (!prop.CanWrite || !p.HasAttribute(prop.Name)) continue;
 				string text = p.GetAttribute(prop.Name);
@@ -194,6 +173,7 @@ namespace Himsa.Noah.Modules
 			if (!IsConnected) throw new InvalidOperationException("Not connected to Noah.");
 			string folder = Path.Combine(DataFolder, "actions");
 			Directory.CreateDirectory(folder);
+			if (action.ModuleId == 0) action.ModuleId = _moduleId;
 			if (action.Id == 0)
 			{
 				int max = 0;
@@ -209,6 +189,7 @@ namespace Himsa.Noah.Modules
 			e.SetAttribute("Description", action.Description);
 			e.SetAttribute("UserInitials", action.UserInitials);
 			e.SetAttribute("DeviceType", action.DeviceType.ToString(CultureInfo.InvariantCulture));
+			e.SetAttribute("ModuleId", action.ModuleId.ToString(CultureInfo.InvariantCulture));
 			e.SetAttribute("Code", action.DataType.Code.ToString(CultureInfo.InvariantCulture));
 			e.SetAttribute("Format", action.DataType.Format.ToString(CultureInfo.InvariantCulture));
 			e.SetAttribute("FormatExt", action.DataType.FormatExt.ToString(CultureInfo.InvariantCulture));
@@ -231,6 +212,7 @@ namespace Himsa.Noah.Modules
 				Description = e.GetAttribute("Description"),
 				UserInitials = e.GetAttribute("UserInitials"),
 				DeviceType = int.Parse(e.GetAttribute("DeviceType"), CultureInfo.InvariantCulture),
+				ModuleId = e.HasAttribute("ModuleId") ? int.Parse(e.GetAttribute("ModuleId"), CultureInfo.InvariantCulture) : 0,
 			};
 			action.DataType.Code = int.Parse(e.GetAttribute("Code"), CultureInfo.InvariantCulture);
 			action.DataType.Format = int.Parse(e.GetAttribute("Format"), CultureInfo.InvariantCulture);

@@ -146,6 +146,7 @@ namespace AudioConsole.BusinessLogic
         partial void LoadInterfaces(XmlElement root);
         partial void SaveInterfaces(XmlDocument doc, XmlElement root);
         partial void ApplyDatabaseSettings();
+        partial void LoadZenrefenTests();
 
         #region Load
         /// <summary>
@@ -218,6 +219,7 @@ namespace AudioConsole.BusinessLogic
                 }
             }
             ApplyDatabaseSettings();
+            LoadZenrefenTests();
             LoadInstalledLanguages();
             LoadUserManuals();
         }

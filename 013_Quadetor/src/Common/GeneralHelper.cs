@@ -101,12 +101,12 @@ namespace Quadetor.Common
 			return Color.FromArgb(color.A, Math.Max(0, color.R - amount), Math.Max(0, color.G - amount), Math.Max(0, color.B - amount));
 		}
 
-		public Image ResizeImage(Image image, Size size, bool preserveAspectRatio)
+		public Image ResizeImage(Image image, Size size, bool preserveAspectRatio = true)
 		{
 			return ResizeImage(image, size, preserveAspectRatio, InterpolationMode.HighQualityBicubic);
 		}
 
-		public Image ResizeImage(Image image, Size size, bool preserveAspectRatio, InterpolationMode interpolationMode)
+		public Image ResizeImage(Image image, Size size, bool preserveAspectRatio, InterpolationMode imgInterpolationMode)
 		{
 			int newWidth = size.Width;
 			int newHeight = size.Height;
@@ -119,7 +119,7 @@ namespace Quadetor.Common
 			Bitmap newImage = new Bitmap(Math.Max(1, newWidth), Math.Max(1, newHeight));
 			using (Graphics g = Graphics.FromImage(newImage))
 			{
-				g.InterpolationMode = interpolationMode;
+				g.InterpolationMode = imgInterpolationMode;
 				g.DrawImage(image, 0, 0, newImage.Width, newImage.Height);
 			}
 			return newImage;

@@ -1278,6 +1278,28 @@ namespace AudioConsole.BusinessLogic.Concepts
             return _speechAudiogram;
         }
 
+        // Dual speech names its audiograms by the signal carrying the material: a two-channel
+        // speech audiogram whose stimulus signal is signalType.
+        public SpeechAudiogram GetSpeechAudiogram(SignalOutput signalOutput, CurveType curveType, SignalType signalType)
+        {
+            foreach (SpeechAudiogram sa in this.GetSpeechAudiogramArray(curveType))
+            {
+                if (sa != null && sa.MeasCond.SignalOutput1 == signalOutput && sa.MeasCond.CurveType == curveType
+                    && sa.SpeechMaterialChannels == 2 && sa.MeasCond.SignalType1 == signalType)
+                    return sa;
+            }
+            return null;
+        }
+
+        // Creates the two-channel (dual speech) audiogram carried by signalType.
+        public SpeechAudiogram CreateSpeechAudiogram(SignalOutput signalOutput, CurveType curveType, SignalType signalType)
+        {
+            SpeechAudiogram sa = CreateSpeechAudiogram(signalOutput, curveType, 2);
+            if (sa != null)
+                sa.MeasCond.SignalType1 = signalType;
+            return sa;
+        }
+
         // Gets speechAudiograms Array by type
         private SpeechAudiogram[] GetSpeechAudiogramArray(CurveType curveType)
         {

@@ -10,7 +10,7 @@ namespace AudioConsole.BusinessLogic.Concepts
     /// What every stored measurement (audio session, tympanogram) shares: identity, time, patient,
     /// operator, instrument and the free-text fields of its database row.
     /// </summary>
-    public abstract class Measure
+    public class Measure
     {
         /// <summary>
         /// Columns of the shared part of a measurement row, in the order AddMetaDataParameters
@@ -37,11 +37,23 @@ namespace AudioConsole.BusinessLogic.Concepts
             ID = id;
         }
 
+        /// <summary>
+        /// A measurement as a list row names it (the lists build one for the selected row before
+        /// the full session is loaded by its ID).
+        /// </summary>
+        public Measure(int id, DateTime dateAndTime, bool isShadow, MeasureTypes type) : this(id, type)
+        {
+            DateAndTime = dateAndTime;
+            IsShadow = isShadow;
+        }
+
         public int ID { get; set; }
         public MeasureTypes Type { get; set; }
         /// <summary>0 = new, 1 = loaded from the database.</summary>
         public int Status { get; set; }
         public DateTime DateAndTime { get; set; }
+        /// <summary>The measurement is the shadow (reference) shown behind the current one.</summary>
+        public bool IsShadow { get; set; }
         public Patient Patient { get; set; }
         public int PatientAge { get; set; }
         public Operator Operator { get; set; }

@@ -78,9 +78,9 @@ namespace AudioConsole.BusinessLogic.Concepts
         /// <param name="snr"></param>
         /// <param name="startpos"></param>
         /// <param name="length"></param>
-        public void Init(Int16 number, string text,bool[] keywords, int snr, int startpos, int length)
+        public void Init(UInt16 number, string text,bool[] keywords, int snr, int startpos, int length)
         {
-            _nr = number;
+            _nr = (Int16)number;
             _text = text;
 
             // choose the 5 valid keywords in the sentences text and store the corresponding keywords index

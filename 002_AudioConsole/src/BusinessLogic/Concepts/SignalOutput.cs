@@ -20,7 +20,12 @@ namespace AudioConsole.BusinessLogic.Concepts
         TympPrope = 21, User2, User3, BoneWeber,
         // Free field (Reserved2-7) and headphone (Reserved8-13) outputs, left/right/binaural
         Reserved2, Reserved3, Reserved4, Reserved5, Reserved6, Reserved7,
-        Reserved8, Reserved9, Reserved10, Reserved11, Reserved12, Reserved13}
+        Reserved8, Reserved9, Reserved10, Reserved11, Reserved12, Reserved13,
+        /// <summary>
+        /// The second headphone (QuickSIN) and the external transducer, left/right(/binaural); own
+        /// values after Reserved13, stored nowhere else.
+        /// </summary>
+        Phone2Left, Phone2Right, Phone2Binaural, ExternalTransducerLeft, ExternalTransducerRight}
 
     
 }

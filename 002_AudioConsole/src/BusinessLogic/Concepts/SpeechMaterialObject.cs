@@ -19,6 +19,10 @@ namespace AudioConsole.BusinessLogic.Concepts
         public bool Enabled { get; set; }
         public bool Loaded { get; set; }
         public int Channels { get; set; }
+        /// <summary>The material's word-list file, its module key as typed in and its material number.</summary>
+        public string FileName { get; set; } = "";
+        public string ModuleKey { get; set; } = "";
+        public int SpeechMaterial { get; set; }
         public List<SpeechMaterialType> Types { get; set; } = new List<SpeechMaterialType>();
         /// <summary>Index of the selected type in Types.</summary>
         public int SpeechMaterialType { get; set; }

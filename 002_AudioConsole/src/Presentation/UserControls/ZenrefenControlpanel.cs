@@ -9,7 +9,6 @@ using AudioConsole.Presentation.Forms;
 using System.Drawing.Imaging;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
-using ZenrefenSettings = AudioConsole.BusinessLogic.Concepts.Zenrefen.ZenrefenSettings;
 using Timer = System.Windows.Forms.Timer;
 
 

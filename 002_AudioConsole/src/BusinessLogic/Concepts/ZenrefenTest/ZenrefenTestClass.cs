@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 namespace AudioConsole.BusinessLogic.Concepts.ZenrefenTest
 {
-    public enum EarIndex { Left = 0, Right = 1, Both = 2 }
-
     /// <summary>
     /// A ZENREFEN picture test: its screens (each a test item and distractors), the patient's
     /// answers and the presentation settings.
@@ -89,6 +87,36 @@ namespace AudioConsole.BusinessLogic.Concepts.ZenrefenTest
                 foreach (ZenrefenGenericWord word in screen.Words)
                     word.Visible = true;
             }
+        }
+
+        /// <summary>
+        /// Takes the answer given on the screen at the cursor and tells whether the test moves on
+        /// to the next screen. A wrong answer (a distractor) on a pretest screen hides that answer
+        /// and one more distractor (ZenrefenScreen.RemoveTwo) and the screen is asked again, as long
+        /// as another distractor is still visible among the first three words. After the last
+        /// screen the test is FINISHED and does not move on.
+        /// </summary>
+        public bool HandleSelection(int cursor)
+        {
+            ZenrefenScreen screen = _screens[cursor];
+            if (screen.Pretest && screen.PatientAnswer is ZenrefenDistractor)
+            {
+                for (int i = 0; i < 3 && i < screen.Words.Count; i++)
+                {
+                    ZenrefenGenericWord word = screen.Words[i];
+                    if (word is ZenrefenDistractor && word.Visible && word != screen.PatientAnswer)
+                    {
+                        screen.RemoveTwo();
+                        return false;
+                    }
+                }
+            }
+            if (cursor >= _screens.Count - 1)
+            {
+                State = ZenrefenTestState.FINISHED;
+                return false;
+            }
+            return true;
         }
 
         /// <summary>
