@@ -16,7 +16,6 @@ using System.IO.Ports;
 using ATlib;
 using System.Drawing.Printing;
 
-using DataMatrix.net;
 
 using Quadetor;
 using Himsa.Noah.Modules;

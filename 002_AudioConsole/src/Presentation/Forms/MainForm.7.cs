@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
-using DataMatrix.net;
 using Himsa.Noah.Modules;
 using System.Linq;
 using AudioConsole.Presentation.UserControls.ExpandableDataGridView;

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.Data.SQLite;
 using FastReport;
 using FastReport.Data;
-using FastReport.Forms;
-using FastReport.DevComponents.Editors;
-using FastReport.DevComponents.Editors.DateTimeAdv;
 
 namespace AudioConsole.Presentation.UserControls
 {

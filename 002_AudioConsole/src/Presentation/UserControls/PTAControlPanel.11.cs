@@ -13,7 +13,6 @@ using Label = System.Windows.Forms.Label;
 using Cursors = System.Windows.Forms.Cursors;
 using Button = System.Windows.Forms.Button;
 using MessageBox = AudioConsole.Presentation.Forms.FlexibleMessageBox;
-using DataMatrix.net;
 
 namespace AudioConsole.Presentation.UserControls
 {

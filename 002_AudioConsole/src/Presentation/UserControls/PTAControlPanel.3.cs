@@ -11,8 +11,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Timers;
 using System.Windows.Forms;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
-using Message = AT64_com.Packets.Message;
 
 namespace AudioConsole.Presentation.UserControls
 {

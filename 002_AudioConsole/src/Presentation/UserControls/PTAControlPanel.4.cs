@@ -8,7 +8,6 @@ using AudioConsole.Presentation.Forms;
 using AudioConsole.Properties;
 using FastReport;
 using FastReport.Data;
-using FastReport.Preview;
 using Quadetor.Common;
 using ResourceManager = System.Resources.ResourceManager;
 using System.Linq;

@@ -12,7 +12,6 @@ using AudioConsole.Interfaces;
 using AudioConsole.Properties;
 using AudioConsole.BusinessLogic.Concepts;
 using static Quadetor.Common.USB200_class;
-using MediaView = AudioConsole.Presentation.Forms.MediaView;
 
 namespace AudioConsole.Presentation.UserControls
 {

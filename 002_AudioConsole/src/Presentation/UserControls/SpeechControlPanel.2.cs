@@ -14,7 +14,6 @@ namespace AudioConsole.Presentation.UserControls
   using System.Drawing;
   using System.Threading;
   using System.Windows.Forms;
-  using Xceed.Wpf.Toolkit.PropertyGrid.Editors;
 
   public partial class SpeechControlPanel : UserControl, IMultiLanguage
   {
