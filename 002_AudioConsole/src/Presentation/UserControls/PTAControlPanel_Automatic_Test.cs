@@ -303,7 +303,7 @@ namespace AudioConsole.Presentation.UserControls
 								clockTimer.Enabled = false;
 								PerformXMLAutoCompletedActivity();
 
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)IconTypes.Information, MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)FlexibleMessageBoxIcon.Information, MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 
 								//Keep the window width when restoring ordinary content
@@ -596,7 +596,7 @@ namespace AudioConsole.Presentation.UserControls
 										autoTestDisplay1.ResponseIndicator = false;
 										PatientResponse = false;
 										UpdateCursor();
-										FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), LanguageManager.GetInstance.GetItem(1078), (int)IconTypes.Exclamation, MessageBoxDisplayTypes.OK);
+										FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), LanguageManager.GetInstance.GetItem(1078), (int)FlexibleMessageBoxIcon.Exclamation, MessageBoxDisplayTypes.OK);
 										AutFlex.ShowDialog();
 										UpdateCursor();
 										AutStateTest(50);
@@ -645,7 +645,7 @@ namespace AudioConsole.Presentation.UserControls
 								UpdateCursor();
 								if (XMLParameters.GetInstance.LiveCommands == XMLParameter.OFF)
 								{
-									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)IconTypes.Warning, MessageBoxDisplayTypes.OK);
+									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)FlexibleMessageBoxIcon.Warning, MessageBoxDisplayTypes.OK);
 									AutFlex.ShowDialog();
 								}
 								if (!UserSettingsManager.GetInstance.AutomaticTest.PreserveAutotestOnCancel)
@@ -666,7 +666,7 @@ namespace AudioConsole.Presentation.UserControls
 								autoTestDisplay1.ResponseIndicator = false;
 								PatientResponse = false;
 								UpdateCursor();
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted,(int) IconTypes.Information,MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted,(int) FlexibleMessageBoxIcon.Information,MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 							}
 							FromAutToManualTest();
@@ -974,7 +974,7 @@ namespace AudioConsole.Presentation.UserControls
 								}
 								if (XMLParameters.GetInstance.LiveCommands == XMLParameter.OFF)
 								{
-									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)IconTypes.Warning, MessageBoxDisplayTypes.OK);
+									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)FlexibleMessageBoxIcon.Warning, MessageBoxDisplayTypes.OK);
 									AutFlex.ShowDialog();
 								}
 								if (!UserSettingsManager.GetInstance.AutomaticTest.PreserveAutotestOnCancel)
@@ -992,7 +992,7 @@ namespace AudioConsole.Presentation.UserControls
 								clockTimer.Enabled = false;
 								PerformXMLAutoCompletedActivity();
 
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)IconTypes.Information, MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)FlexibleMessageBoxIcon.Information, MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 
 								//Keep the window width when restoring ordinary content
@@ -1323,7 +1323,7 @@ namespace AudioConsole.Presentation.UserControls
 								}
 								if (XMLParameters.GetInstance.LiveCommands == XMLParameter.OFF)
 								{
-									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)IconTypes.Warning, MessageBoxDisplayTypes.OK);
+									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)FlexibleMessageBoxIcon.Warning, MessageBoxDisplayTypes.OK);
 									AutFlex.ShowDialog();
 								}
 								if (!UserSettingsManager.GetInstance.AutomaticTest.PreserveAutotestOnCancel)
@@ -1340,7 +1340,7 @@ namespace AudioConsole.Presentation.UserControls
 								}
 								clockTimer.Enabled = false;
 
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)IconTypes.Information, MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)FlexibleMessageBoxIcon.Information, MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 
 								//Keep the window width when restoring ordinary content

@@ -147,13 +147,13 @@ namespace AudioConsole.Presentation.UserControls
                         var m = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                         m.HeaderText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL_TITEL);
                         m.MessageText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL);
-                        m.Icon = MessageBoxDisplayIcons.Warning;
+                        m.Icon = FlexibleMessageBoxIcon.Warning;
                         m.StartPosition = FormStartPosition.CenterParent;
                         m.ShowDialog();
                         m = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                         m.HeaderText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL2_TITEL);
                         m.MessageText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL2);
-                        m.Icon = MessageBoxDisplayIcons.Warning;
+                        m.Icon = FlexibleMessageBoxIcon.Warning;
                         m.StartPosition = FormStartPosition.CenterParent;
                         m.ShowDialog();
 
@@ -196,13 +196,13 @@ namespace AudioConsole.Presentation.UserControls
                         var m = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                         m.HeaderText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL_TITEL);
                         m.MessageText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL);
-                        m.Icon = MessageBoxDisplayIcons.Warning;
+                        m.Icon = FlexibleMessageBoxIcon.Warning;
                         m.StartPosition = FormStartPosition.CenterParent;
                         m.ShowDialog();
                         m = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                         m.HeaderText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL2_TITEL);
                         m.MessageText = LanguageManager.GetInstance.GetItem((int)LanguageItems.LACK_OF_MATERIAL2);
-                        m.Icon = MessageBoxDisplayIcons.Warning;
+                        m.Icon = FlexibleMessageBoxIcon.Warning;
                         m.StartPosition = FormStartPosition.CenterParent;
                         m.ShowDialog();
                     }
