@@ -15,7 +15,9 @@ using AudioConsole.BusinessLogic.Noah;
 using AudioConsole.Interfaces;
 using AudioConsole.Presentation.UserControls;
 using Himsa.Noah.Modules;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 using ModuleAPI = Himsa.Noah.Modules.ModuleAPI;
+using ExpandableDataGridView = AudioConsole.Presentation.UserControls.ExpandableDataGridView;
 
 namespace AudioConsole.Presentation.Forms
 {
