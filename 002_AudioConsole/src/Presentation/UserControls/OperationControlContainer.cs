@@ -1063,6 +1063,14 @@ namespace AudioConsole.Presentation.UserControls
             SettingsForm.GetInstance.ShowDialog();
         }
 
+        /// <summary>
+        /// Shows the presentation panel, as for a measurement displayed without a test.
+        /// </summary>
+        public void ChangeControlPanel()
+        {
+            ChangeControlPanel(PRESENTATION_CONTROL_INDEX);
+        }
+
         public void ChangeControlPanel(int controlPanelIndex)
         {
             int _heightValue = InstrumentManager.GetInstance.OperationControlPanelHeight;

@@ -525,6 +525,15 @@ namespace AudioConsole.Presentation.UserControls
         }
 
         /// <summary>
+        /// The response key of a remote command: a press and release of the patient button.
+        /// </summary>
+        public void Keypress_Arc_PTA()
+        {
+            USBcont_OnPatientResponseOn(this, EventArgs.Empty);
+            USBcont_OnPatientResponseOff(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Toglle Heard and Not Heard on Cursor position
         /// </summary>
         public void Keypress_Toggle_Heard_NotHeard()
