@@ -246,7 +246,7 @@ namespace AudioConsole.Presentation.UserControls
             fmsgbox.MessageText = _TextSISItestComplete;
             fmsgbox.BtnOneClicked += new FlexibleMessageBox.BtnOneClickedHandler(ExitSisiAndSave);
             fmsgbox.BtnTwoClicked += new FlexibleMessageBox.BtnTwoClickedHandler(ExitSisiWhitoutSave);
-            fmsgbox.Icon = AudioConsole.XmlFilesHandling.InformationType.Action;
+            fmsgbox.Icon = FlexibleMessageBoxIcon.Question;
             fmsgbox.StartPosition = FormStartPosition.CenterParent;
             fmsgbox.ShowDialog();
 

@@ -804,12 +804,12 @@ namespace AudioConsole.Presentation.UserControls
             // The cast to short truncates any fraction below a tenth of a dB, and the additions
             // that follow are not checked for overflow.
             ret = (short)(10 * _SA0.Cursor_dB_Speech);
-            ret += SpeechMaterialManager.GetInstance.GetSpeechMaterial((int)MatType.quickSIN).WAVFileOffSet10;
+            ret += (short)SpeechMaterialManager.GetInstance.GetSpeechMaterial((int)MatType.quickSIN).WAVFileOffSet10;
 
             // With the SPL setting on the level is already in SPL, so the RETSPL is not added.
             if (!SetupManager.GetInstance.AdvancedSettings.SPLSpeechAudiogram)
             {
-                ret += SpeechMaterialManager.GetInstance.GetSpeechMaterial((int)MatType.quickSIN).Speech_RETSPL;
+                ret += (short)SpeechMaterialManager.GetInstance.GetSpeechMaterial((int)MatType.quickSIN).Speech_RETSPL;
             }
 
             return ret;

@@ -2,6 +2,7 @@ using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Categories;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Interfaces;
+using AudioConsole.Presentation.Forms;
 using Quadetor;
 using Quadetor.Common;
 using System;

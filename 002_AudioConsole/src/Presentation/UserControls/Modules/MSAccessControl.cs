@@ -87,7 +87,7 @@ namespace AudioConsole.Presentation.UserControls.Modules
                 FlexibleMessageBox msgBox = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                 msgBox.HeaderText = LanguageManager.GetInstance.GetItem(97);
                 msgBox.MessageText = LanguageManager.GetInstance.GetItem(96);
-                msgBox.Icon = MessageBoxIcon.Warning;
+                msgBox.Icon = FlexibleMessageBoxIcon.Warning;
                 msgBox.ShowDialog();
                 return;
             }
