@@ -574,7 +574,6 @@ namespace AudioConsole.Presentation.UserControls
             panel_Section_K.SuspendLayout();
             panel_Section_K2.SuspendLayout();
             panel4.SuspendLayout();
-            panel_ButtonSpace.SuspendLayout();
             panel_Section_D.SuspendLayout();
             panel_Section_G.SuspendLayout();
             panel_Section_I.SuspendLayout();
@@ -584,7 +583,6 @@ namespace AudioConsole.Presentation.UserControls
             panel_Section_A.SuspendLayout();
             panel5.SuspendLayout();
             panel1.SuspendLayout();
-            panel_main.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(L1_pictureBox_Left_A)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(L1_pictureBox_Right_A)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(L2_pictureBox_Left_A)).BeginInit();
