@@ -102,6 +102,12 @@ namespace AudioConsole.Presentation.Forms
             }
         }
 
+        /// <summary>Button one takes the focus, so Enter answers with it.</summary>
+        public void Set_btnone_focus()
+        {
+            ActiveControl = btnOne;
+        }
+
         private void btnOne_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;
