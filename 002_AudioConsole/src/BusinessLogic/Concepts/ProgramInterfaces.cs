@@ -5,7 +5,5 @@ namespace AudioConsole.BusinessLogic.Concepts
     /// </summary>
     public enum ProgramInterfaces { DEFAULT = 0, XML, TXT, GDT, VAL, IDS, XML2, NOAH, TEST, XML3, WEBAPI,
         /// <summary>Checked together with NOAH; no setting selects it here.</summary>
-        NAH,
-        /// <summary>Other names of DEFAULT (the program started on its own, no interface).</summary>
-        None = DEFAULT, Standalone = DEFAULT }
+        NAH }
 }

@@ -220,7 +220,7 @@ namespace AudioConsole.Presentation.UserControls
                 }
                 if (BusinessLogic.InstrumentManager.GetInstance.Feature.EarProtectionTest)
                 {
-                    if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.None ||
+                    if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT ||
                         SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH ||
                         SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.XML3)
                     {

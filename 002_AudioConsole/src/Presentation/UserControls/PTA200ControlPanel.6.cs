@@ -673,7 +673,7 @@ namespace AudioConsole.Presentation.UserControls
             {   
                 // A completed import stops the running test only for Standalone or NOAH
                 // interfaces; the audiogram is resized in every case.
-                if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.Standalone || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH)
+                if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH)
                     AudioConsole.Presentation.Forms.MainForm.GetInstance.LeftControl.StopTest();
 
                 AudioConsole.Presentation.Forms.MainForm.GetInstance.RightControl.AudiogramDisplayControl.ResizeAudiogram();

@@ -275,7 +275,7 @@ namespace AudioConsole.Presentation.UserControls
                 // The user curves are offered only with the ear-protection feature, and only for
                 // the program interfaces listed.
                 if (InstrumentManager.GetInstance.Feature.EarProtectionTest &&
-                   (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.None
+                   (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT
                    || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.GDT
                    || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH
                    || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.XML3
