@@ -1,3 +1,5 @@
+using AudioConsole.Presentation.UserControls.Settings;
+
 namespace AudioConsole.Presentation.UserControls
 {
     partial class EarProtectionControl
