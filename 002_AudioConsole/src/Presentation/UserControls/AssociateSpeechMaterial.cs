@@ -209,7 +209,7 @@ namespace AudioConsole.Presentation.UserControls
                 FlexibleMessageBox fmb = new FlexibleMessageBox(MessageBoxDisplayTypes.OK);
                 fmb.HeaderText = LanguageManager.GetInstance.GetItem(806);
                 fmb.MessageText = LanguageManager.GetInstance.GetItem(807);
-                fmb.Icon = MessageBoxIconDisplayType.Information;
+                fmb.Icon = FlexibleMessageBoxIcon.Information;
 
                 fmb.StartPosition = FormStartPosition.CenterParent;
                 fmb.ShowDialog();

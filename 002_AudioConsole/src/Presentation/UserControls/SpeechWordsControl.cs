@@ -141,7 +141,7 @@ namespace AudioConsole.Presentation.UserControls
                 {
                     HeaderText = LanguageManager.GetInstance.GetItem(806),
                     MessageText = LanguageManager.GetInstance.GetItem(807),
-                    Icon = MessageBoxIconTypes.Information,
+                    Icon = FlexibleMessageBoxIcon.Information,
                     StartPosition = FormStartPosition.CenterParent
                 };
                 _msg.ShowDialog();
