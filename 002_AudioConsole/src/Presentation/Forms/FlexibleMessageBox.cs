@@ -18,6 +18,9 @@ namespace AudioConsole.Presentation.Forms
         public event BtnOneClickedHandler BtnOneClicked;
         public event BtnTwoClickedHandler BtnTwoClicked;
 
+        /// <summary>Raised once the box has closed, whichever way.</summary>
+        public event EventHandler MessageBoxClosed;
+
         /// <summary>Icon numbers as the older callers name them.</summary>
         public static class MESSAGEBOX_ICONS
         {
@@ -106,6 +109,13 @@ namespace AudioConsole.Presentation.Forms
         public void Set_btnone_focus()
         {
             ActiveControl = btnOne;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (MessageBoxClosed != null)
+                MessageBoxClosed(this, EventArgs.Empty);
         }
 
         private void btnOne_Click(object sender, EventArgs e)
