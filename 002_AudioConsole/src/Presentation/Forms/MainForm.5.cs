@@ -16,10 +16,10 @@ using System.IO.Ports;
 using ATlib;
 using System.Drawing.Printing;
 
-using DataMatrix.net;
 
 using Quadetor;
 using Himsa.Noah.Modules;
+using Patient = AudioConsole.BusinessLogic.Concepts.Patient;
 using System.Xml.Serialization;
 
 #endregion

@@ -84,7 +84,7 @@ namespace AudioConsole.Presentation.UserControls
 									// Random.Next excludes its upper bound, so 1 is added to make
 									// RandomIntervalSeconds reachable. For example, min 1 and max
 									// 3 picks 1, 2 or 3 seconds.
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									// A zero pause still waits 100 ms on the timer, so the tone
@@ -303,7 +303,7 @@ namespace AudioConsole.Presentation.UserControls
 								clockTimer.Enabled = false;
 								PerformXMLAutoCompletedActivity();
 
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)IconTypes.Information, MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)FlexibleMessageBoxIcon.Information, MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 
 								//Keep the window width when restoring ordinary content
@@ -377,7 +377,7 @@ namespace AudioConsole.Presentation.UserControls
 								else
 								{// Add 1 second to the upper random time and get a random number
 									Random random = new Random();
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									if (AutRandomTime == 0)
@@ -596,7 +596,7 @@ namespace AudioConsole.Presentation.UserControls
 										autoTestDisplay1.ResponseIndicator = false;
 										PatientResponse = false;
 										UpdateCursor();
-										FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), LanguageManager.GetInstance.GetItem(1078), (int)IconTypes.Exclamation, MessageBoxDisplayTypes.OK);
+										FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), LanguageManager.GetInstance.GetItem(1078), (int)FlexibleMessageBoxIcon.Exclamation, MessageBoxDisplayTypes.OK);
 										AutFlex.ShowDialog();
 										UpdateCursor();
 										AutStateTest(50);
@@ -645,7 +645,7 @@ namespace AudioConsole.Presentation.UserControls
 								UpdateCursor();
 								if (XMLParameters.GetInstance.LiveCommands == XMLParameter.OFF)
 								{
-									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)IconTypes.Warning, MessageBoxDisplayTypes.OK);
+									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)FlexibleMessageBoxIcon.Warning, MessageBoxDisplayTypes.OK);
 									AutFlex.ShowDialog();
 								}
 								if (!UserSettingsManager.GetInstance.AutomaticTest.PreserveAutotestOnCancel)
@@ -666,7 +666,7 @@ namespace AudioConsole.Presentation.UserControls
 								autoTestDisplay1.ResponseIndicator = false;
 								PatientResponse = false;
 								UpdateCursor();
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted,(int) IconTypes.Information,MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted,(int) FlexibleMessageBoxIcon.Information,MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 							}
 							FromAutToManualTest();
@@ -727,7 +727,7 @@ namespace AudioConsole.Presentation.UserControls
 								else
 								{ // Add 1 second to the upper random time and get a random number
 									Random random = new Random();
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									if (AutRandomTime == 0)
@@ -974,7 +974,7 @@ namespace AudioConsole.Presentation.UserControls
 								}
 								if (XMLParameters.GetInstance.LiveCommands == XMLParameter.OFF)
 								{
-									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)IconTypes.Warning, MessageBoxDisplayTypes.OK);
+									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)FlexibleMessageBoxIcon.Warning, MessageBoxDisplayTypes.OK);
 									AutFlex.ShowDialog();
 								}
 								if (!UserSettingsManager.GetInstance.AutomaticTest.PreserveAutotestOnCancel)
@@ -992,7 +992,7 @@ namespace AudioConsole.Presentation.UserControls
 								clockTimer.Enabled = false;
 								PerformXMLAutoCompletedActivity();
 
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)IconTypes.Information, MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)FlexibleMessageBoxIcon.Information, MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 
 								//Keep the window width when restoring ordinary content
@@ -1067,7 +1067,7 @@ namespace AudioConsole.Presentation.UserControls
 								else
 								{ // Add 1 second to the upper random time and get a random number
 									Random random = new Random();
-									int maximum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
+									int maximum_rndtime = (int)UserSettingsManager.GetInstance.AutomaticTest.RandomIntervalSeconds + 1;
 									int minimum_rndtime = UserSettingsManager.GetInstance.AutomaticTest.RandomMinimumIntervalSeconds;
 									AutRandomTime = random.Next(minimum_rndtime, maximum_rndtime);
 									if (AutRandomTime == 0)
@@ -1323,7 +1323,7 @@ namespace AudioConsole.Presentation.UserControls
 								}
 								if (XMLParameters.GetInstance.LiveCommands == XMLParameter.OFF)
 								{
-									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)IconTypes.Warning, MessageBoxDisplayTypes.OK);
+									FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticNotCompleted, (int)FlexibleMessageBoxIcon.Warning, MessageBoxDisplayTypes.OK);
 									AutFlex.ShowDialog();
 								}
 								if (!UserSettingsManager.GetInstance.AutomaticTest.PreserveAutotestOnCancel)
@@ -1340,7 +1340,7 @@ namespace AudioConsole.Presentation.UserControls
 								}
 								clockTimer.Enabled = false;
 
-								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)IconTypes.Information, MessageBoxDisplayTypes.OK);
+								FlexibleMessageBox AutFlex = new FlexibleMessageBox(LanguageManager.GetInstance.GetItem(306), _TextAutomaticCompleted, (int)FlexibleMessageBoxIcon.Information, MessageBoxDisplayTypes.OK);
 								AutFlex.ShowDialog();
 
 								//Keep the window width when restoring ordinary content
