@@ -147,17 +147,10 @@ namespace AudioConsole.Data.Tests
 
         // ---- CSV import ----
 
-        /// <summary>The import object the program takes for a database that is not Access.</summary>
-        private class CsvImport : AbstractImportObject
+        /// <summary>The import object ImportExportDataForm takes for a database that is not Access.</summary>
+        private static IDataImportObject CsvImport()
         {
-            public override void CreateMappings() { }
-            public override bool ImportPatients() { return false; }
-            public override bool ImportOperators() { return false; }
-            public override bool ImportTympanograms() { return false; }
-            public override void GetUpdatedPatients() { }
-            public override bool ImportAudiograms() { return false; }
-            public override string GetDatabaseVersion() { return ""; }
-            public override void GetImportData() { }
+            return new ImportMethodsFrom3xxAccessTo3xxMSSQL("");
         }
 
         private static string WriteFile(string name, string text)
@@ -181,7 +174,7 @@ namespace AudioConsole.Data.Tests
                 "ID,Sex,Birthdate,Title,FirstName,MiddleName,LastName,Street,PostalCode,City,Country,Phone,Email,Notes,Job,FirmSchool,Department\r\n" +
                 AudioConsoleLine("C-401", "Csv") + "\r\n" +
                 AudioConsoleLine("C-402", "Csv2"));
-            CsvImport import = new CsvImport();
+            IDataImportObject import = CsvImport();
 
             Assert.Equal("AudioConsole 4.0.1", import.GetDataFormatCSV(file));
             Assert.Equal(2, import.GetNumberOfPatientsCSV(file));
@@ -205,7 +198,7 @@ namespace AudioConsole.Data.Tests
             columns[35] = "20"; columns[44] = "30";
             string file = WriteFile("adb52.csv",
                 "[ADB/5.2 Format]\r\nheader," + string.Join(",", new string[154]) + "\r\n" + string.Join(",", columns) + "\r\n");
-            CsvImport import = new CsvImport();
+            IDataImportObject import = CsvImport();
 
             Assert.Equal("Amplivox Auditbase 5.2", import.GetDataFormatCSV(file));
             Assert.Equal(1, import.GetNumberOfAudiogramsCSV(file));
@@ -227,7 +220,7 @@ namespace AudioConsole.Data.Tests
             string shortLine = string.Join(",", AudioConsoleLine("C-501", "Short").Split(',').Take(16));
             string file = WriteFile("ac401_missing.csv",
                 "[AudioConsole/4.0.1 Format]\r\nheader,a\r\n" + AudioConsoleLine("C-500", "Full") + "\r\n" + shortLine);
-            CsvImport import = new CsvImport();
+            IDataImportObject import = CsvImport();
 
             Assert.True(import.ImportPatientsFromCsv(file));
 

@@ -222,13 +222,7 @@ namespace AudioConsole.BusinessLogic.DataImport
                         continue;
                     }
                     session.Patient = p;
-                    // The file names its operator only by these columns.
-                    Operator o = new Operator(row["operatorID"].ToString());
-                    o.Name = new Name("", "", "", row["operatorName"].ToString());
-                    o.Address = new Address(row["operatorStreet"].ToString(), row["operatorPostalCode"].ToString(), row["operatorCity"].ToString(), row["operatorCountry"].ToString());
-                    o.PhoneNumber = row["operatorPhone"].ToString();
-                    o.FirmSchool = row["operatorClinic"].ToString();
-                    session.Operator = o;
+                    session.Operator = OperatorOfRow(row);
                     audioSessionGateway.CreateAudioSession(session);
                 }
                 return true;
@@ -238,6 +232,20 @@ namespace AudioConsole.BusinessLogic.DataImport
                 LogManager.GetInstance.AppendLineToLog(LogType.ERROR, "CSV import failed.", e);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The operator of an Audiogram or Tympanogram row, which names it only by the operator
+        /// columns.
+        /// </summary>
+        protected static Operator OperatorOfRow(DataRow row)
+        {
+            Operator o = new Operator(row["operatorID"].ToString());
+            o.Name = new Name("", "", "", row["operatorName"].ToString());
+            o.Address = new Address(row["operatorStreet"].ToString(), row["operatorPostalCode"].ToString(), row["operatorCity"].ToString(), row["operatorCountry"].ToString());
+            o.PhoneNumber = row["operatorPhone"].ToString();
+            o.FirmSchool = row["operatorClinic"].ToString();
+            return o;
         }
         #endregion
 
