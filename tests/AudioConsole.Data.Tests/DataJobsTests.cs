@@ -333,6 +333,40 @@ namespace AudioConsole.Data.Tests
             Assert.Contains("40", result.OuterXml);
         }
 
+        // ---- XML3 ----
+
+        [Fact]
+        public void Xml3FileIsWrittenAndImportedOnce()
+        {
+            Patient p = NewPatient("X3-800", "Export");
+            Tympanogram t = new Tympanogram();
+            t.Patient = p;
+            t.Operator = StoredOperator();
+            t.DateAndTime = new DateTime(2026, 4, 5, 6, 7, 8);
+            t.LeftCompl.Compliance = 0.6;
+            SessionManager.GetInstance.CurrentPatient = p;
+            string file = Path.Combine(Folder, "xml3.xml");
+            Assert.True(XML3InterfaceGateway.GetInstance.ExportData(file, new object[] { "READ", "IMP", new System.Collections.Generic.List<Measure> { t } }));
+
+            Assert.True(XML3InterfaceGateway.GetInstance.GetData(file));
+            object[] data = SessionManager.GetInstance.XML3InterfaceData;
+            Assert.Equal("READ", data[0]);
+            Measure read = Assert.Single((System.Collections.Generic.List<Measure>)data[2]);
+            Assert.Equal("Export", read.Patient.Name.LastName);
+            Assert.Equal(0.6, ((Tympanogram)read).LeftCompl.Compliance, 3);
+
+            IDataImportObject import = CsvImport();
+            Assert.Equal(1, import.GetTympanogramNumberXML3(file));
+            Assert.True(import.ImportPatientFromXML3(file));
+            Patient stored = Patients.GetPatient("X3-800");
+            Assert.Equal(1, PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(stored.RecID).Rows.Count);
+            // A second import of the same file stores nothing new.
+            Assert.True(import.ImportPatientFromXML3(file));
+            Assert.Equal(1, import.XML3PatientDuplicates);
+            Assert.Equal(1, import.XML3TympanogramDuplicates);
+            Assert.Equal(1, PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(stored.RecID).Rows.Count);
+        }
+
         // ---- command.xml ----
 
         [Fact]
