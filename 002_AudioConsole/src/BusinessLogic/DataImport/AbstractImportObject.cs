@@ -198,17 +198,13 @@ namespace AudioConsole.BusinessLogic.DataImport
 
                 // The parser numbers new patients itself; the database gives the real recID, so
                 // the audiograms are pointed at the stored patient by its ID.
-                Hashtable csvRecIDToPatientID = new Hashtable();
                 foreach (DataRow row in patients.Rows)
                 {
                     Patient p = patientGateway.MapDataRowToPatient(row);
                     if (p == null || patientGateway.CreatePatient(p) != 1)
                     {
                         NotImportedList.AppendLine(row["ID"].ToString());
-                        continue;
                     }
-                    if (patients.Columns.Contains("recID"))
-                        csvRecIDToPatientID[row["recID"].ToString()] = p.ID;
                 }
 
                 foreach (DataRow row in audiograms.Rows)
