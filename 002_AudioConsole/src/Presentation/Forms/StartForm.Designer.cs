@@ -11,6 +11,7 @@ namespace AudioConsole.Presentation.Forms
         private Button btnOK;
         private Button btnCreateOperator;
         private Button btnManageOperators;
+        private Button btnCancel;
 
         protected override void Dispose(bool disposing)
         {
@@ -28,6 +29,7 @@ namespace AudioConsole.Presentation.Forms
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCreateOperator = new System.Windows.Forms.Button();
             this.btnManageOperators = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // lblSelectOperator
@@ -66,22 +68,33 @@ namespace AudioConsole.Presentation.Forms
             // 
             // btnOK
             // 
-            this.btnOK.Location = new System.Drawing.Point(324, 204);
+            this.btnOK.Location = new System.Drawing.Point(324, 170);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(140, 28);
             this.btnOK.TabIndex = 3;
             this.btnOK.Text = "OK";
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(324, 204);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(140, 28);
+            this.btnCancel.TabIndex = 4;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
             // StartForm
             // 
             this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(476, 246);
             this.Controls.Add(this.lblSelectOperator);
             this.Controls.Add(this.lstOperators);
             this.Controls.Add(this.btnCreateOperator);
             this.Controls.Add(this.btnManageOperators);
             this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

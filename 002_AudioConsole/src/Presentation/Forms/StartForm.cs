@@ -38,6 +38,7 @@ namespace AudioConsole.Presentation.Forms
             lblSelectOperator.Text = LanguageManager.GetInstance.GetItem(227) + ":";
             btnCreateOperator.Text = LanguageManager.GetInstance.GetItem(16);
             btnManageOperators.Text = LanguageManager.GetInstance.GetItem(10);
+            btnCancel.Text = LanguageManager.GetInstance.GetItem(367);
         }
 
         /// <summary>Lists the operators of the session, the current one selected.</summary>
@@ -61,6 +62,13 @@ namespace AudioConsole.Presentation.Forms
             SessionManager.GetInstance.CurrentOperatorIndex = lstOperators.SelectedIndex;
             SessionManager.GetInstance.CurrentOperator = (Operator)lstOperators.SelectedItem;
             DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>Closes without a choice; the main window then goes on without an operator.</summary>
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
             Close();
         }
 
