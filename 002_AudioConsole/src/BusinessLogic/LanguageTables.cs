@@ -70,4 +70,27 @@ namespace AudioConsole.BusinessLogic
         DeviceType = 5202,
         LastCalibratedDate = 5203,
     }
+
+    /// <summary>Text ids of the instrument manager's captions and messages (LanguageManager.GetItem((int)Localisation_IDs.Enum_LocalisationIDs.X)).</summary>
+    public class Localisation_IDs
+    {
+        public enum Enum_LocalisationIDs
+        {
+            LangID_InstrumentManager = 5300,
+            LangID_NoComportFound = 5301,
+            LangID_TSMxxxNotFound = 5302,
+            LangID_ConnectAndPowerOn = 5303,
+            LangID_SMxxxNotFound = 5304,
+            LangID_ConnectDevice = 5305,
+            LangID_USBxxxNotFound = 5306,
+            LangID_NovalidLicenceKeyTymp = 5307,
+            LangID_NovalidLicenceKeyAudio = 5308,
+            LangID_TheDeviceNotFound = 5309,
+            LangID_NoValid = 5310,
+            LangID_LicenseKeyOk = 5311,
+            LangID_COMPorts = 5312,
+            LangID_ErrorMessageNotReady444 = 5313,
+            LangID_ErrorMessageNotReady1014 = 5314,
+        }
+    }
 }
