@@ -8,7 +8,6 @@ using AudioConsole.Presentation.Forms;
 using AudioConsole.Properties;
 using FastReport;
 using FastReport.Data;
-using FastReport.Preview;
 using Quadetor.Common;
 using ResourceManager = System.Resources.ResourceManager;
 using System.Linq;
@@ -523,6 +522,15 @@ namespace AudioConsole.Presentation.UserControls
             }
             Audiogram0.RaiseOnChangedEvent(leftrightIndex);
             buttonTone.Focus();
+        }
+
+        /// <summary>
+        /// The response key of a remote command: a press and release of the patient button.
+        /// </summary>
+        public void Keypress_Arc_PTA()
+        {
+            USBcont_OnPatientResponseOn(this, EventArgs.Empty);
+            USBcont_OnPatientResponseOff(this, EventArgs.Empty);
         }
 
         /// <summary>
