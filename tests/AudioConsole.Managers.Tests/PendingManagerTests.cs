@@ -163,5 +163,37 @@ namespace AudioConsole.Managers.Tests
             Assert.Contains("Ingrid", text);
             Assert.Contains("Halvorsen", text);
         }
+
+        [Fact]
+        public void CustomisationPackageIsUnpacked()
+        {
+            // FenvodorSetup unpacks Backup/data/blntbrF.bin (a zip, with the password the code
+            // holds) into Audio_Report, both relative to the current directory. The package is
+            // not shipped; the test makes one holding a report template.
+            string dir = Path.Combine(Path.GetTempPath(), "customize-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Backup", "data"));
+            Directory.CreateDirectory(Path.Combine(dir, "Audio_Report"));
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Audio_Report", "01_Standard.frx");
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(Path.Combine(dir, "Backup", "data", "blntbrF.bin"))))
+            {
+                zip.Password = "<zip-password>";
+                zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("20_Fenvodor.frx"));
+                byte[] content = File.ReadAllBytes(template);
+                zip.Write(content, 0, content.Length);
+            }
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                SetupManager.GetInstance.AdvancedSettings.SpecialConfig = 0;
+                CustomizeManager.GetInstance.FenvodorSetup();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+            Assert.Equal(File.ReadAllText(template), File.ReadAllText(Path.Combine(dir, "Audio_Report", "20_Fenvodor.frx")));
+            Assert.Equal(50, SetupManager.GetInstance.AdvancedSettings.SpecialConfig);
+        }
     }
 }
