@@ -94,14 +94,21 @@ namespace AudioConsole.Managers.Tests
             Assert.Contains("];\tprobe line 4711", log);
         }
 
-        [Fact]
-        public void OperatorSettingsAreSavedAndReadBack()
+        /// <summary>The operator's settings from a copy of the shipped UserSettings.xml.</summary>
+        private static UserSettingsManager LoadOperatorSettings()
         {
             UserSettingsManager settings = UserSettingsManager.GetInstance;
             string file = Path.Combine(Path.GetTempPath(), "UserSettings-" + Guid.NewGuid().ToString("N") + ".xml");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserSettings.xml"), file);
             settings.SetupFile = file;
             Assert.Equal("", settings.LoadSetup());
+            return settings;
+        }
+
+        [Fact]
+        public void OperatorSettingsAreSavedAndReadBack()
+        {
+            UserSettingsManager settings = LoadOperatorSettings();
 
             settings.GeneralSettings.SwapLeftRight = true;
             settings.GeneralSettings.DefaultAudReportIndex = 3;
@@ -150,8 +157,11 @@ namespace AudioConsole.Managers.Tests
         [Fact]
         public void AudiogramReportIsExportedToPdfWithThePatientsData()
         {
-            SessionManager.GetInstance.A1.Patient.Name.FirstName = "Ingrid";
-            SessionManager.GetInstance.A1.Patient.Name.LastName = "Halvorsen";
+            LoadOperatorSettings();
+            Patient patient = new Patient("P-17");
+            patient.Name.FirstName = "Ingrid";
+            patient.Name.LastName = "Halvorsen";
+            SessionManager.GetInstance.A1.Patient = patient;
             string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Audio_Report", "01_Standard.frx");
             string pdf = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".pdf");
             ReportManager.GetInstance.ExportFilename = pdf;
