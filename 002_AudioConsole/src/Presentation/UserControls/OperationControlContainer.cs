@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using BusinessLogic.AudioStreaming;
+using global::BusinessLogic.StreamingEngines;
 
 using NAudio.Wave;
 
