@@ -93,4 +93,14 @@ namespace AudioConsole.BusinessLogic
             LangID_ErrorMessageNotReady1014 = 5314,
         }
     }
+
+    /// <summary>Text ids of the result tabs' headers and speech-material warnings (LanguageManager.GetItem((int)LanguageItems.X)).</summary>
+    public enum LanguageItems
+    {
+        LACK_OF_MATERIAL_TITEL = 5400,
+        LACK_OF_MATERIAL = 5401,
+        LACK_OF_MATERIAL2_TITEL = 5402,
+        LACK_OF_MATERIAL2 = 5403,
+        HEADER_PURETONE_TAB = 5404,
+    }
 }

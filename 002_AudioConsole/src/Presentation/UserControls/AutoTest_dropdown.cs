@@ -210,15 +210,15 @@ namespace AudioConsole.Presentation.UserControls
         {
             cb_autotest.Items.Clear();
             if (InstrumentManager.GetInstance.Feature.AutTest_20dB)
-                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum._20dB_Test], selectedImageIndex: -1, tag: ((int)AutotestEnum._20dB_Test).ToString()));
+                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum._20dB_Test], imageIndex: -1, tag: ((int)AutotestEnum._20dB_Test).ToString()));
             if (InstrumentManager.GetInstance.Feature.AutTest_20dB_Random)
-                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum._20dB_Rnd_Test], selectedImageIndex: -1, tag:((int)AutotestEnum._20dB_Rnd_Test).ToString()));
+                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum._20dB_Rnd_Test], imageIndex: -1, tag:((int)AutotestEnum._20dB_Rnd_Test).ToString()));
             if (InstrumentManager.GetInstance.Feature.AutTest_HughsonWestlake)
-                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum.Hughson_Westlake], selectedImageIndex: -1, tag: ((int)AutotestEnum.Hughson_Westlake).ToString()));
+                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum.Hughson_Westlake], imageIndex: -1, tag: ((int)AutotestEnum.Hughson_Westlake).ToString()));
             if (InstrumentManager.GetInstance.Feature.AutTest_XXdB)
-                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum.xxdB_RND_Test], selectedImageIndex: -1, tag: ((int)AutotestEnum.xxdB_RND_Test).ToString()));
+                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum.xxdB_RND_Test], imageIndex: -1, tag: ((int)AutotestEnum.xxdB_RND_Test).ToString()));
             if (InstrumentManager.GetInstance.Feature.AutTest_XXdB_Random)
-                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum.xxdB_RND_Test + 1], selectedImageIndex: -1, tag: ((int)AutotestEnum.xxdB_RND_Test +1).ToString()));
+                cb_autotest.Items.Add(new ComboBoxExItem(TestNames[(int)AutotestEnum.xxdB_RND_Test + 1], imageIndex: -1, tag: ((int)AutotestEnum.xxdB_RND_Test +1).ToString()));
 
             // Centres the text vertically. A height of 28 with a 13 px font gives (28 - 13) / 2 =
             // 7.

@@ -140,8 +140,8 @@ namespace AudioConsole.Presentation.UserControls
             {
                 // The earlier audiogram is optional. When it is missing, the shadow points below
                 // stay default-constructed and every check on them goes through IsPointValid.
-                if (SA.SA1 != null) Shadow_Left_Audiogram = SA.SA1.CurrentAudiogram[(int)ChannelType.Left];
-                if (SA.SA1 != null) Shadow_Right_Audiogram = SA.SA1.CurrentAudiogram[(int)ChannelType.Right];
+                if (SA.SA1 != null) Shadow_Left_Audiogram = SA.SA1.CurrentAudiogram[(int)Ear.Left];
+                if (SA.SA1 != null) Shadow_Right_Audiogram = SA.SA1.CurrentAudiogram[(int)Ear.Right];
 
 
                 bool valide = true;

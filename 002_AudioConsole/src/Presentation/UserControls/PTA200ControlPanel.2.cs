@@ -391,9 +391,9 @@ namespace AudioConsole.Presentation.UserControls
             // side so tone and cursor ear agree; bone and other outputs are left alone.
             if (_acon.G0.Cursor_Ear.Value == (byte)0)
             {
-                if (_acon.G0.CH1.Output_selector.Value == (byte)SignalOutput.Right)
+                if (_acon.G0.CH1.Output_selector.Value == (byte)SignalOutput.AirConductorRight)
                 {
-                    _acon.G0.CH1.Output_selector.Value = (byte)SignalOutput.Left;
+                    _acon.G0.CH1.Output_selector.Value = (byte)SignalOutput.AirConductorLeft;
                     _acon.G0.DoNotAnswer.Value = true;
                     _acon.G0.Execute();
                 }
@@ -411,9 +411,9 @@ namespace AudioConsole.Presentation.UserControls
             }
             else
             {
-                if (_acon.G0.CH1.Output_selector.Value == (byte)SignalOutput.Left)
+                if (_acon.G0.CH1.Output_selector.Value == (byte)SignalOutput.AirConductorLeft)
                 {
-                    _acon.G0.CH1.Output_selector.Value = (byte)SignalOutput.Right;
+                    _acon.G0.CH1.Output_selector.Value = (byte)SignalOutput.AirConductorRight;
                     _acon.G0.DoNotAnswer.Value = true;
                     _acon.G0.Execute();
 

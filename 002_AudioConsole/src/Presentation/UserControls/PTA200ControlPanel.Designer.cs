@@ -245,7 +245,7 @@ namespace AudioConsole.Presentation.UserControls
             // 
             this.DisplayHL_CH1.BackColor = System.Drawing.Color.Black;
             this.DisplayHL_CH1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.DisplayHL_CH1.DisplayMode = AudioConsole.Presentation.UserControls.GlossyDisplay.eDisplayStyle.LabelStyle;
+            this.DisplayHL_CH1.DisplayMode = 0;
             this.DisplayHL_CH1.Font = new System.Drawing.Font("Microsoft Sans Serif", 20.15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.DisplayHL_CH1.FontGlossy = new System.Drawing.Font("Microsoft Sans Serif", 20.15F, System.Drawing.FontStyle.Bold);
             this.DisplayHL_CH1.ForeColor = System.Drawing.Color.White;
@@ -539,7 +539,7 @@ namespace AudioConsole.Presentation.UserControls
             // 
             this.DisplayHL_CH2.BackColor = System.Drawing.Color.Black;
             this.DisplayHL_CH2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.DisplayHL_CH2.DisplayMode = AudioConsole.Presentation.UserControls.GlossyDisplay.eDisplayStyle.LabelStyle;
+            this.DisplayHL_CH2.DisplayMode = 0;
             this.DisplayHL_CH2.Font = new System.Drawing.Font("Microsoft Sans Serif", 20.15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.DisplayHL_CH2.FontGlossy = new System.Drawing.Font("Microsoft Sans Serif", 20.15F, System.Drawing.FontStyle.Bold);
             this.DisplayHL_CH2.ForeColor = System.Drawing.Color.White;
@@ -606,7 +606,7 @@ namespace AudioConsole.Presentation.UserControls
             // 
             this.DisplayFrequency.BackColor = System.Drawing.Color.Black;
             this.DisplayFrequency.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.DisplayFrequency.DisplayMode = AudioConsole.Presentation.UserControls.GlossyDisplay.eDisplayStyle.LabelStyle;
+            this.DisplayFrequency.DisplayMode = 0;
             this.DisplayFrequency.Font = new System.Drawing.Font("Microsoft Sans Serif", 20.15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.DisplayFrequency.FontGlossy = new System.Drawing.Font("Microsoft Sans Serif", 20.15F, System.Drawing.FontStyle.Bold);
             this.DisplayFrequency.ForeColor = System.Drawing.Color.White;
