@@ -523,7 +523,7 @@ namespace AudioConsole.Presentation.UserControls
             if (audSes.HasQuickSINDataProp)
             {
                 _quickSINControlPanel.SA0 = audSes;
-                quickSINResultControlWPF.SetAudioSession(ref audSes);
+                QuickSINResultSetAudioSession(ref audSes);
             }
             else if (SessionManager.GetInstance.ProgramState != ProgramState.FinishedMode)
             {

@@ -100,7 +100,7 @@ namespace AudioConsole.Presentation.UserControls
             // Every panel gets the session before the cursor flags are set and the graphics are
             // refreshed. The refresh draws from SA0.
             _quickSINControlPanel.SA0 = audSes;
-            quickSINResultControlWPF.SetAudioSession(ref audSes);
+            QuickSINResultSetAudioSession(ref audSes);
             _speechControlPanel.SA0 = audSes;
             _dualSpeechControlPanel.SA0 = audSes;
             _speechMainGraphics.SA0 = audSes;

@@ -26,7 +26,7 @@ namespace AudioConsole.Presentation.UserControls
         {
             try
             {
-                if (quickSINResultControlWPF.SA0 != null)
+                if (QuickSINResultHasSession)
                 {
                     int picWidth = splitContainerQuickSIN.Panel2.Width;
                     // The thumbnail is kept square and never wider than a third of this control.

@@ -166,8 +166,8 @@ namespace AudioConsole.Presentation.UserControls
         private CheckBox chkBoxPTAMiniature;
         private Button btnLockSplitter;
         private SplitContainer splitContainerQuickSIN;
-        private System.Windows.Forms.Integration.ElementHost qsResControlHost;
-        private WPF.QuickSINResultControlWPF quickSINResultControlWPF;
+        private System.Windows.Forms.Control qsResControlHost;
+        private object quickSINResultControlWPF;
         private PictureBox picBoxPTAMiniatureQS;
         #region Component Designer generated code
 
@@ -216,8 +216,7 @@ namespace AudioConsole.Presentation.UserControls
             this.tabQuickSIN = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel5 = new System.Windows.Forms.TableLayoutPanel();
             this.splitContainerQuickSIN = new System.Windows.Forms.SplitContainer();
-            this.qsResControlHost = new System.Windows.Forms.Integration.ElementHost();
-            this.quickSINResultControlWPF = new AudioConsole.Presentation.UserControls.WPF.QuickSINResultControlWPF();
+            CreateQuickSINResultHost();
             this.picBoxPTAMiniatureQS = new System.Windows.Forms.PictureBox();
             this.tableLayoutPanel9 = new System.Windows.Forms.TableLayoutPanel();
             this.chkBoxPTAMiniature = new System.Windows.Forms.CheckBox();
@@ -1079,7 +1078,6 @@ namespace AudioConsole.Presentation.UserControls
             this.qsResControlHost.Size = new System.Drawing.Size(402, 458);
             this.qsResControlHost.TabIndex = 0;
             this.qsResControlHost.Text = "elementHost1";
-            this.qsResControlHost.Child = this.quickSINResultControlWPF;
             // 
             // picBoxPTAMiniatureQS
             // 
