@@ -76,31 +76,31 @@ namespace AudioConsole.BusinessLogic
     {
         public enum Enum_LocalisationIDs
         {
-            LangID_InstrumentManager = 5300,
-            LangID_NoComportFound = 5301,
-            LangID_TSMxxxNotFound = 5302,
-            LangID_ConnectAndPowerOn = 5303,
-            LangID_SMxxxNotFound = 5304,
-            LangID_ConnectDevice = 5305,
-            LangID_USBxxxNotFound = 5306,
-            LangID_NovalidLicenceKeyTymp = 5307,
-            LangID_NovalidLicenceKeyAudio = 5308,
-            LangID_TheDeviceNotFound = 5309,
-            LangID_NoValid = 5310,
-            LangID_LicenseKeyOk = 5311,
-            LangID_COMPorts = 5312,
-            LangID_ErrorMessageNotReady444 = 5313,
-            LangID_ErrorMessageNotReady1014 = 5314,
+            LangID_InstrumentManager = 5700,
+            LangID_NoComportFound = 5701,
+            LangID_TSMxxxNotFound = 5702,
+            LangID_ConnectAndPowerOn = 5703,
+            LangID_SMxxxNotFound = 5704,
+            LangID_ConnectDevice = 5705,
+            LangID_USBxxxNotFound = 5706,
+            LangID_NovalidLicenceKeyTymp = 5707,
+            LangID_NovalidLicenceKeyAudio = 5708,
+            LangID_TheDeviceNotFound = 5709,
+            LangID_NoValid = 5710,
+            LangID_LicenseKeyOk = 5711,
+            LangID_COMPorts = 5712,
+            LangID_ErrorMessageNotReady444 = 5713,
+            LangID_ErrorMessageNotReady1014 = 5714,
         }
     }
 
     /// <summary>Text ids of the result tabs' headers and speech-material warnings (LanguageManager.GetItem((int)LanguageItems.X)).</summary>
     public enum LanguageItems
     {
-        LACK_OF_MATERIAL_TITEL = 5400,
-        LACK_OF_MATERIAL = 5401,
-        LACK_OF_MATERIAL2_TITEL = 5402,
-        LACK_OF_MATERIAL2 = 5403,
-        HEADER_PURETONE_TAB = 5404,
+        LACK_OF_MATERIAL_TITEL = 5750,
+        LACK_OF_MATERIAL = 5751,
+        LACK_OF_MATERIAL2_TITEL = 5752,
+        LACK_OF_MATERIAL2 = 5753,
+        HEADER_PURETONE_TAB = 5754,
     }
 }
