@@ -126,18 +126,18 @@ namespace AudioConsole.Controls.Tests
             }
             using (Form form = new Form { Size = new Size(900, 600) })
             {
-                MainSpeechGraphics speech = new MainSpeechGraphics { Dock = DockStyle.Fill, Dual_Mono = false, TableMode = 4 };
-                form.Controls.Add(speech);
+                // the speech tab's chart (its table beside it reads the main window's tabs)
+                SpeechGraphicsEngine chart = new SpeechGraphicsEngine { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
                 form.Show();
-                speech.SA0 = session;
-                speech.Refresh();
-                SpeechGraphicsEngine chart = null;
-                foreach (Control c in speech.Controls)
-                    if (c is SpeechGraphicsEngine && c.Visible)
-                        chart = (SpeechGraphicsEngine)c;
+                Bitmap empty = new Bitmap(chart.Width, chart.Height);
+                chart.DrawToBitmap(empty, new Rectangle(0, 0, chart.Width, chart.Height));
+                chart.A0 = session;
                 Bitmap picture = new Bitmap(chart.Width, chart.Height);
                 chart.DrawToBitmap(picture, new Rectangle(0, 0, chart.Width, chart.Height));
-                Assert.True(Count(picture, c => c.B > 100 && c.R < 60 && c.G < 60) > 100);
+                Func<Color, bool> blue = c => c.B > 100 && c.R < 60 && c.G < 60;
+                Assert.Equal(0, Count(empty, blue));
+                Assert.True(Count(picture, blue) > 100);
             }
         }
     }
