@@ -61,6 +61,7 @@ CREATE TABLE Operator (
     signature BLOB,
     specialization TEXT
 );
+INSERT INTO Operator (ID, firstname) VALUES ('999', '');
 
 CREATE TABLE Audiogram (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -133,7 +133,7 @@ namespace AudioConsole.BusinessLogic
             ModuleKeys = new List<string>();
             Multi_LicenseKeys = new List<string>();
             PatientDatabaseFields = new Hashtable();
-            string[] columns = { "ID", "firstname", "middlename", "lastname", "birthDate", "sex", "street", "postalcode", "city", "country", "phone", "email", "job", "firmSchool", "department" };
+            string[] columns = { "ID", "firstname", "middlename", "lastname", "birthDate", "sex", "street", "postalcode", "city", "country", "phone", "email", "job", "firmSchool", "department", "title", "notes" };
             for (int i = 0; i < columns.Length; i++)
             {
                 bool enabled = columns[i] == "ID" || columns[i] == "firstname" || columns[i] == "lastname" || columns[i] == "birthDate";

@@ -329,9 +329,9 @@ namespace AudioConsole.Presentation.Forms
 							_parent.SetDataSource();
 							_parent.LoadGridData();
 							_parent.LayoutGrid();
-							// The form is hidden, not closed. The caller keeps the instance and
-							// decides when to dispose it.
-							this.Visible = false;
+							// Ends the dialog: a ShowDialog form is hidden, not disposed. The caller keeps
+							// the instance and decides when to dispose it.
+							this.DialogResult = DialogResult.OK;
 						}
 						else
 						{
@@ -365,7 +365,7 @@ namespace AudioConsole.Presentation.Forms
 								SetupManager.GetInstance.CustomFields.GetCustomField(field).Enabled == true)
 							_parent.GetDataGrid.Rows[_gridIndex].Cells[field.Key].Value = field.Value;
 						}
-						this.Visible = false;
+						this.DialogResult = DialogResult.OK;
 						_parent.GetDataGrid.Focus();
 					}
 				}
