@@ -22,7 +22,7 @@ namespace AudioConsole.Presentation.UserControls
     {
         #region Private variables
         internal OperationControlContainer Ocont = null;
-        private Quadetor.Presentation.USBForm USBcont;
+        private Quadetor.Presentation.USBForm USBcont = USBManager.GetInstance.ConnectedDevice;
 
         private bool _initializedForThisSession = false;
         private bool _USBConActive = false;
