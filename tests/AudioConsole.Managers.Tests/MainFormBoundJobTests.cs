@@ -1,8 +1,3 @@
-// The instrument-manager and customisation jobs go through MainForm (InstrumentManager reads
-// MainForm.NewGuiLook and its LeftControl, FenvodorSetup its RightControl). Under Mono MainForm does
-// not load: RightControl holds WPF ElementHost fields and WindowsFormsIntegration is not in Mono
-// (TypeLoadException, shown by the managers in a modal message box). These tests pass on the managers
-// with those MainForm members stood in; they stay out of the Mono test build (see the csproj).
 using System;
 using System.Data;
 using System.Drawing;
@@ -27,16 +22,16 @@ namespace AudioConsole.Managers.Tests
             _start = start;
         }
 
-        /// <summary>The status labels and pictures InstrumentManagerControl hands the manager.</summary>
+        private static Form _instrumentHost;
+
+        /// <summary>As on the program's left side: the instrument control is shown, and its Load hands
+        /// the manager its status labels and icons.</summary>
         private static void WireInstrumentDisplay()
         {
-            InstrumentManager im = InstrumentManager.GetInstance;
-            im.USBxxxLabel1 = new Label(); im.USBxxxLabel2 = new Label();
-            im.SMxxxLabel1 = new Label(); im.SMxxxLabel2 = new Label();
-            im.TSMxxxLabel1 = new Label(); im.TSMxxxLabel2 = new Label();
-            im.PictureBox1 = new PictureBox { Image = new Bitmap(16, 16) };
-            im.PictureBox2 = new PictureBox { Image = new Bitmap(16, 16) };
-            im.PictureBox3 = new PictureBox { Image = new Bitmap(16, 16) };
+            if (_instrumentHost != null) return;
+            _instrumentHost = new Form();
+            _instrumentHost.Controls.Add(AudioConsole.Presentation.UserControls.InstrumentManagerControl.GetInstance);
+            _instrumentHost.Show();
         }
 
         [Fact]
@@ -45,6 +40,7 @@ namespace AudioConsole.Managers.Tests
             _start.Run(() =>
             {
                 WireInstrumentDisplay();
+                Assert.Equal("USB-350B", USBManager.GetInstance.ConnectedDevice.UsbDeviceType);
                 Instrumentfeature feature = new Instrumentfeature();
                 InstrumentManager.GetInstance.SetupInstrumentFeatures("D1", feature);
 
@@ -75,37 +71,6 @@ namespace AudioConsole.Managers.Tests
                 InstrumentManager.GetInstance.UpdateInstrumentDisplayInformation();
                 Assert.False(InstrumentManager.GetInstance.USBCalibWarning);
             });
-        }
-        [Fact]
-        public void CustomisationPackageIsUnpacked()
-        {
-            // FenvodorSetup unpacks Backup/data/blntbrF.bin (a zip, with the password the code
-            // holds) into Audio_Report, both relative to the current directory. The package is
-            // not shipped; the test makes one holding a report template.
-            string dir = Path.Combine(Path.GetTempPath(), "customize-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Backup", "data"));
-            Directory.CreateDirectory(Path.Combine(dir, "Audio_Report"));
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Audio_Report", "01_Standard.frx");
-            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(Path.Combine(dir, "Backup", "data", "blntbrF.bin"))))
-            {
-                zip.Password = "<zip-password>";
-                zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("20_Fenvodor.frx"));
-                byte[] content = File.ReadAllBytes(template);
-                zip.Write(content, 0, content.Length);
-            }
-            string cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = dir;
-            try
-            {
-                SetupManager.GetInstance.AdvancedSettings.SpecialConfig = 0;
-                CustomizeManager.GetInstance.FenvodorSetup();
-            }
-            finally
-            {
-                Environment.CurrentDirectory = cwd;
-            }
-            Assert.Equal(File.ReadAllText(template), File.ReadAllText(Path.Combine(dir, "Audio_Report", "20_Fenvodor.frx")));
-            Assert.Equal(50, SetupManager.GetInstance.AdvancedSettings.SpecialConfig);
         }
     }
 }

@@ -17,8 +17,8 @@ namespace AudioConsole.Managers.Tests
     }
 
     /// <summary>
-    /// Like the program's start: the USB device window is created (on a UI thread of its own)
-    /// before any manager reaches it, with the UsbLibrary stand-in's audiometer plugged in from a
+    /// Like the program's start: MainForm is created (on a UI thread of its own), which creates
+    /// the USB device window before any manager reaches it, with the UsbLibrary stand-in's audiometer plugged in from a
     /// data file in a temporary device folder.
     /// </summary>
     public sealed class ProgramStart : IDisposable
@@ -37,8 +37,9 @@ namespace AudioConsole.Managers.Tests
             _ui.Start();
             Run(() =>
             {
-                USBForm.RunMode = RunMode.AUDIOCONSOLE;
-                USBForm.GetInstance.Show();
+                // MainForm's constructor makes the device window (setting RunMode makes a new one)
+                // and shows it, as the program does.
+                AudioConsole.Presentation.Forms.MainForm.GetInstance.ToString();
                 WaitReady();
             });
         }
@@ -46,10 +47,14 @@ namespace AudioConsole.Managers.Tests
         /// <summary>Puts (or replaces) the audiometer's data file: the device is plugged in.</summary>
         public void Plug(string model, int typeIndex, string firmware, DateTime calibrated)
         {
-            File.WriteAllText(Path.Combine(DeviceFolder, "audiometer.sim"),
+            // Written aside and moved in, so the port's folder watch never reads a half-written file.
+            string file = Path.Combine(DeviceFolder, "audiometer.sim"), part = file + ".part";
+            File.WriteAllText(part,
                 "VendorId=0C33\nProductId=1234\nDeviceTypeIndex=" + typeIndex + "\nHWPrint=3\nManufacturer=Quadetor\n" +
                 "Model=" + model + "\nSerial=A-2411-NRD\nFirmware=" + firmware + "\nCalibrationDate=" + calibrated.ToString("yyyyMMdd") + "\n" +
                 "Transducers=2,7,40,0,0,21,0\nReactionTimeMs=100\nThreshold.Right=1000:30\nThreshold.Left=1000:40\n");
+            File.Delete(file);
+            File.Move(part, file);
         }
 
         /// <summary>Takes the audiometer's data file away: the device is unplugged.</summary>
