@@ -1708,14 +1708,6 @@ namespace AudioConsole.Presentation.UserControls
             
             try
             { 
-                if (USBManager.GetInstance.ConnectedDevice.QuadetorDeviceArrivedAndReady)
-                {
-                    ConnectedDevice_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
-                }
-                if (USBManager.GetInstance.ConnectedDevice.D2.QuadetorDeviceArrivedAndReady)
-                {
-                    ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
-                }
 
 
                 Subscribe_To_D1 = true;
@@ -1726,6 +1718,17 @@ namespace AudioConsole.Presentation.UserControls
                 {
                     if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "AUDIOGRAM") Subscribe_To_D2 = false;//dont subscribe to TSM300/400
                     else if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "TYMPANOGRAM") { Subscribe_To_D1 = false; Subscribe_To_D2 = false; }//Dont subscribe to 500/600/800 and dont subscibe to 300/400
+                }
+
+                // A device that is already ready is handled once the flags are set: the handlers
+                // do nothing while their flag is false.
+                if (USBManager.GetInstance.ConnectedDevice.QuadetorDeviceArrivedAndReady)
+                {
+                    ConnectedDevice_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
+                }
+                if (USBManager.GetInstance.ConnectedDevice.D2.QuadetorDeviceArrivedAndReady)
+                {
+                    ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
                 }
 
 
