@@ -487,7 +487,7 @@ namespace AudioConsole.Presentation.UserControls
             btnNewAudioSession.Visible = showButtons;
             btnNewImpedanceSession.Visible = showButtons;
 
-            bool canStart = _patient != null && _startStopEnabled && !TestRunning && _statusMode == PresentControlStatusMode.Started;
+            bool canStart = _patient != null && !TestRunning && _statusMode == PresentControlStatusMode.Started;
             InstrumentManager im = InstrumentManager.GetInstance;
             btnNewAudioSession.Enabled = canStart && (im.Feature.PureToneAudiometri || im.Feature.USB200Controlpanel || im.Feature.SpeechAudiometri);
             btnNewImpedanceSession.Enabled = canStart && (im.Feature.TympControlpanel || im.D2.Feature.TympControlpanel);
