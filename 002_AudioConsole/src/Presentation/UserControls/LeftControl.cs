@@ -260,6 +260,9 @@ namespace AudioConsole.Presentation.UserControls
                     AudioSession audiogram = SessionManager.GetInstance.PatientAudiograms[m.ID.ToString()] as AudioSession;
                     if (audiogram == null)
                         return;
+                    // A stored measure is mapped without its patient (Measure.MapMetaData); the
+                    // list holds the current patient's measures.
+                    audiogram.Patient = SessionManager.GetInstance.CurrentPatient;
                     SessionManager.GetInstance.A1 = audiogram;
                     SessionManager.GetInstance.DisplayMeasureType = m.Type;
                     Main.RightControl.LoadAudiogram(audiogram);
@@ -270,6 +273,7 @@ namespace AudioConsole.Presentation.UserControls
                     Tympanogram tympanogram = SessionManager.GetInstance.PatientTympanograms[m.ID.ToString()] as Tympanogram;
                     if (tympanogram == null)
                         return;
+                    tympanogram.Patient = SessionManager.GetInstance.CurrentPatient;
                     SessionManager.GetInstance.T1 = tympanogram;
                     SessionManager.GetInstance.DisplayMeasureType = MeasureTypes.ImpedanceSession;
                     Main.RightControl.LoadTympanogram(tympanogram);
