@@ -473,6 +473,24 @@ namespace AudioConsole.Presentation.UserControls
                 ToggleTympanogramLayoutButtonsVisibility(false);
             }
 
+            _audioSessionTableControl.SetAudioSession(audSes);
+            audioSessionTableControlWeber.SetAudioSession(audSes);
+            _audioSessionTableControlInTab.SetAudioSession(audSes);
+            _audiogramDisplayControl.SetAudiogram0(audSes);
+            if (SessionManager.GetInstance.ProgramState != ProgramState.FinishedMode)
+            {
+                // Events are hooked only for live sessions, so finished sessions never react to
+                // measurement updates.
+                _audiogramDisplayControl.Hook_On_AudioSession_Event();
+                if (!InstrumentManager.GetInstance.Feature.USB200Controlpanel)
+                {
+                    _PTControlPanel.SetAudiogram0(audSes);
+                }
+                else
+                {
+                    _PT200ControlPanel.SetAudiogram0(audSes);
+                }
+            }
             HandleTabPages();
             SetSpeechData(audSes, previousMeasure);
 
@@ -536,24 +554,6 @@ namespace AudioConsole.Presentation.UserControls
             // refreshes them when the tab is opened later.
             if (tcMeasure.SelectedTab == tabCalculations) UpdateCategories();
             _audiogramDisplayControl.AudiogramVisible_0 = true;
-            _audioSessionTableControl.SetAudioSession(audSes);
-            audioSessionTableControlWeber.SetAudioSession(audSes);
-            _audioSessionTableControlInTab.SetAudioSession(audSes);
-            _audiogramDisplayControl.SetAudiogram0(audSes);
-            if (SessionManager.GetInstance.ProgramState != ProgramState.FinishedMode)
-            {
-                // Events are hooked only for live sessions, so finished sessions never react to
-                // measurement updates.
-                _audiogramDisplayControl.Hook_On_AudioSession_Event();
-                if (!InstrumentManager.GetInstance.Feature.USB200Controlpanel)
-                {
-                    _PTControlPanel.SetAudiogram0(audSes);
-                }
-                else
-                {
-                    _PT200ControlPanel.SetAudiogram0(audSes);
-                }
-            }
             _audiogramDisplayControl.RefreshAll();
             _audioSessionTableControl.RefreshTable();
             _audioSessionTableControlInTab.RefreshTable();
