@@ -66,7 +66,8 @@ namespace AudioConsole.Managers.Tests
 
         public void WaitReady()
         {
-            Assert.True(Pump(() => USBForm.GetInstance.QuadetorDeviceArrivedAndReady, 10000), "device not ready");
+            // The ready flag alone can be stale just after an unplug; the port must hold the device too.
+            Assert.True(Pump(() => USBForm.GetInstance.QuadetorDeviceArrivedAndReady && USBForm.GetInstance.UsbQuadetor.SpecifiedDevice != null, 10000), "device not ready");
         }
 
         /// <summary>Runs a test body on the UI thread and rethrows its failure.</summary>
