@@ -67,5 +67,43 @@ namespace AudioConsole.Forms.Tests
             MainForm.GetInstance.RightControl.OperationControlContainer.GetSpeechControlPanel.SpeechTestRunning = false;
             Assert.False(MainForm.GetInstance.RightControl.OperationControlContainer.GetSpeechControlPanel.SpeechTestRunning);
         }
+
+        /// <summary>The audiogram shown for the chosen patient is exported to PDF as the PDF button's dialog does.</summary>
+        [Fact]
+        public void ExportTheShownAudiogramToPdf()
+        {
+            Patient p = new Patient("F-200");
+            p.Name = new Name("", "Ingrid", "", "Halvorsen");
+            p.Address = new Address("Main Street 1", "8000", "Aarhus", "DK");
+            p.BirthDate = new DateTime(1970, 2, 3);
+            PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(p);
+            AudioSession a = new AudioSession();
+            a.Patient = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient("F-200");
+            a.Operator = PersistenceManager.GetInstance.GetOperatorDBGateway().GetOperator("999");
+            a.DateAndTime = new DateTime(2026, 3, 4, 10, 0, 0);
+            PersistenceManager.GetInstance.GetAudioSessionDBGateway().CreateAudioSession(a);
+
+            PatientDatabaseForm database = new PatientDatabaseForm();
+            database.SetDataSource();
+            database.Shown += (s, e) =>
+            {
+                foreach (DataGridViewRow row in database.GetDataGrid.Rows)
+                    row.Selected = row.Cells["ID"].Value.ToString() == "F-200";
+                ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
+            };
+            database.ShowDialog();
+            DataGridView measures = (DataGridView)MainForm.GetInstance.LeftControl.Controls.Find("tgvMeasures", true)[0];
+            measures.Rows[0].Selected = true;
+            MainForm.GetInstance.LeftControl.SelectAndDisplayMeasure();
+
+            Assert.Equal("Halvorsen", SessionManager.GetInstance.A1.Patient.Name.LastName);
+            // Application.StartupPath is the test host's folder: the reports are listed from the tests' one.
+            MainForm.GetInstance.LoadReports(MainForm.GetInstance.ReportCombobox.ComboBox, "*.frx",
+                new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Audio_Report")), "", MeasureTypes.AudioSession, 0, true);
+            string pdf = Path.Combine(Path.GetTempPath(), "acforms_" + Guid.NewGuid().ToString("N") + ".pdf");
+            ReportManager.GetInstance.ExportFilename = pdf;
+            ReportManager.GetInstance.HandleReport(MainForm.GetInstance.ReportCombobox.SelectedItem, ReportAction.Export);
+            Assert.Contains("Halvorsen", File.ReadAllText(pdf));
+        }
     }
 }
