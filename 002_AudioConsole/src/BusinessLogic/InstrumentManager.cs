@@ -2036,7 +2036,7 @@ namespace AudioConsole.BusinessLogic
         /// </summary>
         private void RefreshTympanogram(object sender, EventArgs e)
         {
-            if ((SessionManager.GetInstance.ProgramState == ProgramState.Idle) || (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode))
+            if ((SessionManager.GetInstance.ProgramState == ProgramState.TestMode) || (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode))
             {
                 Tymapnogram0.RaiseOnChangedEvent();
                 if (TympanogramTransmitEvent != null)

@@ -156,7 +156,7 @@ namespace AudioConsole.Presentation.UserControls
 		{ 
 			// Only these two program states allow the audiogram to be redrawn; any other state
 			// shows the not-ready message instead.
-			if ((SessionManager.GetInstance.ProgramState == ProgramState.NormalExamMode) || (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)) 
+			if ((SessionManager.GetInstance.ProgramState == ProgramState.TestMode) || (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)) 
 				a.RaiseOnChangedEvent();
 			else 
                 DisplayNotReadyMsgBox(); 
@@ -448,7 +448,7 @@ namespace AudioConsole.Presentation.UserControls
            
             // Same state rule as RefreshAudiogram, but the message shown here is a fresh box each
             // time and is not guarded by the displayed flag.
-            if ((SessionManager.GetInstance.ProgramState == ProgramState.NormalExamMode) || (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode))
+            if ((SessionManager.GetInstance.ProgramState == ProgramState.TestMode) || (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode))
                 InstrumentManager.GetInstance.Audiogram01.RaiseOnChangedEvent();  //  - update the graph here ,
             else
             {

@@ -164,7 +164,7 @@ namespace AudioConsole.Presentation.UserControls
 
                 #endregion
 
-                if (SessionManager.GetInstance.ProgramState == ProgramState.StartTestMode || SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
+                if (SessionManager.GetInstance.ProgramState == ProgramState.TestMode || SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                 {
                     if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH)
                     {
@@ -744,7 +744,7 @@ namespace AudioConsole.Presentation.UserControls
                 USBManager.GetInstance.ConnectedDevice.D2.USB200.M100.G100.Button_TransmitCurrentTymp.OnValOn -= new EventHandler(Button_TransmitCurrentTymp_OnValOn);
                 InstrumentManager.GetInstance.UpdateInstrumentDisplayInformation();
                 
-                if (SessionManager.GetInstance.ProgramState == ProgramState.StartTestMode || SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
+                if (SessionManager.GetInstance.ProgramState == ProgramState.TestMode || SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                 {
                     MainForm.GetInstance.LeftControl.HandleCancelTest();
                 }

@@ -86,7 +86,7 @@ namespace AudioConsole.Presentation.UserControls
                     MainForm.GetInstance.RightControl.LoadSpeechSession(SessionManager.GetInstance.A1);
                     // In any state other than normal or resumed testing, only the stored data is
                     // shown and the USB link is never started.
-                    if (SessionManager.GetInstance.ProgramState == ProgramState.NormalMode ||
+                    if (SessionManager.GetInstance.ProgramState == ProgramState.TestMode ||
                         SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                     {
                         MainForm.GetInstance.RightControl.OperationControlContainer.GetQuickSINControlPanel.StartUSBCon();
@@ -133,7 +133,7 @@ namespace AudioConsole.Presentation.UserControls
                 MainForm.GetInstance.RightControl.MainSpeechGraphics.DualChannelSpeech = false;
 
                 MainForm.GetInstance.RightControl.LoadSpeechSession(SessionManager.GetInstance.A1);
-                if (SessionManager.GetInstance.ProgramState == ProgramState.NormalMode ||
+                if (SessionManager.GetInstance.ProgramState == ProgramState.TestMode ||
                     SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                 {
                     // The test may go ahead if either speech material or the new operator headset
@@ -185,7 +185,7 @@ namespace AudioConsole.Presentation.UserControls
                 MainForm.GetInstance.RightControl.MainSpeechGraphicsDual.DualChannelSpeech = true;
 
                 MainForm.GetInstance.RightControl.LoadSpeechSession(SessionManager.GetInstance.A1);
-                if (SessionManager.GetInstance.ProgramState == ProgramState.NormalMode ||
+                if (SessionManager.GetInstance.ProgramState == ProgramState.TestMode ||
                     SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                 {
                     bool found = false;

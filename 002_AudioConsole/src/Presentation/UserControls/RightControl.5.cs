@@ -58,7 +58,7 @@ namespace AudioConsole.Presentation.UserControls
         {
             // The word list is refreshed only while a test is being started or resumed. Finished
             // sessions keep the list as it is.
-            if (SessionManager.GetInstance.ProgramState == ProgramState.StartMode ||
+            if (SessionManager.GetInstance.ProgramState == ProgramState.TestMode ||
                 SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
             {
                 _speechControlPanel.UpdateWordListControl2();

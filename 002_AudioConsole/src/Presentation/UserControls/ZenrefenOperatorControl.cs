@@ -48,7 +48,7 @@ namespace AudioConsole.Presentation.UserControls
 
                 // The patient form is only rebuilt when starting or resuming; in other states the
                 // previous form, which may be null, is kept.
-                if (SessionManager.GetInstance.ProgramState == ProgramState.InitMode || SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
+                if (SessionManager.GetInstance.ProgramState == ProgramState.TestMode || SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                 {
                     _zenrefenTestForm = new ZenrefenTestForm();
 
