@@ -3,7 +3,5 @@ namespace AudioConsole.BusinessLogic.Concepts
     /// <summary>
     /// Types of supported measure types which may be included to a test.
     /// </summary>
-    public enum MeasureTypes { AudioSession = 1, ImpedanceSession, SpeechSession, None,
-        /// <summary>Another name of AudioSession (the pure-tone audiogram mode).</summary>
-        Audiogram_PureTone = AudioSession };
+    public enum MeasureTypes { AudioSession = 1, ImpedanceSession, SpeechSession, None };
 }
