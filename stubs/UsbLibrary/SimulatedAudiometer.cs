@@ -27,6 +27,12 @@ namespace UsbLibrary
         byte[] _transducers = new byte[7]; // H1, Bone, FF, H2, FF angle, contralateral, tymp probe
         readonly Dictionary<string, int> _thresholds = new Dictionary<string, int>();
         readonly List<int> _calValues = new List<int>();
+        // Tympanometer models: the simulated patient's middle ear per ear and the reflex thresholds
+        readonly Dictionary<string, double[]> _tymp = new Dictionary<string, double[]>(); // Left/Right: pressure daPa, canal volume ml, peak compliance ml, width daPa
+        readonly Dictionary<string, int> _reflex = new Dictionary<string, int>();         // "IpsiLeft@1000" -> threshold dB HL
+        public int ProbeFreq = 226;
+        public int[] ReflexFrequencies = { 500, 1000, 2000, 4000 };
+        public int ReflexStartLevel = 70, ReflexMaxLevel = 105, ReflexStep = 5, ReflexAmplitudeNl = 80, ReflexSensitivity;
 
         // Device state set by the host
         byte _freqIndex, _attIndex, _control, _maskIndex;
@@ -71,7 +77,36 @@ namespace UsbLibrary
                     case "CalValues":
                         foreach (string c in val.Split(',')) _calValues.Add(int.Parse(c.Trim()));
                         break;
+                    case "ProbeFreq": ProbeFreq = int.Parse(val); break;
+                    case "ReflexFrequencies": ReflexFrequencies = Array.ConvertAll(val.Split(','), f => int.Parse(f.Trim())); break;
+                    case "ReflexLevels": // start,max,step in dB HL
+                        string[] lv = val.Split(',');
+                        ReflexStartLevel = int.Parse(lv[0].Trim()); ReflexMaxLevel = int.Parse(lv[1].Trim()); ReflexStep = int.Parse(lv[2].Trim());
+                        break;
+                    case "ReflexAmplitudeNl": ReflexAmplitudeNl = int.Parse(val); break;
+                    case "ReflexSensitivity": ReflexSensitivity = int.Parse(val); break;
                     default:
+                        // Tymp.<Left|Right>=Pressure:-20,Volume:1.1,Compliance:0.8,Width:90
+                        if (key.StartsWith("Tymp."))
+                        {
+                            double[] ear = new double[4];
+                            foreach (string pair in val.Split(','))
+                            {
+                                string[] kv = pair.Split(':');
+                                int at = Array.IndexOf(new[] { "Pressure", "Volume", "Compliance", "Width" }, kv[0].Trim());
+                                if (at >= 0) ear[at] = double.Parse(kv[1].Trim(), CultureInfo.InvariantCulture);
+                            }
+                            _tymp[key.Substring("Tymp.".Length)] = ear;
+                        }
+                        // Reflex.<Ipsi|Contra><Left|Right>=500:85,1000:80,... (probe ear; frequencies left out show no reflex)
+                        else if (key.StartsWith("Reflex."))
+                        {
+                            foreach (string pair in val.Split(','))
+                            {
+                                string[] fv = pair.Split(':');
+                                _reflex[key.Substring("Reflex.".Length) + "@" + fv[0].Trim()] = int.Parse(fv[1].Trim());
+                            }
+                        }
                         // Threshold.<Left|Right|BoneLeft|BoneRight>=125:20,250:25,...
                         if (key.StartsWith("Threshold."))
                         {
@@ -222,6 +257,12 @@ namespace UsbLibrary
                 _m200State = (short)(p[4] | p[5] << 8);
                 r[4] = p[4]; r[5] = p[5]; r[6] = 3;
             }
+            else if (p[0] == 100 && p[1] == 0) // tympanometer: probe ear and stimulus chosen, the probe goes in that ear
+            {
+                int ear = p[4] | p[5] << 8, stimulus = p[6] | p[7] << 8;
+                if (_tymp.ContainsKey(ear == 0 ? "Left" : "Right")) MeasureEar(ear, stimulus);
+                return;
+            }
             else if (p[0] == 200 && p[1] == 6) // real-time clock
             {
                 DateTime now = DateTime.UtcNow;
@@ -230,6 +271,114 @@ namespace UsbLibrary
             }
             else return; // groups this audiometer does not implement stay unanswered
             if (!doNotAnswer) Send(r);
+        }
+
+        // ---- Tympanometer (M100 groups): one measurement when the probe is put in an ear ----
+
+        int _due;
+        void At(byte[] payload) { _due += 20; Reply(() => payload, _due); }
+
+        static byte[] Usb200(byte module, byte group)
+        {
+            byte[] r = new byte[64];
+            r[0] = module; r[1] = group; r[3] = 200;
+            return r;
+        }
+
+        static void Put(byte[] r, int at, int value) { r[at] = (byte)(value & 0xff); r[at + 1] = (byte)((value >> 8) & 0xff); }
+
+        void TympState(byte state) { byte[] r = Usb200(100, 100); r[5] = state; At(r); }
+
+        /// <summary>The compensated compliance (ml) at a pressure: a peak of the ear's compliance at its
+        /// pressure, falling to half at +-width/2.</summary>
+        public double ComplianceAt(string ear, double daPa)
+        {
+            double[] t = _tymp[ear];
+            double x = (daPa - t[0]) / (t[3] / 2);
+            return t[2] / (1 + x * x);
+        }
+
+        /// <summary>The change of compliance (nl) 25 ms apart over 1 s, stimulus on from 200 to 700 ms.</summary>
+        byte[] ReflexCurve(bool found)
+        {
+            byte[] curve = new byte[40];
+            for (int i = 0; i < 40; i++)
+            {
+                double ms = i * 25, nl = 0;
+                if (found && ms >= 200) nl = ReflexAmplitudeNl * (1 - Math.Exp(-(Math.Min(ms, 700) - 200) / 60.0)) * (ms > 700 ? Math.Exp(-(ms - 700) / 60.0) : 1);
+                curve[i] = (byte)Math.Min(255, Math.Round(nl / 0.7843137254901962));
+            }
+            return curve;
+        }
+
+        /// <summary>The whole curve as block transfer (M200.G10): 56 data bytes a report.</summary>
+        void BlockMove(byte[] data)
+        {
+            for (int done = 0; done < data.Length; done += 56)
+            {
+                byte[] r = Usb200(200, 10);
+                Put(r, 4, done == 0 ? data.Length : data.Length - done);
+                r[6] = (byte)(done == 0 ? 1 : 0);
+                Array.Copy(data, done, r, 8, Math.Min(56, data.Length - done));
+                At(r);
+            }
+        }
+
+        void MeasureEar(int ear, int stimulus)
+        {
+            string side = ear == 0 ? "Left" : "Right";
+            double[] t = _tymp[side];
+            _due = 0;
+            TympState(2); // testing compliance
+
+            // Compliance curve: 160 samples from -300 daPa in 3.125 daPa steps, in microlitres.
+            byte[] r = Usb200(100, 3);
+            Put(r, 4, 1 + ear); Put(r, 6, 160); Put(r, 10, -300); Put(r, 12, 500); Put(r, 22, ProbeFreq);
+            r[34] = (byte)ear; Put(r, 60, Firmware); r[63] = 1;
+            At(r);
+            short[] ul = new short[160];
+            byte[] block = new byte[160];
+            for (int i = 0; i < 160; i++)
+            {
+                double ml = ComplianceAt(side, -300 + 3.125 * i);
+                ul[i] = (short)Math.Round(ml * 1000);
+                block[i] = (byte)Math.Max(0, Math.Min(255, Math.Round((ml + 0.5) * 64)));
+            }
+            for (int start = 0; start < 160; start += 10) // live curve (M100.G10)
+            {
+                byte[] live = Usb200(100, 10);
+                Put(live, 4, 1 + ear); Put(live, 6, start); Put(live, 8, 10);
+                for (int i = 0; i < 10; i++) Put(live, 10 + i * 2, ul[start + i]);
+                At(live);
+            }
+            BlockMove(block);
+            r = Usb200(100, 3);
+            Put(r, 4, 1 + ear); Put(r, 6, 160); Put(r, 10, -300); Put(r, 12, 500); Put(r, 22, ProbeFreq);
+            Put(r, 24, (int)Math.Round(t[0])); Put(r, 28, (int)Math.Round(t[1] * 100)); Put(r, 30, (int)Math.Round(t[3]));
+            Put(r, 32, (int)Math.Round(t[2] * 100)); r[34] = (byte)ear; Put(r, 60, Firmware); r[63] = 2;
+            At(r);
+
+            // Reflexes at the peak pressure: stimulus 1 ipsi, 2 contra, 3 both; the level rises until the reflex shows.
+            for (int output = 1; output <= 2; output++)
+            {
+                if ((stimulus & output) == 0) continue;
+                foreach (int hz in ReflexFrequencies)
+                {
+                    int threshold, level = ReflexMaxLevel;
+                    bool found = _reflex.TryGetValue((output == 1 ? "Ipsi" : "Contra") + side + "@" + hz, out threshold) && threshold <= ReflexMaxLevel;
+                    if (found) for (level = ReflexStartLevel; level < threshold; level += ReflexStep) { }
+                    for (int status = 1; status <= 4; status += 3)
+                    {
+                        r = Usb200(100, 4);
+                        Put(r, 4, 1 + ear); Put(r, 6, 40); Put(r, 20, status == 4 && found ? 1 : 0); Put(r, 24, level * 10);
+                        Put(r, 28, output); Put(r, 30, hz); Put(r, 32, (int)Math.Round(t[0])); Put(r, 34, ProbeFreq);
+                        Put(r, 38, (int)Math.Round(t[1] * 100)); r[40] = (byte)ear; r[62] = (byte)ReflexSensitivity; r[63] = (byte)status;
+                        At(r);
+                        if (status == 1) BlockMove(ReflexCurve(found));
+                    }
+                }
+            }
+            TympState(1); // ready
         }
     }
 }

@@ -95,12 +95,26 @@ namespace CustomPbar {
             this.BackColor = this._ButtonBackColor;
             this.Invalidate();
         }
+        internal static Region RoundRectRegion(int width, int height, int ellipse) {
+            System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
+            int d = Math.Max(1, ellipse);
+            path.AddArc(0, 0, d, d, 180, 90);
+            path.AddArc(width - d, 0, d, d, 270, 90);
+            path.AddArc(width - d, height - d, d, d, 0, 90);
+            path.AddArc(0, height - d, d, d, 90, 90);
+            path.CloseFigure();
+            return new Region(path);
+        }
         protected override void OnPaint(PaintEventArgs e) {
             base.OnPaint(e);
             // Rebuilt on every paint, so the rounded shape follows the current size. The extra
             // pixel on the right and bottom is there because CreateRoundRectRgn leaves out the
             // lower-right edge.
-            this.Region = Region.FromHrgn(GlossyButton.CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(3), GeneralHelper.GetInstance.GetDPICorrectedVal(3)));
+            // Where there is no gdi32 (Mono on Linux) the same rounded rectangle is a GDI+ path.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                this.Region = Region.FromHrgn(GlossyButton.CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(3), GeneralHelper.GetInstance.GetDPICorrectedVal(3)));
+            else
+                this.Region = RoundRectRegion(this.Width, this.Height, GeneralHelper.GetInstance.GetDPICorrectedVal(3));
             System.Drawing.Drawing2D.LinearGradientBrush br = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), Color.FromArgb(150, Color.White), Color.FromArgb(50, Color.White), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             // The gloss covers only the top half, inset 2 px from the left and top and 6 px
             // narrower. The gradient spans the full height, so the visible band fades from alpha

@@ -252,7 +252,11 @@ namespace AudioConsole.Presentation.UserControls
                     // later size changes or turning UseRoundedCorners off keep the first shape.
                     // Width and height get one extra pixel because CreateRoundRectRgn leaves out
                     // the right and bottom edges; the 5 by 5 ellipse rounds the corners.
-                    this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(5), GeneralHelper.GetInstance.GetDPICorrectedVal(5)));
+                    // Where there is no gdi32 (Mono on Linux) the same rounded rectangle is a GDI+ path.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(5), GeneralHelper.GetInstance.GetDPICorrectedVal(5)));
+                    else
+                        this.Region = CustomPbar.GlossyButton.RoundRectRegion(this.Width, this.Height, GeneralHelper.GetInstance.GetDPICorrectedVal(5));
                     CallRoundedCornersOnlyOnce = false;
                 }
 

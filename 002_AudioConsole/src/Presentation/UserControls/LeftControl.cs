@@ -322,7 +322,10 @@ namespace AudioConsole.Presentation.UserControls
                 SessionManager.GetInstance.T1 = new Tympanogram();
 
             tgvMeasures.ClearSelection();
-            Main.RightControl.EnableRightControl();
+            // A tympanogram's tabs are built by LoadTympanogram below; built here for the audiogram they
+            // would start the pure-tone panel, which a tympanometer has not.
+            if (type != MeasureTypes.ImpedanceSession)
+                Main.RightControl.EnableRightControl();
             Main.RightControl.StartTest(type);
             if (type == MeasureTypes.ImpedanceSession)
                 Main.RightControl.LoadTympanogram(SessionManager.GetInstance.T1);
@@ -343,7 +346,7 @@ namespace AudioConsole.Presentation.UserControls
 
         /// <summary>
         /// Ends the running test of the given type and stores its measurement: in stand-alone
-        /// mode the audiogram goes into the database (the tympanogram panel stores its own), in
+        /// mode the audiogram goes into the database (the tympanogram through the tympanogram panel), in
         /// NOAH mode into the Noah session.
         /// </summary>
         public void HandleStopTest(MeasureTypes type)
@@ -355,6 +358,8 @@ namespace AudioConsole.Presentation.UserControls
                 case ProgramInterfaces.DEFAULT:
                     if (type != MeasureTypes.ImpedanceSession)
                         SaveAudioSession();
+                    else
+                        Main.RightControl.OperationControlContainer.GetTympControlpanel.button3_Click(this, EventArgs.Empty);
                     break;
                 case ProgramInterfaces.NOAH:
                     if (measure != null)

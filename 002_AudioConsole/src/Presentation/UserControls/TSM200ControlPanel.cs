@@ -1429,7 +1429,7 @@ namespace AudioConsole.Presentation.UserControls
 		/// Saves the session tympanogram for the current patient. Without a patient, it shows a
 		/// message and saves nothing.
 		/// </summary>
-		private void button3_Click(object sender, System.EventArgs e)
+		internal void button3_Click(object sender, System.EventArgs e)
 		{
 		    if (SessionManager.GetInstance.CurrentPatient != null) {
 		        Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
