@@ -72,25 +72,26 @@ namespace AudioConsole.Presentation.UserControls
             }
         }
 
-        // The curves of the current session that the examination is evaluated on.
+        // The curves of the current session that the examination is evaluated on; a curve the session
+        // has not measured (bone conduction after an air-only test) counts as one without thresholds.
         private PureToneAudiogram Curent_Left_Audiogram
         {
-            get { return SA.A1.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided); }
+            get { return SA.A1.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided) ?? new PureToneAudiogram(11, ""); }
         }
 
         private PureToneAudiogram Curent_Right_Audiogram
         {
-            get { return SA.A1.GetPureToneAudiogram(SignalOutput.AirConductorRight, CurveType.HL_UnAided); }
+            get { return SA.A1.GetPureToneAudiogram(SignalOutput.AirConductorRight, CurveType.HL_UnAided) ?? new PureToneAudiogram(11, ""); }
         }
 
         private PureToneAudiogram Curent_Left_BoneAudiogram
         {
-            get { return SA.A1.GetPureToneAudiogram(SignalOutput.BoneConductorLeft, CurveType.HL_UnAided); }
+            get { return SA.A1.GetPureToneAudiogram(SignalOutput.BoneConductorLeft, CurveType.HL_UnAided) ?? new PureToneAudiogram(11, ""); }
         }
 
         private PureToneAudiogram Curent_Right_BoneAudiogram
         {
-            get { return SA.A1.GetPureToneAudiogram(SignalOutput.BoneConductorRight, CurveType.HL_UnAided); }
+            get { return SA.A1.GetPureToneAudiogram(SignalOutput.BoneConductorRight, CurveType.HL_UnAided) ?? new PureToneAudiogram(11, ""); }
         }
         #endregion
 

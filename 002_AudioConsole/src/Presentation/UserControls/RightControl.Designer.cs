@@ -857,7 +857,7 @@ namespace AudioConsole.Presentation.UserControls
             this.tableLayoutPanel6.AutoScroll = true;
             this.tableLayoutPanel6.ColumnCount = 1;
             this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel6.Controls.Add(this.audioSessionTableControlWeber, 0, 0);
+            this.tableLayoutPanel6.Controls.Add(this.audioSessionTableControlWeber, 0, 1);
             this.tableLayoutPanel6.Controls.Add(this.audioGraphicsEngineWeber, 0, 0);
             this.tableLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel6.Location = new System.Drawing.Point(0, 0);

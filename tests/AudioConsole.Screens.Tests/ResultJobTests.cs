@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.Persistence.Gateways.DB;
+using AudioConsole.Presentation.Forms;
+using AudioConsole.Presentation.UserControls;
+using Quadetor.Presentation;
+using Xunit;
+
+namespace AudioConsole.Screens.Tests
+{
+    [CollectionDefinition("result screens")]
+    public class ResultScreensCollection : ICollectionFixture<ResultProgram>
+    {
+    }
+
+    /// <summary>
+    /// The program as it starts: setup and settings from the output folder, a new SQLite database, the
+    /// main window (which makes the device window) on a UI thread of its own, shown, with the
+    /// UsbLibrary stand-in's device files in a temporary folder.
+    /// </summary>
+    public sealed class ResultProgram : IDisposable
+    {
+        public readonly string DeviceFolder = Path.Combine(Path.GetTempPath(), "results-devices-" + Guid.NewGuid().ToString("N"));
+        readonly BlockingCollection<Action> _work = new BlockingCollection<Action>();
+        public Patient Patient;
+
+        public ResultProgram()
+        {
+            Directory.CreateDirectory(DeviceFolder);
+            Environment.SetEnvironmentVariable("USBLIBRARY_DEVICES", DeviceFolder);
+            Plug("audiometer.sim", false);
+            Thread ui = new Thread(() => { foreach (Action a in _work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Run(() =>
+            {
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                SetupManager.GetInstance.LoadSetup();
+                UserSettingsManager.GetInstance.SetupFile = Path.Combine(Environment.CurrentDirectory, "UserSettings.xml");
+                UserSettingsManager.GetInstance.LoadSetup();
+                string db = Path.Combine(Path.GetTempPath(), "results_" + Guid.NewGuid().ToString("N") + ".db");
+                DBManager.GetInstance.CreateSQLiteDatabase(db);
+                DBManager.GetInstance.Type = RDBMS.SQLite;
+                DBManager.GetInstance.Datasource = db;
+                SessionManager.GetInstance.CurrentOperator = PersistenceManager.GetInstance.GetOperatorDBGateway().GetOperator("999");
+                // The operator's tab choices (Settings, advanced page)
+                UserSettingsManager.GetInstance.AudiogramLayout.ShowWeberTab = true;
+                UserSettingsManager.GetInstance.AudiogramLayout.ShowLarmTab = true;
+
+                // Shown as the program shows it, with the operator taken from the settings (no operator
+                // window) and the patient database window that the start opens closed again.
+                SetupManager.GetInstance.ShowOperatorScreen = false;
+                EventHandler closeDatabase = (o, e) =>
+                {
+                    foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
+                        if (f is PatientDatabaseForm) f.Close();
+                };
+                Application.Idle += closeDatabase;
+                MainForm.GetInstance.Show();
+                WaitReady();
+                Pump(() => false, 2000);
+                Application.Idle -= closeDatabase;
+                Patient p = new Patient("R-100");
+                p.Name = new Name("", "Karl", "", "Berg");
+                p.Address = new Address("", "", "", "");
+                p.Sex = "M";
+                p.BirthDate = DateTime.Today.AddYears(-40).AddDays(-1);
+                PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(p);
+                Patient = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient("R-100");
+            });
+        }
+
+        /// <summary>Plugs in one of the shipped devices (the only one plugged in) from its data file.</summary>
+        public void Plug(string simFile, bool unplugFirst = true)
+        {
+            foreach (string f in Directory.GetFiles(DeviceFolder, "*.sim")) File.Delete(f);
+            if (unplugFirst)
+                Assert.True(Pump(() => !USBForm.GetInstance.QuadetorDeviceArrivedAndReady, 10000), "device still there");
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "usbdevices", simFile);
+            if (!File.Exists(source)) source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "usbdevices", "tympanometer", simFile);
+            File.Copy(source, Path.Combine(DeviceFolder, simFile + ".part"));
+            File.Move(Path.Combine(DeviceFolder, simFile + ".part"), Path.Combine(DeviceFolder, simFile));
+        }
+
+        public void WaitReady()
+        {
+            Assert.True(Pump(() => USBForm.GetInstance.QuadetorDeviceArrivedAndReady && USBForm.GetInstance.UsbQuadetor.SpecifiedDevice != null, 15000), "device not ready");
+        }
+
+        public void Run(Action body)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                _work.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                done.Wait();
+            }
+            if (error != null) throw new Exception(error.Message, error);
+        }
+
+        public static bool Pump(Func<bool> condition, int ms)
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        public void Dispose()
+        {
+            Run(() => MainForm.GetInstance.Hide());
+            _work.CompleteAdding();
+            try { Directory.Delete(DeviceFolder, true); } catch (IOException) { }
+        }
+    }
+
+    [Collection("result screens")]
+    public class ResultJobTests
+    {
+        private readonly ResultProgram _program;
+
+        public ResultJobTests(ResultProgram program)
+        {
+            _program = program;
+        }
+
+        private static RightControl Right { get { return MainForm.GetInstance.RightControl; } }
+
+        /// <summary>The fixture's patient is the chosen one (other tests of this assembly set their own).</summary>
+        private void ChoosePatient()
+        {
+            SessionManager.GetInstance.CurrentPatient = _program.Patient;
+            MainForm.GetInstance.LeftControl.SetPatientData(_program.Patient, true);
+        }
+
+        private static void SelectTab(string name)
+        {
+            foreach (TabPage page in Right.TabControl.TabPages)
+                if (page.Name == name) Right.TabControl.SelectedTab = page;
+            Assert.Equal(name, Right.TabControl.SelectedTab.Name);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>A new audiogram on the audiometer; the air thresholds (dB) at the 11 standard frequencies are set in.</summary>
+        private void NewAudiogram(int[] left = null, int[] right = null)
+        {
+            if (!USBForm.GetInstance.UsbDeviceType.StartsWith("USB"))
+            {
+                _program.Plug("audiometer.sim");
+                _program.WaitReady();
+            }
+            ChoosePatient();
+            MainForm.GetInstance.LeftControl.HandleStartTest(MeasureTypes.AudioSession);
+            AudioSession session = SessionManager.GetInstance.A1;
+            int[][] levels = { left, right };
+            SignalOutput[] outputs = { SignalOutput.AirConductorLeft, SignalOutput.AirConductorRight };
+            for (int c = 0; c < 2; c++)
+            {
+                if (levels[c] == null) continue;
+                PureToneAudiogram pta = session.GetPureToneAudiogram(outputs[c], CurveType.HL_UnAided) ?? session.CreatePureToneAudiogram(outputs[c], CurveType.HL_UnAided);
+                for (int i = 0; i < 11; i++)
+                {
+                    AudioPoint ap = new AudioPoint(pta, (short)levels[c][i], false, 0, 0, 0);
+                    ap.Freq1 = AbstractAudiogram._freqs[i];
+                    ap.Status = AudioPointStatus.Heard;
+                    pta.InsertAudioPoint(ap, i);
+                }
+            }
+        }
+
+        [Fact]
+        public void WeberRecordsTheLateralisation()
+        {
+            _program.Run(() =>
+            {
+                NewAudiogram();
+                SelectTab("tabWeber");
+                WeberControlPanel weber = Right.WeberControlPanel;
+                for (int i = 0; i < 6; i++) weber.KeyPress_dBLevelUp();
+                weber.Keypress_SetToneOn();
+                weber.Keypress_SetToneOff();
+                Find<Button>(weber, "btnLeft").PerformClick();
+
+                WeberPoint point = SessionManager.GetInstance.A1.WeberAudiogram.WeberCurve[weber.FreqIndex];
+                Assert.Equal(AudioPointStatus.Heard, point.Status);
+                Assert.Equal((short)AudioPointSide.Left, point.Side);
+                Assert.Equal(weber.dBLevel, point.dBLevel);
+            });
+        }
+
+        [Fact]
+        public void TympanogramAndReflexesComeFromTheDeviceAndAreStored()
+        {
+            _program.Run(() =>
+            {
+                _program.Plug("tympanometer.sim");
+                _program.WaitReady();
+                ChoosePatient();
+                MainForm.GetInstance.LeftControl.HandleStartTest(MeasureTypes.ImpedanceSession);
+                SelectTab("tabImpedance");
+
+                // The probe goes into the right ear (the panel's probe button), stimulus ipsi.
+                Quadetor.Common.USB200_class usb200 = USBForm.GetInstance.USB200;
+                usb200.M100.G0.ProbeEar.Value = 1;
+                usb200.M100.G0.Execute();
+                Tympanogram t = SessionManager.GetInstance.T1;
+                Assert.True(ResultProgram.Pump(() => t.RightIpsi2000Hz.ReflexResult == 1 && usb200.M100.G100.Ready.Value, 15000), "no measurement");
+
+                // Tymp.Right=Pressure:-160,Volume:0.95,Compliance:0.35,Width:140
+                Assert.Equal(-160, t.RightCompl.Pressure);
+                Assert.Equal(0.95, t.RightCompl.EarVolume, 2);
+                Assert.Equal(0.35, t.RightCompl.Compliance, 2);
+                Assert.Equal(140, t.RightCompl.TympWidth);
+                // The curve peaks at the middle-ear pressure (its steps are 1/64 ml, flat near the top).
+                ComplCurvePoint peak = null;
+                foreach (ComplCurvePoint p in t.RightCompl.ComplCurve.CurvePoints)
+                    if (p.HasData() && (peak == null || p.Compliance.Real > peak.Compliance.Real)) peak = p;
+                Assert.InRange(peak.Pressure, -180, -140);
+                // Reflex.IpsiRight=500:95,1000:90,2000:100: the first level at or above the threshold; none at 4 kHz up to 105 dB
+                Assert.Equal(900, t.RightIpsi1000Hz.ReflexLevel);
+                Assert.Equal(0, t.RightIpsi4000Hz.ReflexResult);
+                Assert.Equal(1050, t.RightIpsi4000Hz.ReflexLevel);
+
+                MainForm.GetInstance.LeftControl.StopTest();
+                DataTable stored = PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(_program.Patient.RecID);
+                Tympanogram back = PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(stored.Rows[stored.Rows.Count - 1]);
+                Assert.Equal(-160, back.RightCompl.Pressure);
+            });
+        }
+
+        [Fact]
+        public void LarmFormFillsFromTheAudiogram()
+        {
+            _program.Run(() =>
+            {
+                NewAudiogram(new[] { 10, 10, 10, 15, 20, 25, 30, 35, 40, 45, 50 }, new[] { 5, 5, 10, 10, 15, 20, 25, 40, 55, 60, 50 });
+                Larm1 larm = Right.LarmControl;
+                larm.LS.SelectedLarm = 1;
+                // The form reads its clinic header from Application.StartupPath, here the test host's
+                // folder, which has none: the message box that says so is closed.
+                EventHandler closeMessage = (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name.Contains("MessageBox")) f.Close();
+                };
+                Application.Idle += closeMessage;
+                SelectTab("tabLarm");
+                Application.Idle -= closeMessage;
+
+                Assert.Equal("20", Find<TextBox>(larm, "L1_textBox_Air_Left_1K").Text);
+                Assert.Equal("40", Find<TextBox>(larm, "L1_textBox_Air_Left_4K").Text);
+                Assert.Equal("55", Find<TextBox>(larm, "L1_textBox_Air_Right_4K").Text);
+                Assert.Equal("60", Find<TextBox>(larm, "L1_textBox_Air_Right_6K").Text);
+            });
+        }
+    }
+}
