@@ -12,7 +12,7 @@ namespace UsbLibrary
     /// One simulated audiometer, read from a data file. Payloads are 64 bytes; the command or
     /// control id sits at payload[3] (200 marks a USB200 frame, module in [0], group in [1]).
     /// </summary>
-    public class SimulatedAudiometer
+    public partial class SimulatedAudiometer
     {
         static readonly int[] FrequencyTable = { 125, 250, 500, 750, 1000, 1500, 2000, 3000, 4000, 6000, 8000 };
 
@@ -82,6 +82,7 @@ namespace UsbLibrary
                                 _thresholds[ear + "@" + fv[0].Trim()] = int.Parse(fv[1].Trim(), CultureInfo.InvariantCulture);
                             }
                         }
+                        else ReadCardKey(key, val); // speech card, SISI answers: SimulatedSpeechCard.cs
                         break;
                 }
             }
@@ -160,6 +161,9 @@ namespace UsbLibrary
                         r[4] = _transducers[2]; r[5] = _transducers[3]; r[6] = _transducers[4];
                         Send(r);
                     }
+                    break;
+                default: // SISI increment, speech card: SimulatedSpeechCard.cs
+                    ReceiveMore(cmd, p);
                     break;
             }
         }

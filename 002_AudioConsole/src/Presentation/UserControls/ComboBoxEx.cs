@@ -73,9 +73,10 @@ namespace AudioConsole.Presentation.UserControls
             }
             catch
             {
-                // Index -1 means no entry is being drawn, so the control's own Text is shown
-                // instead.
-                if (ea.Index != -1)
+                // Index -1, or an index past the entries (Mono asks for one when painting the
+                // closed drop-down), means no entry is being drawn, so the control's own Text is
+                // shown instead.
+                if (ea.Index != -1 && ea.Index < this.Items.Count)
                 {
                     ea.Graphics.DrawString(this.Items[ea.Index].ToString(), ea.Font,
                                  new SolidBrush(ea.ForeColor),

@@ -558,14 +558,14 @@ namespace AudioConsole.Presentation.UserControls
 
         #region private procedures
         /// <summary>
-        /// Nothing is filled when the material is disabled or not loaded, so QSList entries then
-        /// stay as QuickSINMaterial creates them.
+        /// Nothing is filled when the material is missing (a speech card without it), disabled or
+        /// not loaded, so QSList entries then stay as QuickSINMaterial creates them.
         /// </summary>
         private void InitQSMaterial()
         {
             SpeechMaterialObject sm = SpeechMaterialManager.GetInstance.GetSpeechMaterial((int)MatType.quickSIN);
 
-            if (sm.Enabled && sm.Loaded)
+            if (sm != null && sm.Enabled && sm.Loaded)
             {
                 //List 1
                 SpeechMaterialGroup smg0;
