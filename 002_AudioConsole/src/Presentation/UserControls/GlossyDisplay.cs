@@ -252,7 +252,9 @@ namespace AudioConsole.Presentation.UserControls
                     // later size changes or turning UseRoundedCorners off keep the first shape.
                     // Width and height get one extra pixel because CreateRoundRectRgn leaves out
                     // the right and bottom edges; the 5 by 5 ellipse rounds the corners.
-                    this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(5), GeneralHelper.GetInstance.GetDPICorrectedVal(5)));
+                    // Without Gdi32 (Mono on Linux) the corners stay square.
+                    try { this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(5), GeneralHelper.GetInstance.GetDPICorrectedVal(5))); }
+                    catch (DllNotFoundException) { }
                     CallRoundedCornersOnlyOnce = false;
                 }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using AudioConsole.BusinessLogic;
@@ -340,18 +341,19 @@ namespace AudioConsole.Presentation.UserControls
         {
             SpeechSettings tempSpeech = UserSettingsManager.GetInstance.SpeechSettings;
 
+            SetItemImages(SpeechCurveTypeDrobDown, AudioConsole.Properties.Resources.UnAided, AudioConsole.Properties.Resources.UnAided, AudioConsole.Properties.Resources.UnAided, AudioConsole.Properties.Resources.UnAided, AudioConsole.Properties.Resources.Aided, AudioConsole.Properties.Resources.Aided, AudioConsole.Properties.Resources.Aided, AudioConsole.Properties.Resources.Aided);
             SpeechCurveTypeDrobDown.ComboBoxEx.DropDownStyle = ComboBoxStyle.DropDownList;
             SpeechCurveTypeDrobDown.ComboBoxEx.Items.Clear();
-            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[0].SpeechAssociation, -1, "", CurveType.WR1_UnAided));
-            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[1].SpeechAssociation, -1, "", CurveType.WR2_UnAided));
-            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[2].SpeechAssociation, -1, "", CurveType.MCL_UnAided));
-            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[3].SpeechAssociation, -1, "", CurveType.UCL_UnAided));
+            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[0].SpeechAssociation, 0, "", CurveType.WR1_UnAided));
+            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[1].SpeechAssociation, 1, "", CurveType.WR2_UnAided));
+            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[2].SpeechAssociation, 2, "", CurveType.MCL_UnAided));
+            SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[3].SpeechAssociation, 3, "", CurveType.UCL_UnAided));
             if (InstrumentManager.GetInstance.Feature.Aided)
             {
-                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[0].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), -1, "", CurveType.WR1_Aided));
-                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[1].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), -1, "", CurveType.WR2_Aided));
-                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[2].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), -1, "", CurveType.MCL_Aided));
-                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[3].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), -1, "", CurveType.UCL_Aided));
+                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[0].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), 4, "", CurveType.WR1_Aided));
+                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[1].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), 5, "", CurveType.WR2_Aided));
+                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[2].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), 6, "", CurveType.MCL_Aided));
+                SpeechCurveTypeDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(tempSpeech.SpeechTestsAssociation[3].SpeechAssociation + " " + LanguageManager.GetInstance.GetItem(834), 7, "", CurveType.UCL_Aided));
             }
             speechCurveTypeInitialized = true;
         }
@@ -365,23 +367,25 @@ namespace AudioConsole.Presentation.UserControls
             string ConductorBone = LanguageManager.GetInstance.GetItem(842);
             string ConductorFF = LanguageManager.GetInstance.GetItem(843);
 
+            SetItemImages(SignalOutputDrobDown, AudioConsole.Properties.Resources.Headset_Left_Icon, AudioConsole.Properties.Resources.Headset_Right_Icon, AudioConsole.Properties.Resources.Headset_Binaural_Icon, AudioConsole.Properties.Resources.Bone_Left_Icon, AudioConsole.Properties.Resources.Bone_Right_Icon,
+                AudioConsole.Properties.Resources.Speaker_Left_Icon, AudioConsole.Properties.Resources.Speaker_Right_Icon, AudioConsole.Properties.Resources.Speaker_Binaural_Icon);
             SignalOutputDrobDown.ComboBoxEx.DropDownStyle = ComboBoxStyle.DropDownList;
             SignalOutputDrobDown.ComboBoxEx.Items.Clear();
-            SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorAir + " " + _TextLeft, -1, ((int)SignalOutput.AirConductorLeft).ToString()));
-            SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorAir + " " + _TextRight, -1, ((int)SignalOutput.AirConductorRight).ToString()));
+            SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorAir + " " + _TextLeft, 0, ((int)SignalOutput.AirConductorLeft).ToString()));
+            SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorAir + " " + _TextRight, 1, ((int)SignalOutput.AirConductorRight).ToString()));
             if (Instrument.Feature.Binaural)
-                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorAir + " " + _TextBinaural, -1, ((int)SignalOutput.AirConductorBinaural).ToString()));
+                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorAir + " " + _TextBinaural, 2, ((int)SignalOutput.AirConductorBinaural).ToString()));
             if (Instrument.Feature.Bone)
             {
-                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorBone + " " + _TextLeft, -1, ((int)SignalOutput.BoneConductorLeft).ToString()));
-                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorBone + " " + _TextRight, -1, ((int)SignalOutput.BoneConductorRight).ToString()));
+                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorBone + " " + _TextLeft, 3, ((int)SignalOutput.BoneConductorLeft).ToString()));
+                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorBone + " " + _TextRight, 4, ((int)SignalOutput.BoneConductorRight).ToString()));
             }
             if (Instrument.Feature.FreeField)
             {
-                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorFF + " " + _TextLeft, -1, ((int)SignalOutput.FreeFieldLeft).ToString()));
-                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorFF + " " + _TextRight, -1, ((int)SignalOutput.FreeFieldRight).ToString()));
+                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorFF + " " + _TextLeft, 5, ((int)SignalOutput.FreeFieldLeft).ToString()));
+                SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorFF + " " + _TextRight, 6, ((int)SignalOutput.FreeFieldRight).ToString()));
                 if (Instrument.Feature.Binaural)
-                    SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorFF + " " + _TextBinaural, -1, ((int)SignalOutput.FreeFieldBinaural).ToString()));
+                    SignalOutputDrobDown.ComboBoxEx.Items.Add(new ComboBoxExItem(ConductorFF + " " + _TextBinaural, 7, ((int)SignalOutput.FreeFieldBinaural).ToString()));
             }
             signalOutputComboInitialized = true;
         }
@@ -392,11 +396,12 @@ namespace AudioConsole.Presentation.UserControls
         /// </summary>
         private void FillSourceDropDown()
         {
+            SetItemImages(SourceDrobdown, AudioConsole.Properties.Resources.wave, AudioConsole.Properties.Resources.wave);
             SourceDrobdown.ComboBoxEx.DropDownStyle = ComboBoxStyle.DropDownList;
             SourceDrobdown.ComboBoxEx.Items.Clear();
-            SourceDrobdown.ComboBoxEx.Items.Add(new ComboBoxExItem("Wave file", -1, "WaveFile"));
+            SourceDrobdown.ComboBoxEx.Items.Add(new ComboBoxExItem("Wave file", 0, "WaveFile"));
             if (InstrumentManager.GetInstance.Feature.CommunicationModul)
-                SourceDrobdown.ComboBoxEx.Items.Add(new ComboBoxExItem("Live voice", -1, "LiveVoice"));
+                SourceDrobdown.ComboBoxEx.Items.Add(new ComboBoxExItem("Live voice", 1, "LiveVoice"));
         }
 
         /// <summary>
@@ -404,11 +409,27 @@ namespace AudioConsole.Presentation.UserControls
         /// </summary>
         private void FillMaskingTypeDropDown()
         {
+            SetItemImages(MaskingTypeDrobdown1, AudioConsole.Properties.Resources.wave, AudioConsole.Properties.Resources.wave, AudioConsole.Properties.Resources.wave);
             MaskingTypeDrobdown1.ComboBoxEx.DropDownStyle = ComboBoxStyle.DropDownList;
             MaskingTypeDrobdown1.ComboBoxEx.Items.Clear();
-            MaskingTypeDrobdown1.ComboBoxEx.Items.Add(new ComboBoxExItem("NB", -1));
-            MaskingTypeDrobdown1.ComboBoxEx.Items.Add(new ComboBoxExItem("SN", -1));
-            MaskingTypeDrobdown1.ComboBoxEx.Items.Add(new ComboBoxExItem("WN", -1));
+            MaskingTypeDrobdown1.ComboBoxEx.Items.Add(new ComboBoxExItem("NB", 0));
+            MaskingTypeDrobdown1.ComboBoxEx.Items.Add(new ComboBoxExItem("SN", 1));
+            MaskingTypeDrobdown1.ComboBoxEx.Items.Add(new ComboBoxExItem("WN", 2));
+        }
+
+        /// <summary>
+        /// A GlossyDrobDown shows the picture of the chosen item (its ImageIndex in the list's
+        /// ImageList), so each list gets one picture per item, sized to the drop-down.
+        /// </summary>
+        private static void SetItemImages(GlossyDrobDown dropDown, params Image[] images)
+        {
+            ImageList imageList = new ImageList();
+            imageList.ColorDepth = ColorDepth.Depth32Bit;
+            int height = Math.Max(1, dropDown.Height - GeneralHelper.GetInstance.GetDPICorrectedVal(8));
+            imageList.ImageSize = new Size(Math.Min(256, height * 11 / 8), Math.Min(256, height));
+            foreach (Image image in images)
+                imageList.Images.Add(GeneralHelper.GetInstance.ResizeImage(image, imageList.ImageSize, true, InterpolationMode.HighQualityBicubic));
+            dropDown.ComboBoxEx.ImageList = imageList;
         }
         #endregion
 
