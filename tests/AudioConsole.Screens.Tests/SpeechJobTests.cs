@@ -1,0 +1,264 @@
+// The speech card's materials are read from Application.StartupPath + "\SpeechMaterial", and under Mono
+// StartupPath is the folder of the process's main assembly (in the test runner: the SDK's test host). Each job
+// therefore runs in a child mono process whose main assembly, a one-line runner emitted into a copy of this
+// test's output folder, calls RunInChild: the program's start with the shipped speech audiometer (USB-350SP with
+// a speech card, usbdevices-speech) plugged in, then the job on the UI thread. The operation panels are shown in
+// a window of their own (MainForm itself is not run), since their keys act on visible buttons only.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.Presentation.Forms;
+using AudioConsole.Presentation.UserControls;
+using Quadetor.Presentation;
+using Xunit;
+
+namespace AudioConsole.Screens.Tests
+{
+    public class SpeechJobTests
+    {
+        private static void RunJob(string job)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string root = Path.Combine(Path.GetTempPath(), "speechjob-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(root, "app");
+            CopyFolder(bin, dir);
+
+            AssemblyBuilder runner = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("runner"), AssemblyBuilderAccess.Save, dir);
+            MethodBuilder main = runner.DefineDynamicModule("runner.exe", "runner.exe").DefineType("Runner", TypeAttributes.Public)
+                .DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(SpeechJobTests).GetMethod("RunInChild"));
+            il.Emit(OpCodes.Ret);
+            ((TypeBuilder)main.DeclaringType).CreateType();
+            runner.SetEntryPoint(main, PEFileKinds.WindowApplication);
+            runner.Save("runner.exe");
+
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "runner.exe") + "\" " + job)
+            {
+                WorkingDirectory = dir,
+                UseShellExecute = false,
+                RedirectStandardError = true,
+                RedirectStandardOutput = true
+            };
+            psi.EnvironmentVariables["USBLIBRARY_DEVICES"] = Path.Combine(dir, "usbdevices-speech");
+            using (Process child = Process.Start(psi))
+            {
+                StringBuilder errors = new StringBuilder();
+                child.OutputDataReceived += (s, e) => { };
+                child.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
+                child.BeginOutputReadLine();
+                child.BeginErrorReadLine();
+                if (!child.WaitForExit(150000)) { child.Kill(); Assert.True(false, "child did not end: " + errors); }
+                child.WaitForExit();
+                Assert.True(child.ExitCode == 0, errors.ToString());
+            }
+            Directory.Delete(root, true);
+        }
+
+        /// <summary>The child's work: the program's start, then the job on a UI thread.</summary>
+        public static void RunInChild(string[] args)
+        {
+            int exitCode = 1;
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    Start();
+                    typeof(SpeechJobTests).GetMethod(args[0], BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                    exitCode = 0;
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine(e);
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            Environment.Exit(exitCode);
+        }
+
+        private static void Start()
+        {
+            string bin = Application.StartupPath;
+            Environment.CurrentDirectory = bin;
+            DBManager.GetInstance.Type = AudioConsole.Persistence.Gateways.DB.RDBMS.SQLite;
+            DBManager.GetInstance.Datasource = Path.Combine(bin, "AudioConsole.db");
+            SetupManager.GetInstance.LoadSetup();
+            LanguageManager.GetInstance.SetLanguageFile = SetupManager.GetInstance.Language;
+            UserSettingsManager.GetInstance.SetupFile = Path.Combine(bin, "UserSettings.xml");
+            UserSettingsManager.GetInstance.LoadSetup();
+            MainForm.GetInstance.ToString();
+            // As on the program's left side: the instrument control's Load hands the instrument
+            // manager the labels that the device's arrival fills.
+            // The device's arrival shows MainForm, which asks for the operator and then the patient
+            // as at the program's start: the operator is taken as offered, the patient list closed.
+            System.Windows.Forms.Timer startDialogs = new System.Windows.Forms.Timer { Interval = 200 };
+            startDialogs.Tick += (s, e) =>
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (!f.Visible) continue;
+                    if (f is StartForm) ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                    else if (f is PatientDatabaseForm) f.Close();
+                }
+            };
+            startDialogs.Start();
+            Form display = new Form();
+            display.Controls.Add(InstrumentManagerControl.GetInstance);
+            display.Show();
+            Assert.True(Pump(() => USBForm.GetInstance.QuadetorDeviceArrivedAndReady && USBForm.GetInstance.SpeechCardID == "01", 30000), "speech audiometer not ready");
+            Form host = new Form { Width = 1400, Height = 400 };
+            host.Controls.Add(Panels);
+            host.Show();
+        }
+
+        private static bool Pump(Func<bool> condition, int ms)
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        private static OperationControlContainer Panels
+        {
+            get { return MainForm.GetInstance.RightControl.OperationControlContainer; }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Answers the next message box (the store question) with its first button.</summary>
+        private static void AnswerNextMessageBox()
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is FlexibleMessageBox && f.Visible)
+                    {
+                        timer.Stop();
+                        ((Button)f.Controls.Find("btnOne", true)[0]).PerformClick();
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        private static void CopyFolder(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            foreach (string sub in Directory.GetDirectories(from))
+                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
+        }
+
+        /// <summary>
+        /// The speech card plays the ten words of the shipped plain list one after another; the
+        /// operator scores seven heard and three wrong, and the stored score is 70 %.
+        /// </summary>
+        [Fact]
+        public void SpeechTestScoresTheWordsPlayedByTheSpeechCard()
+        {
+            RunJob(nameof(SpeechJob));
+        }
+
+        private static void SpeechJob()
+        {
+            SpeechControlPanel speech = Panels.GetSpeechControlPanel;
+            speech.SA0 = new AudioSession();
+            Panels.ChangeControlPanel(OperationControlContainer.SPEECH_CONTROLPANEL_INDEX);
+            speech.InitEachSessionStart();
+            speech.StartUSBCon();
+            speech.InitEachClickOnSpeechFane();
+            Assert.Equal("house", SpeechMaterialManager.GetInstance.SpeechWordsArrayList[0].word);
+
+            speech.Keypress_StartStopTest();
+            Button heard = Field<Button>(speech, "buttonHeardOk");
+            for (int word = 0; word < 10; word++)
+            {
+                Assert.True(Pump(() => heard.Enabled && !USBForm.GetInstance.WavPlaying_busy, 5000), "word " + word + " not played");
+                if (word == 9) AnswerNextMessageBox();
+                if (word < 7) speech.Keypress_HeardOk(); else speech.Keypress_Wrong();
+            }
+            Assert.True(Pump(() => !speech.SpeechTestRunning, 5000), "list not stored");
+            Assert.Equal(70, speech.SA0.CursorScore);
+        }
+            /// <summary>
+        /// Dual speech plays the two-channel list on both channels of the card; the operator
+        /// answers each word as it comes (the word timer ends the list after the tenth word): eight
+        /// heard and one wrong are stored as 88 %.
+        /// </summary>
+        [Fact]
+        public void DualSpeechTestScoresTheWordsOfBothChannels()
+        {
+            RunJob(nameof(DualSpeechJob));
+        }
+
+        private static void DualSpeechJob()
+        {
+            DualSpeechControlPanel dual = Panels.GetDualSpeechControlPanel;
+            dual.SA0 = new AudioSession();
+            Panels.ChangeControlPanel(OperationControlContainer.DUAL_CHANNEL_SPEECH_CONTROL_PANEL_INDEX);
+            dual.InitEachSessionStart();
+            dual.StartUSBCon();
+            dual.InitEachClickOnDualSpeechTab();
+            Assert.Equal(2, SpeechMaterialManager.GetInstance.CurrentSpeechMaterial.Channels);
+
+            dual.Keypress_StartPauseTest();
+            Assert.True(USBForm.GetInstance.WavPlaying_busy);
+            Button heard = Field<Button>(dual, "buttonHeardOk");
+            for (int word = 0; word < 9; word++)
+            {
+                Assert.True(Pump(() => heard.Enabled && SpeechMaterialManager.GetInstance.CurrentSpeechWordIndex == word, 5000), "word " + word + " not played");
+                if (word == 8) AnswerNextMessageBox();
+                if (word < 8) dual.Keypress_HeardOk(); else dual.Keypress_Wrong();
+            }
+            Assert.True(Pump(() => !dual.SpeechTestRunning, 5000), "list not stored");
+            Assert.Equal(88, dual.SA0.CursorScore);
+        }
+
+        /// <summary>
+        /// QuickSIN scores each sentence by its key words repeated (five per sentence, six
+        /// sentences from 25 to 0 dB SNR) and gives the SNR loss as 25.5 less the list's total,
+        /// averaged over the lists that are not practice lists (A, B, C).
+        /// </summary>
+        [Fact]
+        public void QuickSinScoresTheSentencesOfEachList()
+        {
+            QuickSINTest test = new QuickSINTest("Test 1");
+            int[][] keywordsRepeated = { new[] { 5, 5, 4, 3, 2, 0 }, new[] { 5, 4, 4, 2, 1, 1 }, new[] { 0, 0, 0, 0, 0, 0 } };
+            string[] lists = { "1", "2", "A" };
+            for (int l = 0; l < lists.Length; l++)
+            {
+                QuickSINList list = new QuickSINList(new QuickSINMaterialList { Listnumber = lists[l] });
+                for (short sentence = 0; sentence < 6; sentence++)
+                    for (short keyword = 0; keyword < keywordsRepeated[l][sentence]; keyword++)
+                        list.SetSentenceKeywordValue(sentence, keyword, true);
+                test.QuickSINLists.Add(list);
+            }
+
+            Assert.Equal(19, test.QuickSINLists[0].Total);
+            Assert.Equal(6.5f, test.QuickSINLists[0].SNRLoss);
+            Assert.Equal(17, test.QuickSINLists[1].Total);
+            Assert.True(test.QuickSINLists[2].Practice);
+            Assert.Equal(7.5f, test.SNRLoss());    // (6.5 + 8.5) / 2; practice list A left out
+        }
+    }
+}
