@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
@@ -93,9 +94,11 @@ namespace AudioConsole.Forms.Tests
             };
             database.ShowDialog();
             DataGridView measures = (DataGridView)MainForm.GetInstance.LeftControl.Controls.Find("tgvMeasures", true)[0];
-            measures.Rows[0].Selected = true;
-            MainForm.GetInstance.LeftControl.SelectAndDisplayMeasure();
+            // The first click on the measure as Mono delivers it: CellClick before the grid selects the row.
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(measures, new object[] { new DataGridViewCellEventArgs(1, 0) });
 
+            Assert.Same(SessionManager.GetInstance.PatientAudiograms[a.ID.ToString()], SessionManager.GetInstance.A1);
             Assert.Equal("Halvorsen", SessionManager.GetInstance.A1.Patient.Name.LastName);
             // Application.StartupPath is the test host's folder: the reports are listed from the tests' one.
             MainForm.GetInstance.LoadReports(MainForm.GetInstance.ReportCombobox.ComboBox, "*.frx",

@@ -580,8 +580,13 @@ namespace AudioConsole.Presentation.UserControls
 
         private void tgvMeasures_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0)
-                SelectAndDisplayMeasure();
+            if (e.RowIndex < 0)
+                return;
+            // Mono raises CellClick before the grid selects the clicked row: select it here, so
+            // the first click shows that measure (and not the one selected before).
+            tgvMeasures.ClearSelection();
+            tgvMeasures.Rows[e.RowIndex].Selected = true;
+            SelectAndDisplayMeasure();
         }
 
         #endregion
