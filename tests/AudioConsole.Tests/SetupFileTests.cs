@@ -39,5 +39,29 @@ namespace AudioConsole.Tests
                 setup.LoadSetup();
             }
         }
+
+        /// <summary>A WEBAPI start (the URI argument) is saved at exit without replacing the stored interface.</summary>
+        [Fact]
+        public void WebApiStartKeepsTheStoredInterface()
+        {
+            SetupManager setup = SetupManager.GetInstance;
+            string original = setup.SetupFilename;
+            string file = Path.Combine(Path.GetTempPath(), "ac_setup_" + Path.GetRandomFileName() + ".xml");
+            try
+            {
+                setup.SetupFilename = file;
+                setup.LoadSetup();
+                setup.ProgramInterface = ProgramInterfaces.WEBAPI;
+                setup.SaveConfigFile();
+                setup.LoadSetup();
+                Assert.Equal(ProgramInterfaces.DEFAULT, setup.ProgramInterface);
+            }
+            finally
+            {
+                File.Delete(file);
+                setup.SetupFilename = original;
+                setup.LoadSetup();
+            }
+        }
     }
 }

@@ -54,6 +54,8 @@ namespace AudioConsole.BusinessLogic
 
         #region Settings
         public ProgramInterfaces ProgramInterface { get; set; }
+        /// <summary>The interface the setup file holds: a WEBAPI start (Program.Main) is not saved over it.</summary>
+        private ProgramInterfaces _setupProgramInterface;
         public string Language { get; set; }
         public bool ShowSplashScreen { get; set; }
         public bool ShowOperatorScreen { get; set; }
@@ -218,6 +220,7 @@ namespace AudioConsole.BusinessLogic
                     SetDefaults();
                 }
             }
+            _setupProgramInterface = ProgramInterface;
             ApplyDatabaseSettings();
             LoadZenrefenTests();
             LoadInstalledLanguages();
@@ -303,7 +306,7 @@ namespace AudioConsole.BusinessLogic
                 doc.AppendChild(root);
 
                 XmlElement startup = Add(doc, root, "Startup");
-                startup.SetAttribute("ProgramInterface", ProgramInterface.ToString());
+                startup.SetAttribute("ProgramInterface", (ProgramInterface == ProgramInterfaces.WEBAPI ? _setupProgramInterface : ProgramInterface).ToString());
                 startup.SetAttribute("Language", Language);
                 startup.SetAttribute("ShowSplashScreen", ShowSplashScreen ? "1" : "0");
                 startup.SetAttribute("ShowOperatorScreen", ShowOperatorScreen ? "1" : "0");
