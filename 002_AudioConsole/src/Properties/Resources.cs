@@ -5,7 +5,7 @@ namespace AudioConsole.Properties
 {
     /// <summary>
     /// The program's images. The image files are not in the repository: each one is a blank
-    /// (transparent) 32 x 32 placeholder. Every read gives a new bitmap, as a resource designer class does.
+    /// (transparent) 32 x 32 placeholder (the splash backgrounds: see there). Every read gives a new bitmap, as a resource designer class does.
     /// </summary>
     public static class Resources
     {
@@ -159,8 +159,10 @@ namespace AudioConsole.Properties
         public static Bitmap Speaker_Binaural_Icon { get { return Blank(); } }
         public static Bitmap Speaker_Left_Icon { get { return Blank(); } }
         public static Bitmap Speaker_Right_Icon { get { return Blank(); } }
-        public static Bitmap SplashScreen4 { get { return Blank(); } }
-        public static Bitmap SplashScreenNoah { get { return Blank(); } }
+        // The splash and About window take the size of their background: blank at the size of
+        // SplashForm's designer client area, or the window would be a 32 x 32 speck.
+        public static Bitmap SplashScreen4 { get { return new Bitmap(531, 302); } }
+        public static Bitmap SplashScreenNoah { get { return new Bitmap(531, 302); } }
         public static Bitmap Stimuli_Pulse_Icon { get { return Blank(); } }
         public static Bitmap Stimuli_Steady_Icon { get { return Blank(); } }
         public static Bitmap Stimuli_Warble_Icon { get { return Blank(); } }
