@@ -1,20 +1,13 @@
-// FenvodorSetup copies its logo from Application.StartupPath + "\\Backup\\data\\rfs02.da7" into
-// Application.StartupPath + "\\Customization" before it unpacks the package. Under Mono StartupPath
-// is the folder of the process's first command-line argument (the main assembly), process-wide, so
-// in the test runner it is the SDK's test-host folder. The job therefore runs in a child mono
-// process whose main assembly stands in a copy of this test's output folder (which holds
-// AudioConsole.exe and its Backup/data): a one-line runner emitted there calls RunInChild, which
-// starts the program's MainForm as the other tests do and runs the preset on its UI thread.
-// MONO_IOMAP maps the backslashes for managed file calls, but Image.FromFile hands the path to
-// libgdiplus as it is, where "app\Customization\oc_logo.png" is one file name beside "app"; a link
-// of that name to the copied logo lets the preset load the logo it copied.
+// FenvodorSetup works under Application.StartupPath, which under Mono is the folder of the process's
+// main assembly (in the test runner, the SDK's test host folder). So the program itself runs here, in
+// a child mono process, from a copy of this test's output folder (which holds AudioConsole.exe and
+// its files), with an audiometer whose serial names customer "PRO": at the start, the device's
+// arrival runs that customer's preset (OperationControlContainer.HandleCustomization).
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
-using System.Reflection.Emit;
-using System.Text;
-using AudioConsole.BusinessLogic;
+using System.Threading;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace AudioConsole.Managers.Tests
@@ -24,73 +17,41 @@ namespace AudioConsole.Managers.Tests
         [Fact]
         public void CustomisationPackageIsUnpacked()
         {
-            // FenvodorSetup unpacks Backup/data/blntbrF.bin (a zip, with the password the code
-            // holds) into Audio_Report, both relative to the current directory. The package is
-            // not shipped; the test makes one holding a report template.
+            // The preset unpacks Backup/data/blntbrF.bin (a zip, with the password the code holds)
+            // into Audio_Report. The package is not shipped; the test makes one holding a template.
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string root = Path.Combine(Path.GetTempPath(), "customize-" + Guid.NewGuid().ToString("N"));
-            string dir = Path.Combine(root, "app");
+            string dir = Path.Combine(Path.GetTempPath(), "customize-" + Guid.NewGuid().ToString("N"));
             CopyFolder(bin, dir);
-            Process.Start("ln", "-s app/Customization/oc_logo.png \"" + dir + "\\Customization\\oc_logo.png\"").WaitForExit();
-            string template = Path.Combine(bin, "Audio_Report", "01_Standard.frx");
-            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(Path.Combine(dir, "Backup", "data", "blntbrF.bin"))))
+            string device = Path.Combine(dir, "usbdevices", "audiometer.sim");
+            File.WriteAllText(device, File.ReadAllText(device).Replace("Serial=A-2411-NRD", "Serial=A-2411-PRO"));
+            byte[] template = File.ReadAllBytes(Path.Combine(bin, "Audio_Report", "01_Standard.frx"));
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(Path.Combine(dir, "Backup", "data", "blntbrF.bin"))))
             {
                 zip.Password = "<zip-password>";
-                zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("20_Fenvodor.frx"));
-                byte[] content = File.ReadAllBytes(template);
-                zip.Write(content, 0, content.Length);
+                zip.PutNextEntry(new ZipEntry("20_Fenvodor.frx"));
+                zip.Write(template, 0, template.Length);
             }
 
-            AssemblyBuilder runner = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("runner"), AssemblyBuilderAccess.Save, dir);
-            MethodBuilder main = runner.DefineDynamicModule("runner.exe", "runner.exe").DefineType("Runner", TypeAttributes.Public)
-                .DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-            ILGenerator il = main.GetILGenerator();
-            il.Emit(OpCodes.Call, typeof(CustomisationJobTests).GetMethod("RunInChild"));
-            il.Emit(OpCodes.Ret);
-            ((TypeBuilder)main.DeclaringType).CreateType();
-            runner.SetEntryPoint(main, PEFileKinds.WindowApplication);
-            runner.Save("runner.exe");
-
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "runner.exe") + "\"")
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "AudioConsole.exe") { WorkingDirectory = dir, UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["HOME"] = dir;
+            psi.EnvironmentVariables["USBLIBRARY_DEVICES"] = Path.GetDirectoryName(device);
+            string unpacked = Path.Combine(dir, "Audio_Report", "20_Fenvodor.frx");
+            using (Process program = Process.Start(psi))
             {
-                WorkingDirectory = dir,
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
-            };
-            using (Process child = Process.Start(psi))
-            {
-                StringBuilder errors = new StringBuilder();
-                child.OutputDataReceived += (s, e) => { };
-                child.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
-                child.BeginOutputReadLine();
-                child.BeginErrorReadLine();
-                if (!child.WaitForExit(120000)) { child.Kill(); Assert.True(false, "child did not end"); }
-                child.WaitForExit();
-                Assert.True(child.ExitCode == 0, errors.ToString());
+                bool done = false;
+                for (int i = 0; i < 1200 && !done && !program.HasExited; i++)
+                {
+                    Thread.Sleep(100);
+                    try { done = File.Exists(unpacked) && File.ReadAllText(unpacked) == System.Text.Encoding.UTF8.GetString(template); }
+                    catch (IOException) { }
+                }
+                if (!program.HasExited) program.Kill();
+                program.WaitForExit();
             }
-            Assert.Equal(File.ReadAllText(template), File.ReadAllText(Path.Combine(dir, "Audio_Report", "20_Fenvodor.frx")));
+            Assert.Equal(template, File.ReadAllBytes(unpacked));
             Assert.Equal(File.ReadAllBytes(Path.Combine(bin, "Backup", "data", "rfs02.da7")), File.ReadAllBytes(Path.Combine(dir, "Customization", "oc_logo.png")));
-            Directory.Delete(root, true);
-        }
-
-        /// <summary>The child's work: the program's start, then the preset on the UI thread.</summary>
-        public static void RunInChild()
-        {
-            // The program's SQLite database (the gateways choose their engine once, at the start).
-            DBManager.GetInstance.Type = AudioConsole.Persistence.Gateways.DB.RDBMS.SQLite;
-            DBManager.GetInstance.Datasource = Path.Combine(System.Windows.Forms.Application.StartupPath, "AudioConsole.db");
-            ProgramStart start = new ProgramStart();
-            start.Run(() =>
-            {
-                // An operator's settings are loaded, as at the program's login.
-                UserSettingsManager.GetInstance.SetupFile = Path.Combine(System.Windows.Forms.Application.StartupPath, "UserSettings.xml");
-                Assert.Equal("", UserSettingsManager.GetInstance.LoadSetup());
-                SetupManager.GetInstance.AdvancedSettings.SpecialConfig = 0;
-                CustomizeManager.GetInstance.FenvodorSetup();
-            });
-            start.Dispose();
-            Environment.Exit(0);
+            Directory.Delete(dir, true);
         }
 
         private static void CopyFolder(string from, string to)

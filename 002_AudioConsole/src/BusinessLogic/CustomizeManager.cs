@@ -308,7 +308,7 @@ namespace AudioConsole.BusinessLogic
                 // Image.FromFile keeps oc_logo.png locked until the Image is disposed, so
                 // replacing that file while the program runs fails. A file that is not a readable
                 // image throws OutOfMemoryException here.
-                container.PictureBoxImage.Image = Image.FromFile(Application.StartupPath + "\\Customization\\oc_logo.png");
+                container.PictureBoxImage.Image = Image.FromFile(Path.Combine(Application.StartupPath, "Customization", "oc_logo.png"));
 
                 // The box is 10 px wider than the image and exactly as tall. With CenterImage that
                 // leaves 5 px on each side; for example, a 120x40 logo gives a 130x40 box.
@@ -1956,7 +1956,7 @@ namespace AudioConsole.BusinessLogic
 
                 // As in the branding preset, the file stays locked for as long as the Image is in
                 // use. A file that is not a readable image throws OutOfMemoryException.
-                container.PictureBoxImage.Image = Image.FromFile(Application.StartupPath + "\\Customization\\oc_logo.png");
+                container.PictureBoxImage.Image = Image.FromFile(Path.Combine(Application.StartupPath, "Customization", "oc_logo.png"));
 
                 // Same sizing as the branding preset: 10 px wider than the image, so a 120x40 logo
                 // gives a 130x40 box.
