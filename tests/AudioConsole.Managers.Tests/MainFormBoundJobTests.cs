@@ -72,5 +72,28 @@ namespace AudioConsole.Managers.Tests
                 Assert.False(InstrumentManager.GetInstance.USBCalibWarning);
             });
         }
+
+        [Fact]
+        public void AnSMIdentityOnTheComPortGivesItsModelAndLimitsAndItsKeyIsChecked()
+        {
+            _start.Run(() =>
+            {
+                WireInstrumentDisplay();
+                InstrumentManager.GetInstance.SetAudiogram0(new AudioSession());
+                SetupManager.GetInstance.LicenseKeys.Add("stored");
+                // Byte by byte, as the port hands them over: "ID S" and 90 characters, the key at 74.
+                AudioConsole.Presentation.UserControls.ComPortControl port = new AudioConsole.Presentation.UserControls.ComPortControl();
+                foreach (char c in "ID SM960-CLINICAL".PadRight(74) + "KEY1234".PadRight(20))
+                {
+                    port.DataByte = c;
+                    InstrumentManager.GetInstance.ParseCOMData(port);
+                }
+                SetupManager.GetInstance.LicenseKeys.Remove("stored");
+                Assert.Equal("SM960-CLINICAL", InstrumentManager.GetInstance.SMxxxDeviceType);
+                Assert.Equal(new[] { 80, 100, 120, 120, 120, 120, 120, 120, 120, 100, 90 }, InstrumentManager.GetInstance.MaxdBLevelAir);
+                Assert.Equal("1234", InstrumentManager.GetInstance.ReceivedKey);
+                Assert.False(InstrumentManager.GetInstance.SMxxxLicenseOk);
+            });
+        }
     }
 }
