@@ -283,8 +283,8 @@ namespace AudioConsole.Presentation.Forms
         {
             foreach (System.Windows.Forms.DataGridViewRow dataGridViewRow in this.GetDataGrid.Rows)
             {
-                // Rows with any empty date part are skipped, because the int casts below need each
-                // of the three cells to hold a boxed int.
+                // Rows with any empty date part are skipped, because the conversions below need a
+                // number in each of the three cells.
                 if (dataGridViewRow.Cells["dateDay"].Value.ToString() != ""
                     && dataGridViewRow.Cells["dateMonth"].Value.ToString() != ""
                     && dataGridViewRow.Cells["dateYear"].Value.ToString() != "")
@@ -292,9 +292,9 @@ namespace AudioConsole.Presentation.Forms
                     // A row is coloured only when day, month and year all equal the local date.
                     // This method only sets the colour and never clears it, so rows coloured
                     // earlier keep their colour.
-                    if ((int)dataGridViewRow.Cells["dateDay"].Value == DateTime.Now.Day
-                        && (int)dataGridViewRow.Cells["dateMonth"].Value == DateTime.Now.Month
-                        && (int)dataGridViewRow.Cells["dateYear"].Value == DateTime.Now.Year)
+                    if (Convert.ToInt32(dataGridViewRow.Cells["dateDay"].Value) == DateTime.Now.Day
+                        && Convert.ToInt32(dataGridViewRow.Cells["dateMonth"].Value) == DateTime.Now.Month
+                        && Convert.ToInt32(dataGridViewRow.Cells["dateYear"].Value) == DateTime.Now.Year)
                     {
                         dataGridViewRow.DefaultCellStyle.BackColor = SetupManager.GetInstance.TestedToday;
                     }
@@ -318,11 +318,14 @@ namespace AudioConsole.Presentation.Forms
             GetDataGrid.AllowUserToOrderColumns = true;
 
             // Get all data into datagrid
-            _allAudiograms = OdbcAudioSessionGateway.GetInstance.GetAllAudioSessions();
+            IAudioSessionDBGateway gateway = DBManager.GetInstance.GetAudioSessionGateway();
+            _allAudiograms = gateway.GetAllAudioSessions();
             // Two tables are kept: the grid shows the effective set, while every lookup by ID
             // (selection, print, export, statistics) goes to _allAudiograms. An ID shown in the
             // grid must therefore also be present there.
-            _effectiveAllAudiograms = OdbcAudioSessionGateway.GetInstance.GetEffectiveAllAudioSessionsForManageAudiograms();
+            _effectiveAllAudiograms = gateway is Persistence.Gateways.DB.SQLite.SQLiteAudioSessionGateway sqlite
+                ? sqlite.GetEffectiveAllAudioSessionsForManageAudiograms()
+                : ((OdbcAudioSessionGateway)gateway).GetEffectiveAllAudioSessionsForManageAudiograms();
             _fgAudiograms.DataSource = _effectiveAllAudiograms.DefaultView;
 
             // Widths are adjusted for high DPI monitors to make the contents of the columns less squashed
@@ -1354,16 +1357,16 @@ namespace AudioConsole.Presentation.Forms
             {
                 // Column headers are set only when the grid has columns. Looking up a name that is
                 // not a column fails, so each of these must be a field of the effective table.
-                _fgAudiograms.EmbeddedDataGridView.Columns["FIRSTNAME"].HeaderText = LanguageManager.GetInstance.GetItem(24);
-                _fgAudiograms.EmbeddedDataGridView.Columns["MIDDLENAME"].HeaderText = LanguageManager.GetInstance.GetItem(25);
-                _fgAudiograms.EmbeddedDataGridView.Columns["LASTNAME"].HeaderText = LanguageManager.GetInstance.GetItem(26);
-                _fgAudiograms.EmbeddedDataGridView.Columns["DATEANDTIME"].HeaderText = LanguageManager.GetInstance.GetItem(209);
-                _fgAudiograms.EmbeddedDataGridView.Columns["PATIENTID"].HeaderText = LanguageManager.GetInstance.GetItem(19);
-                _fgAudiograms.EmbeddedDataGridView.Columns["PATIENTAGE"].HeaderText = LanguageManager.GetInstance.GetItem(18);
-                _fgAudiograms.EmbeddedDataGridView.Columns["OPERATORNAME"].HeaderText = LanguageManager.GetInstance.GetItem(14);
-                _fgAudiograms.EmbeddedDataGridView.Columns["OPERATORCLINIC"].HeaderText = LanguageManager.GetInstance.GetItem(17);
-                _fgAudiograms.EmbeddedDataGridView.Columns["FIRMSCHOOL"].HeaderText = LanguageManager.GetInstance.GetItem(34);
-                _fgAudiograms.EmbeddedDataGridView.Columns["DEPARTMENT"].HeaderText = LanguageManager.GetInstance.GetItem(35);
+                _fgAudiograms.EmbeddedDataGridView.Columns["firstname"].HeaderText = LanguageManager.GetInstance.GetItem(24);
+                _fgAudiograms.EmbeddedDataGridView.Columns["middlename"].HeaderText = LanguageManager.GetInstance.GetItem(25);
+                _fgAudiograms.EmbeddedDataGridView.Columns["lastname"].HeaderText = LanguageManager.GetInstance.GetItem(26);
+                _fgAudiograms.EmbeddedDataGridView.Columns["dateAndTime"].HeaderText = LanguageManager.GetInstance.GetItem(209);
+                _fgAudiograms.EmbeddedDataGridView.Columns["patientID"].HeaderText = LanguageManager.GetInstance.GetItem(19);
+                _fgAudiograms.EmbeddedDataGridView.Columns["patientAge"].HeaderText = LanguageManager.GetInstance.GetItem(18);
+                _fgAudiograms.EmbeddedDataGridView.Columns["operatorName"].HeaderText = LanguageManager.GetInstance.GetItem(14);
+                _fgAudiograms.EmbeddedDataGridView.Columns["operatorClinic"].HeaderText = LanguageManager.GetInstance.GetItem(17);
+                _fgAudiograms.EmbeddedDataGridView.Columns["firmSchool"].HeaderText = LanguageManager.GetInstance.GetItem(34);
+                _fgAudiograms.EmbeddedDataGridView.Columns["department"].HeaderText = LanguageManager.GetInstance.GetItem(35);
             }
 
             InitializeLayoutButtonsToolTip();

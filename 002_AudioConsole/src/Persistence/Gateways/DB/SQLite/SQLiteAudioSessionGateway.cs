@@ -244,7 +244,7 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
                 // The query joins Audiogram and Patient, so audiograms whose patientRecID has no
                 // matching patient are left out. Note that "desc" applies only to timeSecond; the
                 // year, month, day, hour and minute sort ascending.
-                sda = new SQLiteDataAdapter("SELECT " + SQLSelectAllValues + " FROM Audiogram A, Patient P WHERE P.recID = A.patientRecID order by dateYear, dateMonth, dateDay, timeHour, timeMinute, timeSecond desc", DBManager.GetInstance.GetConnectionString);
+                sda = new SQLiteDataAdapter("SELECT * FROM (SELECT " + SQLSelectAllValues + " FROM Audiogram) A, (SELECT recID, sex, title, firstname, middlename, lastname, street, postalcode, city, country, phone, email, job, birthDateYear, birthDateMonth, birthDateDay FROM Patient) P WHERE P.recID = A.patientRecID order by dateYear, dateMonth, dateDay, timeHour, timeMinute, timeSecond desc", DBManager.GetInstance.GetConnectionString);
                 sda.Fill(dt);
                 DateTime dateTimeAudiogram;
                 foreach (DataRow dr in dt.Rows)
@@ -296,10 +296,8 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
             SQLiteDataAdapter sda = null;
             try
             {
-                // The alias "a.dateAndTime" contains a dot, and SQLite then uses it as the result
-                // column name. This loop writes dr["dateAndTime"], so it only works if that column
-                // name resolves; change the alias and the loop together.
-                string query = "SELECT a.ID,p.recID,a.patientRecID, CAST(a.dateAndTime AS VARCHAR) AS a.dateAndTime, a.patientID, a.patientAge, p.lastname, p.middlename, p.firstname, a.operatorName, a.operatorClinic, a.firmSchool, a.department,a.dateYear,a.dateMonth,a.dateDay,a.timeHour,a.timeMinute,a.timeSecond, a.customFieldData FROM Audiogram a, PATIENT p WHERE p.RECID = a.PATIENTRECID ORDER BY a.dateYear, a.dateMonth, a.dateDay, a.timeHour, a.timeMinute, a.timeSecond DESC";
+                // The loop below writes dr["dateAndTime"], so the cast column keeps that alias.
+                string query = "SELECT a.ID,p.recID,a.patientRecID, CAST(a.dateAndTime AS VARCHAR) AS dateAndTime, a.patientID, a.patientAge, p.lastname, p.middlename, p.firstname, a.operatorName, a.operatorClinic, a.firmSchool, a.department,a.dateYear,a.dateMonth,a.dateDay,a.timeHour,a.timeMinute,a.timeSecond, a.customFieldData FROM Audiogram a, PATIENT p WHERE p.RECID = a.PATIENTRECID ORDER BY a.dateYear, a.dateMonth, a.dateDay, a.timeHour, a.timeMinute, a.timeSecond DESC";
                 dt = new DataTable();
                 sda = new SQLiteDataAdapter(query, DBManager.GetInstance.GetConnectionString);
                 sda.Fill(dt);
