@@ -14,15 +14,5 @@ namespace AudioConsole.BusinessLogic.Concepts
         /// <summary>
         /// User slots are pinned at 21 to 23.
         /// </summary>
-        User1 = 21, User2, User3,
-        /// <summary>
-        /// Names the speech panel uses for the curves of its four tests (test 0 to 3: WR1, WR2,
-        /// MCL, UCL), unaided and aided.
-        /// </summary>
-        SpeechTest = WR1_UnAided, SpeechTest_Aided = WR1_Aided,
-        SpeechThreshold = WR2_UnAided, SpeechThreshold_Aided = WR2_Aided,
-        SpeechMCL = MCL_UnAided, SpeechMCL_Aided = MCL_Aided,
-        SpeechUCL = UCL_UnAided, SpeechUCL_Aided = UCL_Aided,
-        /// <summary>The curve the instrument starts on: the unaided hearing level curve.</summary>
-        Continuous = HL_UnAided }
+        User1 = 21, User2, User3 }
 }

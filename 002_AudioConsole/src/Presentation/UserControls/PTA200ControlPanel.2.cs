@@ -524,7 +524,7 @@ namespace AudioConsole.Presentation.UserControls
             _acon.G0.ToneGenerator.WarbleProcent = 5;
             _acon.G0.ToneGenerator.WarbleFrequency = 50;
             _acon.G0.ToneGenerator.Frequency.Index = Settings.ManualTest.StartFrequencyIndex;
-            _acon.G0.CurvType.Value = (byte)CurveType.Continuous;
+            _acon.G0.CurvType.Value = (byte)CurveType.HL_UnAided;
             _acon.G0.CH1.Input_selector_1.Value = (byte)SignalType.Warble;
             _acon.G0.CH2.Input_selector_1.Value = (byte)SignalType.WhiteNoise;
             _acon.G0.CH1.Att_1.dB = (short)Settings.ManualTest.StartIntervalDB;

@@ -310,7 +310,7 @@ namespace AudioConsole.Presentation.UserControls
           {
             case 0:
             case 4:
-              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.SpeechTest_Aided : BusinessLogic.Concepts.CurveType.SpeechTest;
+              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.WR1_Aided : BusinessLogic.Concepts.CurveType.WR1_UnAided;
               // Material 2 on test 0 or 4 uses the "2 out of 3" mode and hides the word-by-word
               // scoring controls. The index check is always true inside this case.
               if (BusinessLogic.SpeechMaterialManager.GetInstance.CurrentSpeechMaterialID == 2 && (SA0.SpeechTestIndex == 0 || SA0.SpeechTestIndex == 4))
@@ -358,7 +358,7 @@ namespace AudioConsole.Presentation.UserControls
               break;
             case 1:
             case 5:
-              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.SpeechThreshold_Aided : BusinessLogic.Concepts.CurveType.SpeechThreshold;
+              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.WR2_Aided : BusinessLogic.Concepts.CurveType.WR2_UnAided;
               buttonHeardOk.Visible = true;
               buttonWrong.Visible = true;
               Display_RecognitionScore.Visible = true;
@@ -376,7 +376,7 @@ namespace AudioConsole.Presentation.UserControls
               break;
             case 2:
             case 6:
-              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.SpeechMCL_Aided : BusinessLogic.Concepts.CurveType.SpeechMCL;
+              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.MCL_Aided : BusinessLogic.Concepts.CurveType.MCL_UnAided;
               buttonHeardOk.Visible = false;
               buttonWrong.Visible = false;
               Display_RecognitionScore.Visible = false;
@@ -388,7 +388,7 @@ namespace AudioConsole.Presentation.UserControls
               break;
             case 3:
             case 7:
-              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.SpeechUCL_Aided : BusinessLogic.Concepts.CurveType.SpeechUCL;
+              SA0.CurveTypeSpeech = SA0.Aided ? BusinessLogic.Concepts.CurveType.UCL_Aided : BusinessLogic.Concepts.CurveType.UCL_UnAided;
               buttonHeardOk.Visible = false;
               buttonWrong.Visible = false;
               Display_RecognitionScore.Visible = false;
