@@ -87,7 +87,7 @@ namespace AudioConsole.Forms.Tests
         }
 
         /// <summary>Stores a patient with one audiogram whose air thresholds are the given level at every frequency.</summary>
-        private static void StoreAudiogram(string id, string lastName, short level)
+        private static Patient StoreAudiogram(string id, string lastName, short level)
         {
             Patient p = new Patient(id);
             p.Name = new Name("", "Eva", "", lastName);
@@ -110,6 +110,7 @@ namespace AudioConsole.Forms.Tests
                 }
             }
             PersistenceManager.GetInstance.GetAudioSessionDBGateway().CreateAudioSession(a);
+            return a.Patient;
         }
 
         /// <summary>Manage audiograms on SQLite: all are listed, a name filter narrows the list, the
@@ -165,6 +166,48 @@ namespace AudioConsole.Forms.Tests
             Assert.Equal(1, filtered);
             Assert.Equal("Lund", shown);
             Assert.Equal("25", average);
+        }
+    
+        /// <summary>A combi report of the chosen patient's audiogram and tympanogram is exported to PDF.</summary>
+        [Fact]
+        public void CombiReportOfAudiogramAndTympanogram()
+        {
+            InChild(nameof(CombiReportJob));
+        }
+
+        private static void CombiReportJob()
+        {
+            NewDatabase();
+            Patient p = StoreAudiogram("C-1", "Dahl", 20);
+            Tympanogram t = new Tympanogram();
+            t.Patient = p;
+            t.Operator = PersistenceManager.GetInstance.GetOperatorDBGateway().GetOperator("999");
+            t.DateAndTime = new DateTime(2026, 3, 4, 11, 0, 0);
+            t.LeftCompl.Pressure = -25;
+            PersistenceManager.GetInstance.GetTympanogramDBGateway().CreateTympanogram(t);
+
+            // The patient is chosen in the patient database, as the main window's button opens it.
+            PatientDatabaseForm database = new PatientDatabaseForm();
+            database.SetDataSource();
+            database.Shown += (s, e) =>
+            {
+                foreach (DataGridViewRow row in database.GetDataGrid.Rows)
+                    row.Selected = row.Cells["ID"].Value.ToString() == "C-1";
+                ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
+            };
+            database.ShowDialog();
+
+            CombiReports combi = new CombiReports();
+            string pdf = Path.Combine(Path.GetTempPath(), "accombi_" + Guid.NewGuid().ToString("N") + ".pdf");
+            combi.Shown += (s, e) =>
+            {
+                // As the PDF button's file dialog does once a name is chosen.
+                ReportManager.GetInstance.ExportFilename = pdf;
+                ReportManager.GetInstance.HandleReport(((ComboBox)combi.Controls.Find("cBoxCombiReports", true)[0]).SelectedItem, ReportAction.Export);
+                combi.BeginInvoke((Action)combi.Close);
+            };
+            combi.ShowDialog();
+            Assert.Contains("Dahl", File.ReadAllText(pdf));
         }
     }
 }

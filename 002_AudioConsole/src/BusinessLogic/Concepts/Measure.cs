@@ -54,7 +54,9 @@ namespace AudioConsole.BusinessLogic.Concepts
         public DateTime DateAndTime { get; set; }
         /// <summary>The measurement is the shadow (reference) shown behind the current one.</summary>
         public bool IsShadow { get; set; }
-        public Patient Patient { get; set; }
+        /// <summary>A new measure holds an empty patient: the reports read the default shadow
+        /// tympanogram's (SessionManager.ST1) patient names.</summary>
+        public Patient Patient { get; set; } = new Patient();
         public int PatientAge { get; set; }
         public Operator Operator { get; set; }
         public string OperatorName { get; set; } = "";

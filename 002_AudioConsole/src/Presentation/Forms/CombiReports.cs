@@ -264,12 +264,15 @@ namespace AudioConsole.Presentation.Forms
 
             if (audiogram != null)
             {
+                // Stored measures are mapped without their patient; the lists hold the current patient's.
+                audiogram.Patient = SessionManager.GetInstance.CurrentPatient;
                 SessionManager.GetInstance.A1 = audiogram;                
                 MainForm.GetInstance.RightControl.LoadAudiogram(SessionManager.GetInstance.A1);                
             }
 
             if (tympanogram != null)
             {
+                tympanogram.Patient = SessionManager.GetInstance.CurrentPatient;
                 SessionManager.GetInstance.T1 = tympanogram;
                 MainForm.GetInstance.RightControl.LoadTympanogram(SessionManager.GetInstance.T1);                
             }
@@ -526,6 +529,8 @@ namespace AudioConsole.Presentation.Forms
 
             if (audiogram != null)
             {
+                // Stored measures are mapped without their patient; the lists hold the current patient's.
+                audiogram.Patient = SessionManager.GetInstance.CurrentPatient;
                 SessionManager.GetInstance.A1 = audiogram;
                 MainForm.GetInstance.RightControl.LoadAudiogram(SessionManager.GetInstance.A1);
             }
@@ -554,6 +559,7 @@ namespace AudioConsole.Presentation.Forms
 
             if (tympanogram != null)
             {
+                tympanogram.Patient = SessionManager.GetInstance.CurrentPatient;
                 SessionManager.GetInstance.T1 = tympanogram;
                 MainForm.GetInstance.RightControl.LoadTympanogram(SessionManager.GetInstance.T1);
             }
