@@ -209,5 +209,47 @@ namespace AudioConsole.Forms.Tests
             combi.ShowDialog();
             Assert.Contains("Dahl", File.ReadAllText(pdf));
         }
+    
+        /// <summary>The migration tab runs the migration tool on the current Access database and
+        /// shows its answer (under Mono: OleDb's "not implemented", no success line).</summary>
+        [Fact]
+        public void MigrationReportsTheToolsAnswer()
+        {
+            InChild(nameof(MigrationJob));
+        }
+
+        private static void MigrationJob()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "acmigrate_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "old.mdb"), "");
+            DBManager.GetInstance.Type = RDBMS.ACCESS;
+            DBManager.GetInstance.Datasource = Path.Combine(dir, "old.mdb");
+
+            // As the patient database's import/export button opens it.
+            ImportExportDataForm form = new ImportExportDataForm(null) { TotalPatientCount = 0, SelectedPatients = new DataGridView().SelectedRows };
+            string status = null;
+            form.Shown += (s, e) =>
+            {
+                ((TabControl)form.Controls.Find("tabControl", true)[0]).SelectedTab = (TabPage)form.Controls.Find("tabMigrateDB", true)[0];
+                ((Button)form.Controls.Find("btnBeginWork", true)[0]).PerformClick();
+                Control answer = form.Controls.Find("ImportStatus", true)[0];
+                DateTime end = DateTime.Now.AddSeconds(30);
+                Timer timer = new Timer { Interval = 200 };
+                timer.Tick += (ts, te) =>
+                {
+                    // The work ends when the form shows the button that switches to the new database.
+                    if (form.Controls.Find("btnChangeDb", true)[0].Visible || DateTime.Now > end)
+                    {
+                        timer.Stop();
+                        status = answer.Text;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+            };
+            form.ShowDialog();
+            Assert.True(status.Contains("OleDb is not implemented"), status);
+        }
     }
 }

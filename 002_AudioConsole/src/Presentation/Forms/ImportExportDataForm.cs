@@ -1878,7 +1878,9 @@ namespace AudioConsole.Presentation.Forms
 			// Set up ProcessStartInfo
 			ProcessStartInfo psi = new ProcessStartInfo
 			{
-				FileName = System.Windows.Forms.Application.StartupPath + "\\SQLiteMigrationTool\\SQLiteMigrationTool.exe",
+				// Combined per platform: Mono takes the tool's own folder (where its dlls are) from
+				// the last '/' of the path it is started by.
+				FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, "SQLiteMigrationTool", "SQLiteMigrationTool.exe"),
 				RedirectStandardInput = true,
 				RedirectStandardOutput = true,
 				UseShellExecute = false,
