@@ -251,5 +251,40 @@ namespace AudioConsole.Forms.Tests
             form.ShowDialog();
             Assert.True(status.Contains("OleDb is not implemented"), status);
         }
+    
+        /// <summary>Export XML3 of all patients into the folder typed as destination: one file each.
+        /// (The browse button opens at the saved folder's parent, so a folder is typed first.)</summary>
+        [Fact]
+        public void ExportXml3OfAllPatients()
+        {
+            InChild(nameof(ExportXml3Job));
+        }
+
+        private static void ExportXml3Job()
+        {
+            NewDatabase();
+            StoreAudiogram("X-1", "Holm", 25);
+            string dir = Path.Combine(Path.GetTempPath(), "acxml3_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+
+            ImportExportDataForm form = new ImportExportDataForm(null) { TotalPatientCount = 1, SelectedPatients = new DataGridView().SelectedRows };
+            form.Shown += (s, e) =>
+            {
+                ((TabControl)form.Controls.Find("tabControl", true)[0]).SelectedTab = (TabPage)form.Controls.Find("tabExport", true)[0];
+                ((RadioButton)form.Controls.Find("rbExportAllPatients", true)[0]).Checked = true;
+                form.Controls.Find("txtDestPath", true)[0].Text = dir;
+                ((Button)form.Controls.Find("btnBeginWork", true)[0]).PerformClick();
+                Control close = form.Controls.Find("btnClose", true)[0];
+                Timer timer = new Timer { Interval = 200 };
+                // The controls are enabled again when the export has finished.
+                timer.Tick += (ts, te) => { if (close.Enabled) { timer.Stop(); form.Close(); } };
+                timer.Start();
+            };
+            form.ShowDialog();
+
+            string[] files = Directory.GetFiles(dir);
+            Assert.Single(files);
+            Assert.Contains("<LastName>Holm</LastName>", File.ReadAllText(files[0]));
+        }
     }
 }
