@@ -87,7 +87,7 @@ namespace AudioConsole.Forms.Tests
         }
 
         /// <summary>Stores a patient with one audiogram whose air thresholds are the given level at every frequency.</summary>
-        private static void StoreAudiogram(string id, string lastName, short level)
+        private static Patient StoreAudiogram(string id, string lastName, short level)
         {
             Patient p = new Patient(id);
             p.Name = new Name("", "Eva", "", lastName);
@@ -110,6 +110,7 @@ namespace AudioConsole.Forms.Tests
                 }
             }
             PersistenceManager.GetInstance.GetAudioSessionDBGateway().CreateAudioSession(a);
+            return a.Patient;
         }
 
         /// <summary>Manage audiograms on SQLite: all are listed, a name filter narrows the list, the
@@ -165,6 +166,125 @@ namespace AudioConsole.Forms.Tests
             Assert.Equal(1, filtered);
             Assert.Equal("Lund", shown);
             Assert.Equal("25", average);
+        }
+    
+        /// <summary>A combi report of the chosen patient's audiogram and tympanogram is exported to PDF.</summary>
+        [Fact]
+        public void CombiReportOfAudiogramAndTympanogram()
+        {
+            InChild(nameof(CombiReportJob));
+        }
+
+        private static void CombiReportJob()
+        {
+            NewDatabase();
+            Patient p = StoreAudiogram("C-1", "Dahl", 20);
+            Tympanogram t = new Tympanogram();
+            t.Patient = p;
+            t.Operator = PersistenceManager.GetInstance.GetOperatorDBGateway().GetOperator("999");
+            t.DateAndTime = new DateTime(2026, 3, 4, 11, 0, 0);
+            t.LeftCompl.Pressure = -25;
+            PersistenceManager.GetInstance.GetTympanogramDBGateway().CreateTympanogram(t);
+
+            // The patient is chosen in the patient database, as the main window's button opens it.
+            PatientDatabaseForm database = new PatientDatabaseForm();
+            database.SetDataSource();
+            database.Shown += (s, e) =>
+            {
+                foreach (DataGridViewRow row in database.GetDataGrid.Rows)
+                    row.Selected = row.Cells["ID"].Value.ToString() == "C-1";
+                ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
+            };
+            database.ShowDialog();
+
+            CombiReports combi = new CombiReports();
+            string pdf = Path.Combine(Path.GetTempPath(), "accombi_" + Guid.NewGuid().ToString("N") + ".pdf");
+            combi.Shown += (s, e) =>
+            {
+                // As the PDF button's file dialog does once a name is chosen.
+                ReportManager.GetInstance.ExportFilename = pdf;
+                ReportManager.GetInstance.HandleReport(((ComboBox)combi.Controls.Find("cBoxCombiReports", true)[0]).SelectedItem, ReportAction.Export);
+                combi.BeginInvoke((Action)combi.Close);
+            };
+            combi.ShowDialog();
+            Assert.Contains("Dahl", File.ReadAllText(pdf));
+        }
+    
+        /// <summary>The migration tab runs the migration tool on the current Access database and
+        /// shows its answer (under Mono: OleDb's "not implemented", no success line).</summary>
+        [Fact]
+        public void MigrationReportsTheToolsAnswer()
+        {
+            InChild(nameof(MigrationJob));
+        }
+
+        private static void MigrationJob()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "acmigrate_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "old.mdb"), "");
+            DBManager.GetInstance.Type = RDBMS.ACCESS;
+            DBManager.GetInstance.Datasource = Path.Combine(dir, "old.mdb");
+
+            // As the patient database's import/export button opens it.
+            ImportExportDataForm form = new ImportExportDataForm(null) { TotalPatientCount = 0, SelectedPatients = new DataGridView().SelectedRows };
+            string status = null;
+            form.Shown += (s, e) =>
+            {
+                ((TabControl)form.Controls.Find("tabControl", true)[0]).SelectedTab = (TabPage)form.Controls.Find("tabMigrateDB", true)[0];
+                ((Button)form.Controls.Find("btnBeginWork", true)[0]).PerformClick();
+                Control answer = form.Controls.Find("ImportStatus", true)[0];
+                DateTime end = DateTime.Now.AddSeconds(30);
+                Timer timer = new Timer { Interval = 200 };
+                timer.Tick += (ts, te) =>
+                {
+                    // The work ends when the form shows the button that switches to the new database.
+                    if (form.Controls.Find("btnChangeDb", true)[0].Visible || DateTime.Now > end)
+                    {
+                        timer.Stop();
+                        status = answer.Text;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+            };
+            form.ShowDialog();
+            Assert.True(status.Contains("OleDb is not implemented"), status);
+        }
+    
+        /// <summary>Export XML3 of all patients into the folder typed as destination: one file each.
+        /// (The browse button opens at the saved folder's parent, so a folder is typed first.)</summary>
+        [Fact]
+        public void ExportXml3OfAllPatients()
+        {
+            InChild(nameof(ExportXml3Job));
+        }
+
+        private static void ExportXml3Job()
+        {
+            NewDatabase();
+            StoreAudiogram("X-1", "Holm", 25);
+            string dir = Path.Combine(Path.GetTempPath(), "acxml3_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+
+            ImportExportDataForm form = new ImportExportDataForm(null) { TotalPatientCount = 1, SelectedPatients = new DataGridView().SelectedRows };
+            form.Shown += (s, e) =>
+            {
+                ((TabControl)form.Controls.Find("tabControl", true)[0]).SelectedTab = (TabPage)form.Controls.Find("tabExport", true)[0];
+                ((RadioButton)form.Controls.Find("rbExportAllPatients", true)[0]).Checked = true;
+                form.Controls.Find("txtDestPath", true)[0].Text = dir;
+                ((Button)form.Controls.Find("btnBeginWork", true)[0]).PerformClick();
+                Control close = form.Controls.Find("btnClose", true)[0];
+                Timer timer = new Timer { Interval = 200 };
+                // The controls are enabled again when the export has finished.
+                timer.Tick += (ts, te) => { if (close.Enabled) { timer.Stop(); form.Close(); } };
+                timer.Start();
+            };
+            form.ShowDialog();
+
+            string[] files = Directory.GetFiles(dir);
+            Assert.Single(files);
+            Assert.Contains("<LastName>Holm</LastName>", File.ReadAllText(files[0]));
         }
     }
 }
