@@ -43,7 +43,10 @@ namespace AudioConsole.Screens.Tests
             {
                 Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 SetupManager.GetInstance.LoadSetup();
-                UserSettingsManager.GetInstance.SetupFile = Path.Combine(Environment.CurrentDirectory, "UserSettings.xml");
+                // A copy of the shipped settings: choosing a category writes it back.
+                string settings = Path.Combine(Path.GetTempPath(), "results-settings-" + Guid.NewGuid().ToString("N") + ".xml");
+                File.Copy(Path.Combine(Environment.CurrentDirectory, "UserSettings.xml"), settings);
+                UserSettingsManager.GetInstance.SetupFile = settings;
                 UserSettingsManager.GetInstance.LoadSetup();
                 string db = Path.Combine(Path.GetTempPath(), "results_" + Guid.NewGuid().ToString("N") + ".db");
                 DBManager.GetInstance.CreateSQLiteDatabase(db);
@@ -53,6 +56,7 @@ namespace AudioConsole.Screens.Tests
                 // The operator's tab choices (Settings, advanced page)
                 UserSettingsManager.GetInstance.AudiogramLayout.ShowWeberTab = true;
                 UserSettingsManager.GetInstance.AudiogramLayout.ShowLarmTab = true;
+                UserSettingsManager.GetInstance.AudiogramLayout.ShowCategoriesTab = true;
 
                 // Shown as the program shows it, with the operator taken from the settings (no operator
                 // window) and the patient database window that the start opens closed again.
@@ -266,6 +270,30 @@ namespace AudioConsole.Screens.Tests
                 Assert.Equal("40", Find<TextBox>(larm, "L1_textBox_Air_Left_4K").Text);
                 Assert.Equal("55", Find<TextBox>(larm, "L1_textBox_Air_Right_4K").Text);
                 Assert.Equal("60", Find<TextBox>(larm, "L1_textBox_Air_Right_6K").Text);
+            });
+        }
+
+        [Fact]
+        public void CategoriesAreComputedForTheAudiogram()
+        {
+            _program.Run(() =>
+            {
+                // Mid frequencies at or below 20 dB, 3 kHz at 35 and 4 kHz at 60 dB in both ears.
+                int[] ear = { 10, 15, 15, 15, 20, 20, 20, 35, 60, 20, 20 };
+                NewAudiogram(ear, ear);
+                SelectTab("tabCalculations");
+                ComboBox categories = Find<ComboBox>(Right, "cmbSelectedCategory");
+                categories.Items.Clear();
+                categories.Items.Add(new AudioConsole.BusinessLogic.Categories.Cat("KUU", "Kuuloluokka"));
+                categories.Items.Add(new AudioConsole.BusinessLogic.Categories.Cat("NR07", "NR07"));
+                categories.Items.Add(new AudioConsole.BusinessLogic.Categories.Cat("CAL", "Calculations"));
+
+                categories.SelectedIndex = 0;
+                Assert.Equal("Kuuloluokka = 2", Find<Label>(Right.TabCategories, "lblCategory").Text);
+                categories.SelectedIndex = 1;
+                Assert.Equal("Left: 2" + Environment.NewLine + "Right: 2", Find<Label>(Right.TabCategories, "lblCategory").Text);
+                // The French calculations are WPF panels: where WPF does not run the place stays empty.
+                categories.SelectedIndex = 2;
             });
         }
     }

@@ -17,6 +17,7 @@ namespace AudioConsole.Presentation.UserControls
         public Cat_NR07_control()
         {
             lblCategory = new Label();
+            lblCategory.Name = "lblCategory";
             lblDetails = new Label();
             SuspendLayout();
             lblCategory.Font = new Font("Microsoft Sans Serif", 14F, FontStyle.Bold);
@@ -42,11 +43,11 @@ namespace AudioConsole.Presentation.UserControls
                 lblDetails.Text = "Not Available!";
                 return;
             }
-            lblCategory.Text = "Left: " + category.NR07_cat_string_left + Environment.NewLine + "Right: " + category.NR07_cat_string_right;
-            string details = "Warning level: " + category.WarningLevel + " dB,  referral level: " + category.ReferralLevel + " dB";
-            if (category.PreviousAudiogramFound)
-                details += Environment.NewLine + category.DateTimePreviousAudiogram.ToShortDateString() + ": Left 3+4+6 kHz " + category.PreviousLeft3K4K6K + " dB,  Right " + category.PreviousRight3K4K6K + " dB";
-            lblDetails.Text = details;
+            // The category strings carry their side ("Left: 2"); NR07 has no warning or referral level.
+            lblCategory.Text = category.NR07_cat_string_left + Environment.NewLine + category.NR07_cat_string_right;
+            lblDetails.Text = category.PreviousAudiogramFound
+                ? category.DateTimePreviousAudiogram.ToShortDateString() + ": Left 3+4+6 kHz " + category.PreviousLeft3K4K6K + " dB,  Right " + category.PreviousRight3K4K6K + " dB"
+                : "";
         }
     }
 }

@@ -392,9 +392,9 @@ namespace AudioConsole.Presentation.UserControls
                 {
                     ((Cat_HSE_UserControl)categoryControl).RefreshControl();
                 }
-                else if (categoryControl is Cat_FR_Calculations)
+                else if (WpfAvailable && IsWpfFRCalculations())
                 {
-                    ((Cat_FR_Calculations)categoryControl).RefreshControl();
+                    RefreshWpfFRCalculations();
                 }
                 else if (categoryControl is Cat_Kuuloluokka_Control)
                 {

@@ -153,7 +153,7 @@ namespace AudioConsole.Presentation.UserControls
                     tabCalculations.Controls.Add(categoryControl);
                     break;
                 case "CAL":
-                    categoryControl = new Cat_FR_Calculations();
+                    categoryControl = WpfAvailable ? CreateWpfFRCalculations() : new UserControl();
                     categoryControl.Location = new Point((tabCalculations.Width - categoryControl.Width) / 2, GeneralHelper.GetInstance.GetDPICorrectedVal(45));
                     categoryControl.Anchor = AnchorStyles.Top;
                     tabCalculations.Controls.Add(categoryControl);

@@ -758,7 +758,7 @@ namespace AudioConsole.Presentation.UserControls
             this.tableLayoutPanel3.AutoScroll = true;
             this.tableLayoutPanel3.ColumnCount = 1;
             this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel3.Controls.Add(this._audioSessionTableControl, 0, 0);
+            this.tableLayoutPanel3.Controls.Add(this._audioSessionTableControl, 0, 1);
             this.tableLayoutPanel3.Controls.Add(this._audiogramDisplayControl, 0, 0);
             this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel3.Location = new System.Drawing.Point(2, 2);

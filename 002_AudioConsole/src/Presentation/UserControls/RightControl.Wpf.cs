@@ -10,7 +10,9 @@ namespace AudioConsole.Presentation.UserControls
     /// The QuickSIN result table is a WPF control in an ElementHost. Where WPF runs (Windows) it is
     /// created and fed here; elsewhere (Mono has no WPF) the QuickSIN tab's result side stays an
     /// empty panel. Only the NoInlining methods name WPF types, so RightControl loads without
-    /// them (the pattern of AudioSessionTableControl).
+    /// them (the pattern of AudioSessionTableControl). The same holds for the French calculations
+    /// category (Cat_FR_Calculations, five WPF calculation panels in ElementHosts): without WPF
+    /// its place on the categories tab stays an empty control.
     /// </summary>
     public partial class RightControl
     {
@@ -56,6 +58,24 @@ namespace AudioConsole.Presentation.UserControls
         private bool WpfQuickSINResultHasSession()
         {
             return ((WPF.QuickSINResultControlWPF)quickSINResultControlWPF).SA0 != null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private UserControl CreateWpfFRCalculations()
+        {
+            return new Cat_FR_Calculations();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsWpfFRCalculations()
+        {
+            return categoryControl is Cat_FR_Calculations;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RefreshWpfFRCalculations()
+        {
+            ((Cat_FR_Calculations)categoryControl).RefreshControl();
         }
     }
 }
