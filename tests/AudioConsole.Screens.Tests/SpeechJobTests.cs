@@ -260,5 +260,34 @@ namespace AudioConsole.Screens.Tests
             Assert.True(test.QuickSINLists[2].Practice);
             Assert.Equal(7.5f, test.SNRLoss());    // (6.5 + 8.5) / 2; practice list A left out
         }
+            /// <summary>
+        /// SISI on the left ear at 1 kHz, 20 dB above the new audiogram's level: the simulated
+        /// patient notices every increment (the data file's 1 dB), so after the pretest the first
+        /// ten increments are all answered and the saved SISI point holds 100 %.
+        /// </summary>
+        [Fact]
+        public void SisiTestCountsTheAnsweredIncrements()
+        {
+            RunJob(nameof(SisiJob));
+        }
+
+        private static void SisiJob()
+        {
+            SessionManager.GetInstance.CurrentPatient = new Patient("S-1") { BirthDate = new DateTime(1970, 5, 6) };
+            MainForm.GetInstance.LeftControl.Call_btnNewAudioSession();
+            PTAControlPanel pta = Field<PTAControlPanel>(Panels, "_PTAControlPanel");
+            pta.leftrightIndex = 0;
+            pta.Keypress_Init_SISI_Test();
+            AnswerNextMessageBox();
+            // Clicked from the message loop, as the operator's click comes.
+            bool done = false;
+            System.Windows.Forms.Timer click = new System.Windows.Forms.Timer { Interval = 50 };
+            click.Tick += (s, e) => { click.Stop(); Field<Button>(pta, "buttonStartSiSi").PerformClick(); done = true; };
+            click.Start();
+            Assert.True(Pump(() => done, 120000), "SISI did not end");
+
+            Assert.Equal(100, Field<int>(pta, "SisiValueLeft"));
+            Assert.True(Field<AudioSession>(pta, "Audiogram0").SISIAudiogramTests[0].HasData);
+        }
     }
 }
