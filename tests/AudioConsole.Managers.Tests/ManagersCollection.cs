@@ -40,6 +40,10 @@ namespace AudioConsole.Managers.Tests
                 // MainForm's constructor makes the device window (setting RunMode makes a new one)
                 // and shows it, as the program does.
                 AudioConsole.Presentation.Forms.MainForm.GetInstance.ToString();
+                // The operation panels hear of the device from their construction; on its arrival
+                // they would show the main window (its operator and patient dialogs), which these
+                // tests leave hidden. They are cut off as the XML2/XML3 starts do.
+                AudioConsole.Presentation.Forms.MainForm.GetInstance.RightControl.OperationControlContainer.DisconnectOnDeviceArrivedEvent();
                 WaitReady();
             });
         }

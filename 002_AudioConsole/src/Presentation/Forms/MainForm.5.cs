@@ -37,6 +37,10 @@ namespace AudioConsole.Presentation.Forms
 		/// </summary>
 		private void MainForm_Shown(object sender, EventArgs e)
 		{
+			// The shown window is laid out (and the audiogram gets its drawing buffers) before
+			// anything below can pump messages and let the device's arrival draw into it.
+			UpdateSize();
+
 			if (SetupManager.GetInstance.AdvancedSettings.SpecialConfig == 45)
 			{
 				CustomizeManager.GetInstance.GNUSSetup();

@@ -164,9 +164,6 @@ namespace AudioConsole.Presentation.Forms
                 USBManager.GetInstance.ConnectedDevice = Quadetor.Presentation.USBForm.GetInstance;
                 Quadetor.Presentation.USBForm.GetInstance.Show();
                 Quadetor.Presentation.USBForm.GetInstance.Hide();
-                // The operation panels are shown (and hear of the device) only if it is ready when they
-                // are built, so its start-up (id, transducers) runs first, for at most 5 s.
-                for (int i = 0; i < 100 && !Quadetor.Presentation.USBForm.GetInstance.QuadetorDeviceArrivedAndReady; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 
                 // This must come before the steps below: they use controls it creates, including
                 // liveCommandPoller, which PollForLiveCommands enables.

@@ -123,6 +123,43 @@ namespace AudioConsole.Presentation.UserControls
 
             _PTA200ControlPanel.Dock = DockStyle.Fill;
             _TSM200ControlPanel.Dock = DockStyle.Fill;
+
+            // The container hears of the device from the start: it is hidden until the device is
+            // ready, and a hidden control gets no Load.
+            try
+            { 
+
+
+                Subscribe_To_D1 = true;
+                Subscribe_To_D2 = true; //Set true always until we need to unsubscribe
+
+                //If we are in xml2 intergace mode, then we should only subscribe to to the tSM300/400
+                if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.XML2)
+                {
+                    if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "AUDIOGRAM") Subscribe_To_D2 = false;//dont subscribe to TSM300/400
+                    else if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "TYMPANOGRAM") { Subscribe_To_D1 = false; Subscribe_To_D2 = false; }//Dont subscribe to 500/600/800 and dont subscibe to 300/400
+                }
+
+                if (Subscribe_To_D2)
+                {
+                    USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceArrivedAndReady += new EventHandler(ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady);
+                    USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_D2_OnQuadetorDeviceRemoved);
+                    
+                }
+                if (Subscribe_To_D1)
+                {
+                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedAndReady += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedAndReady);
+                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedNoId += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedNoId);
+                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_OnQuadetorDeviceRemoved);
+                    USBManager.GetInstance.ConnectedDevice.OnFirmwareError += new FirmwareErrorEventHandler(ConnectedDevice_OnFirmwareError);
+                }
+                
+
+
+            }
+            catch (Exception ex)
+            {
+            }
         }
        
         public void InitControlPanels()
@@ -1706,52 +1743,6 @@ namespace AudioConsole.Presentation.UserControls
             pnlSetupButtonContainer.Top = GeneralHelper.GetInstance.GetDPICorrectedVal(11);
 
             
-            try
-            { 
-
-
-                Subscribe_To_D1 = true;
-                Subscribe_To_D2 = true; //Set true always until we need to unsubscribe
-
-                //If we are in xml2 intergace mode, then we should only subscribe to to the tSM300/400
-                if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.XML2)
-                {
-                    if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "AUDIOGRAM") Subscribe_To_D2 = false;//dont subscribe to TSM300/400
-                    else if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "TYMPANOGRAM") { Subscribe_To_D1 = false; Subscribe_To_D2 = false; }//Dont subscribe to 500/600/800 and dont subscibe to 300/400
-                }
-
-                // A device that is already ready is handled once the flags are set: the handlers
-                // do nothing while their flag is false.
-                if (USBManager.GetInstance.ConnectedDevice.QuadetorDeviceArrivedAndReady)
-                {
-                    ConnectedDevice_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
-                }
-                if (USBManager.GetInstance.ConnectedDevice.D2.QuadetorDeviceArrivedAndReady)
-                {
-                    ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
-                }
-
-
-                if (Subscribe_To_D2)
-                {
-                    USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceArrivedAndReady += new EventHandler(ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady);
-                    USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_D2_OnQuadetorDeviceRemoved);
-                    
-                }
-                if (Subscribe_To_D1)
-                {
-                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedAndReady += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedAndReady);
-                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedNoId += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedNoId);
-                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_OnQuadetorDeviceRemoved);
-                    USBManager.GetInstance.ConnectedDevice.OnFirmwareError += new FirmwareErrorEventHandler(ConnectedDevice_OnFirmwareError);
-                }
-                
-
-
-            }
-            catch (Exception ex)
-            {
-            }
         }
 
         private void ConnectedDevice_OnFirmwareError(object sender, byte Byte0, byte Byte1)
