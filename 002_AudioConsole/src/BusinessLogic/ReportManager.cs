@@ -122,8 +122,8 @@ namespace AudioConsole.BusinessLogic
         {
             groupAudiogramMasterBandTable = new DataTable("DT");
             groupAudiogramMasterBandTable.Columns.Add("ID", typeof(string));
-            groupAudiogramMasterBandTable.Columns.Add("Last name", typeof(string));
             groupAudiogramMasterBandTable.Columns.Add("First name", typeof(string));
+            groupAudiogramMasterBandTable.Columns.Add("Last name", typeof(string));
             groupAudiogramMasterBandTable.Columns.Add("Age", typeof(string));
             groupAudiogramMasterBandTable.Columns.Add("L125", typeof(string));
             groupAudiogramMasterBandTable.Columns.Add("L250", typeof(string));
@@ -212,7 +212,7 @@ namespace AudioConsole.BusinessLogic
                 if ((bool)dgvr.Cells[0].Value)
                 {
                     groupAudiogramMasterBandTable.Rows.Add();
-                    // Grid cells 1 to 26 fill table columns 0 to 25 in order: ID, last name, first
+                    // Grid cells 1 to 26 fill table columns 0 to 25 in order: ID, first name, last
                     // name, age, then 11 left and 11 right thresholds. Rows[localIndex] is the row
                     // just added, because the table was recreated empty and gets one row per
                     // ticked grid row.
