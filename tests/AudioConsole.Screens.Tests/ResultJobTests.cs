@@ -207,6 +207,91 @@ namespace AudioConsole.Screens.Tests
             });
         }
 
+        /// <summary>
+        /// The operator's ascending search on one ear and frequency: from 0 dB, the tone key
+        /// (Space) is pressed and released; where the patient does not answer, the level goes
+        /// up (Up). With the shipped settings each tone writes its level into the audiogram.
+        /// </summary>
+        private static void SearchThreshold(PTAControlPanel pta)
+        {
+            while (pta.dBlevel > 0) pta.Keypress_dBlevelDown();
+            for (int i = 0; i < 20; i++)
+            {
+                pta.KeyDown_Interupter_1();
+                bool answered = ResultProgram.Pump(() => pta.PatientResponse, 600);
+                pta.KeyUp_Interupter_1();
+                ResultProgram.Pump(() => !pta.PatientResponse, 600);
+                if (answered) return;
+                pta.Keypress_dBlevelUp();
+            }
+        }
+
+        [Fact]
+        public void ManualThresholdsOfBothEarsLandInTheAudiogram()
+        {
+            _program.Run(() =>
+            {
+                NewAudiogram();
+                SelectTab("tabPTA");
+                PTAControlPanel pta = Right.PureToneControlPanel;
+                const int first = 4;                            // 1, 1.5 and 2 kHz
+                foreach (string ear in new[] { "R", "L" })      // the Right and Left keys
+                {
+                    pta.Keypress_LeftRight(ear);
+                    while (pta.freqIndex > first) pta.Keypress_FreqDown();
+                    while (pta.freqIndex < first) pta.Keypress_FreqUp();
+                    for (int f = 0; f < 3; f++)
+                    {
+                        if (f > 0) pta.Keypress_FreqUp();
+                        SearchThreshold(pta);
+                    }
+                }
+
+                // Threshold.Right=...1000:30,1500:30,2000:35; Threshold.Left=...1000:20,1500:25,2000:25
+                AudioSession session = SessionManager.GetInstance.A1;
+                var expected = new System.Collections.Generic.Dictionary<SignalOutput, int[]>
+                {
+                    { SignalOutput.AirConductorRight, new[] { 30, 30, 35 } },
+                    { SignalOutput.AirConductorLeft, new[] { 20, 25, 25 } },
+                };
+                foreach (var ear in expected)
+                {
+                    PureToneAudiogram curve = session.GetPureToneAudiogram(ear.Key, CurveType.HL_UnAided);
+                    for (int f = 0; f < 3; f++)
+                    {
+                        Assert.Equal(AudioPointStatus.Heard, curve[first + f].Status);
+                        Assert.Equal(ear.Value[f], curve[first + f].dBLevel);
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void MaskingGoesOnAtItsLevelAndOffAgain()
+        {
+            _program.Run(() =>
+            {
+                NewAudiogram();
+                SelectTab("tabPTA");
+                PTAControlPanel pta = Right.PureToneControlPanel;
+                pta.KeyPress_Right("R");
+                pta.Keypress_MaskingdBlevelUp();                  // K, K: 0 -> 10 dB
+                pta.Keypress_MaskingdBlevelUp();
+                pta.Keypress_MaskingOnOff();                      // M
+                USBForm device = USBForm.GetInstance;
+                ResultProgram.Pump(() => false, 600);            // the device's status reports (every 250 ms) come in
+                Assert.True(device.Bit_MaskingOn, "masking not on at the device");
+                AudioPoint point = SessionManager.GetInstance.A1.GetPureToneAudiogram(SignalOutput.AirConductorRight, CurveType.HL_UnAided)[pta.freqIndex];
+                Assert.True(point.MaskingEnabled);
+                Assert.Equal(10, point.MaskingLevel);
+
+                pta.Keypress_MaskingOnOff();                      // M again
+                ResultProgram.Pump(() => false, 600);
+                Assert.False(device.Bit_MaskingOn, "masking not off at the device");
+                Assert.False(point.MaskingEnabled);
+            });
+        }
+
         [Fact]
         public void TympanogramAndReflexesComeFromTheDeviceAndAreStored()
         {
