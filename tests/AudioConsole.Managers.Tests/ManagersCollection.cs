@@ -1,9 +1,9 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Quadetor.Presentation;
+using Enterprise.Tests;
 using Xunit;
 
 namespace AudioConsole.Managers.Tests
@@ -21,20 +21,15 @@ namespace AudioConsole.Managers.Tests
     /// the USB device window before any manager reaches it, with the UsbLibrary stand-in's audiometer plugged in from a
     /// data file in a temporary device folder.
     /// </summary>
-    public sealed class ProgramStart : IDisposable
+    public sealed class ProgramStart : UiThreadFixture
     {
         public readonly string DeviceFolder = Path.Combine(Path.GetTempPath(), "managers-devices-" + Guid.NewGuid().ToString("N"));
-        readonly BlockingCollection<Action> _work = new BlockingCollection<Action>();
-        readonly Thread _ui;
 
         public ProgramStart()
         {
             Directory.CreateDirectory(DeviceFolder);
             Environment.SetEnvironmentVariable("USBLIBRARY_DEVICES", DeviceFolder);
             Plug("USB-350B", 10, "104", DateTime.Today.AddMonths(-2));
-            _ui = new Thread(() => { foreach (Action a in _work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
-            _ui.SetApartmentState(ApartmentState.STA);
-            _ui.Start();
             Run(() =>
             {
                 // MainForm's constructor makes the device window (setting RunMode makes a new one)
@@ -74,34 +69,9 @@ namespace AudioConsole.Managers.Tests
             Assert.True(Pump(() => USBForm.GetInstance.QuadetorDeviceArrivedAndReady && USBForm.GetInstance.UsbQuadetor.SpecifiedDevice != null, 10000), "device not ready");
         }
 
-        /// <summary>Runs a test body on the UI thread and rethrows its failure.</summary>
-        public void Run(Action body)
+        public override void Dispose()
         {
-            Exception error = null;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
-            {
-                _work.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-                done.Wait();
-            }
-            if (error != null) throw new Exception(error.Message, error);
-        }
-
-        /// <summary>Pumps window messages until the condition holds or the time is up.</summary>
-        public static bool Pump(Func<bool> condition, int ms)
-        {
-            DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            return true;
-        }
-
-        public void Dispose()
-        {
-            _work.CompleteAdding();
+            base.Dispose();
             try { Directory.Delete(DeviceFolder, true); } catch (IOException) { }
         }
     }

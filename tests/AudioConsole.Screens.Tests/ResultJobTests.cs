@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -11,6 +10,7 @@ using AudioConsole.Persistence.Gateways.DB;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Presentation.UserControls;
 using Quadetor.Presentation;
+using Enterprise.Tests;
 using Xunit;
 
 namespace AudioConsole.Screens.Tests
@@ -25,10 +25,9 @@ namespace AudioConsole.Screens.Tests
     /// main window (which makes the device window) on a UI thread of its own, shown, with the
     /// UsbLibrary stand-in's device files in a temporary folder.
     /// </summary>
-    public sealed class ResultProgram : IDisposable
+    public sealed class ResultProgram : UiThreadFixture
     {
         public readonly string DeviceFolder = Path.Combine(Path.GetTempPath(), "results-devices-" + Guid.NewGuid().ToString("N"));
-        readonly BlockingCollection<Action> _work = new BlockingCollection<Action>();
         public Patient Patient;
 
         public ResultProgram()
@@ -36,9 +35,6 @@ namespace AudioConsole.Screens.Tests
             Directory.CreateDirectory(DeviceFolder);
             Environment.SetEnvironmentVariable("USBLIBRARY_DEVICES", DeviceFolder);
             Plug("audiometer.sim", false);
-            Thread ui = new Thread(() => { foreach (Action a in _work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
             Run(() =>
             {
                 Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -98,33 +94,10 @@ namespace AudioConsole.Screens.Tests
             Assert.True(Pump(() => USBForm.GetInstance.QuadetorDeviceArrivedAndReady && USBForm.GetInstance.UsbQuadetor.SpecifiedDevice != null, 15000), "device not ready");
         }
 
-        public void Run(Action body)
-        {
-            Exception error = null;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
-            {
-                _work.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-                done.Wait();
-            }
-            if (error != null) throw new Exception(error.Message, error);
-        }
-
-        public static bool Pump(Func<bool> condition, int ms)
-        {
-            DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            return true;
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             Run(() => MainForm.GetInstance.Hide());
-            _work.CompleteAdding();
+            base.Dispose();
             try { Directory.Delete(DeviceFolder, true); } catch (IOException) { }
         }
     }

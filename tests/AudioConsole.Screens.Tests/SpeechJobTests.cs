@@ -17,6 +17,7 @@ using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Presentation.UserControls;
 using Quadetor.Presentation;
+using static Enterprise.Tests.UiThreadFixture;
 using Xunit;
 
 namespace AudioConsole.Screens.Tests
@@ -119,18 +120,6 @@ namespace AudioConsole.Screens.Tests
             Form host = new Form { Width = 1400, Height = 400 };
             host.Controls.Add(Panels);
             host.Show();
-        }
-
-        private static bool Pump(Func<bool> condition, int ms)
-        {
-            DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            return true;
         }
 
         private static OperationControlContainer Panels

@@ -1,10 +1,10 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Quadetor.Common;
 using Quadetor.Presentation;
+using Enterprise.Tests;
 using Xunit;
 
 namespace Quadetor.Tests
@@ -13,7 +13,7 @@ namespace Quadetor.Tests
     /// Runs USBForm (the singleton service window) on one UI thread against the simulated audiometer
     /// of the UsbLibrary stand-in, which is plugged in by putting its data file into the device folder.
     /// </summary>
-    public sealed class DeviceFixture : IDisposable
+    public sealed class DeviceFixture : UiThreadFixture
     {
         public const string DeviceFile = @"# test audiometer
 VendorId=0C33
@@ -32,17 +32,12 @@ Threshold.Left=1000:50,2000:55
 ";
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "quadetor-tests-" + Guid.NewGuid().ToString("N"));
         public string FilePath { get { return Path.Combine(Folder, "audiometer.sim"); } }
-        readonly BlockingCollection<Action> _work = new BlockingCollection<Action>();
-        readonly Thread _ui;
 
         public DeviceFixture()
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("USBLIBRARY_DEVICES", Folder);
             Plug();
-            _ui = new Thread(() => { foreach (Action a in _work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
-            _ui.SetApartmentState(ApartmentState.STA);
-            _ui.Start();
             Run(() =>
             {
                 USBForm.RunMode = RunMode.AUDIOCONSOLE;
@@ -53,34 +48,9 @@ Threshold.Left=1000:50,2000:55
 
         public void Plug() { File.WriteAllText(FilePath, DeviceFile); }
 
-        /// <summary>Runs a test body on the UI thread and rethrows its failure.</summary>
-        public void Run(Action body)
+        public override void Dispose()
         {
-            Exception error = null;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
-            {
-                _work.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-                done.Wait();
-            }
-            if (error != null) throw new Exception(error.Message, error);
-        }
-
-        /// <summary>Pumps window messages until the condition holds or the time is up.</summary>
-        public static bool Pump(Func<bool> condition, int ms)
-        {
-            DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            return true;
-        }
-
-        public void Dispose()
-        {
-            _work.CompleteAdding();
+            base.Dispose();
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
     }
