@@ -84,12 +84,13 @@ namespace Controls.Tests {
 				cal.ResetState(null, new DateTime(2026, 3, 15));
 				cal.ClickAt(cal.Info.IncMonth);
 				Assert.Equal(new DateTime(2026, 4, 1), cal.StartDate);
-				Assert.Equal(30, cal.Info.DayCells.Count(c => c.Date.Month == 4));
+				Assert.Equal(30, cal.Info.DayCells.Count(c => c.Date.Month == 4 && c.IsActive));
+				Assert.False(cal.Cell(new DateTime(2026, 3, 31)).IsActive);
 				cal.ClickAt(cal.Info.DecMonth);
 				cal.ClickAt(cal.Info.DecMonth);
 				Assert.Equal(new DateTime(2026, 2, 1), cal.StartDate);
-				Assert.Equal(28, cal.Info.DayCells.Count(c => c.Date.Month == 2));
-				Assert.Equal(new DateTime(2026, 3, 15), cal.DateTime);
+				Assert.Equal(28, cal.Info.DayCells.Count(c => c.Date.Month == 2 && c.IsActive));
+				Assert.Equal(new DateTime(2026, 2, 15), cal.DateTime);
 			}
 		}
 
