@@ -328,6 +328,8 @@ namespace AudioConsole.Screens.Tests
                 Assert.Equal("40", Find<TextBox>(larm, "L1_textBox_Air_Left_4K").Text);
                 Assert.Equal("55", Find<TextBox>(larm, "L1_textBox_Air_Right_4K").Text);
                 Assert.Equal("60", Find<TextBox>(larm, "L1_textBox_Air_Right_6K").Text);
+                Panel main = Find<Panel>(larm, "panel_main");
+                Assert.True(main.VerticalScroll.Visible && main.Right <= larm.ClientSize.Width, "the values' panel scrolls, its scroll bar in view");
             });
         }
 

@@ -395,9 +395,11 @@ namespace AudioConsole.Presentation.UserControls
             Clear_Panelmain();
         }
 
+        // panel_main takes the control's client area in both directions: the font scaling
+        // (AutoScaleMode.Font) widens it beyond the control, which would leave its scroll bar out of view.
         private void Larm1_Resize(object sender, EventArgs e)
         {
-            panel_main.Height = ClientSize.Height - panel_main.Top;
+            panel_main.Size = new Size(ClientSize.Width - panel_main.Left, ClientSize.Height - panel_main.Top);
         }
 
         private void A_text_TextChanged(object sender, EventArgs e)
