@@ -1,6 +1,3 @@
-// These jobs run through LanguageManager, SessionManager and the main window's forms, which join
-// the build with LogManager (issue 10) and RightControl/OperationControlContainer (issue 12); until
-// then this file stays out of the test build (see AudioConsole.Forms.Tests.csproj).
 using System;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
@@ -10,7 +7,7 @@ using Xunit;
 
 namespace AudioConsole.Forms.Tests
 {
-    public class PendingFormJobTests
+    public class OperatorAndSettingsAccessTests
     {
         /// <summary>The operator screen of a stand-alone start: the chosen operator becomes the session's.</summary>
         [Fact]

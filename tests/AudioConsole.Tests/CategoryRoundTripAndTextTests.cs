@@ -1,6 +1,3 @@
-// These jobs run through AudioSession, LogManager and LanguageManager, which join the build with
-// SessionManager, UserSettingsManager, InstrumentManager and SpeechMaterialManager; until then
-// this file stays out of the test build (see AudioConsole.Tests.csproj).
 using System;
 using System.IO;
 using AudioConsole.BusinessLogic;
@@ -11,7 +8,7 @@ using Xunit;
 
 namespace AudioConsole.Tests
 {
-    public class PendingJobTests
+    public class CategoryRoundTripAndTextTests
     {
         /// <summary>A session for a patient of the given sex and age with air thresholds (dB) at the 11 standard frequencies.</summary>
         private static AudioSession Session(string sex, int age, int[] left, int[] right)
