@@ -98,16 +98,19 @@ namespace AudioConsole.Controls.Tests
                 form.Show();
                 engine.SetTympanogram(tympanogram);
                 engine.refresh_Tympanogram();
-                int blue = 0, red = 0;
+                int blue = 0, red = 0, blueLeft = 0;
                 foreach (Control c in engine.Controls)
                 {
                     Bitmap canvas = (Bitmap)((PictureBox)c).Image;
                     blue += Count(canvas, Blue);
                     red += Count(canvas, Red);
+                    if (c.Left == 0) blueLeft = Count(canvas, Blue);
                 }
                 // the left ear's curve in blue; the right ear has none (only its red caption)
                 Assert.True(blue > 300);
                 Assert.True(red < blue / 4);
+                // the left ear's graph comes first, over TympanogramTableControl's first values box (the left ear's)
+                Assert.Equal(blue, blueLeft);
             }
         }
 

@@ -134,9 +134,9 @@ namespace AudioConsole.Presentation.UserControls
             int gap = GeneralHelper.GetInstance.GetDPICorrectedVal(4);
             int width = Math.Max(2, (ClientSize.Width - gap) / 2);
             int height = Math.Max(2, ClientSize.Height);
-            // Facing the patient, the right ear is shown on the left unless swapped.
-            EarPanel first = SwapLeftRight ? _left : _right;
-            EarPanel second = SwapLeftRight ? _right : _left;
+            // The left ear first unless swapped, in the order of TympanogramTableControl's values boxes below.
+            EarPanel first = SwapLeftRight ? _right : _left;
+            EarPanel second = SwapLeftRight ? _left : _right;
             first.Picture.SetBounds(0, 0, width, height);
             second.Picture.SetBounds(width + gap, 0, width, height);
             LayoutPanel(_left, width, height);
@@ -519,9 +519,8 @@ namespace AudioConsole.Presentation.UserControls
         {
             if (freqIndex < 0 || freqIndex >= ReflexFrequencies.Length || ipsiContra < 0 || ipsiContra > 1)
                 return;
-            ForEars(LeftEar, RightEar, p =>
+            ForReflexMarks(LeftEar, RightEar, ipsiContra, freqIndex, (p, test) =>
             {
-                ReflexTest test = Reflex(p.IsLeft, ipsiContra, freqIndex);
                 if (p.Canvas == null || test == null || test.ReflexLevel < 0)
                     return;
                 Rectangle cell = p.ReflexCell(ipsiContra, freqIndex);
@@ -542,9 +541,8 @@ namespace AudioConsole.Presentation.UserControls
         {
             if (freqIndex < 0 || freqIndex >= ReflexFrequencies.Length || ipsiContra < 0 || ipsiContra > 1)
                 return;
-            ForEars(LeftEar, RightEar, p =>
+            ForReflexMarks(LeftEar, RightEar, ipsiContra, freqIndex, (p, test) =>
             {
-                ReflexTest test = Reflex(p.IsLeft, ipsiContra, freqIndex);
                 if (p.Canvas == null || test == null || test.ReflexResult == -32767)
                     return;
                 Rectangle cell = p.ReflexCell(ipsiContra, freqIndex);
@@ -562,6 +560,15 @@ namespace AudioConsole.Presentation.UserControls
                         g.DrawEllipse(pen, mark);
                 }
             });
+        }
+
+        /// <summary>The panels and tests of a cell's level and mark. A contra frame names the stimulus ear
+        /// (TSM200ControlPanel keeps its level and result under that ear and its curve under the other,
+        /// the probe ear): the level and mark of a contra test go to the probe ear's panel, beside its curve.</summary>
+        private void ForReflexMarks(bool leftEar, bool rightEar, int ipsiContra, int freqIndex, Action<EarPanel, ReflexTest> action)
+        {
+            bool contra = ipsiContra == 1;
+            ForEars(contra ? rightEar : leftEar, contra ? leftEar : rightEar, p => action(p, Reflex(p.IsLeft != contra, ipsiContra, freqIndex)));
         }
 
         /// <summary>Shows the canvases.</summary>
