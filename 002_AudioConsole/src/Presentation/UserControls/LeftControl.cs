@@ -319,7 +319,10 @@ namespace AudioConsole.Presentation.UserControls
             SessionManager.GetInstance.DisplayMeasureType = type;
 
             if (type == MeasureTypes.ImpedanceSession && SessionManager.GetInstance.ProgramState == ProgramState.TestMode)
+            {
                 SessionManager.GetInstance.T1 = new Tympanogram();
+                _previousMeasure = null; // LoadTympanogram then selects the tab anew, and the panel connects to the new tympanogram
+            }
 
             tgvMeasures.ClearSelection();
             // A tympanogram's tabs are built by LoadTympanogram below; built here for the audiogram they
@@ -358,7 +361,7 @@ namespace AudioConsole.Presentation.UserControls
                 case ProgramInterfaces.DEFAULT:
                     if (type != MeasureTypes.ImpedanceSession)
                         SaveAudioSession();
-                    else
+                    else if (SessionManager.GetInstance.T1 != null && SessionManager.GetInstance.T1.HasData)
                         Main.RightControl.OperationControlContainer.GetTympControlpanel.button3_Click(this, EventArgs.Empty);
                     break;
                 case ProgramInterfaces.NOAH:

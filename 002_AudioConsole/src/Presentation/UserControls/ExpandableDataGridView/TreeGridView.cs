@@ -167,6 +167,40 @@ namespace AudioConsole.Presentation.UserControls.ExpandableDataGridView
             NodeCollapsed?.Invoke(this, new CollapsedEventArgs(node));
         }
 
+        // Handlers of CellMouseDown read CurrentRow as the row that was current before the press:
+        // .NET raises CellMouseDown before the press moves the current cell. Mono's DataGridView moves
+        // it first, so the move a press makes waits here until CellMouseDown has been raised.
+        private bool _pressing;
+        private int[] _pressMove;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            _pressing = true;
+            _pressMove = null;
+            try { base.OnMouseDown(e); }
+            finally { _pressing = false; }
+        }
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            if (_pressing && throughMouseClick)
+            {
+                _pressMove = new[] { columnIndex, rowIndex, setAnchorCellAddress ? 1 : 0, validateCurrentCell ? 1 : 0 };
+                return true;
+            }
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+        }
+
+        protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e)
+        {
+            _pressing = false;
+            base.OnCellMouseDown(e);
+            int[] move = _pressMove;
+            _pressMove = null;
+            if (move != null && (CurrentCellAddress.X != move[0] || CurrentCellAddress.Y != move[1]))
+                base.SetCurrentCellAddressCore(move[0], move[1], move[2] == 1, move[3] == 1, true);
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             TreeGridNode node = CurrentNode;
