@@ -273,6 +273,7 @@ namespace UsbLibrary
                 r[4] = p[4]; r[6] = (byte)(now.Year - 2000); r[7] = (byte)now.Month; r[8] = (byte)now.Day;
                 r[9] = (byte)now.Hour; r[10] = (byte)now.Minute; r[11] = (byte)now.Second;
             }
+            else if (p[0] == 100) { ReceiveTympanometer(p); return; } // modes and memory: SimulatedTympanometer.cs
             else return; // groups this audiometer does not implement stay unanswered
             if (!doNotAnswer) Send(r);
         }
@@ -295,9 +296,8 @@ namespace UsbLibrary
 
         /// <summary>The compensated compliance (ml) at a pressure: a peak of the ear's compliance at its
         /// pressure, falling to half at +-width/2.</summary>
-        public double ComplianceAt(string ear, double daPa)
+        public double ComplianceAt(double[] t, double daPa)
         {
-            double[] t = _tymp[ear];
             double x = (daPa - t[0]) / (t[3] / 2);
             return t[2] / (1 + x * x);
         }
@@ -330,9 +330,15 @@ namespace UsbLibrary
 
         void MeasureEar(int ear, int stimulus)
         {
-            string side = ear == 0 ? "Left" : "Right";
-            double[] t = _tymp[side];
             _due = 0;
+            Transmit(ear, stimulus, _tymp[ear == 0 ? "Left" : "Right"]);
+            TympState(1); // ready
+        }
+
+        /// <summary>One ear's measurement (t: pressure, volume, compliance, width) as the device sends it, after the frames already due.</summary>
+        void Transmit(int ear, int stimulus, double[] t)
+        {
+            string side = ear == 0 ? "Left" : "Right";
             TympState(2); // testing compliance
 
             // Compliance curve: 160 samples from -300 daPa in 3.125 daPa steps, in microlitres.
@@ -344,7 +350,7 @@ namespace UsbLibrary
             byte[] block = new byte[160];
             for (int i = 0; i < 160; i++)
             {
-                double ml = ComplianceAt(side, -300 + 3.125 * i);
+                double ml = ComplianceAt(t, -300 + 3.125 * i);
                 ul[i] = (short)Math.Round(ml * 1000);
                 block[i] = (byte)Math.Max(0, Math.Min(255, Math.Round((ml + 0.5) * 64)));
             }
@@ -363,6 +369,7 @@ namespace UsbLibrary
             At(r);
 
             // Reflexes at the peak pressure: stimulus 1 ipsi, 2 contra, 3 both; the level rises until the reflex shows.
+            // A frame's ear is the stimulated one: the probe ear for ipsi, the other ear for contra.
             for (int output = 1; output <= 2; output++)
             {
                 if ((stimulus & output) == 0) continue;
@@ -376,13 +383,12 @@ namespace UsbLibrary
                         r = Usb200(100, 4);
                         Put(r, 4, 1 + ear); Put(r, 6, 40); Put(r, 20, status == 4 && found ? 1 : 0); Put(r, 24, level * 10);
                         Put(r, 28, output); Put(r, 30, hz); Put(r, 32, (int)Math.Round(t[0])); Put(r, 34, ProbeFreq);
-                        Put(r, 38, (int)Math.Round(t[1] * 100)); r[40] = (byte)ear; r[62] = (byte)ReflexSensitivity; r[63] = (byte)status;
+                        Put(r, 38, (int)Math.Round(t[1] * 100)); r[40] = (byte)(output == 2 ? 1 - ear : ear); r[62] = (byte)ReflexSensitivity; r[63] = (byte)status;
                         At(r);
                         if (status == 1) BlockMove(ReflexCurve(found));
                     }
                 }
             }
-            TympState(1); // ready
         }
     }
 }

@@ -300,8 +300,65 @@ namespace AudioConsole.Screens.Tests
 
                 MainForm.GetInstance.LeftControl.StopTest();
                 DataTable stored = PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(_program.Patient.RecID);
-                Tympanogram back = PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(stored.Rows[stored.Rows.Count - 1]);
+                Tympanogram back = PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(stored.Rows[0]);
                 Assert.Equal(-160, back.RightCompl.Pressure);
+            });
+        }
+
+        /// <summary>A new tympanogram on the simulated T840, its panel shown.</summary>
+        private TSM200ControlPanel NewTympanogram()
+        {
+            _program.Plug("tympanometer.sim");
+            _program.WaitReady();
+            ChoosePatient();
+            MainForm.GetInstance.LeftControl.HandleStartTest(MeasureTypes.ImpedanceSession);
+            SelectTab("tabImpedance");
+            return Right.OperationControlContainer.GetTympControlpanel;
+        }
+
+        [Fact]
+        public void TympanometerSettingsModeEnds()
+        {
+            _program.Run(() =>
+            {
+                TSM200ControlPanel panel = NewTympanogram();
+                Control mode = Find<Control>(panel, "panel_mode");
+                Find<Button>(panel, "button_setup").PerformClick();
+                Assert.True(mode.Visible, "settings mode not entered");
+                // Mode.Settings=1500: the device reports the mode complete, the panel ends it
+                Assert.True(ResultProgram.Pump(() => !mode.Visible, 5000), "still in settings mode");
+                Assert.True(ResultProgram.Pump(() => USBForm.GetInstance.USB200.M100.G100.Ready.Value, 2000), "device not ready again");
+                MainForm.GetInstance.LeftControl.StopTest();
+            });
+        }
+
+        [Fact]
+        public void StoredMeasurementImportedFromTheTympanometerIsStored()
+        {
+            _program.Run(() =>
+            {
+                TSM200ControlPanel panel = NewTympanogram();
+                // The panel's transmit key (disabled for a lone T840: its features read D2's firmware).
+                EventHandler choose = (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        ListBox list = f is ImportMeasurementsFromDevice ? f.Controls.OfType<ListBox>().First() : null;
+                        if (list == null || list.Items.Count < 2 || list.SelectedIndex >= 0) continue;
+                        list.SelectedIndex = 1; // Stored.8: the right ear, -180 daPa
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                };
+                Application.Idle += choose;
+                typeof(TSM200ControlPanel).GetMethod("btnTransmit_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { panel, EventArgs.Empty });
+                Application.Idle -= choose;
+
+                DataTable stored = PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(_program.Patient.RecID);
+                Tympanogram back = PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(stored.Rows[0]);
+                Assert.Equal(-180, back.RightCompl.Pressure);
+                Assert.Equal(1, back.RightIpsi1000Hz.ReflexResult);
+                Assert.True(SessionManager.GetInstance.PatientTympanograms.Contains(back.ID.ToString()), "not in the patient's list");
             });
         }
 

@@ -13,7 +13,8 @@ namespace AudioConsole.Presentation.Forms
     /// function 3 of register group 20 (as the instrument's "transmit" key does); the instrument
     /// answers with group 21, three records at a time. Importing sends the chosen record's ID
     /// back with the same function, upon which the instrument transmits that measurement, which
-    /// the open operator panel stores in the session. Tympanograms come from the tympanometer
+    /// the open operator panel takes into the session; a tympanogram is complete when the
+    /// tympanometer is ready again, and the dialog closes then. Tympanograms come from the tympanometer
     /// (D2 when one is connected there), audiograms from the audiometer.
     /// </summary>
     public class ImportMeasurementsFromDevice : Form
@@ -93,6 +94,26 @@ namespace AudioConsole.Presentation.Forms
         private void ImportMeasurementsFromDevice_FormClosed(object sender, FormClosedEventArgs e)
         {
             Subscribe(false);
+            _usb200.M100.G100.Ready.OnValOn -= new EventHandler(MeasurementReceived);
+        }
+
+        /// <summary>
+        /// The tympanometer is ready again after sending the measurement.
+        /// </summary>
+        private void MeasurementReceived(object sender, EventArgs e)
+        {
+            if (InvokeRequired && IsHandleCreated)
+            {
+                BeginInvoke(new EventHandler(MeasurementReceived), new object[] { sender, e });
+                return;
+            }
+            _usb200.M100.G100.Ready.OnValOn -= new EventHandler(MeasurementReceived);
+            CompletedImport = true;
+            if (Visible)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
         }
 
         private void Subscribe(bool on)
@@ -170,6 +191,11 @@ namespace AudioConsole.Presentation.Forms
             MeasureEntry entry = lbMeasurements.SelectedItem as MeasureEntry;
             if (entry == null) return;
             Import(entry);
+            if (_measureType == MeasureTypes.ImpedanceSession)
+            {
+                btnImport.Enabled = false; // closes when the measurement is in
+                return;
+            }
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -181,8 +207,11 @@ namespace AudioConsole.Presentation.Forms
         {
             if (_newTest && _measureType != MeasureTypes.None)
                 SessionManager.GetInstance.StartNewTestType = _measureType;
+            if (_measureType == MeasureTypes.ImpedanceSession)
+                _usb200.M100.G100.Ready.OnValOn += new EventHandler(MeasurementReceived);
             SendFunction(entry.RecordID);
-            CompletedImport = true;
+            if (_measureType != MeasureTypes.ImpedanceSession)
+                CompletedImport = true;
         }
 
         private class MeasureEntry
