@@ -58,6 +58,9 @@ namespace AudioConsole
         /// </summary>
         private static void RunMainForm()
         {
+            // The program ends when the main window has closed, also when a handler still running
+            // (e.g. the device's, after a refused licence closed the window) shows it again.
+            MainForm.GetInstance.FormClosed += (s, e) => Application.ExitThread();
             Application.Run(MainForm.GetInstance);
         }
     }

@@ -24,6 +24,9 @@ namespace AudioConsole.Managers.Tests
             CopyFolder(bin, dir);
             string device = Path.Combine(dir, "usbdevices", "audiometer.sim");
             File.WriteAllText(device, File.ReadAllText(device).Replace("Serial=A-2411-NRD", "Serial=A-2411-PRO"));
+            // The TEST start asks for no operator or patient, so the device is taken up at once.
+            string setup = Path.Combine(dir, "Setup.xml");
+            File.WriteAllText(setup, File.ReadAllText(setup).Replace("ProgramInterface=\"DEFAULT\"", "ProgramInterface=\"TEST\""));
             byte[] template = File.ReadAllBytes(Path.Combine(bin, "Audio_Report", "01_Standard.frx"));
             using (ZipOutputStream zip = new ZipOutputStream(File.Create(Path.Combine(dir, "Backup", "data", "blntbrF.bin"))))
             {

@@ -100,8 +100,8 @@ namespace AudioConsole.Screens.Tests
             MainForm.GetInstance.ToString();
             // As on the program's left side: the instrument control's Load hands the instrument
             // manager the labels that the device's arrival fills.
-            // The device's arrival shows MainForm, which asks for the operator and then the patient
-            // as at the program's start: the operator is taken as offered, the patient list closed.
+            // MainForm's start asks for the operator and then the patient: the operator is taken as
+            // offered, the patient list closed.
             System.Windows.Forms.Timer startDialogs = new System.Windows.Forms.Timer { Interval = 200 };
             startDialogs.Tick += (s, e) =>
             {
@@ -113,6 +113,8 @@ namespace AudioConsole.Screens.Tests
                 }
             };
             startDialogs.Start();
+            // The program's start (Shown) takes up the device.
+            MainForm.GetInstance.Show();
             Form display = new Form();
             display.Controls.Add(InstrumentManagerControl.GetInstance);
             display.Show();

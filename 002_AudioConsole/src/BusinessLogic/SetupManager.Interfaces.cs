@@ -14,7 +14,7 @@ namespace AudioConsole.BusinessLogic
         {
             // A local list: the singleton is built by a static initializer that may run before
             // the static fields of this file are set.
-            foreach (string name in new string[] { "GDT", "XML", "XML2/XML3", "VAL", "IDS", "WEBAPI" })
+            foreach (string name in new string[] { "GDT", "XML", "XML2/XML3", "VAL", "IDS", "TXT", "WEBAPI", "TEST" })
                 InterfaceSettings[name] = name == "GDT" ? new GDTInterfaceSettings() : new GenericInterfaceSettings();
         }
 

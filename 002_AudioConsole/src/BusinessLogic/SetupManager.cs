@@ -81,7 +81,7 @@ namespace AudioConsole.BusinessLogic
         /// <summary>Column name → PatientDatabaseField.</summary>
         public Hashtable PatientDatabaseFields { get; set; }
         public List<EarProtection> EarProtectionList { get; set; }
-        /// <summary>Interface name ("GDT", "XML", "XML2/XML3", "VAL", "IDS", "WEBAPI") → its settings.</summary>
+        /// <summary>Interface name ("GDT", "XML", "XML2/XML3", "VAL", "IDS", "TXT", "WEBAPI", "TEST") → its settings.</summary>
         public Hashtable InterfaceSettings { get; set; }
         /// <summary>Optional database modules.</summary>
         public ArrayList Modules { get; set; }

@@ -239,10 +239,21 @@ namespace AudioConsole.Presentation.Forms
 
 				case ProgramInterfaces.XML3:
 
-					HandleXML3Interface();
+					// Its input unread, the start ends.
+					if (!HandleXML3Interface())
+					{
+						Close();
+						return;
+					}
 
 					break;
 			}
+
+			// The device (found during the start or before) is taken up now that the window runs and
+			// the interface's input is read; its own handlers close the window on a refused licence.
+			if (IsDisposed || !Visible) return;
+			RightControl.OperationControlContainer.TakeUpDevice();
+			if (RightControl.OperationControlContainer.WindowClosed) return;
 
 			this.Refresh();
 			

@@ -324,7 +324,9 @@ namespace AudioConsole.Presentation.UserControls
             tgvMeasures.ClearSelection();
             // A tympanogram's tabs are built by LoadTympanogram below; built here for the audiogram they
             // would start the pure-tone panel, which a tympanometer has not.
-            if (type != MeasureTypes.ImpedanceSession)
+            // A device the operation panels have not taken up yet (the start runs) would be started
+            // on unset panels: its take-up starts the test again.
+            if (type != MeasureTypes.ImpedanceSession && (Main.RightControl.OperationControlContainer.DeviceTakenUp || !USBManager.GetInstance.ConnectedDevice.QuadetorDeviceArrivedAndReady))
                 Main.RightControl.EnableRightControl();
             Main.RightControl.StartTest(type);
             if (type == MeasureTypes.ImpedanceSession)
@@ -364,6 +366,9 @@ namespace AudioConsole.Presentation.UserControls
                 case ProgramInterfaces.NOAH:
                     if (measure != null)
                     {
+                        // Its Data is written as the database gateways write it: encoded first.
+                        if (measure is AudioSession)
+                            ((AudioSession)measure).EncodeData();
                         if (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                             Main.UpdateNoahMeasurement(measure);
                         else

@@ -124,12 +124,53 @@ namespace AudioConsole.Presentation.UserControls
             _PTA200ControlPanel.Dock = DockStyle.Fill;
             _TSM200ControlPanel.Dock = DockStyle.Fill;
 
-            // The container hears of the device from the start: it is hidden until the device is
-            // ready, and a hidden control gets no Load.
+            // The container hears of the device from the start (it is hidden until the device is
+            // ready, and a hidden control gets no Load), but takes it up only once the main window
+            // has run its start (TakeUpDevice): a refused licence then closes a running window, and
+            // the interface's input has been read.
             try
-            { 
+            {
+                USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceArrivedAndReady += new EventHandler(D2ArrivedAndReady);
+                USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_D2_OnQuadetorDeviceRemoved);
+                USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedAndReady += new EventHandler(BeforeDeviceArrival);
+                USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedAndReady += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedAndReady);
+                USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedAndReady += new EventHandler(AfterDeviceArrival);
+                USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedNoId += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedNoId);
+                USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_OnQuadetorDeviceRemoved);
+                USBManager.GetInstance.ConnectedDevice.OnFirmwareError += new FirmwareErrorEventHandler(ConnectedDevice_OnFirmwareError);
+            }
+            catch (Exception ex)
+            {
+            }
+        }
 
+        private bool _deviceTakenUp, _deviceArrivalDisconnected, _windowClosed;
+        private ProgramState _stateAtArrival = ProgramState.FinishedMode;
+        private AudioSession _testAtArrival;
 
+        /// <summary>True once the main window has closed (e.g. on a refused licence key).</summary>
+        public bool WindowClosed
+        {
+            get { return _windowClosed; }
+        }
+
+        /// <summary>True once TakeUpDevice has run: the container handles the device's arrival.</summary>
+        public bool DeviceTakenUp
+        {
+            get { return _deviceTakenUp; }
+        }
+
+        /// <summary>
+        /// Called by the main window at the end of its start (Shown): sets which device is heard
+        /// (XML2 from its input, read by now) and takes up a device that is already there.
+        /// </summary>
+        public void TakeUpDevice()
+        {
+            if (_deviceTakenUp) return;
+            _deviceTakenUp = true;
+            MainForm.GetInstance.FormClosed += delegate { _windowClosed = true; };
+            try
+            {
                 Subscribe_To_D1 = true;
                 Subscribe_To_D2 = true; //Set true always until we need to unsubscribe
 
@@ -139,29 +180,51 @@ namespace AudioConsole.Presentation.UserControls
                     if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "AUDIOGRAM") Subscribe_To_D2 = false;//dont subscribe to TSM300/400
                     else if (SessionManager.GetInstance.XML2InterfaceData[1].ToString().ToUpperInvariant() == "TYMPANOGRAM") { Subscribe_To_D1 = false; Subscribe_To_D2 = false; }//Dont subscribe to 500/600/800 and dont subscibe to 300/400
                 }
-
-                if (Subscribe_To_D2)
-                {
-                    USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceArrivedAndReady += new EventHandler(ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady);
-                    USBManager.GetInstance.ConnectedDevice.D2.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_D2_OnQuadetorDeviceRemoved);
-                    
-                }
-                if (Subscribe_To_D1)
-                {
-                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedAndReady += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedAndReady);
-                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedNoId += new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedNoId);
-                    USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceRemoved += new EventHandler(ConnectedDevice_OnQuadetorDeviceRemoved);
-                    USBManager.GetInstance.ConnectedDevice.OnFirmwareError += new FirmwareErrorEventHandler(ConnectedDevice_OnFirmwareError);
-                }
-                
-
-
             }
             catch (Exception ex)
             {
             }
+            if (!_deviceArrivalDisconnected && USBManager.GetInstance.ConnectedDevice.QuadetorDeviceArrivedAndReady)
+            {
+                BeforeDeviceArrival(this, EventArgs.Empty);
+                ConnectedDevice_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
+                AfterDeviceArrival(this, EventArgs.Empty);
+            }
+            if (USBManager.GetInstance.ConnectedDevice.D2.QuadetorDeviceArrivedAndReady && !_windowClosed)
+                ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady(this, EventArgs.Empty);
         }
-       
+
+        private void D2ArrivedAndReady(object sender, EventArgs e)
+        {
+            if (_deviceTakenUp) ConnectedDevice_D2_OnQuadetorDeviceArrivedAndReady(sender, e);
+        }
+
+        /// <summary>
+        /// The device is set up as at a start without a running test (its panels are filled before
+        /// a test uses them); a test the start has begun is started again on it afterwards.
+        /// </summary>
+        private void BeforeDeviceArrival(object sender, EventArgs e)
+        {
+            if (!_deviceTakenUp) return;
+            _stateAtArrival = SessionManager.GetInstance.ProgramState;
+            _testAtArrival = SessionManager.GetInstance.A1;
+            SessionManager.GetInstance.ProgramState = ProgramState.FinishedMode;
+        }
+
+        private void AfterDeviceArrival(object sender, EventArgs e)
+        {
+            ProgramState state = _stateAtArrival;
+            _stateAtArrival = ProgramState.FinishedMode;
+            if (!_deviceTakenUp || state == ProgramState.FinishedMode || _windowClosed) return;
+            // The device's own set-up (HandleInterfaces) may have started it again already.
+            bool started = SessionManager.GetInstance.ProgramState != ProgramState.FinishedMode;
+            if (_testAtArrival != null) SessionManager.GetInstance.A1 = _testAtArrival;
+            SessionManager.GetInstance.ProgramState = ProgramState.ResumeTestMode;
+            if (started) MainForm.GetInstance.RightControl.StartTest(SessionManager.GetInstance.DisplayMeasureType);
+            else MainForm.GetInstance.LeftControl.HandleStartTest(SessionManager.GetInstance.DisplayMeasureType);
+            SessionManager.GetInstance.ProgramState = state;
+        }
+
         public void InitControlPanels()
         {
             _PTAControlPanel = new PTAControlPanel();
@@ -1433,6 +1496,7 @@ namespace AudioConsole.Presentation.UserControls
         {
 
             USBManager.GetInstance.ConnectedDevice.OnQuadetorDeviceArrivedAndReady -= new EventHandler(ConnectedDevice_OnQuadetorDeviceArrivedAndReady);
+            _deviceArrivalDisconnected = true;
         }
 
         public void Init_and_Find_Sounddevices()

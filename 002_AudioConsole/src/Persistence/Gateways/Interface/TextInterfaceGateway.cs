@@ -54,8 +54,13 @@ namespace AudioConsole.Persistence.Gateways.Interface
             p.Email = Field(fields, "Email");
 
             GenericInterfaceSettings settings = Settings;
-            if (settings != null && settings.StoreDataInLocalDB && !PersistenceManager.GetInstance.GetPatientDBGateway().PatientExists(p.ID))
-                PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(p);
+            if (settings != null && settings.StoreDataInLocalDB)
+            {
+                if (!PersistenceManager.GetInstance.GetPatientDBGateway().PatientExists(p.ID))
+                    PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(p);
+                // The stored patient's record id, under which its audiograms are stored.
+                p.RecID = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient(p.ID).RecID;
+            }
             return p;
         }
 
@@ -111,7 +116,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
             {
                 AudioPoint point = audiogram.Curve[i];
                 if (point.Status == AudioPointStatus.Heard)
-                    result.AppendLine(prefix + "_" + Frequencies[i] + "=" + point.Intensity1);
+                    result.AppendLine(prefix + "_" + Frequencies[i] + "=" + point.dBLevel);
             }
         }
 

@@ -14,7 +14,8 @@ namespace AudioConsole.Persistence.Gateways.Interface
     /// tympanogram, in the XML3 renderings. GetData fills SessionManager.XML2InterfaceData by the
     /// slots MainForm reads: [0] action, [1] kind, [2] patient, [3] audiogram, [4] shadow
     /// audiogram, [7] tympanogram, [8] shadow tympanogram. ExportData writes the same layout from
-    /// the given slots ([2] patient, [3] audiogram, [7] tympanogram).
+    /// the given slots ([2] patient, [3] audiogram, [7] tympanogram). The root may also hold the
+    /// start's parameters, as in XML3.
     /// </summary>
     public class XML2InterfaceGateway : IInterfaceGateway2
     {
@@ -49,6 +50,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
 
                 data[0] = XML3InterfaceGateway.ChildText(root, "Action");
                 data[1] = XML3InterfaceGateway.ChildText(root, "Type");
+                XML3InterfaceGateway.ReadParameters(root);
                 data[2] = p;
                 data[3] = ReadAudioSession(root, "Audiogram", p);
                 data[4] = ReadAudioSession(root, "ShadowAudiogram", p);

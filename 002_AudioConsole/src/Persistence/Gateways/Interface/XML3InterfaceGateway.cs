@@ -15,7 +15,8 @@ namespace AudioConsole.Persistence.Gateways.Interface
     /// the test kind (AUD or IMP) and one or more "Patient" elements, each with its audiograms
     /// (the session blob, Base64) and tympanograms (the tympanogram's own XML3 rendering).
     /// GetData fills SessionManager.XML3InterfaceData: [0] action, [1] test kind, [2] the
-    /// measures (List&lt;Measure&gt;, each carrying its patient).
+    /// measures (List&lt;Measure&gt;, each carrying its patient). The root may also hold the start's
+    /// parameters (ReadParameters).
     /// </summary>
     public class XML3InterfaceGateway : IInterfaceGateway2
     {
@@ -43,6 +44,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
                 object[] data = SessionManager.GetInstance.XML3InterfaceData;
                 data[0] = ChildText(doc.DocumentElement, "Action").ToUpperInvariant();
                 data[1] = ChildText(doc.DocumentElement, "TestType");
+                ReadParameters(doc.DocumentElement);
 
                 List<Measure> measures = new List<Measure>();
                 XmlNode patientNode = doc.DocumentElement.SelectSingleNode("Patient");
@@ -260,6 +262,28 @@ namespace AudioConsole.Persistence.Gateways.Interface
             XmlElement element = xmlDoc.CreateElement(name);
             element.InnerText = value ?? "";
             parent.AppendChild(element);
+        }
+
+        /// <summary>
+        /// The start's parameters (XMLParameters): optional elements of the root, each named as
+        /// the parameter and holding an XMLParameter, e.g. &lt;LiveCommands&gt;ON&lt;/LiveCommands&gt;.
+        /// </summary>
+        internal static void ReadParameters(XmlNode root)
+        {
+            XMLParameters p = XMLParameters.GetInstance;
+            p.Start = Parameter(root, "Start", p.Start);
+            p.ScreenMode = Parameter(root, "ScreenMode", p.ScreenMode);
+            p.AutoCompleted = Parameter(root, "AutoCompleted", p.AutoCompleted);
+            p.TestReportShow = Parameter(root, "TestReportShow", p.TestReportShow);
+            p.TestReportPrint = Parameter(root, "TestReportPrint", p.TestReportPrint);
+            p.LiveCommands = Parameter(root, "LiveCommands", p.LiveCommands);
+            p.ShowSaveButton = Parameter(root, "ShowSaveButton", p.ShowSaveButton);
+        }
+
+        private static XMLParameter Parameter(XmlNode root, string name, XMLParameter value)
+        {
+            XMLParameter read;
+            return Enum.TryParse(ChildText(root, name), true, out read) ? read : value;
         }
 
         internal static string ChildText(XmlNode parent, string name)
