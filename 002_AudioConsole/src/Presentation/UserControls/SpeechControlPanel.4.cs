@@ -96,8 +96,8 @@ namespace AudioConsole.Presentation.UserControls
                         }
                         else // SRT
                         {
-                            // For this material the score goes only into RecognitionScoreWR1 and
-                            // no audio point is added.
+                            // For this material the score goes into RecognitionScoreWR1, which
+                            // stores it as a point at the speech level.
                             RecognitionScoreWR1 = (int)f;
                             result = true;
                         }

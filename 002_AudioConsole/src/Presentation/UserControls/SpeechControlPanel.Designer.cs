@@ -633,8 +633,8 @@ namespace AudioConsole.Presentation.UserControls
 			tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 573F));
 			tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-			tableLayoutPanel1.Controls.Add(_communicationControl1, 0, 0);
-			tableLayoutPanel1.Controls.Add(Panel_Masking, 0, 0);
+			tableLayoutPanel1.Controls.Add(_communicationControl1, 2, 0);
+			tableLayoutPanel1.Controls.Add(Panel_Masking, 1, 0);
 			tableLayoutPanel1.Controls.Add(Panel_Speech, 0, 0);
 			tableLayoutPanel1.Location = new System.Drawing.Point(1, 1);
 			tableLayoutPanel1.Margin = new System.Windows.Forms.Padding(0);

@@ -45,8 +45,8 @@ namespace AudioConsole.Presentation.UserControls
         private int _attStepSize2 = 5;
         private int _RightAnswer = 0;
         private int _WrongAnswer = 0;
-        private int RecognitionScoreWR1 = 0;
-        private int RecognitionScoreWRS = 0;
+        private int _recognitionScoreWR1 = 0;
+        private int _recognitionScoreWRS = 0;
 
         private SpeechWordStatus TempStatus = new SpeechWordStatus();
         private AudioSession _SA0 = new AudioSession();
@@ -73,6 +73,34 @@ namespace AudioConsole.Presentation.UserControls
 
         private System.ComponentModel.IContainer components = null;
         #endregion
+
+        /// <summary>
+        /// The score of a stored word list (test types 0/4 and 1/5): it becomes the cursor score and
+        /// a point at the speech level on the current speech audiogram, as in DualSpeechControlPanel.
+        /// </summary>
+        private int RecognitionScoreWR1
+        {
+            get { return _recognitionScoreWR1; }
+            set { _recognitionScoreWR1 = StoreScorePoint(value); }
+        }
+
+        private int RecognitionScoreWRS
+        {
+            get { return _recognitionScoreWRS; }
+            set { _recognitionScoreWRS = StoreScorePoint(value); }
+        }
+
+        private int StoreScorePoint(int score)
+        {
+            score = Math.Max(0, score);
+            _SA0.CursorScore = score;
+            SpeechAudiogram sa = SA0.GetSpeechAudiogram(SA0.SignalOutputSpeech, SA0.CurveTypeSpeech, 1);
+            AudioPoint point = new AudioPoint(sa, (short)SA0.Cursor_dB_Speech, SA0.Masking, (short)SA0.Cursor_masking_dB, (short)score, (short)SA0.NoOfCorrectWords);
+            point.Status = AudioPointStatus.Heard;
+            sa.AddAudioPoint(point);
+            SA0.NoOfCorrectWords = 0;
+            return score;
+        }
 
         #region Controls
         private System.Windows.Forms.Panel Panel_Masking;
