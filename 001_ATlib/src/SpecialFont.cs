@@ -9,8 +9,8 @@ namespace ATlib
     /// <summary>
     /// The program's display fonts (Oswald, regular and bold, in the point sizes the screens use).
     /// Oswald is taken from Fonts\Oswald-Regular.ttf and Fonts\Oswald-Bold.ttf beside the program
-    /// when they are there, else from the installed fonts; without it the screens use the
-    /// generic sans-serif font.
+    /// when they are there, else from the installed fonts; without it the screens use a narrow
+    /// sans-serif (Arial Narrow), else the generic sans-serif font.
     /// </summary>
     public class SpecialFont
     {
@@ -43,7 +43,10 @@ namespace ATlib
                     _fonts.AddFontFile(path);
                     return _fonts.Families[_fonts.Families.Length - 1];
                 }
-                return new FontFamily("Oswald");
+                // A missing family comes back as the default font (Mono), too wide for the
+                // value boxes sized for Oswald ("100" shows "10"): a narrow sans-serif stands in.
+                FontFamily installed = new FontFamily("Oswald");
+                return installed.Name == "Oswald" ? installed : new FontFamily("Arial Narrow");
             }
             catch (ArgumentException)
             {
