@@ -887,7 +887,7 @@ namespace AudioConsole.BusinessLogic
                     _dualSpeechSettings.SpeechCalibrationOffsetFreeField = Convert.ToInt32(child.InnerText);
                 if (child.Name == "DefaultStartCH1dBLevel")
                     _dualSpeechSettings.DefaultStartCH1dBLevel = Convert.ToInt32(child.InnerText);
-                if (child.Name == "DefaultStartSpeechMaskingdBLevel")
+                if (child.Name == "DefaultStartCH2dBLevel")
                     _dualSpeechSettings.DefaultStartCH2dBLevel = Convert.ToInt32(child.InnerText);
                 if (child.Name == "CH1OutputIndex")
                     _dualSpeechSettings.CH1OutputIndex = Convert.ToInt32(child.InnerText);
