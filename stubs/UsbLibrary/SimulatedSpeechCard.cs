@@ -2,7 +2,9 @@
 // the simulated patient's answers in the SISI test. The card's files come from the data file
 // ("SpeechCard=id.txt:01,version.txt:10,WORDS1.WAV": text files with their contents, sound files by name); it opens,
 // reads and "plays" them as Quadetor's USBForm asks (commands 70-81). Playing sends no sound: it reports playing for
-// the play time that was set, then the end of playing.
+// the play time that was set, then the end of playing. The level detection of the calibration (command 79) answers,
+// after the play time, the level the data file gives the open sound file ("SpeechCardLevels=WORDS1.WAV:-25", tenths of
+// a dB); a sound file without one, or no open sound file, answers the error bit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,7 +16,8 @@ namespace UsbLibrary
         /// <summary>Files on the speech card, by upper-case name; a text file holds its contents, a sound file null.</summary>
         readonly Dictionary<string, string> _cardFiles = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         readonly char[] _cardName = new char[12];
-        string _openText = "";
+        string _openText = "", _openSound;
+        readonly Dictionary<string, int> _cardLevels = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         int _playStart, _playTime, _playSerial;
         bool _playing;
 
@@ -28,6 +31,12 @@ namespace UsbLibrary
         void ReadCardKey(string key, string val)
         {
             if (key == "SisiBumpDb") SisiBumpDb = int.Parse(val, CultureInfo.InvariantCulture);
+            if (key == "SpeechCardLevels")
+                foreach (string entry in val.Split(','))
+                {
+                    string[] nameLevel = entry.Trim().Split(':');
+                    _cardLevels[nameLevel[0].Trim()] = int.Parse(nameLevel[1], CultureInfo.InvariantCulture);
+                }
             if (key != "SpeechCard") return;
             foreach (string entry in val.Split(','))
             {
@@ -64,8 +73,17 @@ namespace UsbLibrary
                     if (!HasSpeechCard) break;
                     string name = new string(_cardName).Trim('\0', ' ');
                     string text;
+                    _openSound = null;
                     if (!_cardFiles.TryGetValue(name, out text)) Send(Legacy(78, 0x01, 0, 0));
                     else if (text != null) { _openText = text; Send(Legacy(78, 0x02, 0, 0)); }
+                    else _openSound = name;
+                    break;
+                case 79: // level of the open sound file over the set play time; byte 3 bit 0: error
+                    if (!HasSpeechCard) break;
+                    int level;
+                    if (_openSound == null || !_cardLevels.TryGetValue(_openSound, out level)) { Send(Legacy(79, 0, 0, 1)); break; }
+                    short tenths = (short)level;
+                    Reply(() => Legacy(79, (byte)(tenths & 0xFF), (byte)((tenths >> 8) & 0xFF), 0), Math.Max(1, _playTime));
                     break;
                 case 81: // read the open text file (two characters)
                     if (!HasSpeechCard) break;
