@@ -398,7 +398,7 @@ namespace AudioConsole.Presentation.UserControls
         private bool SaveAudioSession()
         {
             AudioSession a1 = SessionManager.GetInstance.A1;
-            if (a1 == null || !(a1.HasData() || a1.HasDualSpeechData()) || _patient == null)
+            if (a1 == null || !(a1.HasData() || a1.HasDualSpeechData() || a1.HasZenrefenData()) || _patient == null)
                 return false;
 
             IAudioSessionDBGateway gateway = PersistenceManager.GetInstance.GetAudioSessionDBGateway();

@@ -31,7 +31,9 @@ namespace AudioConsole.BusinessLogic.Concepts.ZenrefenTest
             try
             {
                 string imageExtension = ".png";
-                string imagesFolderPath = "\\ZENREFEN\\" + string.Format("skt_{0}", testLanguage) + "\\";
+                // The system's separator: Image.FromFile hands libgdiplus its path unmapped (Mono).
+                char sep = Path.DirectorySeparatorChar;
+                string imagesFolderPath = sep + "ZENREFEN" + sep + string.Format("skt_{0}", testLanguage) + sep;
                 string ApplicationBasePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 // Text is used verbatim as the file name: language "en" and text "cat" give <exe
                 // folder>\ZENREFEN\skt_en\cat.png and cat_mini.png.

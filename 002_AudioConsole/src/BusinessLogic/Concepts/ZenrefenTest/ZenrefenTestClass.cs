@@ -77,10 +77,12 @@ namespace AudioConsole.BusinessLogic.Concepts.ZenrefenTest
                 screen.DisposeImages();
         }
 
-        /// <summary>Clears the answers and shows every word again, ready for a new run.</summary>
+        /// <summary>
+        /// Clears the answers and shows every word again, ready for a new run. The state stays as
+        /// the caller set it (the control panel resets the test after setting RUNNING).
+        /// </summary>
         public void ResetTest()
         {
-            State = ZenrefenTestState.INIT;
             foreach (ZenrefenScreen screen in _screens)
             {
                 screen.PatientAnswer = null;
