@@ -146,6 +146,21 @@ namespace AudioConsole.BusinessLogic.Concepts.ZenrefenTest
                 if (i >= _screens.Count) _screens.Add(new ZenrefenScreen());
                 _screens[i].ParseZenrefenScreen(br);
             }
+            // The blob holds levels and answers only: the words, pretest marks and language are
+            // those of the installed test whose screens hold the answers.
+            foreach (ZenrefenTestClass installed in SetupManager.GetInstance.ZenrefenTests)
+            {
+                if (installed == this || installed.Screens.Count != count ||
+                    _screens.Exists(sc => sc.PatientAnswer != null && !installed.Screens[_screens.IndexOf(sc)].Words.Contains(sc.PatientAnswer)))
+                    continue;
+                Language = installed.Language;
+                for (int i = 0; i < count; i++)
+                {
+                    if (_screens[i].Words.Count == 0) _screens[i].Words = new List<ZenrefenGenericWord>(installed.Screens[i].Words);
+                    _screens[i].Pretest = installed.Screens[i].Pretest;
+                }
+                break;
+            }
         }
     }
 }
