@@ -14,6 +14,7 @@ using System.Threading;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.BusinessLogic.Concepts.ZenrefenTest;
 using AudioConsole.Presentation.Forms;
 using AudioConsole.Presentation.UserControls;
 using Quadetor.Presentation;
@@ -149,6 +150,21 @@ namespace AudioConsole.Screens.Tests
             timer.Start();
         }
 
+        /// <summary>Saves the session for a patient stored in the database, as the left side's Save does.</summary>
+        private static int SaveForNewPatient(string id, AudioSession session)
+        {
+            Patient p = new Patient(id) { Name = new Name("", "Ada", "", "Holm"), Address = new Address("", "", "", ""), Sex = "F", BirthDate = new DateTime(1970, 5, 6) };
+            PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(p);
+            p = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient(id);
+            SessionManager.GetInstance.CurrentPatient = session.Patient = p;
+            session.Operator = SessionManager.GetInstance.CurrentOperator;
+            SessionManager.GetInstance.A1 = session;
+            SessionManager.GetInstance.ProgramState = ProgramState.TestMode;
+            MainForm.GetInstance.LeftControl.SetPatientData(p, false);
+            MainForm.GetInstance.LeftControl.btnSave_Click(null, EventArgs.Empty);
+            return PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(p.RecID).Rows.Count;
+        }
+
         private static void CopyFolder(string from, string to)
         {
             Directory.CreateDirectory(to);
@@ -177,6 +193,8 @@ namespace AudioConsole.Screens.Tests
             speech.StartUSBCon();
             speech.InitEachClickOnSpeechFane();
             Assert.Equal("house", SpeechMaterialManager.GetInstance.SpeechWordsArrayList[0].word);
+            // The speech controls lie within the panel's width (the masking and talk-over parts beside them).
+            Assert.InRange(Field<Panel>(speech, "Panel_Speech").Right, 1, Panels.Width);
 
             speech.Keypress_StartStopTest();
             Button heard = Field<Button>(speech, "buttonHeardOk");
@@ -188,6 +206,8 @@ namespace AudioConsole.Screens.Tests
             }
             Assert.True(Pump(() => !speech.SpeechTestRunning, 5000), "list not stored");
             Assert.Equal(70, speech.SA0.CursorScore);
+            SpeechAudiogram stored = speech.SA0.GetSpeechAudiogram(speech.SA0.SignalOutputSpeech, speech.SA0.CurveTypeSpeech, 1);
+            Assert.Equal(70, stored.Curve[0].Score);
         }
             /// <summary>
         /// Dual speech plays the two-channel list on both channels of the card; the operator
@@ -221,6 +241,69 @@ namespace AudioConsole.Screens.Tests
             }
             Assert.True(Pump(() => !dual.SpeechTestRunning, 5000), "list not stored");
             Assert.Equal(88, dual.SA0.CursorScore);
+
+            // Save: the session, holding only the dual-speech result, is stored for the patient.
+            Assert.Equal(1, SaveForNewPatient("D-1", dual.SA0));
+        }
+
+        /// <summary>
+        /// The speech set-up's automatic calibration of the plain list's file: the card measures
+        /// WORDS1.WAV at -2.5 dB (the data file's level), which becomes the material's offset.
+        /// </summary>
+        [Fact]
+        public void SpeechCalibrationTakesTheLevelTheCardMeasures()
+        {
+            RunJob(nameof(CalibrationJob));
+        }
+
+        private static void CalibrationJob()
+        {
+            SpeechControlPanel speech = Panels.GetSpeechControlPanel;
+            speech.SA0 = new AudioSession();
+            Panels.ChangeControlPanel(OperationControlContainer.SPEECH_CONTROLPANEL_INDEX);
+            speech.InitEachSessionStart();
+            speech.StartUSBCon();
+            speech.InitEachClickOnSpeechFane();
+
+            SpeechCalibration calibration = new SpeechCalibration();
+            calibration.Show();
+            Assert.True(Pump(() => Field<Button>(calibration, "button1").Visible, 10000), "calibration did not end");
+            Assert.Equal(-25, SpeechMaterialManager.GetInstance.CurrentSpeechMaterial.WAVFileOffSet10);
+        }
+
+        /// <summary>
+        /// ZENREFEN on the shipped English test: the patient picks the pretest word, then two test
+        /// items right and two wrong; the finished test scores 50 % and Save stores the session.
+        /// </summary>
+        [Fact]
+        public void ZenrefenScoresThePatientsPicks()
+        {
+            RunJob(nameof(ZenrefenJob));
+        }
+
+        private static void ZenrefenJob()
+        {
+            SessionManager.GetInstance.A1 = new AudioSession();
+            SessionManager.GetInstance.ProgramState = ProgramState.TestMode;
+            Panels.ChangeControlPanel(OperationControlContainer.ZENREFEN_CONTROL_PANEL_INDEX);
+            Panels.GetZenrefenControlPanel.InitEveryTime();
+            ZenrefenOperatorControl zenrefen = MainForm.GetInstance.RightControl.ZenrefenOperatorControl;
+            zenrefen.InitEveryTime();
+            Panels.GetZenrefenControlPanel.KeyPressStartPauseTest();
+
+            ZenrefenScreenControl patient = zenrefen.ZenrefenTestForm.ZenrefenScreenControl;
+            foreach (string word in new[] { "cat", "boat", "tea", "sun", "red" })
+            {
+                ZenrefenScreen screen = patient.ZenrefenScreen;
+                Assert.True(screen != null && Pump(() => patient.Visible, 5000), "no screen for " + word);
+                ((Button)patient.Controls[screen.Words.FindIndex(w => w.Text == word)]).PerformClick();
+                Pump(() => patient.ZenrefenScreen != screen, 2000);
+            }
+            ZenrefenTestClass test = SessionManager.GetInstance.A1.ZenrefenTest;
+            Assert.Equal(ZenrefenTestState.FINISHED, test.State);
+            Assert.Equal(50, test.Score);
+
+            Assert.Equal(1, SaveForNewPatient("Z-1", SessionManager.GetInstance.A1));
         }
 
         /// <summary>
