@@ -327,6 +327,17 @@ namespace AudioConsole.Presentation.UserControls
             if (type != MeasureTypes.ImpedanceSession)
                 Main.RightControl.EnableRightControl();
             Main.RightControl.StartTest(type);
+            // The new session's pure-tone panel starts at the set-up's start ear, frequency and level.
+            if (type == MeasureTypes.AudioSession && InstrumentManager.GetInstance.Feature.PureToneAudiometri)
+            {
+                if (InstrumentManager.GetInstance.Feature.USB200Controlpanel)
+                    Main.RightControl.OperationControlContainer.GetPuretone200ControlPanel.InitForEachSession();
+                else
+                {
+                    Main.RightControl.OperationControlContainer.GetPuretoneControlPanel.InitializedForThisSession = false;
+                    Main.RightControl.OperationControlContainer.GetPuretoneControlPanel.InitForEachSession();
+                }
+            }
             if (type == MeasureTypes.ImpedanceSession)
                 Main.RightControl.LoadTympanogram(SessionManager.GetInstance.T1);
             Main.LoadReports(type);
