@@ -1,10 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Presentation.Forms;
+using AudioConsole.Presentation.UserControls;
+using AudioConsole.Presentation.UserControls.Modules;
 using Xunit;
 
 namespace AudioConsole.Screens.Tests
@@ -67,6 +70,38 @@ namespace AudioConsole.Screens.Tests
                     MainForm.GetInstance.LeftControl.HandleStartTest(MeasureTypes.AudioSession);
                     Assert.Equal(ear == 1 ? SignalOutput.AirConductorRight : SignalOutput.AirConductorLeft, SessionManager.GetInstance.A1.SignalOutputPureTone);
                 }
+            });
+        }
+
+        /// <summary>A symbol chosen on the settings form's symbols page is stored and read back after a restart.</summary>
+        [Fact]
+        public void ChosenSymbolIsSaved()
+        {
+            _program.Run(() =>
+            {
+                BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                // The settings form reads its report folders from Application.StartupPath, here the test
+                // host's folder, which has none: the message box that says so is closed.
+                EventHandler closeMessage = (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name.Contains("MessageBox")) f.Close();
+                };
+                Application.Idle += closeMessage;
+                PTASymbolControl page = (PTASymbolControl)typeof(SettingsForm).GetField("_PTASymbolControl", all).GetValue(SettingsForm.GetInstance);
+                page.Initialize(new[] { "AC_", "_L_", "_HL" });
+                SelectSymbolButton button = ((Panel)typeof(PTASymbolControl).GetField("pnlPTASymbols", all).GetValue(page)).Controls.OfType<SelectSymbolButton>().First();
+                int chosen = button.SymbolId == 2 ? 3 : 2;
+                typeof(PTASymbolControl).GetMethod("selectSymbolButton3_OnClick", all).Invoke(page, new object[] { button, EventArgs.Empty });
+                Form selector = (Form)typeof(PTASymbolControl).GetField("Form_SymbolSelector", all).GetValue(page);
+                selector.Controls[0].Controls.OfType<Button>().First(b => (int)b.Tag == chosen).PerformClick();
+                // OK rebuilds the page from the stored set, saves it and writes the settings file.
+                page.Initialize(new[] { "AC_", "_L_", "_HL" });
+                page.Save();
+                UserSettingsManager.GetInstance.SaveConfigFile();
+                UserSettingsManager.GetInstance.LoadSetup();
+                Application.Idle -= closeMessage;
+                Assert.Equal(chosen, SymbolManager.GetInstance.GetCurrentSymbolSet().Symbols[(string)button.Tag]);
             });
         }
     }

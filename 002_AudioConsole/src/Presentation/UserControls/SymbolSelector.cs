@@ -71,7 +71,7 @@ namespace AudioConsole.Presentation.Forms
         private void Cell_Click(object sender, EventArgs e)
         {
             if (FromSelectSymbolButton != null)
-                FromSelectSymbolButton.SymbolId = (int)((Button)sender).Tag;
+                FromSelectSymbolButton.SelectNewSymbol((int)((Button)sender).Tag);
             Visible = false;
         }
 
