@@ -22,6 +22,7 @@ namespace UsbLibrary
         public string Manufacturer = "", Model = "", Serial = "", CalibrationDate = "";
         public int Firmware;
         public int ReactionTimeMs = 150;
+        public int ResponseHoldMs = 400; // how long the patient holds the response button down
         public int StatusIntervalMs = 250;
         bool _interruptTransfer;
         byte[] _transducers = new byte[7]; // H1, Bone, FF, H2, FF angle, contralateral, tymp probe
@@ -69,6 +70,7 @@ namespace UsbLibrary
                     case "Firmware": Firmware = int.Parse(val); break;
                     case "CalibrationDate": CalibrationDate = val; break;
                     case "ReactionTimeMs": ReactionTimeMs = int.Parse(val); break;
+                    case "ResponseHoldMs": ResponseHoldMs = int.Parse(val); break;
                     case "StatusIntervalMs": StatusIntervalMs = int.Parse(val); break;
                     case "Transducers":
                         string[] t = val.Split(',');
@@ -212,7 +214,17 @@ namespace UsbLibrary
             if (_pendingResponse == 0 || _pendingResponse != _toneSerial) return null;
             _pendingResponse = 0;
             _responseHeld = true;
+            int serial = _toneSerial;
+            Reply(() => PatientRelease(serial), ResponseHoldMs);
             return Status(true);
+        }
+
+        /// <summary>The patient lets the button go after holding it, as a person does.</summary>
+        byte[] PatientRelease(int serial)
+        {
+            if (!_responseHeld || serial != _toneSerial) return null;
+            _responseHeld = false;
+            return Status(false);
         }
 
         byte[] PeriodicStatus()
