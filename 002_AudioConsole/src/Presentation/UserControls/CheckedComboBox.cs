@@ -36,7 +36,7 @@ namespace CheckComboBoxTest
     public class CheckedComboBox : ComboBox
     {
         private readonly CheckedListBox _list;
-        private readonly ToolStripDropDown _popup;
+        private readonly Form _popup;
         private string _valueSeparator = ", ";
 
         public event ItemCheckEventHandler ItemCheck;
@@ -50,17 +50,17 @@ namespace CheckComboBoxTest
             _list.BorderStyle = BorderStyle.None;
             _list.IntegralHeight = false;
             _list.ItemCheck += List_ItemCheck;
+            _list.Dock = DockStyle.Fill;
 
-            ToolStripControlHost host = new ToolStripControlHost(_list);
-            host.Margin = Padding.Empty;
-            host.Padding = Padding.Empty;
-            host.AutoSize = false;
-
-            _popup = new ToolStripDropDown();
-            _popup.Margin = Padding.Empty;
-            _popup.Padding = Padding.Empty;
-            _popup.Items.Add(host);
-            _popup.Closed += Popup_Closed;
+            // A borderless window holds the list (a ToolStripControlHost in a ToolStripDropDown shows
+            // its list blank under Mono); it closes when it loses the focus.
+            _popup = new Form();
+            _popup.FormBorderStyle = FormBorderStyle.None;
+            _popup.ShowInTaskbar = false;
+            _popup.StartPosition = FormStartPosition.Manual;
+            _popup.Controls.Add(_list);
+            _popup.Deactivate += Popup_Closed;
+            _list.LostFocus += Popup_Closed;
 
             base.Items.Add("");
             SelectedIndex = 0;
@@ -153,7 +153,8 @@ namespace CheckComboBoxTest
         protected override void OnDropDown(EventArgs e)
         {
             base.OnDropDown(e);
-            ShowList();
+            // A second click on the box closes the open list.
+            if (_popup.Visible) Popup_Closed(this, e); else ShowList();
         }
 
         /// <summary>Opens the check list below (or, if placed there, above) the box.</summary>
@@ -163,14 +164,16 @@ namespace CheckComboBoxTest
             int rowHeight = _list.ItemHeight > 0 ? _list.ItemHeight : Font.Height;
             int rows = Math.Max(1, Math.Min(Items.Count, MaxDropDownItems));
             Size size = new Size(Math.Max(Width, DropDownWidth), rows * rowHeight + 4);
-            _list.Size = size;
-            ((ToolStripControlHost)_popup.Items[0]).Size = size;
-            _popup.Show(this, new Point(0, Height));
+            _popup.Location = PointToScreen(new Point(0, Height));
+            _popup.ClientSize = size;
+            _popup.Show(FindForm());
             _list.Focus();
         }
 
-        private void Popup_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+        private void Popup_Closed(object sender, EventArgs e)
         {
+            if (!_popup.Visible) return;
+            _popup.Hide();
             UpdateSummary();
             OnDropDownClosed(EventArgs.Empty);
         }
