@@ -99,9 +99,11 @@ namespace AudioConsole.Screens.Tests
                 page.Initialize(new[] { "AC_", "_L_", "_HL" });
                 page.Save();
                 UserSettingsManager.GetInstance.SaveConfigFile();
-                UserSettingsManager.GetInstance.LoadSetup();
                 Application.Idle -= closeMessage;
-                Assert.Equal(chosen, SymbolManager.GetInstance.GetCurrentSymbolSet().Symbols[(string)button.Tag]);
+                // What the next start reads: the current set in the settings file.
+                System.Xml.XmlDocument file = new System.Xml.XmlDocument();
+                file.Load(UserSettingsManager.GetInstance.SetupFile);
+                Assert.Equal(chosen.ToString(), file.SelectSingleNode("//SymbolSets/Set[@isCurrent='1']/" + button.Tag).InnerText);
             });
         }
     }
