@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.Presentation.Forms;
+using AudioConsole.Presentation.UserControls;
+using AudioConsole.Presentation.UserControls.Modules;
+using Xunit;
+
+namespace AudioConsole.Screens.Tests
+{
+    [Collection("result screens")]
+    public class SetupFormTests
+    {
+        private readonly ResultProgram _program;
+
+        public SetupFormTests(ResultProgram program)
+        {
+            _program = program;
+        }
+
+        private static string Saved()
+        {
+            UserSettingsManager.GetInstance.SaveConfigFile();
+            return File.ReadAllText(UserSettingsManager.GetInstance.SetupFile);
+        }
+
+        /// <summary>Opens a set-up form as the program does and presses its OK button.</summary>
+        private static void OpenAndOk(Form form, string okButton)
+        {
+            form.Show();
+            ResultProgram.Pump(() => false, 300);
+            ((Button)form.GetType().GetField(okButton, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form)).PerformClick();
+            ResultProgram.Pump(() => false, 300);
+            if (!form.IsDisposed) form.Close();
+        }
+
+        /// <summary>Opening the audiometer set-up forms on the shipped settings and pressing OK changes nothing.</summary>
+        [Fact]
+        public void SetupFormsKeepUntouchedValues()
+        {
+            _program.Run(() =>
+            {
+                string before = Saved();
+                UsbSetup usb = new UsbSetup();
+                usb.InitSetupForm(Quadetor.Presentation.USBForm.GetInstance.UsbDeviceType);
+                OpenAndOk(usb, "button1");
+                Assert.Equal(before, Saved());
+                UsbSetup200PTA usb200 = new UsbSetup200PTA();
+                usb200.Init_gui();
+                OpenAndOk(usb200, "button_ok");
+                Assert.Equal(before, Saved());
+            });
+        }
+
+        /// <summary>A manual test starts on the start-up ear set in UsbSetup, for each new audiogram.</summary>
+        [Fact]
+        public void ManualTestStartsOnTheSetUpEar()
+        {
+            _program.Run(() =>
+            {
+                SessionManager.GetInstance.CurrentPatient = _program.Patient;
+                MainForm.GetInstance.LeftControl.SetPatientData(_program.Patient, true);
+                foreach (int ear in new[] { 1, 0 })
+                {
+                    UserSettingsManager.GetInstance.ManualTest.StartTestEar = ear;
+                    MainForm.GetInstance.LeftControl.HandleStartTest(MeasureTypes.AudioSession);
+                    Assert.Equal(ear == 1 ? SignalOutput.AirConductorRight : SignalOutput.AirConductorLeft, SessionManager.GetInstance.A1.SignalOutputPureTone);
+                }
+            });
+        }
+
+        /// <summary>A symbol chosen on the settings form's symbols page is stored and read back after a restart.</summary>
+        [Fact]
+        public void ChosenSymbolIsSaved()
+        {
+            _program.Run(() =>
+            {
+                BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                // The settings form reads its report folders from Application.StartupPath, here the test
+                // host's folder, which has none: the message box that says so is closed.
+                EventHandler closeMessage = (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name.Contains("MessageBox")) f.Close();
+                };
+                Application.Idle += closeMessage;
+                PTASymbolControl page = (PTASymbolControl)typeof(SettingsForm).GetField("_PTASymbolControl", all).GetValue(SettingsForm.GetInstance);
+                page.Initialize(new[] { "AC_", "_L_", "_HL" });
+                SelectSymbolButton button = ((Panel)typeof(PTASymbolControl).GetField("pnlPTASymbols", all).GetValue(page)).Controls.OfType<SelectSymbolButton>().First();
+                int chosen = button.SymbolId == 2 ? 3 : 2;
+                typeof(PTASymbolControl).GetMethod("selectSymbolButton3_OnClick", all).Invoke(page, new object[] { button, EventArgs.Empty });
+                Form selector = (Form)typeof(PTASymbolControl).GetField("Form_SymbolSelector", all).GetValue(page);
+                selector.Controls[0].Controls.OfType<Button>().First(b => (int)b.Tag == chosen).PerformClick();
+                // OK rebuilds the page from the stored set, saves it and writes the settings file.
+                page.Initialize(new[] { "AC_", "_L_", "_HL" });
+                page.Save();
+                UserSettingsManager.GetInstance.SaveConfigFile();
+                Application.Idle -= closeMessage;
+                // What the next start reads: the current set in the settings file.
+                System.Xml.XmlDocument file = new System.Xml.XmlDocument();
+                file.Load(UserSettingsManager.GetInstance.SetupFile);
+                Assert.Equal(chosen.ToString(), file.SelectSingleNode("//SymbolSets/Set[@isCurrent='1']/" + button.Tag).InnerText);
+            });
+        }
+    }
+}
