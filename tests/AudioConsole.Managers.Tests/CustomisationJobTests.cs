@@ -9,6 +9,7 @@ using System.IO;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
+using static Enterprise.Tests.UiThreadFixture;
 
 namespace AudioConsole.Managers.Tests
 {
@@ -55,15 +56,6 @@ namespace AudioConsole.Managers.Tests
             Assert.Equal(template, File.ReadAllBytes(unpacked));
             Assert.Equal(File.ReadAllBytes(Path.Combine(bin, "Backup", "data", "rfs02.da7")), File.ReadAllBytes(Path.Combine(dir, "Customization", "oc_logo.png")));
             Directory.Delete(dir, true);
-        }
-
-        private static void CopyFolder(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            foreach (string sub in Directory.GetDirectories(from))
-                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
         }
     }
 }

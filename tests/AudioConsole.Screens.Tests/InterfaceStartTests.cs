@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -41,16 +40,7 @@ namespace AudioConsole.Screens.Tests
             if (!Directory.Exists(dir))
             {
                 CopyFolder(AppDomain.CurrentDomain.BaseDirectory, dir);
-                AssemblyBuilder runner = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("runner"), AssemblyBuilderAccess.Save, dir);
-                MethodBuilder main = runner.DefineDynamicModule("runner.exe", "runner.exe").DefineType("Runner", TypeAttributes.Public)
-                    .DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-                ILGenerator il = main.GetILGenerator();
-                il.Emit(OpCodes.Ldarg_0);
-                il.Emit(OpCodes.Call, typeof(InterfaceStartTests).GetMethod("RunInChild"));
-                il.Emit(OpCodes.Ret);
-                ((TypeBuilder)main.DeclaringType).CreateType();
-                runner.SetEntryPoint(main, PEFileKinds.WindowApplication);
-                runner.Save("runner.exe");
+                WriteRunner(dir, typeof(InterfaceStartTests).GetMethod("RunInChild"));
             }
             File.WriteAllText(Path.Combine(dir, "Setup.xml"), "<Setup><Startup ProgramInterface=\"" + program + "\" Language=\"English.xml\" />" +
                 "<Database Type=\"SQLite\" Location=\"AudioConsole.db\" /><Interfaces>" + interfaceEntry + "</Interfaces></Setup>");
@@ -314,15 +304,6 @@ namespace AudioConsole.Screens.Tests
                 db.Open();
                 Assert.Equal(0L, new System.Data.SQLite.SQLiteCommand("select count(*) from Audiogram", db).ExecuteScalar());
             }
-        }
-
-        private static void CopyFolder(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            foreach (string sub in Directory.GetDirectories(from))
-                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
         }
     }
 }

@@ -8,7 +8,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,16 +31,7 @@ namespace AudioConsole.Screens.Tests
             string dir = Path.Combine(root, "app");
             CopyFolder(bin, dir);
 
-            AssemblyBuilder runner = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("runner"), AssemblyBuilderAccess.Save, dir);
-            MethodBuilder main = runner.DefineDynamicModule("runner.exe", "runner.exe").DefineType("Runner", TypeAttributes.Public)
-                .DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-            ILGenerator il = main.GetILGenerator();
-            il.Emit(OpCodes.Ldarg_0);
-            il.Emit(OpCodes.Call, typeof(SpeechJobTests).GetMethod("RunInChild"));
-            il.Emit(OpCodes.Ret);
-            ((TypeBuilder)main.DeclaringType).CreateType();
-            runner.SetEntryPoint(main, PEFileKinds.WindowApplication);
-            runner.Save("runner.exe");
+            WriteRunner(dir, typeof(SpeechJobTests).GetMethod("RunInChild"));
 
             ProcessStartInfo psi = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "runner.exe") + "\" " + job)
             {
@@ -165,15 +155,6 @@ namespace AudioConsole.Screens.Tests
             MainForm.GetInstance.LeftControl.SetPatientData(p, false);
             MainForm.GetInstance.LeftControl.btnSave_Click(null, EventArgs.Empty);
             return PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(p.RecID).Rows.Count;
-        }
-
-        private static void CopyFolder(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            foreach (string sub in Directory.GetDirectories(from))
-                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
         }
 
         /// <summary>

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -43,6 +46,34 @@ namespace Enterprise.Tests
                 Thread.Sleep(5);
             }
             return true;
+        }
+
+        /// <summary>Copies a folder with its subfolders (a child program's own output folder).</summary>
+        public static void CopyFolder(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            foreach (string sub in Directory.GetDirectories(from))
+                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
+        }
+
+        /// <summary>
+        /// Writes runner.exe into the folder: a program whose Main hands its arguments to the given
+        /// static method (Mono takes Application.StartupPath from the main assembly).
+        /// </summary>
+        public static void WriteRunner(string dir, MethodInfo entry)
+        {
+            AssemblyBuilder runner = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("runner"), AssemblyBuilderAccess.Save, dir);
+            MethodBuilder main = runner.DefineDynamicModule("runner.exe", "runner.exe").DefineType("Runner", TypeAttributes.Public)
+                .DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, entry);
+            il.Emit(OpCodes.Ret);
+            ((TypeBuilder)main.DeclaringType).CreateType();
+            runner.SetEntryPoint(main, PEFileKinds.WindowApplication);
+            runner.Save("runner.exe");
         }
 
         public virtual void Dispose()
