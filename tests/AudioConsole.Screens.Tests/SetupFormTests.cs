@@ -106,5 +106,44 @@ namespace AudioConsole.Screens.Tests
                 Assert.Equal(chosen.ToString(), file.SelectSingleNode("//SymbolSets/Set[@isCurrent='1']/" + button.Tag).InnerText);
             });
         }
+
+        /// <summary>A report ticked for the automatic PDF (Settings > Advanced) is written by the settings form's OK.</summary>
+        [Fact]
+        public void AutomaticPdfReportIsSaved()
+        {
+            _program.Run(() =>
+            {
+                BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                // The settings form's message that the test host has no report folders is closed.
+                EventHandler closeMessage = (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name.Contains("MessageBox")) f.Close();
+                };
+                Application.Idle += closeMessage;
+                SettingsForm form = SettingsForm.GetInstance;
+                string shipped = SetupManager.GetInstance.SetupFilename;
+                SetupManager.GetInstance.SetupFilename = Path.Combine(Path.GetTempPath(), "setup-" + Guid.NewGuid().ToString("N") + ".xml");
+                CheckComboBoxTest.CheckedComboBox reports = (CheckComboBoxTest.CheckedComboBox)typeof(SettingsForm).GetField("chkCmbReports", all).GetValue(form);
+                reports.Items.Clear();
+                reports.Items.Add(new CheckComboBoxTest.CCBoxItem("01_Standard", 0));
+                reports.SetItemChecked(0, true);
+                // The test host's setup lists no interfaces; the form's texts need the interface list's prompt.
+                ComboBox interfaces = (ComboBox)typeof(SettingsForm).GetField("cmbLoadedInterfaces", all).GetValue(form);
+                if (interfaces.Items.Count == 0) interfaces.Items.Add("");
+                // OK also stores the page's tab choices: they keep the tabs the screens fixture turned on.
+                AudiogramLayout layout = UserSettingsManager.GetInstance.AudiogramLayout;
+                foreach (var tab in new[] { Tuple.Create("cbShowWeberTab", layout.ShowWeberTab), Tuple.Create("cbShowCategoriesTab", layout.ShowCategoriesTab), Tuple.Create("cbShowExtendedTablesTab", layout.ShowExtendedTablesTab) })
+                    ((CheckBox)typeof(SettingsForm).GetField(tab.Item1, all).GetValue(form)).Checked = tab.Item2;
+                // What closing the check list does, then OK's save.
+                form.UpdateReportsToAutoGenerate();
+                form.SaveChanges();
+                Application.Idle -= closeMessage;
+                System.Xml.XmlDocument file = new System.Xml.XmlDocument();
+                file.Load(SetupManager.GetInstance.SetupFilename);
+                SetupManager.GetInstance.SetupFilename = shipped;
+                Assert.Equal("01_Standard", file.SelectSingleNode("//AdvancedSettings/ReportsAudioSession/Item").InnerText);
+            });
+        }
     }
 }

@@ -202,11 +202,7 @@ namespace AudioConsole.BusinessLogic
                         foreach (XmlElement f in fields.GetElementsByTagName("CustomField"))
                             CustomFields.AddCustomField(new CustomField(int.Parse(f.GetAttribute("ID"), CultureInfo.InvariantCulture), f.GetAttribute("Key"), f.GetAttribute("Value"), f.GetAttribute("Enabled") == "1"));
 
-                    XmlElement columns = root["PatientDatabaseFields"];
-                    if (columns != null)
-                        foreach (XmlElement c in columns.GetElementsByTagName("Field"))
-                            PatientDatabaseFields[c.GetAttribute("Name")] = new PatientDatabaseField(c.GetAttribute("Name"), c.GetAttribute("Header"),
-                                c.GetAttribute("Enabled") == "1", Attr(c, "SortOrder", 0), Attr(c, "Width", 100));
+                    ReadPatientDatabaseFields(root["PatientDatabaseFields"]);
 
                     ReadEarProtections(root["EarProtections"]);
                     LicenseKeys = ReadList(root, "LicenseKeys");
@@ -253,9 +249,23 @@ namespace AudioConsole.BusinessLogic
             ReadEarProtections(doc.DocumentElement["EarProtections"]);
         }
 
+        /// <summary>Reloads only the patient database columns from the setup file (the settings form calls
+        /// it before storing its other values, which a whole reload would drop).</summary>
         public void LoadPatientDatabaseFields()
         {
-            LoadSetup();
+            if (!File.Exists(SetupFilename)) return;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(SetupFilename);
+            ReadPatientDatabaseFields(doc.DocumentElement["PatientDatabaseFields"]);
+        }
+
+        private void ReadPatientDatabaseFields(XmlElement columns)
+        {
+            if (columns != null)
+                foreach (XmlElement c in columns.GetElementsByTagName("Field"))
+                    PatientDatabaseFields[c.GetAttribute("Name")] = new PatientDatabaseField(c.GetAttribute("Name"), c.GetAttribute("Header"),
+                        c.GetAttribute("Enabled") == "1", Attr(c, "SortOrder", 0), Attr(c, "Width", 100));
         }
 
         /// <summary>

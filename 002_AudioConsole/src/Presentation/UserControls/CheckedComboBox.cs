@@ -33,7 +33,7 @@ namespace CheckComboBoxTest
     /// A combo box whose drop-down is a list of check boxes. The box itself shows the checked
     /// items, joined by <see cref="ValueSeparator"/>.
     /// </summary>
-    public class CheckedComboBox : ComboBox
+    public class CheckedComboBox : ComboBox, IMessageFilter
     {
         private readonly CheckedListBox _list;
         private readonly Form _popup;
@@ -53,7 +53,8 @@ namespace CheckComboBoxTest
             _list.Dock = DockStyle.Fill;
 
             // A borderless window holds the list (a ToolStripControlHost in a ToolStripDropDown shows
-            // its list blank under Mono); it closes when it loses the focus.
+            // its list blank under Mono); it closes when it loses the focus or on a press outside it
+            // (under Mono neither focus event comes: PreFilterMessage).
             _popup = new Form();
             _popup.FormBorderStyle = FormBorderStyle.None;
             _popup.ShowInTaskbar = false;
@@ -168,10 +169,21 @@ namespace CheckComboBoxTest
             _popup.ClientSize = size;
             _popup.Show(FindForm());
             _list.Focus();
+            Application.AddMessageFilter(this);
+        }
+
+        /// <summary>A mouse press outside the open list and outside the box closes the list.</summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if ((m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0xA1) && !_popup.Bounds.Contains(Cursor.Position)
+                && !RectangleToScreen(ClientRectangle).Contains(Cursor.Position))
+                Popup_Closed(this, EventArgs.Empty);
+            return false;
         }
 
         private void Popup_Closed(object sender, EventArgs e)
         {
+            Application.RemoveMessageFilter(this);
             if (!_popup.Visible) return;
             _popup.Hide();
             UpdateSummary();
