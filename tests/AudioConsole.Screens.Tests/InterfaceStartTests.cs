@@ -33,8 +33,8 @@ namespace AudioConsole.Screens.Tests
 
         private string Io(string name) { return Path.Combine(_root, name); }
 
-        /// <summary>Runs the start named in Setup.xml in a child; returns its exit code.</summary>
-        private int RunStart(string program, string interfaceEntry, string job, string devices = null, string env = null, string argument = null)
+        /// <summary>Runs the start named in Setup.xml in a child, which must end with 0.</summary>
+        private void RunStart(string program, string interfaceEntry, string job, string devices = null, string env = null, string argument = null)
         {
             string dir = Path.Combine(_root, "app");
             if (!Directory.Exists(dir))
@@ -46,25 +46,11 @@ namespace AudioConsole.Screens.Tests
                 "<Database Type=\"SQLite\" Location=\"AudioConsole.db\" /><Interfaces>" + interfaceEntry + "</Interfaces></Setup>");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "runner.exe") + "\" " + job + (argument == null ? "" : " \"" + argument + "\""))
             {
-                WorkingDirectory = dir,
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
+                WorkingDirectory = dir
             };
             psi.EnvironmentVariables["USBLIBRARY_DEVICES"] = devices ?? Path.Combine(dir, "usbdevices");
             if (env != null) psi.EnvironmentVariables[env.Split('=')[0]] = env.Split('=')[1];
-            using (Process child = Process.Start(psi))
-            {
-                StringBuilder errors = new StringBuilder();
-                child.OutputDataReceived += (s, e) => { };
-                child.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
-                child.BeginOutputReadLine();
-                child.BeginErrorReadLine();
-                if (!child.WaitForExit(120000)) { child.Kill(); Assert.True(false, "the program did not end: " + errors); }
-                child.WaitForExit();
-                Assert.True(child.ExitCode == 0, errors.ToString());
-                return child.ExitCode;
-            }
+            Assert.Equal("", RunChild(psi, 120000));
         }
 
         private string Entry(string name, string input, string output)

@@ -38,6 +38,13 @@ namespace AudioConsole.Screens.Tests
             if (!form.IsDisposed) form.Close();
         }
 
+        /// <summary>Closes the message boxes that are open (the settings form's note that the test host has no report folders).</summary>
+        private static void CloseMessageBoxes(object sender, EventArgs e)
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (f.GetType().Name.Contains("MessageBox")) f.Close();
+        }
+
         /// <summary>Opening the audiometer set-up forms on the shipped settings and pressing OK changes nothing.</summary>
         [Fact]
         public void SetupFormsKeepUntouchedValues()
@@ -82,12 +89,7 @@ namespace AudioConsole.Screens.Tests
                 BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
                 // The settings form reads its report folders from Application.StartupPath, here the test
                 // host's folder, which has none: the message box that says so is closed.
-                EventHandler closeMessage = (o, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.GetType().Name.Contains("MessageBox")) f.Close();
-                };
-                Application.Idle += closeMessage;
+                Application.Idle += CloseMessageBoxes;
                 PTASymbolControl page = (PTASymbolControl)typeof(SettingsForm).GetField("_PTASymbolControl", all).GetValue(SettingsForm.GetInstance);
                 page.Initialize(new[] { "AC_", "_L_", "_HL" });
                 SelectSymbolButton button = ((Panel)typeof(PTASymbolControl).GetField("pnlPTASymbols", all).GetValue(page)).Controls.OfType<SelectSymbolButton>().First();
@@ -99,7 +101,7 @@ namespace AudioConsole.Screens.Tests
                 page.Initialize(new[] { "AC_", "_L_", "_HL" });
                 page.Save();
                 UserSettingsManager.GetInstance.SaveConfigFile();
-                Application.Idle -= closeMessage;
+                Application.Idle -= CloseMessageBoxes;
                 // What the next start reads: the current set in the settings file.
                 System.Xml.XmlDocument file = new System.Xml.XmlDocument();
                 file.Load(UserSettingsManager.GetInstance.SetupFile);
@@ -115,12 +117,7 @@ namespace AudioConsole.Screens.Tests
             {
                 BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
                 // The settings form's message that the test host has no report folders is closed.
-                EventHandler closeMessage = (o, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.GetType().Name.Contains("MessageBox")) f.Close();
-                };
-                Application.Idle += closeMessage;
+                Application.Idle += CloseMessageBoxes;
                 SettingsForm form = SettingsForm.GetInstance;
                 string shipped = SetupManager.GetInstance.SetupFilename;
                 SetupManager.GetInstance.SetupFilename = Path.Combine(Path.GetTempPath(), "setup-" + Guid.NewGuid().ToString("N") + ".xml");
@@ -138,7 +135,7 @@ namespace AudioConsole.Screens.Tests
                 // What closing the check list does, then OK's save.
                 form.UpdateReportsToAutoGenerate();
                 form.SaveChanges();
-                Application.Idle -= closeMessage;
+                Application.Idle -= CloseMessageBoxes;
                 System.Xml.XmlDocument file = new System.Xml.XmlDocument();
                 file.Load(SetupManager.GetInstance.SetupFilename);
                 SetupManager.GetInstance.SetupFilename = shipped;

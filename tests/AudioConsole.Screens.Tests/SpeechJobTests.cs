@@ -8,7 +8,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
@@ -35,23 +34,10 @@ namespace AudioConsole.Screens.Tests
 
             ProcessStartInfo psi = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "runner.exe") + "\" " + job)
             {
-                WorkingDirectory = dir,
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
+                WorkingDirectory = dir
             };
             psi.EnvironmentVariables["USBLIBRARY_DEVICES"] = Path.Combine(dir, "usbdevices-speech");
-            using (Process child = Process.Start(psi))
-            {
-                StringBuilder errors = new StringBuilder();
-                child.OutputDataReceived += (s, e) => { };
-                child.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
-                child.BeginOutputReadLine();
-                child.BeginErrorReadLine();
-                if (!child.WaitForExit(150000)) { child.Kill(); Assert.True(false, "child did not end: " + errors); }
-                child.WaitForExit();
-                Assert.True(child.ExitCode == 0, errors.ToString());
-            }
+            Assert.Equal("", RunChild(psi, 150000));
             Directory.Delete(root, true);
         }
 
@@ -167,7 +153,8 @@ namespace AudioConsole.Screens.Tests
             RunJob(nameof(SpeechJob));
         }
 
-        private static void SpeechJob()
+        /// <summary>The speech tab of a new session, with the plain list loaded.</summary>
+        private static SpeechControlPanel OpenSpeechPanel()
         {
             SpeechControlPanel speech = Panels.GetSpeechControlPanel;
             speech.SA0 = new AudioSession();
@@ -175,6 +162,12 @@ namespace AudioConsole.Screens.Tests
             speech.InitEachSessionStart();
             speech.StartUSBCon();
             speech.InitEachClickOnSpeechFane();
+            return speech;
+        }
+
+        private static void SpeechJob()
+        {
+            SpeechControlPanel speech = OpenSpeechPanel();
             Assert.Equal("house", SpeechMaterialManager.GetInstance.SpeechWordsArrayList[0].word);
             // The speech controls lie within the panel's width (the masking and talk-over parts beside them).
             Assert.InRange(Field<Panel>(speech, "Panel_Speech").Right, 1, Panels.Width);
@@ -241,12 +234,7 @@ namespace AudioConsole.Screens.Tests
 
         private static void CalibrationJob()
         {
-            SpeechControlPanel speech = Panels.GetSpeechControlPanel;
-            speech.SA0 = new AudioSession();
-            Panels.ChangeControlPanel(OperationControlContainer.SPEECH_CONTROLPANEL_INDEX);
-            speech.InitEachSessionStart();
-            speech.StartUSBCon();
-            speech.InitEachClickOnSpeechFane();
+            SpeechControlPanel speech = OpenSpeechPanel();
 
             SpeechCalibration calibration = new SpeechCalibration();
             calibration.Show();

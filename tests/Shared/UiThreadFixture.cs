@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -74,6 +76,28 @@ namespace Enterprise.Tests
             ((TypeBuilder)main.DeclaringType).CreateType();
             runner.SetEntryPoint(main, PEFileKinds.WindowApplication);
             runner.Save("runner.exe");
+        }
+
+        /// <summary>
+        /// Runs a child program to its end; returns "" when it exits with 0, else what it wrote to its
+        /// error output (also when it does not end in time, and is killed).
+        /// </summary>
+        public static string RunChild(ProcessStartInfo psi, int ms)
+        {
+            psi.UseShellExecute = false;
+            psi.RedirectStandardError = true;
+            psi.RedirectStandardOutput = true;
+            using (Process child = Process.Start(psi))
+            {
+                StringBuilder errors = new StringBuilder();
+                child.OutputDataReceived += (s, e) => { };
+                child.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
+                child.BeginOutputReadLine();
+                child.BeginErrorReadLine();
+                if (!child.WaitForExit(ms)) { child.Kill(); child.WaitForExit(); return "the child did not end: " + errors; }
+                child.WaitForExit();
+                return child.ExitCode == 0 ? "" : "exit code " + child.ExitCode + ": " + errors;
+            }
         }
 
         public virtual void Dispose()
