@@ -119,7 +119,11 @@ namespace UsbLibrary
                                 _thresholds[ear + "@" + fv[0].Trim()] = int.Parse(fv[1].Trim(), CultureInfo.InvariantCulture);
                             }
                         }
-                        else ReadCardKey(key, val); // speech card, SISI answers: SimulatedSpeechCard.cs
+                        else
+                        {
+                            ReadCardKey(key, val); // speech card, SISI answers: SimulatedSpeechCard.cs
+                            ReadTympanometerKey(key, val); // modes and memory: SimulatedTympanometer.cs
+                        }
                         break;
                 }
             }

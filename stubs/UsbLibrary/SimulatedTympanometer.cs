@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 
 namespace UsbLibrary
 {
@@ -21,49 +20,38 @@ namespace UsbLibrary
             public readonly double[][] Ears = new double[2][];    // left, right: pressure, volume, compliance, width
         }
 
-        bool _tympKeysRead;
         readonly Dictionary<string, int> _modeMs = new Dictionary<string, int> { { "Settings", 1500 }, { "Print", 2000 }, { "Clear", 300 }, { "Cavity", 3000 } };
         double _cavityVolume = 2.0, _cavityLevelAt1Ml = 12000;
         readonly List<StoredMeasurement> _stored = new List<StoredMeasurement>();
         int _mode, _modeSerial;                                   // the G1 action now running (0: none)
 
-        /// <summary>The tympanometer's keys of the data file, read once at the first M100 request.</summary>
-        void ReadTympanometerKeys()
+        /// <summary>Data-file keys of the tympanometer's modes and memory.</summary>
+        void ReadTympanometerKey(string key, string val)
         {
-            if (_tympKeysRead) return;
-            _tympKeysRead = true;
-            foreach (string raw in File.ReadAllLines(DataFile))
+            if (key.StartsWith("Mode.")) _modeMs[key.Substring(5)] = int.Parse(val);
+            else if (key == "CavityVolume") _cavityVolume = double.Parse(val, CultureInfo.InvariantCulture);
+            else if (key == "CavityLevelAt1ml") _cavityLevelAt1Ml = double.Parse(val, CultureInfo.InvariantCulture);
+            else if (key.StartsWith("Stored."))
             {
-                string line = raw.Trim();
-                int eq = line.IndexOf('=');
-                if (line.StartsWith("#") || eq < 0) continue;
-                string key = line.Substring(0, eq).Trim(), val = line.Substring(eq + 1).Trim();
-                if (key.StartsWith("Mode.")) _modeMs[key.Substring(5)] = int.Parse(val);
-                else if (key == "CavityVolume") _cavityVolume = double.Parse(val, CultureInfo.InvariantCulture);
-                else if (key == "CavityLevelAt1ml") _cavityLevelAt1Ml = double.Parse(val, CultureInfo.InvariantCulture);
-                else if (key.StartsWith("Stored."))
+                // Stored.<record id>=Type:1,Date:2025-11-04 09:12:30,Stimulus:1,Left:-20/1.10/0.85/90,Right:...
+                StoredMeasurement m = new StoredMeasurement { RecordID = short.Parse(key.Substring(7)) };
+                foreach (string pair in val.Split(','))
                 {
-                    // Stored.<record id>=Type:1,Date:2025-11-04 09:12:30,Stimulus:1,Left:-20/1.10/0.85/90,Right:...
-                    StoredMeasurement m = new StoredMeasurement { RecordID = short.Parse(key.Substring(7)) };
-                    foreach (string pair in val.Split(','))
-                    {
-                        int colon = pair.IndexOf(':');
-                        string name = pair.Substring(0, colon).Trim(), v = pair.Substring(colon + 1).Trim();
-                        if (name == "Type") m.Type = byte.Parse(v);
-                        else if (name == "Date") m.When = DateTime.ParseExact(v, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                        else if (name == "Stimulus") m.Stimulus = int.Parse(v);
-                        else if (name == "Left" || name == "Right")
-                            m.Ears[name == "Left" ? 0 : 1] = Array.ConvertAll(v.Split('/'), x => double.Parse(x, CultureInfo.InvariantCulture));
-                    }
-                    _stored.Add(m);
+                    int colon = pair.IndexOf(':');
+                    string name = pair.Substring(0, colon).Trim(), v = pair.Substring(colon + 1).Trim();
+                    if (name == "Type") m.Type = byte.Parse(v);
+                    else if (name == "Date") m.When = DateTime.ParseExact(v, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                    else if (name == "Stimulus") m.Stimulus = int.Parse(v);
+                    else if (name == "Left" || name == "Right")
+                        m.Ears[name == "Left" ? 0 : 1] = Array.ConvertAll(v.Split('/'), x => double.Parse(x, CultureInfo.InvariantCulture));
                 }
+                _stored.Add(m);
             }
         }
 
         /// <summary>M100 groups beyond the probe ear: G1 actions and G20 memory requests.</summary>
         void ReceiveTympanometer(byte[] p)
         {
-            ReadTympanometerKeys();
             if (p[1] == 1) ModeAction(p[4] | p[5] << 8);
             else if (p[1] == 20 && p[4] == 3) // transmit: record 0 lists the memory, a record id sends that measurement
             {
