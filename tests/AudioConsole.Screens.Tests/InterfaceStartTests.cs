@@ -27,9 +27,15 @@ using Xunit;
 
 namespace AudioConsole.Screens.Tests
 {
-    public class InterfaceStartTests
+    public class InterfaceStartTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "ifstart-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>Removes the test's copy of the program and its interface files.</summary>
+        public void Dispose()
+        {
+            if (Directory.Exists(_root)) Directory.Delete(_root, true);
+        }
 
         private string Io(string name) { return Path.Combine(_root, name); }
 
