@@ -87,6 +87,12 @@ namespace AudioConsole.Screens.Tests
                     if (!f.Visible) continue;
                     if (f is StartForm) ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
                     else if (f is PatientDatabaseForm) f.Close();
+                    // A material's module key box (Zenrefen's: no key is valid) is answered "Later".
+                    else if (f is FlexibleMessageBox && ((FlexibleMessageBox)f).HeaderText == LanguageManager.GetInstance.GetItem(853))
+                    {
+                        _keyBoxes++;
+                        ((Button)f.Controls.Find("btnTwo", true)[0]).PerformClick();
+                    }
                 }
             };
             startDialogs.Start();
@@ -99,6 +105,16 @@ namespace AudioConsole.Screens.Tests
             Form host = new Form { Width = 1400, Height = 400 };
             host.Controls.Add(Panels);
             host.Show();
+        }
+
+        private static int _keyBoxes;
+
+        /// <summary>A new audiogram for a patient, as the left side's button starts it; its tabs.</summary>
+        private static TabControl.TabPageCollection NewAudiogramTabs()
+        {
+            SessionManager.GetInstance.CurrentPatient = new Patient("Z-0") { BirthDate = new DateTime(1970, 5, 6) };
+            MainForm.GetInstance.LeftControl.Call_btnNewAudioSession();
+            return MainForm.GetInstance.RightControl.TabControl.TabPages;
         }
 
         private static OperationControlContainer Panels
@@ -254,12 +270,11 @@ namespace AudioConsole.Screens.Tests
 
         private static void ZenrefenJob()
         {
-            SessionManager.GetInstance.A1 = new AudioSession();
-            SessionManager.GetInstance.ProgramState = ProgramState.TestMode;
-            Panels.ChangeControlPanel(OperationControlContainer.ZENREFEN_CONTROL_PANEL_INDEX);
-            Panels.GetZenrefenControlPanel.InitEveryTime();
+            // Enabled as a valid module key would enable it; a new audiogram then offers its tab.
+            SpeechMaterialManager.GetInstance.GetSpeechMaterial(22).Enabled = true;
+            NewAudiogramTabs();
+            MainForm.GetInstance.RightControl.TabControl.SelectedTab = MainForm.GetInstance.RightControl.TabZenrefen;
             ZenrefenOperatorControl zenrefen = MainForm.GetInstance.RightControl.ZenrefenOperatorControl;
-            zenrefen.InitEveryTime();
             Panels.GetZenrefenControlPanel.KeyPressStartPauseTest();
 
             ZenrefenScreenControl patient = zenrefen.ZenrefenTestForm.ZenrefenScreenControl;
@@ -275,6 +290,23 @@ namespace AudioConsole.Screens.Tests
             Assert.Equal(50, test.Score);
 
             Assert.Equal(1, SaveForNewPatient("Z-1", SessionManager.GetInstance.A1));
+        }
+
+        /// <summary>
+        /// Zenrefen (22) needs a module key, as QuickSIN (17) does, and no key is valid: the start
+        /// shows the key box, and a new audiogram offers no Zenrefen tab.
+        /// </summary>
+        [Fact]
+        public void ZenrefenIsRefusedWithoutAModuleKey()
+        {
+            RunJob(nameof(ZenrefenRefusedJob));
+        }
+
+        private static void ZenrefenRefusedJob()
+        {
+            Assert.Equal(1, _keyBoxes);
+            Assert.False(NewAudiogramTabs().Contains(MainForm.GetInstance.RightControl.TabZenrefen));
+            Assert.False(SpeechMaterialManager.GetInstance.GetSpeechMaterial(22).Enabled);
         }
 
         /// <summary>
