@@ -43,6 +43,7 @@ namespace AudioConsole.Forms.Tests
                 RedirectStandardError = true,
                 RedirectStandardOutput = true
             };
+            psi.EnvironmentVariables["FONTCONFIG_FILE"] = Path.Combine(bin, "fonts.conf");
             using (Process child = Process.Start(psi))
             {
                 child.OutputDataReceived += (s, e) => { };

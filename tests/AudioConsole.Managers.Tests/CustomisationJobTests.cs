@@ -38,6 +38,7 @@ namespace AudioConsole.Managers.Tests
 
             ProcessStartInfo psi = new ProcessStartInfo("mono", "AudioConsole.exe") { WorkingDirectory = dir, UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["FONTCONFIG_FILE"] = Path.Combine(dir, "fonts.conf");
             psi.EnvironmentVariables["HOME"] = dir;
             psi.EnvironmentVariables["USBLIBRARY_DEVICES"] = Path.GetDirectoryName(device);
             string unpacked = Path.Combine(dir, "Audio_Report", "20_Fenvodor.frx");

@@ -171,6 +171,8 @@ namespace AudioConsole.Screens.Tests
             Assert.Equal("house", SpeechMaterialManager.GetInstance.SpeechWordsArrayList[0].word);
             // The speech controls lie within the panel's width (the masking and talk-over parts beside them).
             Assert.InRange(Field<Panel>(speech, "Panel_Speech").Right, 1, Panels.Width);
+            // Its set-up and left/right buttons lie within it (under Mono: the start's fonts.conf, README 002).
+            Assert.InRange(Field<Button>(speech, "buttonLeftRight").Right, 1, Field<Panel>(speech, "Panel_Speech").Width);
 
             speech.Keypress_StartStopTest();
             Button heard = Field<Button>(speech, "buttonHeardOk");

@@ -80,10 +80,12 @@ namespace Enterprise.Tests
 
         /// <summary>
         /// Runs a child program to its end; returns "" when it exits with 0, else what it wrote to its
-        /// error output (also when it does not end in time, and is killed).
+        /// error output (also when it does not end in time, and is killed). The child takes the fonts
+        /// through the program's fonts.conf in its working folder, as the README's start does.
         /// </summary>
         public static string RunChild(ProcessStartInfo psi, int ms)
         {
+            psi.EnvironmentVariables["FONTCONFIG_FILE"] = Path.Combine(psi.WorkingDirectory, "fonts.conf");
             psi.UseShellExecute = false;
             psi.RedirectStandardError = true;
             psi.RedirectStandardOutput = true;
