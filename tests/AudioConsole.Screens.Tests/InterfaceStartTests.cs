@@ -40,7 +40,7 @@ namespace AudioConsole.Screens.Tests
         private string Io(string name) { return Path.Combine(_root, name); }
 
         /// <summary>Runs the start named in Setup.xml in a child, which must end with 0.</summary>
-        private void RunStart(string program, string interfaceEntry, string job, string devices = null, string env = null, string argument = null)
+        private void RunStart(string program, string interfaceEntry, string job, string devices = null, string env = null, string argument = null, string settings = "")
         {
             string dir = Path.Combine(_root, "app");
             if (!Directory.Exists(dir))
@@ -48,8 +48,8 @@ namespace AudioConsole.Screens.Tests
                 CopyFolder(AppDomain.CurrentDomain.BaseDirectory, dir);
                 WriteRunner(dir, typeof(InterfaceStartTests).GetMethod("RunInChild"));
             }
-            File.WriteAllText(Path.Combine(dir, "Setup.xml"), "<Setup><Startup ProgramInterface=\"" + program + "\" Language=\"English.xml\" />" +
-                "<Database Type=\"SQLite\" Location=\"AudioConsole.db\" /><Interfaces>" + interfaceEntry + "</Interfaces></Setup>");
+            File.WriteAllText(Path.Combine(dir, "Setup.xml"), "<Setup><Startup ProgramInterface=\"" + program + "\" Language=\"English.xml\" ShowOperatorScreen=\"0\" />" +
+                "<Database Type=\"SQLite\" Location=\"AudioConsole.db\" />" + settings + "<Interfaces>" + interfaceEntry + "</Interfaces></Setup>");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(dir, "runner.exe") + "\" " + job + (argument == null ? "" : " \"" + argument + "\""))
             {
                 WorkingDirectory = dir
@@ -86,13 +86,23 @@ namespace AudioConsole.Screens.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
                     return;
                 }
+                // The plain start shows the patient database: the operator makes the patient and picks it.
+                PatientDatabaseForm database = Application.OpenForms.OfType<PatientDatabaseForm>().FirstOrDefault(f => f.Visible);
+                if (database != null)
+                {
+                    PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(new Patient("P-300") { Name = new Name("", "Pia", "", "Strand"), Address = new Address("", "", "", ""), BirthDate = new DateTime(1970, 5, 6) });
+                    database.SetDataSource();
+                    database.GetDataGrid.Rows[0].Selected = true;
+                    ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
+                    return;
+                }
                 // MainForm is touched only once the start has made it.
-                bool noah = SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH;
-                // The panel is up (NOAH: the operator starts the test), steadily: not while the
-                // device's set-up still runs.
+                bool operatorStarts = SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT;
+                // The panel is up (NOAH and the plain start: the operator starts the test), steadily:
+                // not while the device's set-up still runs.
                 if (!Application.OpenForms.OfType<MainForm>().Any() || !USBForm.GetInstance.QuadetorDeviceArrivedAndReady ||
                     !MainForm.GetInstance.RightControl.OperationControlContainer.Visible ||
-                    (!noah && (!MainForm.GetInstance.RightControl.PureToneControlPanel.Visible || SessionManager.GetInstance.ProgramState == ProgramState.FinishedMode)))
+                    (!operatorStarts && (!MainForm.GetInstance.RightControl.PureToneControlPanel.Visible || SessionManager.GetInstance.ProgramState == ProgramState.FinishedMode)))
                     steady = 0;
                 else if (++steady == 5)
                     poll.Stop();
@@ -272,11 +282,22 @@ namespace AudioConsole.Screens.Tests
             Assert.Contains("2000:250", points);
         }
 
-        /// <summary>The NOAH start shows the patient; the operator starts a new audiogram.</summary>
+        /// <summary>The NOAH start shows the patient (the plain start once chosen); the operator starts a new audiogram.</summary>
         private static void NewAudiogramMeasureStoreAndExit(PTAControlPanel pta)
         {
             MainForm.GetInstance.LeftControl.Call_btnNewAudioSession();
             MeasureStoreAndExit(pta);
+        }
+
+        /// <summary>The plain start with the automatic PDF on (Settings > Advanced): the stored audiogram's report is written.</summary>
+        [Fact]
+        public void PlainStartWritesTheAutomaticPdfOnSave()
+        {
+            string pdf = Path.Combine(_root, "pdf") + Path.DirectorySeparatorChar;
+            RunStart("DEFAULT", "", nameof(NewAudiogramMeasureStoreAndExit), settings: "<AdvancedSettings GeneratePDFFile=\"True\" PDFOutput=\"" + pdf + "\" />");
+            string report = File.ReadAllText(Directory.GetFiles(pdf, "P-300_*_Audiogram_Standard.pdf").Single());
+            Assert.Contains("Pia Strand", report);
+            Assert.Contains("1000:20 1500: 2000:25", report);
         }
 
         /// <summary>

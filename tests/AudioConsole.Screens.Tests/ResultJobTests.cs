@@ -206,6 +206,10 @@ namespace AudioConsole.Screens.Tests
             {
                 NewAudiogram();
                 SelectTab("tabPTA");
+                // The stop button lies by the tab headers, over none of the toolbar's buttons.
+                Button stop = MainForm.GetInstance.StopButton;
+                ToolStrip bar = MainForm.GetInstance.ToolMenu;
+                Assert.DoesNotContain(bar.Items.Cast<ToolStripItem>(), i => i.Visible && bar.RectangleToScreen(i.Bounds).IntersectsWith(stop.Parent.RectangleToScreen(stop.Bounds)));
                 PTAControlPanel pta = Right.PureToneControlPanel;
                 const int first = 4;                            // 1, 1.5 and 2 kHz
                 foreach (string ear in new[] { "R", "L" })      // the Right and Left keys

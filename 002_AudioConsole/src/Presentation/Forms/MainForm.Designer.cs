@@ -9,6 +9,9 @@ namespace AudioConsole.Presentation.Forms
         /// Creates the menu, the tool strip, the two halves of the window (LeftControl and
         /// RightControl in tableLayoutPanel1), the left/right toggle and the big stop button
         /// that lie over them, and the live-command poller; wires the handlers of the pieces.
+        /// The toggle and the stop button share pnlMain with tableLayoutPanel1 below the tool
+        /// strip: MainForm_SizeChanged places them from RightControl's and its tab control's
+        /// locations, which count from there.
         /// </summary>
         private void InitializeComponent()
         {
@@ -46,6 +49,7 @@ namespace AudioConsole.Presentation.Forms
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbManageAudiogram = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.pnlMain = new System.Windows.Forms.Panel();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this._leftControl = new AudioConsole.Presentation.UserControls.LeftControl();
             this._rightControl = new AudioConsole.Presentation.UserControls.RightControl();
@@ -56,6 +60,7 @@ namespace AudioConsole.Presentation.Forms
             this.liveCommandPoller = new System.Windows.Forms.Timer(this.components);
             this._menu.SuspendLayout();
             this._toolMenu.SuspendLayout();
+            this.pnlMain.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -292,6 +297,14 @@ namespace AudioConsole.Presentation.Forms
             // 
             this.toolStripSeparator3.Name = "toolStripSeparator3";
             // 
+            // pnlMain
+            // 
+            this.pnlMain.Controls.Add(this.btnStopTest);
+            this.pnlMain.Controls.Add(this.btnLeftRight);
+            this.pnlMain.Controls.Add(this.tableLayoutPanel1);
+            this.pnlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlMain.Name = "pnlMain";
+            // 
             // tableLayoutPanel1
             // 
             this.tableLayoutPanel1.ColumnCount = 2;
@@ -300,7 +313,7 @@ namespace AudioConsole.Presentation.Forms
             this.tableLayoutPanel1.Controls.Add(this._leftControl, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this._rightControl, 1, 0);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 51);
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Margin = new System.Windows.Forms.Padding(0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 1;
@@ -329,7 +342,7 @@ namespace AudioConsole.Presentation.Forms
             this.btnLeftRight.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnLeftRight.FlatAppearance.BorderSize = 0;
             this.btnLeftRight.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLeftRight.Location = new System.Drawing.Point(209, 300);
+            this.btnLeftRight.Location = new System.Drawing.Point(209, 249);
             this.btnLeftRight.Name = "btnLeftRight";
             this.btnLeftRight.Size = new System.Drawing.Size(13, 38);
             this.btnLeftRight.TabIndex = 3;
@@ -344,7 +357,7 @@ namespace AudioConsole.Presentation.Forms
             this.btnStopTest.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnStopTest.FlatAppearance.BorderSize = 0;
             this.btnStopTest.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnStopTest.Location = new System.Drawing.Point(1100, 51);
+            this.btnStopTest.Location = new System.Drawing.Point(1100, 0);
             this.btnStopTest.Name = "btnStopTest";
             this.btnStopTest.Size = new System.Drawing.Size(136, 33);
             this.btnStopTest.TabIndex = 4;
@@ -363,9 +376,7 @@ namespace AudioConsole.Presentation.Forms
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1264, 741);
-            this.Controls.Add(this.btnStopTest);
-            this.Controls.Add(this.btnLeftRight);
-            this.Controls.Add(this.tableLayoutPanel1);
+            this.Controls.Add(this.pnlMain);
             this.Controls.Add(this._toolMenu);
             this.Controls.Add(this._menu);
             this.KeyPreview = true;
@@ -383,8 +394,11 @@ namespace AudioConsole.Presentation.Forms
             this._toolMenu.ResumeLayout(false);
             this._toolMenu.PerformLayout();
             this.tableLayoutPanel1.ResumeLayout(false);
+            this.pnlMain.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        private Panel pnlMain;
     }
 }

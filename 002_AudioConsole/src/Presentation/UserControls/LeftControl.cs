@@ -390,6 +390,9 @@ namespace AudioConsole.Presentation.UserControls
                     }
                     break;
             }
+            // The automatic PDF (Settings > Advanced) of the starts whose close writes none.
+            if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH)
+                Main.ExportPDFFromInterface();
 
             SessionManager.GetInstance.ProgramState = ProgramState.FinishedMode;
             if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT)
