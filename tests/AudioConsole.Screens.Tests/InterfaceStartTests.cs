@@ -183,6 +183,14 @@ namespace AudioConsole.Screens.Tests
             Assert.Contains("0288438(1000,20),(2000,25)", File.ReadAllText(Io("result.gdt"), Encoding.Default));
         }
 
+        /// <summary>Its input missing, the GDT start says so and ends (its message answered).</summary>
+        [Fact]
+        public void GdtStartWithoutItsInputEnds()
+        {
+            RunStart("GDT", Entry("GDT", "missing.gdt", "result.gdt"), "None");
+            Assert.False(File.Exists(Io("result.gdt")));
+        }
+
         [Fact]
         public void XmlStartHandsBackTheThresholds()
         {

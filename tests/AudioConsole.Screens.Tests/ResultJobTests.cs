@@ -302,6 +302,7 @@ namespace AudioConsole.Screens.Tests
                 DataTable stored = PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(_program.Patient.RecID);
                 Tympanogram back = PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(stored.Rows[0]);
                 Assert.Equal(-160, back.RightCompl.Pressure);
+                Assert.Equal("T-2503-NRD " + USBForm.GetInstance.CalibrationDate, back.InstrumentSerialNumber + " " + back.InstrumentCalibrationDate);
             });
         }
 

@@ -185,6 +185,45 @@ namespace AudioConsole.Screens.Tests
             SpeechAudiogram stored = speech.SA0.GetSpeechAudiogram(speech.SA0.SignalOutputSpeech, speech.SA0.CurveTypeSpeech, 1);
             Assert.Equal(70, stored.Curve[0].Score);
         }
+
+        /// <summary>
+        /// A second new audiogram in one run: its speech tab sets the panel up again (the set-up's
+        /// start level, left ear), so the word list scored there is saved at that level and ear.
+        /// </summary>
+        [Fact]
+        public void SecondAudiogramStoresItsSpeechResultAtItsLevelAndEar()
+        {
+            RunJob(nameof(SecondAudiogramSpeechJob));
+        }
+
+        private static void SecondAudiogramSpeechJob()
+        {
+            SessionManager.GetInstance.CurrentPatient = new Patient("S2-1") { BirthDate = new DateTime(1970, 5, 6) };
+            RightControl right = MainForm.GetInstance.RightControl;
+            for (int audiogram = 0; audiogram < 2; audiogram++)
+            {
+                MainForm.GetInstance.LeftControl.Call_btnNewAudioSession();
+                right.TabControl.SelectedTab = right.TabControl.TabPages["tabSpeech"];
+            }
+            SpeechControlPanel speech = Panels.GetSpeechControlPanel;
+            speech.Keypress_StartStopTest();
+            Button heard = Field<Button>(speech, "buttonHeardOk");
+            for (int word = 0; word < 10; word++)
+            {
+                Assert.True(Pump(() => heard.Enabled && !USBForm.GetInstance.WavPlaying_busy, 5000), "word " + word + " not played");
+                if (word == 9) AnswerNextMessageBox();
+                speech.Keypress_HeardOk();
+            }
+            Assert.True(Pump(() => !speech.SpeechTestRunning, 5000), "list not stored");
+
+            Assert.Equal(1, SaveForNewPatient("S2-1", SessionManager.GetInstance.A1));
+            int recId = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient("S2-1").RecID;
+            System.Data.DataRow row = PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(recId).Rows[0];
+            SpeechAudiogram stored = PersistenceManager.GetInstance.GetAudioSessionDBGateway().MapDataRowToAudioSessionObject(row)
+                .GetSpeechAudiogram(SignalOutput.AirConductorLeft, CurveType.WR1_UnAided, 1);
+            Assert.Equal(UserSettingsManager.GetInstance.SpeechSettings.DefaultStartSpeechdBLevel, stored.Curve[0].dBLevel);
+        }
+
             /// <summary>
         /// Dual speech plays the two-channel list on both channels of the card; the operator
         /// answers each word as it comes (the word timer ends the list after the tenth word): eight

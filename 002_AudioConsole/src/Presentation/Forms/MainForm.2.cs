@@ -39,10 +39,11 @@ namespace AudioConsole.Presentation.Forms
 
             var settings = SetupManager.GetInstance.InterfaceSettings["GDT"] as GDTInterfaceSettings;
 
-            // Without the GDT input file nothing is loaded, and the form only resizes at the end.
+            // Without the GDT input file nothing is loaded: the form is disposed and the start ends.
             if (!File.Exists(settings.InputFilename))
             {
                 MessageBox.Show("Error: GDT Input file was not found. Aborting.");
+                Dispose();
             }
             else
             {

@@ -343,6 +343,12 @@ namespace AudioConsole.Presentation.UserControls
                     Main.RightControl.OperationControlContainer.GetPuretoneControlPanel.InitForEachSession();
                 }
             }
+            // The new session's speech panels are set up again when their tabs are chosen.
+            if (type == MeasureTypes.AudioSession)
+            {
+                Main.RightControl.OperationControlContainer.GetSpeechControlPanel.InitializedForThisSession = false;
+                Main.RightControl.OperationControlContainer.GetDualSpeechControlPanel.InitializedForThisSession = false;
+            }
             if (type == MeasureTypes.ImpedanceSession)
                 Main.RightControl.LoadTympanogram(SessionManager.GetInstance.T1);
             Main.LoadReports(type);

@@ -93,6 +93,13 @@ namespace AudioConsole.Presentation.UserControls
                 SessionManager.GetInstance.T1.InstrumentSerialNumber = USBManager.GetInstance.ConnectedDevice.Serielnumber;
                 SessionManager.GetInstance.T1.InstrumentType = "Quadetor TSM500 Tympanometer/Audiometer";
             }
+            else if (InstrumentManager.GetInstance.Feature.TympControlpanel)
+            {
+                // Another tympanometer on D1 (T830, T840), as its panel names it on arrival.
+                SessionManager.GetInstance.T1.InstrumentCalibrationDate = USBManager.GetInstance.ConnectedDevice.CalibrationDate;
+                SessionManager.GetInstance.T1.InstrumentSerialNumber = USBManager.GetInstance.ConnectedDevice.Serielnumber;
+                SessionManager.GetInstance.T1.InstrumentType = USBManager.GetInstance.ConnectedDevice.UsbDeviceType + " Tympanometer";
+            }
             else
             {
                 SessionManager.GetInstance.T1.InstrumentCalibrationDate = "";
