@@ -216,13 +216,8 @@ namespace AudioConsole.Screens.Tests
 
         private static void SecondAudiogramSpeechJob()
         {
-            SessionManager.GetInstance.CurrentPatient = new Patient("S2-1") { BirthDate = new DateTime(1970, 5, 6) };
-            RightControl right = MainForm.GetInstance.RightControl;
             for (int audiogram = 0; audiogram < 2; audiogram++)
-            {
-                MainForm.GetInstance.LeftControl.Call_btnNewAudioSession();
-                right.TabControl.SelectedTab = right.TabControl.TabPages["tabSpeech"];
-            }
+                MainForm.GetInstance.RightControl.TabControl.SelectedTab = NewAudiogramTabs()["tabSpeech"];
             SpeechControlPanel speech = Panels.GetSpeechControlPanel;
             speech.Keypress_StartStopTest();
             Button heard = Field<Button>(speech, "buttonHeardOk");
