@@ -1,5 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using AudioConsole.BusinessLogic;
+using AudioConsole.BusinessLogic.Concepts;
+using AudioConsole.Presentation.Forms;
+using AudioConsole.Presentation.UserControls;
 using Xunit;
 
 namespace AudioConsole.Screens.Tests
@@ -108,6 +114,65 @@ namespace AudioConsole.Screens.Tests
             auto.StateMachine();          // first tone is waiting for its pause timer
             auto.ResponseButtonDown();
             Assert.Equal(1, alarms);
+        }
+    }
+
+    /// <summary>The automatic tests of the pure-tone panel, in the running program with the simulated audiometer.</summary>
+    [Collection("result screens")]
+    public class AutoTestPanelTests
+    {
+        private readonly ResultProgram _program;
+
+        public AutoTestPanelTests(ResultProgram program)
+        {
+            _program = program;
+        }
+
+        /// <summary>
+        /// "Decrease10 Random" at 1 kHz (both ears, then 1 kHz again): from the start level (40 dB) down in
+        /// 10 dB steps; the last level heard stays. The last step runs on the response timer's timeout and
+        /// the end melody waits for that timer: the test ends with its end message. A run that does not
+        /// end fails at the watchdog timer.
+        /// </summary>
+        [Fact]
+        public void Decrease10RandomEndsWithTheThresholds()
+        {
+            _program.Run(() =>
+            {
+                UserSettingsManager settings = UserSettingsManager.GetInstance;
+                int[] frequencies = (int[])settings.AirFrequencies.Clone();
+                int defaultTest = settings.AutomaticTest.DefaultTest;
+                bool ended = false;
+                EventHandler closeEnd = (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f is FlexibleMessageBox) { ended = true; f.Close(); }
+                };
+                Timer watchdog = new Timer { Interval = 60000 };
+                watchdog.Tick += (s, e) => { watchdog.Stop(); throw new TimeoutException("the automatic test did not end"); };
+                try
+                {
+                    for (int i = 0; i < 11; i++) settings.AirFrequencies[i] = i == 4 ? 1 : 0;
+                    settings.AutomaticTest.DefaultTest = 5;
+                    new ResultJobTests(_program).NewAudiogram();
+                    ResultJobTests.SelectTab("tabPTA");
+                    Application.Idle += closeEnd;
+                    watchdog.Start();
+                    MainForm.GetInstance.RightControl.PureToneControlPanel.Keypress_StartAutTest();
+                    Assert.True(ResultProgram.Pump(() => ended, 60000), "no end message");
+                }
+                finally
+                {
+                    watchdog.Stop();
+                    Application.Idle -= closeEnd;
+                    frequencies.CopyTo(settings.AirFrequencies, 0);
+                    settings.AutomaticTest.DefaultTest = defaultTest;
+                }
+                // audiometer.sim: Threshold.Right ...1000:30, Threshold.Left ...1000:20
+                AudioSession session = SessionManager.GetInstance.A1;
+                Assert.Equal(30, session.GetPureToneAudiogram(SignalOutput.AirConductorRight, CurveType.HL_UnAided)[4].dBLevel);
+                Assert.Equal(20, session.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided)[4].dBLevel);
+            });
         }
     }
 }

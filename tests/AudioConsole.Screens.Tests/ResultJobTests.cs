@@ -121,7 +121,7 @@ namespace AudioConsole.Screens.Tests
             MainForm.GetInstance.LeftControl.SetPatientData(_program.Patient, true);
         }
 
-        private static void SelectTab(string name)
+        internal static void SelectTab(string name)
         {
             foreach (TabPage page in Right.TabControl.TabPages)
                 if (page.Name == name) Right.TabControl.SelectedTab = page;
@@ -134,7 +134,7 @@ namespace AudioConsole.Screens.Tests
         }
 
         /// <summary>A new audiogram on the audiometer; the air thresholds (dB) at the 11 standard frequencies are set in.</summary>
-        private void NewAudiogram(int[] left = null, int[] right = null)
+        internal void NewAudiogram(int[] left = null, int[] right = null)
         {
             if (!USBForm.GetInstance.UsbDeviceType.StartsWith("USB"))
             {

@@ -110,13 +110,15 @@ namespace AudioConsole.Presentation.UserControls
 
 		/// <summary>
 		/// One-shot timeout: the timer is stopped first so it fires once. The out-of-time flag is
-		/// set before the state machine runs so that the step sees the timeout.
+		/// set before the state machine runs so that the step sees the timeout. The step runs after
+		/// this Tick has returned: the end melody waits for this timer's next Tick, which Mono does
+		/// not raise while the timer's own Tick handler is still running.
 		/// </summary>
 		private void AutTestT1_Tick(object sender, EventArgs e)
 		{
 			this.AutTestT1.Enabled = false;
 			this.AutTestT1_Out_of_time = true;
-			if (AutTestRun) this.AutStateTest(sender, EventArgs.Empty);
+			if (AutTestRun) this.BeginInvoke(new EventHandler(this.AutStateTest), sender, EventArgs.Empty);
 		}
 		/// <summary>
 		/// Commands are dropped silently while InitOneTimeFlag is set or when there is no device
