@@ -142,5 +142,50 @@ namespace AudioConsole.Screens.Tests
                 Assert.Equal("01_Standard", file.SelectSingleNode("//AdvancedSettings/ReportsAudioSession/Item").InnerText);
             });
         }
+
+        /// <summary>
+        /// The ear-protection manager (the button of the pure-tone curve type "Ear protection"): Add, then the
+        /// new protector's type, name, key value and 1 kHz insulation value; Save writes it to the setup file.
+        /// </summary>
+        [Fact]
+        public void EarProtectionManagerAddsAndSavesAProtector()
+        {
+            _program.Run(() =>
+            {
+                // A copy of the shipped setup (one ear plug), read as the program's start reads it.
+                string shipped = SetupManager.GetInstance.SetupFilename;
+                System.Collections.Generic.List<EarProtection> protectors = SetupManager.GetInstance.EarProtectionList;
+                string file = Path.Combine(Path.GetTempPath(), "setup-" + Guid.NewGuid().ToString("N") + ".xml");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Setup.xml"), file);
+                SetupManager.GetInstance.SetupFilename = file;
+                SetupManager.GetInstance.EarProtectionList = new System.Collections.Generic.List<EarProtection>();
+                SetupManager.GetInstance.LoadEarProtection();
+                EarProtectionManager manager = new EarProtectionManager();
+                Func<string, object> field = name => typeof(EarProtectionManager).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+                manager.Show();
+                ResultProgram.Pump(() => false, 300);
+                ((Button)field("btnAdd")).PerformClick();
+                DataGridView grid = (DataGridView)field("earProtectionGridView");
+                DataGridViewRow row = grid.Rows[grid.Rows.Count - 1];
+                row.Cells["Type"].Value = ((DataGridViewComboBoxColumn)grid.Columns["Type"]).Items[1];   // Ear muff
+                // The name typed into the cell's editor: its first edit auto-sizes the grid's columns.
+                grid.CurrentCell = row.Cells["Name"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Muff H4";
+                grid.EndEdit();
+                ((TextBox)field("textBoxKeyValue")).Text = "25";
+                ((TextBox)field("textBox1K")).Text = "30";
+                ((Button)field("btnSave")).PerformClick();
+                manager.Close();
+                SetupManager.GetInstance.SetupFilename = shipped;
+                SetupManager.GetInstance.EarProtectionList = protectors;
+                System.Xml.XmlDocument saved = new System.Xml.XmlDocument();
+                saved.Load(file);
+                System.Xml.XmlElement muff = (System.Xml.XmlElement)saved.SelectSingleNode("//EarProtection[@Name='Muff H4']");
+                Assert.Equal("EAR_MUFF", muff.GetAttribute("Type"));
+                Assert.Equal("25", muff.GetAttribute("KeyValue"));
+                Assert.Equal("30", muff.GetAttribute("InsulationValues").Split(';')[4]);
+            });
+        }
     }
 }

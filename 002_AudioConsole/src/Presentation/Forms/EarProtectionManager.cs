@@ -173,7 +173,8 @@ namespace AudioConsole.Presentation.Forms
 
       comboboxColumn = new DataGridViewComboBoxColumn();
       comboboxColumn.Name = "Type";
-      comboboxColumn.DataSource = _typeList;
+      // The type names go into Items (Mono fills no Items from a DataSource; load and Add read Items).
+      comboboxColumn.Items.AddRange(_typeList.ToArray());
       comboboxColumn.Resizable = DataGridViewTriState.True;
       comboboxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
@@ -216,6 +217,9 @@ namespace AudioConsole.Presentation.Forms
       // Columns are added before binding with AutoGenerateColumns off, so only the columns above
       // appear. Their order makes Thumbnail column index 3, which CellDoubleClick relies on.
       earProtectionGridView.AutoGenerateColumns = false;
+      // A protector without an image has DBNull in the image columns; Mono's image cell throws on
+      // DBNull (painting, auto-sizing), while null shows its no-image picture, as .NET does for both.
+      earProtectionGridView.CellFormatting += (s, ev) => { if (ev.Value == DBNull.Value) ev.Value = null; };
       earProtectionGridView.DataSource = _earProtectionTable;
 
       int index;
