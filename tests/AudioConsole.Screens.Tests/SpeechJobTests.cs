@@ -87,11 +87,21 @@ namespace AudioConsole.Screens.Tests
                     if (!f.Visible) continue;
                     if (f is StartForm) ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
                     else if (f is PatientDatabaseForm) f.Close();
-                    // A material's module key box (Zenrefen's: no key is valid) is answered "Later".
-                    else if (f is FlexibleMessageBox && ((FlexibleMessageBox)f).HeaderText == LanguageManager.GetInstance.GetItem(853))
+                    // A material's module key box (Zenrefen's: no key is valid) is answered "Later", or
+                    // "Enter key" while a job has a key to type into the settings (clicked after this Tick:
+                    // the dialogs they open would hold this timer's Tick under Mono).
+                    else if (f is FlexibleMessageBox && f.Tag == null && ((FlexibleMessageBox)f).HeaderText == LanguageManager.GetInstance.GetItem(853))
                     {
-                        _keyBoxes++;
-                        ((Button)f.Controls.Find("btnTwo", true)[0]).PerformClick();
+                        f.Tag = _keyBoxes++;
+                        Button answer = (Button)f.Controls.Find(_enterKey != null ? "btnOne" : "btnTwo", true)[0];
+                        f.BeginInvoke((Action)answer.PerformClick);
+                    }
+                    else if (f is SettingsForm && _enterKey != null)
+                    {
+                        f.Controls.Find("txtModule", true)[0].Text = _enterKey;
+                        _enterKey = null;
+                        ((Button)f.Controls.Find("btnActivateModuleKey", true)[0]).PerformClick();
+                        f.BeginInvoke((Action)((Button)f.Controls.Find("btnOK", true)[0]).PerformClick);
                     }
                 }
             };
@@ -108,6 +118,7 @@ namespace AudioConsole.Screens.Tests
         }
 
         private static int _keyBoxes;
+        private static string _enterKey;
 
         /// <summary>A new audiogram for a patient, as the left side's button starts it; its tabs.</summary>
         private static TabControl.TabPageCollection NewAudiogramTabs()
@@ -330,7 +341,8 @@ namespace AudioConsole.Screens.Tests
 
         /// <summary>
         /// Zenrefen (22) needs a module key, as QuickSIN (17) does, and no key is valid: the start
-        /// shows the key box, and a new audiogram offers no Zenrefen tab.
+        /// shows the key box; a key typed from it ("Enter key", the settings' module key, OK, which
+        /// loads the materials again) is stored and refused; a new audiogram offers no Zenrefen tab.
         /// </summary>
         [Fact]
         public void ZenrefenIsRefusedWithoutAModuleKey()
@@ -341,6 +353,10 @@ namespace AudioConsole.Screens.Tests
         private static void ZenrefenRefusedJob()
         {
             Assert.Equal(1, _keyBoxes);
+            _enterKey = "ZX12-9876-QWER";
+            SpeechMaterialManager.GetInstance.LoadSpeechMaterial(UserSettingsManager.GetInstance.SpeechSettings.CardID, UserSettingsManager.GetInstance.SpeechSettings.CardVersion);
+            Assert.Equal(3, _keyBoxes);
+            Assert.Contains("ZX12-9876-QWER", SetupManager.GetInstance.ModuleKeys);
             Assert.False(NewAudiogramTabs().Contains(MainForm.GetInstance.RightControl.TabZenrefen));
             Assert.False(SpeechMaterialManager.GetInstance.GetSpeechMaterial(22).Enabled);
         }

@@ -352,8 +352,9 @@ namespace AudioConsole.BusinessLogic
             bool isFree = true;
 
             // Speech material setting if ModueKeyRequired, DisplayEnterModuleKeyMessage
+            // (over a copy: the key box's "Enter key" opens the settings, whose OK reloads the list)
 
-            foreach (SpeechMaterialObject speechObj in _speechMaterial)
+            foreach (SpeechMaterialObject speechObj in _speechMaterial.ToArray())
             {
 
                 if (speechObj != null)
