@@ -145,7 +145,8 @@ namespace AudioConsole.Screens.Tests
 
         /// <summary>
         /// The ear-protection manager (the button of the pure-tone curve type "Ear protection"): Add, then the
-        /// new protector's type, name, key value and 1 kHz insulation value; Save writes it to the setup file.
+        /// new protector's type, name, key value, 1 kHz insulation value and picture; Save writes it to the setup
+        /// file, the reopened manager lists it with its values and picture, and the Delete key and Save remove it.
         /// </summary>
         [Fact]
         public void EarProtectionManagerAddsAndSavesAProtector()
@@ -175,16 +176,34 @@ namespace AudioConsole.Screens.Tests
                 grid.EndEdit();
                 ((TextBox)field("textBoxKeyValue")).Text = "25";
                 ((TextBox)field("textBox1K")).Text = "30";
+                System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8);
+                picture.SetPixel(0, 0, System.Drawing.Color.Red);
+                row.Cells["Image"].Value = picture;   // as the picture chosen by double-clicking the thumbnail
+                ((Button)field("btnSave")).PerformClick();
+                manager.Close();
+                System.Xml.XmlDocument saved = new System.Xml.XmlDocument();
+                saved.Load(file);
+                // Reopened: the protector is listed with its values and picture; the Delete key and Save remove it.
+                manager = new EarProtectionManager();
+                manager.Show();
+                ResultProgram.Pump(() => false, 300);
+                grid = (DataGridView)field("earProtectionGridView");
+                row = grid.Rows.Cast<DataGridViewRow>().Single(r => "Muff H4".Equals(r.Cells["Name"].Value));
+                grid.CurrentCell = row.Cells["Name"];
+                Assert.Equal("30", ((TextBox)field("textBox1K")).Text);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), ((System.Drawing.Bitmap)row.Cells["Image"].Value).GetPixel(0, 0).ToArgb());
+                typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
                 ((Button)field("btnSave")).PerformClick();
                 manager.Close();
                 SetupManager.GetInstance.SetupFilename = shipped;
                 SetupManager.GetInstance.EarProtectionList = protectors;
-                System.Xml.XmlDocument saved = new System.Xml.XmlDocument();
-                saved.Load(file);
                 System.Xml.XmlElement muff = (System.Xml.XmlElement)saved.SelectSingleNode("//EarProtection[@Name='Muff H4']");
                 Assert.Equal("EAR_MUFF", muff.GetAttribute("Type"));
                 Assert.Equal("25", muff.GetAttribute("KeyValue"));
                 Assert.Equal("30", muff.GetAttribute("InsulationValues").Split(';')[4]);
+                Assert.NotEmpty(muff.GetAttribute("Image"));
+                saved.Load(file);   // after the deletion
+                Assert.Null(saved.SelectSingleNode("//EarProtection[@Name='Muff H4']"));
             });
         }
     }

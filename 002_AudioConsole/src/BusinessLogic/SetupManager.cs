@@ -235,6 +235,7 @@ namespace AudioConsole.BusinessLogic
                 string[] values = e.GetAttribute("InsulationValues").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < values.Length && i < ep.InsulationValues.Length; i++)
                     ep.InsulationValues[i] = double.Parse(values[i], CultureInfo.InvariantCulture);
+                if (e.HasAttribute("Image")) ep.Image = Image.FromStream(new MemoryStream(Convert.FromBase64String(e.GetAttribute("Image"))));
                 EarProtectionList.Add(ep);
             }
         }
@@ -368,6 +369,10 @@ namespace AudioConsole.BusinessLogic
                     List<string> values = new List<string>();
                     foreach (double v in ep.InsulationValues) values.Add(v.ToString(CultureInfo.InvariantCulture));
                     e.SetAttribute("InsulationValues", string.Join(";", values.ToArray()));
+                    if (ep.Image == null) continue;
+                    MemoryStream png = new MemoryStream();
+                    ep.Image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    e.SetAttribute("Image", Convert.ToBase64String(png.ToArray()));
                 }
 
                 WriteList(doc, root, "LicenseKeys", LicenseKeys);

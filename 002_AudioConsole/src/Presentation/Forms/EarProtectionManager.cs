@@ -237,6 +237,10 @@ namespace AudioConsole.Presentation.Forms
           ((DataGridViewComboBoxColumn)earProtectionGridView.Columns["Type"]).Items[index];
         earProtectionGridView.CellValueChanged += earProtectionGridView_CellValueChanged;
       }
+      // Mono does not auto-size an AllCells column when its values are set from code, as .NET does.
+      earProtectionGridView.AutoResizeColumn(comboboxColumn.Index);
+      // Mono's Delete key raises no UserDeletedRow; the table's RowDeleted comes on both.
+      _earProtectionTable.RowDeleted += (s, ev) => btnSave.Enabled = true;
       earProtectionGridView.Rows[0].Selected = true;
     }
 
@@ -555,6 +559,8 @@ namespace AudioConsole.Presentation.Forms
           ((DataGridViewComboBoxColumn)earProtectionGridView.Columns["Type"]).Items[0];
       earProtectionGridView.CellValueChanged += earProtectionGridView_CellValueChanged;
       // Selecting the new row raises SelectionChanged, which loads its values into the edit boxes.
+      // Mono's Selected keeps the other row selected with MultiSelect off; .NET clears it.
+      earProtectionGridView.ClearSelection();
       earProtectionGridView.Rows[earProtectionGridView.Rows.Count - 1].Selected = true;
     }
 
