@@ -49,6 +49,7 @@ namespace AudioConsole.Screens.Tests
             {
                 try
                 {
+                    _job = args[0];
                     Start();
                     typeof(SpeechJobTests).GetMethod(args[0], BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                     exitCode = 0;
@@ -86,6 +87,7 @@ namespace AudioConsole.Screens.Tests
                 {
                     if (!f.Visible) continue;
                     if (f is StartForm) ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                    else if (f is PatientDatabaseForm && _job == nameof(StartPatientSpeechJob)) PickPatientWithStoredSpeech((PatientDatabaseForm)f);
                     else if (f is PatientDatabaseForm) f.Close();
                     // A material's module key box (Zenrefen's: no key is valid) is answered "Later", or
                     // "Enter key" while a job has a key to type into the settings (clicked after this Tick:
@@ -118,6 +120,7 @@ namespace AudioConsole.Screens.Tests
         }
 
         private static int _keyBoxes;
+        private static string _job;
         private static string _enterKey;
 
         /// <summary>A new audiogram for a patient, as the left side's button starts it; its tabs.</summary>
@@ -246,6 +249,39 @@ namespace AudioConsole.Screens.Tests
             SpeechAudiogram stored = PersistenceManager.GetInstance.GetAudioSessionDBGateway().MapDataRowToAudioSessionObject(row)
                 .GetSpeechAudiogram(SignalOutput.AirConductorLeft, CurveType.WR1_UnAided, 1);
             Assert.Equal(UserSettingsManager.GetInstance.SpeechSettings.DefaultStartSpeechdBLevel, stored.Curve[0].dBLevel);
+        }
+
+        /// <summary>
+        /// The patient chosen in the start's patient window (before the device's take-up loads the
+        /// speech material) is listed with her stored speech result, which opens with its tab.
+        /// </summary>
+        [Fact]
+        public void StartsPatientIsListedWithHerStoredSpeechResult()
+        {
+            RunJob(nameof(StartPatientSpeechJob));
+        }
+
+        /// <summary>The start's patient window: a patient with a stored speech result (55 dB, 70 %) is made and chosen.</summary>
+        private static void PickPatientWithStoredSpeech(PatientDatabaseForm database)
+        {
+            PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(new Patient("P-34") { Name = new Name("", "Pia", "", "Strand"), Address = new Address("", "", "", ""), BirthDate = new DateTime(1970, 5, 6) });
+            AudioSession session = new AudioSession { Patient = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient("P-34"), Operator = SessionManager.GetInstance.CurrentOperator };
+            SpeechAudiogram speech = session.CreateSpeechAudiogram(SignalOutput.AirConductorLeft, CurveType.WR1_UnAided, 1);
+            speech.SpeechMaterial = SpeechMaterialManager.GetInstance.GetSpeechMaterial(30);
+            speech.AddAudioPoint(new AudioPoint(speech, 55, false, 0, 70, 7) { Status = AudioPointStatus.Heard });
+            PersistenceManager.GetInstance.GetAudioSessionDBGateway().CreateAudioSession(session);
+            database.SetDataSource();
+            database.GetDataGrid.Rows[0].Selected = true;
+            ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
+        }
+
+        private static void StartPatientSpeechJob()
+        {
+            var audiogram = MainForm.GetInstance.LeftControl.PatientMeasures.Nodes[0];
+            Assert.True(audiogram.HasChildren, "speech result not listed");
+            audiogram.Selected = true;
+            MainForm.GetInstance.LeftControl.SelectAndDisplayMeasure();
+            Assert.True(MainForm.GetInstance.RightControl.TabControl.TabPages.Contains(MainForm.GetInstance.RightControl.TabSpeech));
         }
 
             /// <summary>
