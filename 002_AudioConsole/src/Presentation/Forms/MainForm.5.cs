@@ -257,9 +257,7 @@ namespace AudioConsole.Presentation.Forms
 			// The plain start's patient was read before the take-up loaded her speech results' material: read again.
 			if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT && LeftControl.GetPatientData() != null)
 			{
-				SessionManager.GetInstance.PatientAudiograms.Clear();
-				foreach (System.Data.DataRow row in PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(LeftControl.GetPatientData().RecID).Rows)
-					SessionManager.GetInstance.PatientAudiograms.Add(row["ID"].ToString(), PersistenceManager.GetInstance.GetAudioSessionDBGateway().MapDataRowToAudioSessionObject(row));
+				LeftControl.ReloadPatientAudiograms();
 				LeftControl.LoadTreeGridView();
 			}
 

@@ -435,10 +435,17 @@ namespace AudioConsole.Presentation.UserControls
             else
                 gateway.CreateAudioSession(a1);
 
+            ReloadPatientAudiograms();
+            return true;
+        }
+
+        /// <summary>Reads the patient's stored audiograms again into SessionManager.PatientAudiograms.</summary>
+        public void ReloadPatientAudiograms()
+        {
+            IAudioSessionDBGateway gateway = PersistenceManager.GetInstance.GetAudioSessionDBGateway();
             SessionManager.GetInstance.PatientAudiograms.Clear();
             foreach (DataRow row in gateway.GetPatientAudioSessions(_patient.RecID).Rows)
                 SessionManager.GetInstance.PatientAudiograms.Add(row["ID"].ToString(), gateway.MapDataRowToAudioSessionObject(row));
-            return true;
         }
 
         public void Call_btnNewAudioSession()
