@@ -72,7 +72,7 @@ namespace AudioConsole.Screens.Tests
         }
 
         /// <summary>
-        /// The child's work: the job is set to run once the operator panel is up (job "None": the
+        /// The child's work: the job is set to run once the operator panel is up (job "None": only the
         /// program's message or key box is closed as the operator does), then the program's start.
         /// </summary>
         public static void RunInChild(string[] args)
@@ -81,11 +81,6 @@ namespace AudioConsole.Screens.Tests
             int steady = 0;
             poll.Tick += (s, e) =>
             {
-                if (args[0] == "None")
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
-                    return;
-                }
                 // The plain start shows the patient database: the operator makes the patient and picks it.
                 PatientDatabaseForm database = Application.OpenForms.OfType<PatientDatabaseForm>().FirstOrDefault(f => f.Visible);
                 if (database != null)
@@ -96,6 +91,9 @@ namespace AudioConsole.Screens.Tests
                     ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
                     return;
                 }
+                // The program's message or key box (a speech material's module key box: "Later") is closed.
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
+                if (args[0] == "None") return;
                 // MainForm is touched only once the start has made it.
                 bool operatorStarts = SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT;
                 // The panel is up (NOAH and the plain start: the operator starts the test), steadily:
@@ -227,6 +225,31 @@ namespace AudioConsole.Screens.Tests
             RunStart("XML3", Entry("XML2/XML3", "xml3.xml", "result3.xml"), nameof(RightByLiveCommandAndExit));
             Assert.True(XML3InterfaceGateway.GetInstance.GetData(Io("result3.xml")));
             AssertCurve((AudioSession)((List<Measure>)SessionManager.GetInstance.XML3InterfaceData[2])[0], SignalOutput.AirConductorRight, 30, 35);
+        }
+
+        /// <summary>
+        /// XML3 with the speech audiometer: a first start stores a speech result for its patient; the
+        /// next start (the patient stored, the device there at the start) runs and lists it.
+        /// </summary>
+        [Fact]
+        public void Xml3StartListsTheStoredPatientsSpeechResult()
+        {
+            WriteInput("xml3.xml", "<Data><Action>CREATE</Action><TestType>AUD</TestType><Patient><ID>X3-37</ID><FirstName>Gro</FirstName><LastName>Lind</LastName><BirthDate>1971-03-04</BirthDate></Patient></Data>");
+            string speechAudiometer = Path.Combine(_root, "app", "usbdevices-speech");
+            RunStart("XML3", Entry("XML2/XML3", "xml3.xml", "result3.xml"), nameof(StoreSpeechResultAndExit), speechAudiometer);
+            RunStart("XML3", Entry("XML2/XML3", "xml3.xml", "result3.xml"), nameof(SpeechResultListedAndExit), speechAudiometer);
+        }
+
+        private static void StoreSpeechResultAndExit(PTAControlPanel pta)
+        {
+            SpeechJobTests.StoreSpeechResult(SessionManager.GetInstance.CurrentPatient.ID);
+            Exit();
+        }
+
+        private static void SpeechResultListedAndExit(PTAControlPanel pta)
+        {
+            Assert.Contains(MainForm.GetInstance.LeftControl.PatientMeasures.Nodes, audiogram => audiogram.HasChildren);
+            Exit();
         }
 
         /// <summary>Its input missing, the XML3 start says so and ends (its message answered).</summary>

@@ -265,14 +265,20 @@ namespace AudioConsole.Screens.Tests
         private static void PickPatientWithStoredSpeech(PatientDatabaseForm database)
         {
             PersistenceManager.GetInstance.GetPatientDBGateway().CreatePatient(new Patient("P-34") { Name = new Name("", "Pia", "", "Strand"), Address = new Address("", "", "", ""), BirthDate = new DateTime(1970, 5, 6) });
-            AudioSession session = new AudioSession { Patient = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient("P-34"), Operator = SessionManager.GetInstance.CurrentOperator };
+            StoreSpeechResult("P-34");
+            database.SetDataSource();
+            database.GetDataGrid.Rows[0].Selected = true;
+            ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
+        }
+
+        /// <summary>Stores an audiogram for the stored patient with a speech result: 55 dB, 70 %.</summary>
+        internal static void StoreSpeechResult(string patientId)
+        {
+            AudioSession session = new AudioSession { Patient = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient(patientId), Operator = SessionManager.GetInstance.CurrentOperator };
             SpeechAudiogram speech = session.CreateSpeechAudiogram(SignalOutput.AirConductorLeft, CurveType.WR1_UnAided, 1);
             speech.SpeechMaterial = SpeechMaterialManager.GetInstance.GetSpeechMaterial(30);
             speech.AddAudioPoint(new AudioPoint(speech, 55, false, 0, 70, 7) { Status = AudioPointStatus.Heard });
             PersistenceManager.GetInstance.GetAudioSessionDBGateway().CreateAudioSession(session);
-            database.SetDataSource();
-            database.GetDataGrid.Rows[0].Selected = true;
-            ((Button)database.Controls.Find("btnReturn", true)[0]).PerformClick();
         }
 
         private static void StartPatientSpeechJob()

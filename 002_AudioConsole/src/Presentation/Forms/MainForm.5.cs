@@ -254,13 +254,6 @@ namespace AudioConsole.Presentation.Forms
 			if (IsDisposed || !Visible) return;
 			RightControl.OperationControlContainer.TakeUpDevice();
 			if (RightControl.OperationControlContainer.WindowClosed) return;
-			// The plain start's patient was read before the take-up loaded her speech results' material: read again.
-			if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT && LeftControl.GetPatientData() != null)
-			{
-				LeftControl.ReloadPatientAudiograms();
-				LeftControl.LoadTreeGridView();
-			}
-
 			this.Refresh();
 			
 			// A1 can be null here, since test mode sets it to null, so the change event is raised
@@ -292,6 +285,31 @@ namespace AudioConsole.Presentation.Forms
 				USBManager.GetInstance.ConnectedDevice.D2.USB200.M200.G0.State.Value = 200;
 				USBManager.GetInstance.ConnectedDevice.D2.USB200.M200.G0.Execute();
 				GetInstance.LeftControl.SetButtonLayout(1, 1);
+			}
+		}
+
+		/// <summary>
+		/// Called once the device is taken up (at the start or when it arrives later): the patient's
+		/// measurements, read before the take-up loaded her speech results' material, are read again
+		/// from where they came and listed (NOAH shows its selected measure again).
+		/// </summary>
+		public void ReloadPatientMeasures()
+		{
+			if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH)
+			{
+				int shown = LeftControl.PatientMeasures.SelectedRows.Count > 0 ? LeftControl.PatientMeasures.SelectedRows[0].Index : -1;
+				LoadNoahMeasures();
+				LeftControl.LoadTreeGridView();
+				if (shown >= 0)
+				{
+					LeftControl.PatientMeasures.Rows[shown].Selected = true;
+					LeftControl.SelectAndDisplayMeasure();
+				}
+			}
+			else if (LeftControl.GetPatientData() != null && SessionManager.GetInstance.PatientAudiograms.Count > 0)
+			{
+				LeftControl.ReloadPatientAudiograms();
+				LeftControl.LoadTreeGridView();
 			}
 		}
 

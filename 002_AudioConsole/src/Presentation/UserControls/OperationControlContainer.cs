@@ -215,6 +215,7 @@ namespace AudioConsole.Presentation.UserControls
         {
             ProgramState state = _stateAtArrival;
             _stateAtArrival = ProgramState.FinishedMode;
+            if (_deviceTakenUp && !_windowClosed) MainForm.GetInstance.ReloadPatientMeasures();
             if (!_deviceTakenUp || state == ProgramState.FinishedMode || _windowClosed) return;
             // The device's own set-up (HandleInterfaces) may have started it again already.
             bool started = SessionManager.GetInstance.ProgramState != ProgramState.FinishedMode;

@@ -233,8 +233,10 @@ namespace AudioConsole.Presentation.UserControls
                 // same.
                 USBManager.GetInstance.ConnectedDevice.eq_enable_ATM4 = false;
 
+                // A device the operation panels have not taken up yet (the start runs) has its panel
+                // set up by the take-up, which starts the test again.
                 if (SessionManager.GetInstance.ProgramState != ProgramState.FinishedMode &&
-                    USBManager.GetInstance.ConnectedDevice.QuadetorDeviceArrivedAndReady)
+                    USBManager.GetInstance.ConnectedDevice.QuadetorDeviceArrivedAndReady && OperationControlContainer.DeviceTakenUp)
                 {
                     // Instruments with the USB200 control panel feature use the PT200 panel. Its
                     // connect path skips the cursor setting and the per-click initialisation that
