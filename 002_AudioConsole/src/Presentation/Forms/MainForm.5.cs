@@ -254,6 +254,7 @@ namespace AudioConsole.Presentation.Forms
 			if (IsDisposed || !Visible) return;
 			RightControl.OperationControlContainer.TakeUpDevice();
 			if (RightControl.OperationControlContainer.WindowClosed) return;
+
 			this.Refresh();
 			
 			// A1 can be null here, since test mode sets it to null, so the change event is raised

@@ -215,8 +215,9 @@ namespace AudioConsole.Presentation.UserControls
         {
             ProgramState state = _stateAtArrival;
             _stateAtArrival = ProgramState.FinishedMode;
-            if (_deviceTakenUp && !_windowClosed) MainForm.GetInstance.ReloadPatientMeasures();
-            if (!_deviceTakenUp || state == ProgramState.FinishedMode || _windowClosed) return;
+            if (!_deviceTakenUp || _windowClosed) return;
+            MainForm.GetInstance.ReloadPatientMeasures();
+            if (state == ProgramState.FinishedMode) return;
             // The device's own set-up (HandleInterfaces) may have started it again already.
             bool started = SessionManager.GetInstance.ProgramState != ProgramState.FinishedMode;
             if (_testAtArrival != null) SessionManager.GetInstance.A1 = _testAtArrival;
