@@ -97,10 +97,10 @@ namespace AudioConsole.Screens.Tests
                 // MainForm is touched only once the start has made it.
                 bool operatorStarts = SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT;
                 // The panel is up (NOAH and the plain start: the operator starts the test), steadily:
-                // not while the device's set-up still runs.
+                // not while the device's set-up still runs. A start that shows a stored test (job "Shown...") has no panel.
                 if (!Application.OpenForms.OfType<MainForm>().Any() || !USBForm.GetInstance.QuadetorDeviceArrivedAndReady ||
-                    !MainForm.GetInstance.RightControl.OperationControlContainer.Visible ||
-                    (!operatorStarts && (!MainForm.GetInstance.RightControl.PureToneControlPanel.Visible || SessionManager.GetInstance.ProgramState == ProgramState.FinishedMode)))
+                    (!args[0].StartsWith("Shown") && (!MainForm.GetInstance.RightControl.OperationControlContainer.Visible ||
+                    (!operatorStarts && (!MainForm.GetInstance.RightControl.PureToneControlPanel.Visible || SessionManager.GetInstance.ProgramState == ProgramState.FinishedMode)))))
                     steady = 0;
                 else if (++steady == 5)
                     poll.Stop();
@@ -189,6 +189,35 @@ namespace AudioConsole.Screens.Tests
             WriteInput("request.gdt", GdtLine("8000", "6302") + GdtLine("3000", "G-700") + GdtLine("3101", "Schmidt") + GdtLine("3102", "Karl") + GdtLine("3103", "24121965"));
             RunStart("GDT", Entry("GDT", "request.gdt", "result.gdt"), nameof(MeasureStoreAndExit));
             Assert.Contains("0288438(1000,20),(2000,25)", File.ReadAllText(Io("result.gdt"), Encoding.Default));
+        }
+
+        /// <summary>
+        /// A GDT 6311 request ("show a stored test") for an audiogram a 6302 start stored, the audiometer
+        /// present: the stored audiogram is selected and shown, and no test runs over it.
+        /// </summary>
+        [Fact]
+        public void GdtShowRequestShowsTheStoredAudiogram()
+        {
+            string patient = GdtLine("3000", "G-711") + GdtLine("3101", "Schmidt") + GdtLine("3102", "Karl") + GdtLine("3103", "24121965");
+            WriteInput("request.gdt", GdtLine("8000", "6302") + patient);
+            RunStart("GDT", Entry("GDT", "request.gdt", "result.gdt"), nameof(MeasureStoreAndExit));
+            object[] stored;
+            using (var db = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_root, "app", "AudioConsole.db")))
+            {
+                var reader = new System.Data.SQLite.SQLiteCommand("select dateDay, dateMonth, dateYear, timeHour, timeMinute, timeSecond from Audiogram", db.OpenAndReturn()).ExecuteReader();
+                reader.Read();
+                stored = Enumerable.Range(0, 6).Select(i => reader[i]).ToArray();
+            }
+            WriteInput("request.gdt", GdtLine("8000", "6311") + patient + GdtLine("6200", string.Format("{0:00}{1:00}{2}", stored)) + GdtLine("6201", string.Format("{3:00}{4:00}{5:00}", stored)));
+            RunStart("GDT", Entry("GDT", "request.gdt", "result.gdt"), nameof(ShownStoredAudiogramAndExit));
+        }
+
+        private static void ShownStoredAudiogramAndExit(PTAControlPanel pta)
+        {
+            Assert.Equal(ProgramState.FinishedMode, SessionManager.GetInstance.ProgramState);
+            Assert.Equal(MeasureTypes.AudioSession, MainForm.GetInstance.LeftControl.PreviousMeasure.Type);
+            AssertCurve(SessionManager.GetInstance.A1, SignalOutput.AirConductorLeft, 20, 25);
+            Exit();
         }
 
         /// <summary>Its input missing, the GDT start says so and ends (its message answered).</summary>
@@ -348,6 +377,34 @@ namespace AudioConsole.Screens.Tests
                 db.Open();
                 Assert.Equal(0L, new System.Data.SQLite.SQLiteCommand("select count(*) from Audiogram", db).ExecuteScalar());
             }
+        }
+
+        /// <summary>
+        /// The speech audiometer as an SM930 plugged in after the plain start, once the operator has
+        /// picked the patient: its key is refused, the operator closes the key box, the program ends.
+        /// </summary>
+        [Fact]
+        public void RefusedLicenceKeyOfALaterDeviceEndsTheProgram()
+        {
+            string devices = Path.Combine(_root, "later");
+            Directory.CreateDirectory(devices);
+            string sim = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "usbdevices-speech", "speech-audiometer.sim"));
+            string db = Path.Combine(_root, "app", "AudioConsole.db");
+            Func<bool> picked = () =>
+            {
+                try
+                {
+                    using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + db))
+                        return File.Exists(db) && 1L.Equals(new System.Data.SQLite.SQLiteCommand("select count(*) from Patient", connection.OpenAndReturn()).ExecuteScalar());
+                }
+                catch (System.Data.SQLite.SQLiteException) { return false; }
+            };
+            Task.Run(() =>
+            {
+                for (int i = 0; i < 300 && !picked(); i++) System.Threading.Thread.Sleep(300);
+                File.WriteAllText(Path.Combine(devices, "sm930.sim"), sim.Replace("DeviceTypeIndex=12", "DeviceTypeIndex=16"));
+            });
+            RunStart("DEFAULT", "", "None", devices);
         }
     }
 }

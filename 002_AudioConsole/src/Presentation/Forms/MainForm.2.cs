@@ -324,8 +324,10 @@ namespace AudioConsole.Presentation.Forms
                             }
 
                             // The state is FinishedMode whether or not a measurement was found, so
-                            // a 6311 request never leaves the form in test mode.
+                            // a 6311 request never leaves the form in test mode; an audiometer that
+                            // is there or arrives starts no test over the shown one.
                             SessionManager.GetInstance.ProgramState = ProgramState.FinishedMode;
+                            GetInstance.RightControl.OperationControlContainer.DisconnectOnDeviceArrivedEvent();
                         }
 
                         break;
@@ -554,6 +556,7 @@ namespace AudioConsole.Presentation.Forms
                 {
                     _sessionManager.ProgramState = ProgramState.FinishedMode;
                     this.LeftControl.SetButtonLayout(PatientViewButtonLayout.NoButtons, PresentControlStatusMode.EndExitet);
+                    GetInstance.RightControl.OperationControlContainer.DisconnectOnDeviceArrivedEvent();
                 }
 
                 var type = xml[1].ToString().Trim().ToUpperInvariant();

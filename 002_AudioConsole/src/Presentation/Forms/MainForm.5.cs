@@ -298,12 +298,12 @@ namespace AudioConsole.Presentation.Forms
 		{
 			if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH)
 			{
-				int shown = LeftControl.PatientMeasures.SelectedRows.Count > 0 ? LeftControl.PatientMeasures.SelectedRows[0].Index : -1;
+				Measure shown = LeftControl.GetSelectedMeasure();
 				LoadNoahMeasures();
 				LeftControl.LoadTreeGridView();
-				if (shown >= 0)
+				if (shown != null)
 				{
-					LeftControl.PatientMeasures.Rows[shown].Selected = true;
+					LeftControl.SelectMeasure(shown);
 					LeftControl.SelectAndDisplayMeasure();
 				}
 			}

@@ -257,6 +257,9 @@ namespace AudioConsole.Presentation.UserControls
             {
                 case MeasureTypes.AudioSession:
                 case MeasureTypes.SpeechSession:
+                    // A start that only lists the patient's measures (GDT 6311, XML3 READ) has not read them.
+                    if (!SessionManager.GetInstance.PatientAudiograms.ContainsKey(m.ID.ToString()) && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.NOAH)
+                        ReloadPatientAudiograms();
                     AudioSession audiogram = SessionManager.GetInstance.PatientAudiograms[m.ID.ToString()] as AudioSession;
                     if (audiogram == null)
                         return;
@@ -270,6 +273,9 @@ namespace AudioConsole.Presentation.UserControls
                         Main.RightControl.LoadSpeechSession(audiogram);
                     break;
                 case MeasureTypes.ImpedanceSession:
+                    if (!SessionManager.GetInstance.PatientTympanograms.ContainsKey(m.ID.ToString()) && SetupManager.GetInstance.ProgramInterface != ProgramInterfaces.NOAH)
+                        foreach (DataRow row in PersistenceManager.GetInstance.GetTympanogramDBGateway().GetPatientTympanograms(_patient.RecID).Rows)
+                            SessionManager.GetInstance.PatientTympanograms[row["ID"].ToString()] = PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(row);
                     Tympanogram tympanogram = SessionManager.GetInstance.PatientTympanograms[m.ID.ToString()] as Tympanogram;
                     if (tympanogram == null)
                         return;
@@ -285,6 +291,21 @@ namespace AudioConsole.Presentation.UserControls
             Main.LoadReports(m.Type == MeasureTypes.SpeechSession ? MeasureTypes.SpeechSession : m.Type);
             _previousMeasure = m;
             Main.UpdateSize();
+        }
+
+        /// <summary>Selects the measure's row (its ID and type; a speech result in its expanded audiogram), or none when it is not listed.</summary>
+        public void SelectMeasure(Measure m)
+        {
+            tgvMeasures.ClearSelection();
+            foreach (TreeGridNode node in tgvMeasures.Nodes)
+                if (node.Cells[ID_COL].Value.ToString() == m.ID.ToString() && (node.Cells[MEASURE_TYPE_COL].Value.ToString() == "2") == (m.Type == MeasureTypes.ImpedanceSession))
+                {
+                    if (m.Type == MeasureTypes.SpeechSession && node.HasChildren && node.Expand())
+                        node.Nodes[0].Selected = true;
+                    else
+                        node.Selected = true;
+                    return;
+                }
         }
 
         /// <summary>Sorts the list by a column; order 2 is descending. The date column sorts by time.</summary>

@@ -215,7 +215,7 @@ namespace AudioConsole.Presentation.UserControls
         {
             ProgramState state = _stateAtArrival;
             _stateAtArrival = ProgramState.FinishedMode;
-            if (!_deviceTakenUp || _windowClosed) return;
+            if (!_deviceTakenUp || _windowClosed || _deviceArrivalDisconnected) return;
             MainForm.GetInstance.ReloadPatientMeasures();
             if (state == ProgramState.FinishedMode) return;
             // The device's own set-up (HandleInterfaces) may have started it again already.
@@ -613,6 +613,7 @@ namespace AudioConsole.Presentation.UserControls
                                 if (!USBManager.GetInstance.ConnectedDevice.USB200.M200.G0.LicensKey_ok == true)
                                 {
                                     MainForm.GetInstance.Close();
+                                    return; // the window is gone: nothing of the device is set up on it
                                 }
                             }
                             if (USBManager.GetInstance.ConnectedDevice.USB200.M200.G0.LicensKey_ok == true || !InstrumentManager.GetInstance.Feature.LicensekeyNeeded)
