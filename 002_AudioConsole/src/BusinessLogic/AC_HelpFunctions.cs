@@ -406,9 +406,12 @@ namespace AudioConsole.BusinessLogic
             if (imageBytes != null)
             {
                 MemoryStream ms = new MemoryStream(imageBytes);
-                System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(ms);
-                // Closing the stream after the bitmap is built keeps the returned Bitmap tied to a
-                // closed stream. Callers should expect GDI+ errors on some later operations.
+                System.Drawing.Bitmap bitmap;
+                using (System.Drawing.Bitmap source = new System.Drawing.Bitmap(ms))
+                {
+                    bitmap = new System.Drawing.Bitmap(source);
+                }
+                // The returned Bitmap is a copy, so it does not depend on the stream closed here.
                 ms.Close();
                 return bitmap;
             }
