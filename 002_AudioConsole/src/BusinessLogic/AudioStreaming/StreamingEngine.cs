@@ -208,8 +208,8 @@ namespace BusinessLogic.AudioStreaming
 
         public void Stop()
         {
-            // Nothing is torn down unless the stream is running.
-            if (_waveIn != null && _waveOut != null && this.Running)
+            // Nothing is torn down unless the wave devices exist.
+            if (_waveIn != null && _waveOut != null)
             {
                 try
                 {
