@@ -65,10 +65,10 @@ namespace AudioConsole.BusinessLogic
         public AudioSession ParseAudioSession(Byte[] data)
         {
             AudioSession audSession = new AudioSession();
-            // The cursor is reset here, but _audiograms is not cleared. A second call on the same
-            // instance appends to the records from the first call, so index i no longer lines up
-            // with this blob's slots.
+            // The cursor and _audiograms are reset here, so index i lines up with this blob's
+            // slots on every call.
             _cursor = 0;
+            _audiograms.Clear();
             try
             {
                 if (data.Length > 0)
