@@ -53,8 +53,8 @@ namespace AudioConsole.BusinessLogic.Categories
         /// <summary>
         /// Computes the category for the current session's audiogram A1. Results go into
         /// HSE_cat_string and HSE_note_string, or into StatusError and StatusErrorText when data is
-        /// missing. Any exception is swallowed, which leaves the values from the last successful
-        /// run in place, or "-1" on a fresh instance.
+        /// missing. Any exception is swallowed; the category is then reset to "-1", the note is
+        /// cleared and StatusErrorText holds the exception message.
         /// </summary>
         public void CaculateCategori()
         {
@@ -69,7 +69,7 @@ namespace AudioConsole.BusinessLogic.Categories
                 {
                     AudioSession audiogram = (AudioSession)obj;
                     // SortedList.Add throws on a duplicate ID, and that exception is swallowed by
-                    // the empty catch, so the category is left unset.
+                    // the catch below, so the category is reset to "-1".
                     list.Add(audiogram.ID, audiogram);
                 }
 
@@ -382,8 +382,11 @@ namespace AudioConsole.BusinessLogic.Categories
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _HSE_cat_string = "-1";
+                _HSE_note_string = "";
+                _StatusErrorText = ex.Message;
             }
         }
 
