@@ -133,8 +133,8 @@ namespace AudioConsole.BusinessLogic.Categories
                 this._PreviousAudiogramFound = false;
 
                 // The sessions are keyed by ID so that walking the keys from the highest down
-                // visits newer IDs before older ones. Add throws on a duplicate ID, and the empty
-                // catch then ends the whole calculation.
+                // visits newer IDs before older ones. Add throws on a duplicate ID, and the catch
+                // then ends the whole calculation with StatusError set.
                 System.Collections.Generic.SortedList<int, AudioConsole.BusinessLogic.Concepts.AudioSession> testsessions = new System.Collections.Generic.SortedList<int, AudioConsole.BusinessLogic.Concepts.AudioSession>();
 
                 foreach (Object a2 in SessionManager.GetInstance.PatientAudiograms.Values)
@@ -210,8 +210,9 @@ namespace AudioConsole.BusinessLogic.Categories
                     i -= 1;
                 }
 
-                // StatusError 1 means the current test lacks a required frequency. In that case
-                // the categories and strings keep their earlier values or defaults.
+                // StatusError 1 means the current test lacks a required frequency or the
+                // calculation failed. In that case the categories and strings keep their earlier
+                // values or defaults.
                 StatusError = 0;
 
                 Boolean AllFrequenciesPresent = true;
@@ -440,6 +441,7 @@ namespace AudioConsole.BusinessLogic.Categories
             }
             catch (System.Exception)
             {
+                StatusError = 1;
             }
         }
 
