@@ -8,8 +8,8 @@ namespace AudioConsole.BusinessLogic.Concepts
         }
 
         /// <summary>
-        /// Reads Curve.Capacity records of four shorts. Status is not read, even though the encoder
-        /// writes it as a fifth short.
+        /// Reads Curve.Capacity records of five shorts. Status, written by the encoder as the fifth
+        /// short, is read and skipped.
         /// </summary>
         public override void ParseAudioPointCurve(BlobReader br)
         {
@@ -21,6 +21,7 @@ namespace AudioConsole.BusinessLogic.Concepts
                 ap.Intensity1 = br.ReadInt16();
                 ap.Freq2 = br.ReadInt16();
                 ap.Intensity2 = br.ReadInt16();
+                br.ReadInt16();
                 if(ap.Intensity2 != -32767)
                     ap.MaskingEnabled = true;
                 if (ap.Enabled)
