@@ -807,6 +807,11 @@ namespace AudioConsole.BusinessLogic.Concepts
 						break;
 					case "TransducerDescription":
 						measCond.TransDescr = cond.InnerText;
+						if (measCond.TransDescr.StartsWith("#1_") || measCond.TransDescr.StartsWith("#2_"))
+						{
+							measCond.CurveType = measCond.TransDescr.StartsWith("#1_") ? CurveType.User1 : CurveType.User2;
+							measCond.TransDescr = measCond.TransDescr.Remove(0, 3);
+						}
 						break;
 					case "StimulusTransducerCalibrationStandard":
 						measCond.TransCalStand1 = (TransCalStand)Enum.Parse(typeof(TransCalStand), cond.InnerText);
