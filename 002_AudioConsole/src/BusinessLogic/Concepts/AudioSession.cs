@@ -325,8 +325,8 @@ namespace AudioConsole.BusinessLogic.Concepts
         }
 
         /// <summary>
-        /// The exists flag never changes from false, so after a match the loop below still runs and
-        /// may return a different, newly claimed free slot instead of the match.
+        /// A matching audiogram is returned as is; only when none exists does the loop below claim
+        /// a free slot.
         /// </summary>
         private AbstractAudiogram HandlePureToneAudiogram(AbstractAudiogram[] aaList, SignalOutput signalOutput, CurveType curveType)
         {
@@ -337,7 +337,7 @@ namespace AudioConsole.BusinessLogic.Concepts
             {
                 if (paa != null && paa.MeasCond.SignalOutput1 == signalOutput && paa.MeasCond.CurveType == curveType)
                 {
-                    aa = paa; break;
+                    aa = paa; exists = true; break;
                 }
             }
 
