@@ -190,15 +190,15 @@ namespace AudioConsole.BusinessLogic.Concepts
                     {
                         speechAudiogram[inner].SpeechMaterial = SpeechMaterialManager.GetInstance.GetSpeechMaterial(speechMaterialID);
                         speechAudiogram[inner].SpeechMaterialChannels = speechAudiogram[inner].SpeechMaterial.Channels;
-                        
-                        // Each assignment overwrites the flags, so they reflect only the last
-                        // audiogram that has a material ID.
-                        HasSpeechDataProp = speechAudiogram[inner].SpeechMaterialChannels == 1 && speechAudiogram[inner].HasData;
-                        HasDualSpeechDataProp = speechAudiogram[inner].SpeechMaterialChannels == 2 && speechAudiogram[inner].HasData;
                     }
                     outer += 2;
                 }
             }
+
+            // The flags are set once the channels are known, from every audiogram with data,
+            // with or without a material ID.
+            HasSpeechData();
+            HasDualSpeechData();
         }
 
         /// <summary>
