@@ -127,7 +127,7 @@ namespace AudioConsole.BusinessLogic.Concepts
         
 
         private Color _colorG20 = System.Drawing.ColorTranslator.FromHtml("#000000");
-        private Color _BinauralSymbolColor = System.Drawing.ColorTranslator.FromHtml("#00000");
+        private Color _BinauralSymbolColor = System.Drawing.ColorTranslator.FromHtml("#000000");
 
         private Color _earProtection1AirColor = System.Drawing.ColorTranslator.FromHtml("#8ED9E7");
         private Color _earProtection2AirColor = System.Drawing.ColorTranslator.FromHtml("#E68EE7");
