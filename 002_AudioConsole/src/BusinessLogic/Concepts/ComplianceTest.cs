@@ -137,13 +137,13 @@ namespace AudioConsole.BusinessLogic.Concepts
 										else if (this._earVolume >= 0.5 && this._earVolume <= 1)
 										{
 												 // FindPeak can return null, for example when no
-												 // point rises above its predecessor, and then this
-												 // line throws. It is only reached for volumes
+												 // point rises above its predecessor, and then the
+												 // type stays B. It is only reached for volumes
 												 // between 0.5 and 1 that failed the type A test.
-												 Int16 peakPressure = FindPeak().Pressure;
+												 ComplCurvePoint peakPoint = FindPeak();
 												 jerClass[0] = "B";
 							
-												 if (peakPressure <= -100)
+												 if (peakPoint != null && peakPoint.Pressure <= -100)
 														  jerClass[0] = "C";
 										}                        
 							 }
@@ -160,8 +160,8 @@ namespace AudioConsole.BusinessLogic.Concepts
 					}
 
 					/// <summary>
-					/// Returns the last point whose compliance is higher than the point before it,
-					/// so it is the last rising step rather than the global maximum. The inner
+					/// Returns the highest point among those whose compliance is higher than the
+					/// point before it, or null when no point rises. The inner
 					/// check also leaves out the final array element.
 					/// </summary>
 					private ComplCurvePoint FindPeak()
@@ -174,7 +174,8 @@ namespace AudioConsole.BusinessLogic.Concepts
 										if (nextPoint < _complCurve.CurvePoints.Length - 1)
 										{
 												 if (this._complCurve.CurvePoints[nextPoint].Compliance.Real >
-														   this._complCurve.CurvePoints[i].Compliance.Real)
+														   this._complCurve.CurvePoints[i].Compliance.Real &&
+														   (pkCurvePoint == null || this._complCurve.CurvePoints[nextPoint].Compliance.Real > pkCurvePoint.Compliance.Real))
 														  pkCurvePoint = _complCurve.CurvePoints[nextPoint];
 										}
 							 }
