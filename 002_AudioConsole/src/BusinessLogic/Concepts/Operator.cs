@@ -68,7 +68,7 @@ namespace AudioConsole.BusinessLogic.Concepts
         {
             // The relative path is resolved against the process working directory. Any load
             // failure falls back to an empty 250x78 bitmap.
-            try { _signature = Image.FromFile("Backup/data/bl.bin"); }
+            try { using (Image img = Image.FromFile("Backup/data/bl.bin")) _signature = new Bitmap(img); }
             catch (Exception) { _signature = new Bitmap(250, 78); }
         }
 
