@@ -553,9 +553,9 @@ namespace AudioConsole.BusinessLogic.Concepts
 			
 			// Append private tympanogram data
 			XmlElement privateImpedanceDataEl = xmlDoc.CreateElement( "PrivateImpedanceData" );
-			// Both fields use format argument {0}, so they hold the same value. The payload is
-			// base64 of ASCII "KEY=value;" pairs.
-			string privateDataStr = String.Format( "FWVER={0};REFSENS={0};", (short)-32767 );
+			// The fields hold the firmware version and the reflex sensitivity, in that order. The
+			// payload is base64 of ASCII "KEY=value;" pairs.
+			string privateDataStr = String.Format( "FWVER={0};REFSENS={1};", this._firmwareVersion, this._reflexSensitivity );
 			byte[] privateDataBytes = Encoding.ASCII.GetBytes( privateDataStr );
 			privateImpedanceDataEl.InnerText = Convert.ToBase64String( privateDataBytes );
 
