@@ -136,8 +136,8 @@ namespace AudioConsole.BusinessLogic.Concepts
                     audiopointElement.AppendChild(audiopointPropertyElement);
 
                     audiopointPropertyElement = xmlDoc.CreateElement("WeberPointStatus");
-                    // The status is always written as "Normal", whatever the point's Status is.
-                    audiopointPropertyElement.InnerText = "Normal";
+                    // A no-response point is written as "NoResponse"; every other status as "Normal".
+                    audiopointPropertyElement.InnerText = (weberPoint.Status == AudioPointStatus.NoResponse) ? "NoResponse" : "Normal";
                     audiopointElement.AppendChild(audiopointPropertyElement);
 
                     audElement.AppendChild(audiopointElement);
@@ -209,8 +209,8 @@ namespace AudioConsole.BusinessLogic.Concepts
                                 weberPoint.Side = resp;
                                 break;
                             case "WeberPointStatus":
-                                // Any status element, whatever its text, sets the point to Heard.
-                                weberPoint.Status = AudioPointStatus.Heard;
+                                // "NoResponse" sets the point to NoResponse; any other text sets it to Heard.
+                                weberPoint.Status = (childNode.InnerText == "NoResponse") ? AudioPointStatus.NoResponse : AudioPointStatus.Heard;
                                 break;
                             default: break;
                         }//switch
