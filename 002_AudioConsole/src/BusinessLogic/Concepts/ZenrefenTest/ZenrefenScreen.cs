@@ -167,9 +167,9 @@ namespace AudioConsole.BusinessLogic.Concepts.ZenrefenTest
 
             while (removals < 2)
             {
-                // Next(0, 3) picks only indices 0 to 2, never the fourth word; the loop repeats
+                // Next(0, _words.Count) picks any word on the screen; the loop repeats
                 // until one visible distractor is found there.
-                int word = r.Next(0, 3);
+                int word = r.Next(0, _words.Count);
                 if (_words[word] != null && _words[word] is ZenrefenDistractor && _words[word].Visible)
                 {               
                     _words[word].Visible = false;
