@@ -220,18 +220,22 @@ namespace AudioConsole.BusinessLogic
             try
             {
                 o = Activator.CreateInstance(System.Type.GetTypeFromProgID("JRO.JetEngine"));
-                // Compaction writes a new file at a fixed temporary path and never edits the
+                // Compaction writes a new file at a uniquely named temporary path and never edits the
                 // source in place. The original is deleted only after CompactDatabase returns, so
-                // a failed compaction leaves it untouched. Any exception is swallowed, so callers
-                // get no signal of failure.
-                object[] oParams = { connectionString,"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=C:\\tempdb.mdb;Jet OLEDB:Engine Type=5" };
+                // a failed compaction leaves it untouched. Any exception is logged and swallowed, so
+                // callers get no signal of failure.
+                string tempFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mdb");
+                object[] oParams = { connectionString,"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + tempFile + ";Jet OLEDB:Engine Type=5" };
                 o.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, o, oParams);
                 // The delete must come before the move, because File.Move throws if the
                 // destination already exists.
                 File.Delete(filename);
-                File.Move("C:\\tempdb.mdb", filename);
+                File.Move(tempFile, filename);
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                LogManager.GetInstance.AppendLineToLog(LogType.ERROR, "Error compacting database.", ex);
+            }
             finally
             {
                 if (o != null)
