@@ -210,11 +210,12 @@ namespace AudioConsole.BusinessLogic.DataImport
 
             if (_csvDataFormat == CSVDataFormat.AUDITBASE_52)
             {
-                // The loop stops before the last element, which is the empty string left after a
-                // final newline.
-                for (int i = _indexOfFirstDataLine; i < _csvContents.Length - 1; i++)
+                // Blank lines, such as the empty string left after a final newline, are skipped.
+                for (int i = _indexOfFirstDataLine; i < _csvContents.Length; i++)
                 {
                     string currentLine = _csvContents[i];
+                    if (currentLine.Trim() == string.Empty)
+                        continue;
                     string[] columns = currentLine.Split(_separator);
 
                     // Column 0 holds the patient ID and column 20 holds WaveSPL. An empty cell or
@@ -260,7 +261,7 @@ namespace AudioConsole.BusinessLogic.DataImport
                 DataTable sortedPatients = recIDSorter.ToTable();
                 int recID = sortedPatients.Rows.Count > 0 ? Convert.ToInt32(sortedPatients.Rows[0]["recID"]) : 0;
 
-                for (int i = _indexOfFirstDataLine; i < _csvContents.Length - 1; i++)
+                for (int i = _indexOfFirstDataLine; i < _csvContents.Length; i++)
                 {                    
                     // The row is created from the table schema, so the table must already have the
                     // columns written below.
@@ -268,6 +269,8 @@ namespace AudioConsole.BusinessLogic.DataImport
                     DataRow testRow = _audiogramTable.NewRow();
 
                     string currentLine = _csvContents[i].Trim();
+                    if (currentLine == string.Empty)
+                        continue;
 
                     string[] columns = currentLine.Split(_separator);
                     string PatientExtID = columns[0];
@@ -516,10 +519,13 @@ namespace AudioConsole.BusinessLogic.DataImport
         {
             try
             {
-                // Unlike the Auditbase loop, this loop runs to the last element of the split.
+                // Like the Auditbase loop, this loop runs to the last element of the split. A line
+                // with fewer than 17 columns, such as a blank line, is skipped.
                 for (int i = _indexOfFirstDataLine; i < _csvContents.Length; i++)
                 {
                     string[] columns = _csvContents[i].Trim().Split(_separator);
+                    if (columns.Length < 17)
+                        continue;
 
                     DataRow row = _patientTable.NewRow();
 
