@@ -102,7 +102,7 @@ namespace AudioConsole.BusinessLogic.DataImport
             {
                 foreach (DataRow dr in TympanogramMapping.Rows)
                 {
-                    TympanogramIDToPatientID.Add(dr["ID"].ToString(), dr["Id"].ToString());
+                    TympanogramIDToPatientID.Add(dr["ID"].ToString(), dr["PatientId"].ToString());
                 }
             }
         }
@@ -265,7 +265,7 @@ namespace AudioConsole.BusinessLogic.DataImport
             OdbcConnection cnAudiogram = new OdbcConnection(ConnectionStringToSourceDatabase);
             try
             {
-                string sql = @"SELECT T.ID, p.cpr, T.Operatoer, T.Opr_telefon, T.Opr_Adr_L1, T.Opr_Adr_L2, T.Opr_Adr_L3
+                string sql = @"SELECT T.ID, p.Id AS PatientId, p.cpr, T.Operatoer, T.Opr_telefon, T.Opr_Adr_L1, T.Opr_Adr_L2, T.Opr_Adr_L3
                                      FROM TympData AS T, Patienter AS P 
                                      WHERE T.id_henvisning = p.id;";
                 DataTable dt = new DataTable();
@@ -756,7 +756,7 @@ namespace AudioConsole.BusinessLogic.DataImport
                 DateTime dateTime;
 
                 // DateTime.Parse uses the current culture. The caller has already rewritten dato
-                // and tid in that culture's short formats.
+                // in that culture's short date format and tid in its long time format.
                 aDate = DateTime.Parse(srcDr["dato"].ToString());
                 aTime = DateTime.Parse(srcDr["tid"].ToString());
                 dateTime = new DateTime(aDate.Year, aDate.Month, aDate.Day, aTime.Hour, aTime.Minute, aTime.Second);
@@ -1129,7 +1129,7 @@ namespace AudioConsole.BusinessLogic.DataImport
 
                 // This key must be built exactly like the keys in dateTimeToAudiogramIDMapping.
                 // Dots, dashes, slashes and colons all become spaces, and date and time are joined
-                // by one space. For example, "24.12.2003" with "10:15" gives "24 12 2003 10 15".
+                // by one space. For example, "24.12.2003" with "10:15:30" gives "24 12 2003 10 15 30".
                 dateString = srcDr["dato"].ToString().Replace(".", " ").Replace("-", " ").Replace("/", " ").Replace(":", " ");
                 timeString = srcDr["tid"].ToString().Replace(".", " ").Replace("-", " ").Replace("/", " ").Replace(":", " ");
 
@@ -1415,11 +1415,11 @@ namespace AudioConsole.BusinessLogic.DataImport
 
                             if (rows.Length == 0)
                             {
-                                // The source row is rewritten in the current culture's short
-                                // formats. DateTime.Parse in MapAudiogramDataRow and the SISI date
+                                // The source row is rewritten in the current culture's short date
+                                // and long time formats. DateTime.Parse in MapAudiogramDataRow and the SISI date
                                 // key are then built from these rewritten values.
                                 srcDr["dato"] = dateTime.ToShortDateString();
-                                srcDr["tid"] = dateTime.ToShortTimeString();
+                                srcDr["tid"] = dateTime.ToLongTimeString();
 
                                 // NewPatients must already hold the destination patients, through
                                 // GetUpdatedPatients after ImportPatients. A missing entry makes
