@@ -1434,14 +1434,14 @@ namespace AudioConsole.BusinessLogic
                             Tymapnogram0.RightIpsi4000Hz.ReflexCurve.HexString = Header.RR40;
 
                             //left and right ear...
-                            Tymapnogram0.LeftCompl.Pressure = Convert.ToInt16(Header.LMEP);
-                            Tymapnogram0.RightCompl.Pressure = Convert.ToInt16(Header.RMEP);
-                            Tymapnogram0.LeftCompl.EarVolume = Convert.ToDouble(Header.LPVO);
-                            Tymapnogram0.RightCompl.EarVolume = Convert.ToDouble(Header.RPVO);
-                            Tymapnogram0.LeftCompl.TympWidth = Convert.ToInt16(Header.LTWI);
-                            Tymapnogram0.RightCompl.TympWidth = Convert.ToInt16(Header.RTWI);
-                            Tymapnogram0.LeftCompl.Compliance = Convert.ToDouble(Header.LCOM);
-                            Tymapnogram0.RightCompl.Compliance = Convert.ToDouble(Header.RCOM);
+                            Tymapnogram0.LeftCompl.Pressure = string.IsNullOrEmpty(Header.LMEP) ? (short)0 : Convert.ToInt16(Header.LMEP);
+                            Tymapnogram0.RightCompl.Pressure = string.IsNullOrEmpty(Header.RMEP) ? (short)0 : Convert.ToInt16(Header.RMEP);
+                            Tymapnogram0.LeftCompl.EarVolume = string.IsNullOrEmpty(Header.LPVO) ? 0.0 : Convert.ToDouble(Header.LPVO);
+                            Tymapnogram0.RightCompl.EarVolume = string.IsNullOrEmpty(Header.RPVO) ? 0.0 : Convert.ToDouble(Header.RPVO);
+                            Tymapnogram0.LeftCompl.TympWidth = string.IsNullOrEmpty(Header.LTWI) ? (short)0 : Convert.ToInt16(Header.LTWI);
+                            Tymapnogram0.RightCompl.TympWidth = string.IsNullOrEmpty(Header.RTWI) ? (short)0 : Convert.ToInt16(Header.RTWI);
+                            Tymapnogram0.LeftCompl.Compliance = string.IsNullOrEmpty(Header.LCOM) ? 0.0 : Convert.ToDouble(Header.LCOM);
+                            Tymapnogram0.RightCompl.Compliance = string.IsNullOrEmpty(Header.RCOM) ? 0.0 : Convert.ToDouble(Header.RCOM);
 
                             //Clear all data
                             Header.LT02 = "";
