@@ -40,7 +40,7 @@ namespace AudioConsole.BusinessLogic
               row["TEST_MEMO"] = current.Notes;
               // With HideSensitiveInfoInReport set, only the patient ID is masked with "--".
               // Names, address, phone, birth date and the Noah fields are still copied. This
-              // setting applies only to the current session.
+              // setting masks the comparison session's patient ID the same way.
               row["ID"] = UserSettingsManager.GetInstance.GeneralSettings.
                   HideSensitiveInfoInReport ? 
                   "--" : current.Patient.ID;
@@ -258,9 +258,11 @@ namespace AudioConsole.BusinessLogic
               row["SHADOW_TEST_DATE"] = shadow.DateAndTime.ToShortDateString();
               row["SHADOW_TEST_TIME"] = shadow.DateAndTime.ToShortTimeString();
               row["SHADOW_TEST_MEMO"] = shadow.Notes;
-              // The shadow patient ID is copied without the HideSensitiveInfoInReport check that
-              // the current session gets. The shadow set also has no Noah fields.
-              row["SHADOW_ID"] = shadow.Patient.ID;
+              // The shadow patient ID gets the same HideSensitiveInfoInReport check as the
+              // current session. The shadow set also has no Noah fields.
+              row["SHADOW_ID"] = UserSettingsManager.GetInstance.GeneralSettings.
+                  HideSensitiveInfoInReport ? 
+                  "--" : shadow.Patient.ID;
               row["SHADOW_FIRST_NAME"] = shadow.Patient.Name.FirstName;
               row["SHADOW_SECOND_NAME"] = shadow.Patient.Name.MiddleName;
               row["SHADOW_LAST_NAME"] = shadow.Patient.Name.LastName;
