@@ -462,7 +462,8 @@ namespace AudioConsole.BusinessLogic
                     if (isFree && freeSpeechMaterial.Exists)
                     {
                         SpeechMaterialObject myFreeSpeechMaterial = LoadSpeechMaterialFile(freeSpeechMaterial.FullName, language, customer, false);
-                        myFreeSpeechMaterial.Enabled = true;
+                        if (myFreeSpeechMaterial != null)
+                            myFreeSpeechMaterial.Enabled = true;
                     }
                 }
 
@@ -970,7 +971,7 @@ namespace AudioConsole.BusinessLogic
 
                 if (newSpeechMaterial != null)
                 {
-                    if (newSpeechMaterial.SpeechMaterialID == 22 && newSpeechMaterial.Loaded && newSpeechMaterial.Enabled)
+                    if (newSpeechMaterial.SpeechMaterialID == 22 && newSpeechMaterial.Loaded && newSpeechMaterial.SpeechMaterialFriendlyName != "")
                         SetupManager.GetInstance.FindZenrefenTestByLanguage(_language.ToUpper()).SpeechMaterial = newSpeechMaterial;
                 }
 
