@@ -336,12 +336,12 @@ namespace AudioConsole.BusinessLogic
 
                                 else if (SizeFaktor1 == GeneralHelper.GetInstance.GetDPICorrectedVal(5))
                                     {
-                                        // The letter is measured with the 25 point font but drawn
-                                        // with a font of SizeFaktor1 points, so centring is exact
-                                        // only when SizeFaktor1 equals 25; a smaller or larger
-                                        // drawn font sits off centre by half the size difference.
-                                        _myStringSize = g.MeasureString(_myChar, myFont3);
-                                        g.DrawString(_myChar, new Font("Arial",SizeFaktor1,FontStyle.Bold), _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                        // The letter is measured and drawn with the same font of
+                                        // SizeFaktor1 points, so it is centred on X and Y.
+                                        Font _bigFont = new Font("Arial", SizeFaktor1, FontStyle.Bold);
+                                        _myStringSize = g.MeasureString(_myChar, _bigFont);
+                                        g.DrawString(_myChar, _bigFont, _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                        _bigFont.Dispose();
                                         // The marks and label below only know sizes 1, 2 and 3, so
                                         // the larger letter sizes fall back to one of these for
                                         // the extra marks.
@@ -350,34 +350,39 @@ namespace AudioConsole.BusinessLogic
 
                                 else if (SizeFaktor1 == GeneralHelper.GetInstance.GetDPICorrectedVal(6))
                                     {
-                                        _myStringSize = g.MeasureString(_myChar, myFont3);
-                                        g.DrawString(_myChar, new Font("Arial", SizeFaktor1, FontStyle.Bold), _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
-                                        // This assigns a plain 2 rather than
-                                        // GetDPICorrectedVal(2), so the later size checks match
-                                        // size 2 only when the DPI correction leaves 2 unchanged;
-                                        // otherwise no aided mark, underline or label is drawn for
-                                        // this size.
-                                        SizeFaktor = 2;
+                                        Font _bigFont = new Font("Arial", SizeFaktor1, FontStyle.Bold);
+                                        _myStringSize = g.MeasureString(_myChar, _bigFont);
+                                        g.DrawString(_myChar, _bigFont, _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                        _bigFont.Dispose();
+                                        // This assigns the DPI corrected size 2, so the later size
+                                        // checks draw the size 2 marks and label for this size.
+                                        SizeFaktor = GeneralHelper.GetInstance.GetDPICorrectedVal(2);
                                     }
                                 else if (SizeFaktor1 == GeneralHelper.GetInstance.GetDPICorrectedVal(7))
                                 {
-                                    _myStringSize = g.MeasureString(_myChar, myFont3);
-                                    g.DrawString(_myChar, new Font("Arial", SizeFaktor1, FontStyle.Bold), _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                    Font _bigFont = new Font("Arial", SizeFaktor1, FontStyle.Bold);
+                                    _myStringSize = g.MeasureString(_myChar, _bigFont);
+                                    g.DrawString(_myChar, _bigFont, _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                    _bigFont.Dispose();
                                     // Sizes 7, 8 and 9 all share the size 3 marks, so the marks
                                     // stay the same while the letter grows.
                                     SizeFaktor = GeneralHelper.GetInstance.GetDPICorrectedVal(3);
                                 }
                                 else if (SizeFaktor1 == GeneralHelper.GetInstance.GetDPICorrectedVal(8))
                                 {
-                                    _myStringSize = g.MeasureString(_myChar, myFont3);
-                                    g.DrawString(_myChar, new Font("Arial", SizeFaktor1, FontStyle.Bold), _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                    Font _bigFont = new Font("Arial", SizeFaktor1, FontStyle.Bold);
+                                    _myStringSize = g.MeasureString(_myChar, _bigFont);
+                                    g.DrawString(_myChar, _bigFont, _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                    _bigFont.Dispose();
                                     SizeFaktor = GeneralHelper.GetInstance.GetDPICorrectedVal(3);
                                 }
 
                                 else if (SizeFaktor1 == GeneralHelper.GetInstance.GetDPICorrectedVal(9))
                                 {
-                                    _myStringSize = g.MeasureString(_myChar, myFont3);
-                                    g.DrawString(_myChar, new Font("Arial", SizeFaktor1, FontStyle.Bold), _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                    Font _bigFont = new Font("Arial", SizeFaktor1, FontStyle.Bold);
+                                    _myStringSize = g.MeasureString(_myChar, _bigFont);
+                                    g.DrawString(_myChar, _bigFont, _mySolidBrush, X - _myStringSize.Width / 2, Y - _myStringSize.Height / 2);
+                                    _bigFont.Dispose();
                                     SizeFaktor = GeneralHelper.GetInstance.GetDPICorrectedVal(3);
                                 }
 
@@ -491,6 +496,11 @@ namespace AudioConsole.BusinessLogic
                                     if (_char != "") InsertChar(g, _Pen, X, Y, SizeFaktor, _char, TextAlign.Center);
                                     }
                                 }
+                                myFont.Dispose();
+                                myFont1.Dispose();
+                                myFont2.Dispose();
+                                myFont3.Dispose();
+                                _mySolidBrush.Dispose();
         }
     }
 }
