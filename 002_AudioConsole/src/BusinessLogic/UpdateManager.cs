@@ -1377,7 +1377,7 @@ namespace AudioConsole.BusinessLogic
 
                                 if (tympanogram != null)
                                 {
-                                    strComm = "UPDATE Tympanogram SET hasBLOB = 1, data = @data WHERE ID = @id";
+                                    strComm = "UPDATE Tympanogram SET hasBLOB = 1, data = ? WHERE ID = ?";
                                     comm = new OdbcCommand(strComm, conn);
                                     comm.Parameters.Add(new OdbcParameter("data", tympanogram.Data));
                                     comm.Parameters.Add(new OdbcParameter("id", tympanogram.ID));
