@@ -26,6 +26,9 @@ namespace CustomPbar {
             int wEllipse, // width of ellipse
             int hEllipse  // height of ellipse
             );
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Until ButtonBackColor is assigned, this holds the default Color, and the constructor
         /// derives the hover, pressed and border colours from it.
@@ -111,8 +114,14 @@ namespace CustomPbar {
             // pixel on the right and bottom is there because CreateRoundRectRgn leaves out the
             // lower-right edge.
             // Where there is no gdi32 (Mono on Linux) the same rounded rectangle is a GDI+ path.
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                this.Region = Region.FromHrgn(GlossyButton.CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(3), GeneralHelper.GetInstance.GetDPICorrectedVal(3)));
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
+                IntPtr hrgn = GlossyButton.CreateRoundRectRgn(0, 0, this.Width + GeneralHelper.GetInstance.GetDPICorrectedVal(1), this.Height + GeneralHelper.GetInstance.GetDPICorrectedVal(1), GeneralHelper.GetInstance.GetDPICorrectedVal(3), GeneralHelper.GetInstance.GetDPICorrectedVal(3));
+                Region oldRegion = this.Region;
+                this.Region = Region.FromHrgn(hrgn);
+                GlossyButton.DeleteObject(hrgn);
+                if (oldRegion != null)
+                    oldRegion.Dispose();
+            }
             else
                 this.Region = RoundRectRegion(this.Width, this.Height, GeneralHelper.GetInstance.GetDPICorrectedVal(3));
             System.Drawing.Drawing2D.LinearGradientBrush br = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), Color.FromArgb(150, Color.White), Color.FromArgb(50, Color.White), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
