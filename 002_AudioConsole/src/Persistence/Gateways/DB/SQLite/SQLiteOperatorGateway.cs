@@ -148,12 +148,24 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
             // instead of an error.
             string specialization = dr.Table.Columns.Contains("specialization") ? dr["specialization"].ToString() : "";
 
-            // The signature is always read from a fixed file path rather than from the row; if
-            // that file cannot be loaded, a blank 250 x 78 bitmap is used.
+            // The signature is read from the row's signature column; with no stored bytes the
+            // fixed file path is used, and if that cannot be loaded, a blank 250 x 78 bitmap is used.
             System.Drawing.Image signature = null;
             try
             {
-                signature = System.Drawing.Image.FromFile(@"Backup/data/bl.bin");
+                byte[] stored = dr["signature"] as byte[];
+                if (stored != null && stored.Length > 0)
+                {
+                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream(stored))
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms))
+                    {
+                        signature = new System.Drawing.Bitmap(img);
+                    }
+                }
+                else
+                {
+                    signature = System.Drawing.Image.FromFile(@"Backup/data/bl.bin");
+                }
             }
             catch (System.Exception)
             {
