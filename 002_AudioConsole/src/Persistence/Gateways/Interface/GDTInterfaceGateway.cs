@@ -1623,10 +1623,10 @@ namespace AudioConsole.Persistence.Gateways.Interface
                                 {
                                     // Splits at the first space: the part before it is the postal
                                     // code, and the rest (which may contain more spaces) is the
-                                    // city. A value with no space gives an index of -1, Substring
-                                    // throws, and the patient is returned partly filled.
+                                    // city. A value with no space gives an index of -1; the
+                                    // postal code is then empty and the whole value is the city.
                                     int ind = gDTdata.GdtValue.IndexOf(" ");
-                                    string Postnr = gDTdata.GdtValue.Substring(0, ind);
+                                    string Postnr = (ind >= 0) ? gDTdata.GdtValue.Substring(0, ind) : "";
                                     string by = gDTdata.GdtValue.Substring(ind + 1, gDTdata.GdtValue.Length - (ind + 1));
                                     patient.Address.PostalCode = Postnr;
                                     patient.Address.City = by;
