@@ -300,9 +300,10 @@ namespace AudioConsole.Persistence.Gateways.Interface
         }
 
 		/// <summary>
-		/// Reads one patient from the file and makes it the current patient. Any read or parse
-		/// error leaves the current patient null. A birth date not exactly 8 characters long is
-		/// left unset.
+		/// Reads one patient from the file and makes it the current patient. A read or parse
+		/// error before the patient is made leaves the current patient null; a later one, such as
+		/// a missing optional element, keeps the fields read so far. A birth date not exactly 8
+		/// characters long is left unset.
 		/// </summary>
 		public Patient GetPatient(string filename)
         {
@@ -494,6 +495,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
 
 			XmlDocument doc = new XmlDocument();
 			doc.Load(reader);
+			reader.Close();
 			DataEncryption = false;
 			//Check if patientdata are encrypted
 			if (doc.GetElementsByTagName("DataEncryption").Count > 0)
@@ -530,6 +532,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
 				}
 
 			}
+			reader.Close();
 
 			return success;
 		}
