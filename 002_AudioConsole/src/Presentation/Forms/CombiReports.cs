@@ -88,11 +88,6 @@ namespace AudioConsole.Presentation.Forms
                     #endregion
                     // -- Load all the reports --
                     MainForm.GetInstance.LoadReports(MeasureTypes.None);
-                    // Runs before PatientAudiograms and PatientTympanograms are cleared and
-                    // refilled below. Both LoadTreeGridViews and AddNodeToTreeView look up IDs in
-                    // those collections, so they see the previous contents at this point.
-                    this.LoadTreeGridViews();
-                    this.LoadCombiReports();
 
                     // -- Load the patient audiograms --
                     SessionManager.GetInstance.PatientAudiograms.Clear();
@@ -111,6 +106,11 @@ namespace AudioConsole.Presentation.Forms
                     // --
                     foreach (DataRow dr in tympanogramTable.Rows)
                         SessionManager.GetInstance.PatientTympanograms.Add(dr["ID"].ToString(), PersistenceManager.GetInstance.GetTympanogramDBGateway().MapDataRowToTympanogramObject(dr));
+                    // Runs after PatientAudiograms and PatientTympanograms are cleared and
+                    // refilled above. Both LoadTreeGridViews and AddNodeToTreeView look up IDs in
+                    // those collections, so they see the current patient's contents here.
+                    this.LoadTreeGridViews();
+                    this.LoadCombiReports();
                 }
             }
 
@@ -400,9 +400,8 @@ namespace AudioConsole.Presentation.Forms
 
             // This lookup runs for every row, tympanograms included, and goes by the measure ID
             // from dr[0]. It relies on PatientAudiograms being filled before the tree is built. In
-            // DEFAULT mode the constructor calls LoadTreeGridViews before it refills that
-            // collection, so on first open the speech child nodes depend on whatever
-            // PatientAudiograms still held from earlier.
+            // DEFAULT mode the constructor refills that collection before it calls
+            // LoadTreeGridViews.
             AudioSession audiogram = SessionManager.GetInstance.PatientAudiograms[dr[0].ToString()] as AudioSession;
             TreeGridNode tgnChild = null;
             if (audiogram != null && audiogram.HasSpeechDataProp)
@@ -447,7 +446,7 @@ namespace AudioConsole.Presentation.Forms
             _fileDialog.Disposed += new EventHandler(_fileDialog_Disposed);
 
             // Set file name and filter options.
-            _fileDialog.FileName = SessionManager.GetInstance.CurrentPatient.ID.ToString() + "_" + DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year;
+            _fileDialog.FileName = (SessionManager.GetInstance.CurrentPatient != null ? SessionManager.GetInstance.CurrentPatient.ID.ToString() + "_" : "") + DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year;
             _fileDialog.Filter = LanguageManager.GetInstance.GetItem(251) + " | *.pdf";
             _fileDialog.ShowDialog();
             #endregion
