@@ -377,26 +377,25 @@ namespace AudioConsole.Presentation.Forms
         /// </summary>
         private void buttonDefaultControlKeys_Click(object sender, EventArgs e)
         {
-            UserSettingsManager.GetInstance.ControlKeys[cbPlayFile.Tag] = "F";
-            UserSettingsManager.GetInstance.ControlKeys[cbPause.Tag] = "P";
-            UserSettingsManager.GetInstance.ControlKeys[cbStore.Tag] = "S";
-            UserSettingsManager.GetInstance.ControlKeys[cbWordOK.Tag] = "O";
-            UserSettingsManager.GetInstance.ControlKeys[cbWordWrong.Tag] = "W";
-            UserSettingsManager.GetInstance.ControlKeys[cbSpeechTestType.Tag] = "A";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH1OnOff.Tag] = "D1";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH2OnOff.Tag] = "D2";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH1dBLevelUp.Tag] = "Down";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH1dBLevelDown.Tag] = "Up";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH2dBLevelUp.Tag] = "Next";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH2dBLevelDown.Tag] = "PageUp";
-            UserSettingsManager.GetInstance.ControlKeys[cbSetup.Tag] = "Home";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH1LeftRight] = "E";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH2LeftRight] = "R";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH1Binaural] = "B";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH2Binaural] = "N";
-            UserSettingsManager.GetInstance.ControlKeys[cbCH2TrackSide] = "G";
-            UserSettingsManager.GetInstance.ControlKeys[cbTalkThrough] = "T";
-            UserSettingsManager.GetInstance.ControlKeys[cbTalkBack] = "Y";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbPlayFile.Tag] = "F";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbStore.Tag] = "S";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbWordOK.Tag] = "O";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbWordWrong.Tag] = "W";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbSpeechTestType.Tag] = "A";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH1OnOff.Tag] = "D1";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH2OnOff.Tag] = "D2";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH1dBLevelUp.Tag] = "Down";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH1dBLevelDown.Tag] = "Up";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH2dBLevelUp.Tag] = "Next";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH2dBLevelDown.Tag] = "PageUp";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbSetup.Tag] = "Home";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH1LeftRight.Tag] = "E";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH2LeftRight.Tag] = "R";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH1Binaural.Tag] = "B";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH2Binaural.Tag] = "N";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbCH2TrackSide.Tag] = "G";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbTalkThrough.Tag] = "T";
+            UserSettingsManager.GetInstance.DualSpeechControlKeys[cbTalkBack.Tag] = "Y";
 
             this.InitControlKeyDropDowns();
         }
