@@ -241,7 +241,8 @@ namespace AudioConsole.Presentation.Forms
       earProtectionGridView.AutoResizeColumn(comboboxColumn.Index);
       // Mono's Delete key raises no UserDeletedRow; the table's RowDeleted comes on both.
       _earProtectionTable.RowDeleted += (s, ev) => btnSave.Enabled = true;
-      earProtectionGridView.Rows[0].Selected = true;
+      if (earProtectionGridView.Rows.Count > 0)
+        earProtectionGridView.Rows[0].Selected = true;
     }
 
     /// <summary>
@@ -435,7 +436,8 @@ namespace AudioConsole.Presentation.Forms
       // Index 3 is the Thumbnail column, so a double-click on the picture opens the file dialog.
       if (e.ColumnIndex == 3)
       {
-        openFileDialog.ShowDialog();
+        if (openFileDialog.ShowDialog() != DialogResult.OK)
+          openFileDialog.FileName = string.Empty;
         Image img = null;
         try
         {
