@@ -733,6 +733,8 @@ namespace AudioConsole.Presentation.Forms
 
 				if (this._folderBrowserDialogImport.ShowDialog() == DialogResult.OK)
 				{
+					if (this._mode == Modes.XML3_ImportFromFolder)
+						this._mode = Modes.XML3_LoadFolder;
 					this._srcDatabasePath = this._folderBrowserDialogImport.SelectedPath;
 					this.txtSourcePath.Text = this._srcDatabasePath;
 				}
@@ -741,7 +743,7 @@ namespace AudioConsole.Presentation.Forms
 
         private void btnCSVTemplate_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(System.Environment.CurrentDirectory + @"\Backup\ImportPatientsTemplate.csv");
+            System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + @"\Backup\ImportPatientsTemplate.csv");
         }
 
         /// <summary>
@@ -808,8 +810,7 @@ namespace AudioConsole.Presentation.Forms
 						this.pbStatus.Style = ProgressBarStyle.Marquee;
 
 						// The Close, Browse and Start buttons are disabled a second time here.
-						// _bwLoadDatabase_RunWorkerCompleted does not re-enable them; only the
-						// DoWork path that shows the message box does.
+						// _bwLoadDatabase_RunWorkerCompleted re-enables them when the work ends.
 						this.EnableDisableButton(false, this.btnClose);
 						this.EnableDisableButton(false, this.btnBrowseSourceDB);
 						this.EnableDisableButton(false, this.btnBeginWork);
@@ -828,13 +829,13 @@ namespace AudioConsole.Presentation.Forms
 				this.ImportStatus.Text = LanguageManager.GetInstance.GetItem((int)Phrases.Migrating) + "..." + Environment.NewLine;
 
                 // Migration never overwrites an existing target file; it stops here instead.
-                // Controls disabled at the top of this method are not re-enabled on this path.
+                // Controls disabled at the top of this method are enabled again on this path.
                 if (File.Exists(this.migrateDBDir.Text))
                 {
 
                     this.ImportStatus.Text = LanguageManager.GetInstance.GetItem((int)Phrases.NotAvailable) + " " + LanguageManager.GetInstance.GetItem((int)Phrases.DestinationDirectory);
 
-                    Application.UseWaitCursor = !this.Enabled;
+                    this.EnableDisableAllComponents(true);
                     return;
                 }
 
@@ -875,7 +876,7 @@ namespace AudioConsole.Presentation.Forms
                         }
                         this.Invoke(new Action(() =>
                         {
-                            Application.UseWaitCursor = !this.Enabled;
+                            this.EnableDisableAllComponents(true);
                             this.btnChangeDb.Show();
                             this._workIsDone = true;
                         }));
@@ -933,6 +934,8 @@ namespace AudioConsole.Presentation.Forms
 			}
 			else if (this._mode == Modes.Database_Import)
 				this._mode = Modes.Database_Load;
+			else if (this._mode == Modes.XML3_Import)
+				this._mode = Modes.XML3_Load;
 
 			this.txtSourcePath.Text = this._inputFileDialog.FileName;
 			this._originalDB = new FileInfo(this.txtSourcePath.Text);
@@ -945,7 +948,17 @@ namespace AudioConsole.Presentation.Forms
                 // A null resolver stops external entities or DTDs from being fetched while the
                 // chosen XML file is checked.
                 doc.XmlResolver = null;
-                doc.Load(this._inputFileDialog.FileName);
+                try
+                {
+                    doc.Load(this._inputFileDialog.FileName);
+                }
+                catch (XmlException)
+                {
+                    this.txtSourcePath.Text = "";
+                    this.txtImportStatus.Text = LanguageManager.GetInstance.GetItem((int)Phrases.ErrorInImport);
+                    this.EnableDisableButton(false, this.btnBeginWork);
+                    return;
+                }
 
                 // Only files whose root element is "Data" are accepted as XML3. Any other root
                 // clears the path and shows the older-version message.
@@ -1376,7 +1389,10 @@ namespace AudioConsole.Presentation.Forms
             this.pbStatusExport.Value = this.pbStatusExport.Minimum;
 
 			if (!ExportXML3(SetupManager.GetInstance.AdvancedSettings.XML3Output))
-				SetStatusTextImport = "\r\n\r\n" + LanguageManager.GetInstance.GetItem((int)Phrases.ErrorInImport) + "\r\n\r\n";
+			{
+				SetStatusTextExport = "\r\n\r\n" + LanguageManager.GetInstance.GetItem((int)Phrases.ErrorInImport) + "\r\n\r\n";
+				e.Result = false;
+			}
 		}
 
         /// <summary>
@@ -1397,7 +1413,8 @@ namespace AudioConsole.Presentation.Forms
         /// <param name="e">argument</param>
         private void _bwXML3Export_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-            SetStatusTextExport = "\r\n" + LanguageManager.GetInstance.GetItem((int)Phrases.Completed) + ".";
+            if (e.Error == null && e.Result == null)
+                SetStatusTextExport = "\r\n" + LanguageManager.GetInstance.GetItem((int)Phrases.Completed) + ".";
             //Post export status
             this.txtExportStatus.ScrollToCaret();
 
@@ -1561,7 +1578,10 @@ namespace AudioConsole.Presentation.Forms
 		}
 		private void _bwXML3LoadFromFolder_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			SetStatusTextImport = LanguageManager.GetInstance.GetItem((int)Phrases.Completed) + ".";
+			if (e.Error != null)
+				SetStatusTextImport = "\r\n\r\n" + LanguageManager.GetInstance.GetItem((int)Phrases.ErrorInImport) + "\r\n\r\n";
+			else
+				SetStatusTextImport = LanguageManager.GetInstance.GetItem((int)Phrases.Completed) + ".";
 			this.EnableDisableAllComponents(true);
 			this.txtImportStatus.ScrollToCaret();
 
@@ -1675,7 +1695,7 @@ namespace AudioConsole.Presentation.Forms
 
 							// DBManager is shared by the whole application. Its settings are saved
 							// here, pointed at the source file for UpdateDatabase, and then
-							// restored. If UpdateDatabase throws, the restore does not run.
+							// restored. The restore also runs if UpdateDatabase throws.
 							string datasource = DBManager.GetInstance.Datasource;
 							RDBMS type = DBManager.GetInstance.Type;
 							string username = DBManager.GetInstance.Username;
@@ -1685,12 +1705,18 @@ namespace AudioConsole.Presentation.Forms
 							DBManager.GetInstance.Datasource = this._AC3_db;
 							DBManager.GetInstance.Type = RDBMS.ACCESS;
 
-							this.updateObject_300.UpdateDatabase();
-							DBManager.GetInstance.Datasource = datasource;
-							DBManager.GetInstance.Database = database;
-							DBManager.GetInstance.Username = username;
-							DBManager.GetInstance.Password = password;
-							DBManager.GetInstance.Type = type;
+							try
+							{
+								this.updateObject_300.UpdateDatabase();
+							}
+							finally
+							{
+								DBManager.GetInstance.Datasource = datasource;
+								DBManager.GetInstance.Database = database;
+								DBManager.GetInstance.Username = username;
+								DBManager.GetInstance.Password = password;
+								DBManager.GetInstance.Type = type;
+							}
 
 						}
 						else
@@ -1705,11 +1731,12 @@ namespace AudioConsole.Presentation.Forms
 				this.DataImportObject.CreateMappings();
 				this.DataImportObject.GetImportData();
 				// Reports the source as unusable (-1) only when all four tables are null. Nothing
-				// is printed in that case.
+				// is printed here; the completion handler reports it.
 				if (this.DataImportObject.Patients == null && this.DataImportObject.Operators == null && this.DataImportObject.Audiograms == null && null == this.DataImportObject.Tympanograms)
 					fileStatusCode = -1;
 				else
                     fileStatusCode = 1;
+				e.Result = fileStatusCode;
 
                 if (fileStatusCode == 1)
                 {
@@ -1746,6 +1773,9 @@ namespace AudioConsole.Presentation.Forms
 		{
 			this.pbStatus.Value = 100;
 			this.pbStatus.Style = ProgressBarStyle.Blocks;
+			this.EnableDisableAllComponents(true);
+			if (e.Error == null && !(e.Result is int && (int)e.Result == 1))
+				SetStatusTextImport = WriteInitialStatus(-1);
 			this.txtSourcePath.Text = "";
 		}
 
