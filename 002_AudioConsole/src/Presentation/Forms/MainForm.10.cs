@@ -39,9 +39,9 @@ namespace AudioConsole.Presentation.Forms
 			if (str.Length > 4 && str.Substring(0, 5) == "LIVE ")
 			{
 				string str2 = str.Substring(5);
-				// Only direct Command children of a Live root are handled; each is dispatched by
-				// its element name, and unknown names are skipped.
-				foreach (XmlNode xmlNode in Utils.XmlLoadFromString(str2).SelectNodes("Live/Command"))
+				// Only the child elements of direct Command children of a Live root are handled;
+				// each is dispatched by its element name, and unknown names are skipped.
+				foreach (XmlNode xmlNode in Utils.XmlLoadFromString(str2).SelectNodes("Live/Command/*"))
 				{
 					string name = xmlNode.Name;
 					if (name != null)
