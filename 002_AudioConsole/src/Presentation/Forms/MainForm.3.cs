@@ -192,9 +192,10 @@ namespace AudioConsole.Presentation.Forms
                         ErrorMessageDialog.Icon = 2;
                         ErrorMessageDialog.ShowDialog();
 
-                        // After the error dialog the form is disposed, but the method still goes
-                        // on to the common steps below and returns true.
+                        // After the error dialog the form is disposed and the method returns
+                        // false without the common steps below.
                         base.Dispose();
+                        return false;
                     }
                 }
                 else if (sessionManager.XML3InterfaceData[1].ToString().ToUpperInvariant() == "IMP")
@@ -247,6 +248,7 @@ namespace AudioConsole.Presentation.Forms
                         ErrorMessageDialog.ShowDialog();
 
                         base.Dispose();
+                        return false;
                     }
                 }
 
@@ -269,12 +271,12 @@ namespace AudioConsole.Presentation.Forms
 
                     // With no input file the measure list is empty and the patient is a
                     // placeholder, so shadow lookup and history loading are skipped. The IMP
-                    // branch below has no such guard and would fail on the empty list.
+                    // branch below checks the list length before its shadow lookup.
                     if (sessionManager.XML3_NoInputFile == false)
                     {
-                        // In test mode the first measure is cast without a type check; it has to
-                        // be an AudioSession whenever it is flagged as a shadow.
-                        if (measures[0].IsShadow)
+                        // In test mode the first measure is used as the shadow only when it is an
+                        // AudioSession flagged as a shadow.
+                        if (measures.Count > 0 && measures[0].IsShadow && measures[0] is AudioSession)
                         {
                             sessionManager.SA1 = ((AudioSession)measures[0]);
                             RightControl.AudiogramDisplayControl.SetShadowAudiogram0(sessionManager.SA1);
@@ -315,9 +317,9 @@ namespace AudioConsole.Presentation.Forms
                     sessionManager.T1.PatientAge = sessionManager.CurrentPatient.CalculateAge();
                     sessionManager.T1.DateAndTime = DateTime.Now;
 
-                    // This indexes measures[0] with no empty-list or no-input-file check, so IMP
-                    // test mode needs at least one measure.
-                    if (measures[0].IsShadow)
+                    // This indexes measures[0] only when the list is not empty, so IMP test mode
+                    // also runs with no measures.
+                    if (measures.Count > 0 && measures[0].IsShadow)
                     {
                         sessionManager.ST1 = ((Tympanogram)measures[0]);
 
