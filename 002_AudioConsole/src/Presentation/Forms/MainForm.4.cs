@@ -31,10 +31,9 @@ namespace AudioConsole.Presentation.Forms
         {
             AudioConsole.BusinessLogic.Concepts.Measure measure = null;
             // The tympanogram path is taken when XML3 interface data slot 1 holds "Imp" or the
-            // session started as an impedance test. This is a reference comparison through object,
-            // not a string comparison, so it matches only when slot 1 holds that same string
-            // instance.
-            if (SessionManager.GetInstance.T1 != null && SessionManager.GetInstance.T1.HasData && (SessionManager.GetInstance.XML3InterfaceData[1] == (object)"Imp" ||
+            // session started as an impedance test. Slot 1 is compared by string value, ignoring case
+            // as the other XML3 test-kind checks do, so "IMP" from an input file matches.
+            if (SessionManager.GetInstance.T1 != null && SessionManager.GetInstance.T1.HasData && (string.Equals(SessionManager.GetInstance.XML3InterfaceData[1] as string, "Imp", StringComparison.OrdinalIgnoreCase) ||
                                                              SessionManager.GetInstance.StartNewTestType == MeasureTypes.ImpedanceSession))
             {
                 measure = SessionManager.GetInstance.T1;
@@ -133,6 +132,7 @@ namespace AudioConsole.Presentation.Forms
                     // Export PDF files
                     foreach (string reportName in reportsToAutoGenerate)
                     {
+                        GetInstance.LoadReports(measure.Type);
 
                         // Substring(3) drops the three-character prefix from the report name, for
                         // example "01_Standard" becomes "Standard.pdf". A name shorter than three
