@@ -265,7 +265,7 @@ namespace AudioConsole.Presentation.Forms
 			}
 
 			// Activate Control Panel LED
-			if (InstrumentManager.GetInstance.Feature.TympControlpanel || InstrumentManager.GetInstance.D2.Feature.USB200Controlpanel)
+			if (InstrumentManager.GetInstance.Feature.TympControlpanel || InstrumentManager.GetInstance.Feature.USB200Controlpanel)
 			{
 				USBManager.GetInstance.ConnectedDevice.USB200.M200.G0.State.Value = 200;
 				USBManager.GetInstance.ConnectedDevice.USB200.M200.G0.Execute();
