@@ -74,7 +74,8 @@ namespace AudioConsole.Presentation.Forms
 				}
                 else if (SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.WEBAPI)
                 {
-                    HandleWEBAPIClose();
+                    if (SessionManager.GetInstance.A1 != null)
+                        HandleWEBAPIClose();
                 }
 				else
 				{
