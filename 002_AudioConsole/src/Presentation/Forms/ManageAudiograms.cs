@@ -677,6 +677,7 @@ namespace AudioConsole.Presentation.Forms
             if (_fgAudiograms.EmbeddedDataGridView.SelectedRows.Count == 1)
             {
                 // Only one selected, let the user pick a filename
+                HandleSelection();
                 _fileDialog.FileName = "ID" + _selectedAudiogram.Patient.ID.ToString() + "_DATE "
                                + _selectedAudiogram.DateAndTime.Year + "-"
                                + _selectedAudiogram.DateAndTime.Month + "-"
@@ -774,6 +775,7 @@ namespace AudioConsole.Presentation.Forms
                         _selectedAudiogram = PersistenceManager.GetInstance.GetAudioSessionDBGateway().MapDataRowToAudioSessionObject(rows[0]);
                         _selectedAudiogram.Patient = PersistenceManager.GetInstance.GetPatientDBGateway().MapDataRowToPatient(rows[0]);
                         SessionManager.GetInstance.A1 = _selectedAudiogram;
+                        ReportManager.GetInstance.ActiveAudioSessionDisplayEngine.SetAudiogram0(_selectedAudiogram);
                         ReportManager.GetInstance.HandleReport(tsbReports.SelectedItem, reportAction);
 
                         // Only the first in selection need a displaying of the printer dialog. All others are
@@ -1186,6 +1188,7 @@ namespace AudioConsole.Presentation.Forms
         /// <param name="e">eventargs</param>
         private void tsmExportToPDF_Click(object sender, EventArgs e)
         {
+            _hasBeenExported = false;
             HandlePdfExport();
         }
 
