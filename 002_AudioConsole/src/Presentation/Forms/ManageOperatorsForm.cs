@@ -485,7 +485,8 @@ namespace AudioConsole.Presentation.Forms
 
         private void btnApply_Click(object sender, EventArgs e)
         {
-            if (SaveChanges())
+            bool saved = SaveChanges();
+            if (saved)
             {
                 PropagateChanges();
                 // Apply stays disabled until a field's TextChanged fires or a new signature is
@@ -494,7 +495,7 @@ namespace AudioConsole.Presentation.Forms
             }
 
             // Close form after first operator is added
-            if (cmbOperators.SelectedIndex == 0)
+            if (saved && cmbOperators.SelectedIndex == 0)
             {
                 Close();
             }
