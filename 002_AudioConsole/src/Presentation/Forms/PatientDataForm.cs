@@ -286,14 +286,15 @@ namespace AudioConsole.Presentation.Forms
 		}
 
 		/// <summary>
-		/// Returns "" unless day, month and year are all present and positive. A blank age is what
-		/// blocks saving.
+		/// Returns "" unless day, month and year are all present and positive and the year has four
+		/// digits and is not in the future. A blank age is what blocks saving.
 		/// </summary>
 		private string CalculateAge()
 		{
 			if(txtDay.Text != "" && GeneralHelper.GetInstance.ConvertFromStringToInt(txtDay.Text) > 0 &&
 				txtMonth.Text != "" && GeneralHelper.GetInstance.ConvertFromStringToInt(txtMonth.Text) > 0 &&
-				txtYear.Text != "" && GeneralHelper.GetInstance.ConvertFromStringToInt(txtYear.Text) > 0)
+				txtYear.Text != "" && GeneralHelper.GetInstance.ConvertFromStringToInt(txtYear.Text) > 0 &&
+				txtYear.Text.Length == 4 && txtYear.IntValue <= System.DateTime.Now.Year)
 			{
 				return GeneralHelper.GetInstance.CalculateAge(txtYear.IntValue,
 					txtMonth.IntValue,
