@@ -67,6 +67,7 @@ namespace AudioConsole.Presentation.Forms
         private Panel panel1;
         private ToolTip ttGeneral;
         private bool _initialized = false;
+        private bool _closing = false;
         private IContainer components = null;
 
         #region Initialization
@@ -512,7 +513,11 @@ namespace AudioConsole.Presentation.Forms
 
             Cursor.Current = Cursors.Default;
 
-            Close();
+            if (!_closing)
+            {
+                _closing = true;
+                Close();
+            }
         }
 
         private void DeletePatient()
@@ -1028,8 +1033,11 @@ namespace AudioConsole.Presentation.Forms
         /// </summary>
         private void PatientDatabaseForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            SelectPatient();
-            Close();
+            if (!_closing)
+            {
+                _closing = true;
+                SelectPatient();
+            }
         }
 
         protected override void Dispose(bool disposing)
