@@ -189,12 +189,12 @@ namespace AudioConsole.Presentation.Forms
         {
             // The default keys are written by the combo box Tag, and then the drop-downs are
             // reloaded so each one shows its current key.
-            UserSettingsManager.GetInstance.ControlKeys[cbTalkBack.Tag] = "N";
-            UserSettingsManager.GetInstance.ControlKeys[cbTalkThrough.Tag] = "T";
-            UserSettingsManager.GetInstance.ControlKeys[cbDBLevelDown.Tag] = "Down";
-            UserSettingsManager.GetInstance.ControlKeys[cbDBLevelUp.Tag] = "Up";
-            UserSettingsManager.GetInstance.ControlKeys[cbPlayFile.Tag] = "F";
-            UserSettingsManager.GetInstance.ControlKeys[cbSetup.Tag] = "Home";
+            UserSettingsManager.GetInstance.QuickSINControlKeys[cbTalkBack.Tag] = "N";
+            UserSettingsManager.GetInstance.QuickSINControlKeys[cbTalkThrough.Tag] = "T";
+            UserSettingsManager.GetInstance.QuickSINControlKeys[cbDBLevelDown.Tag] = "Down";
+            UserSettingsManager.GetInstance.QuickSINControlKeys[cbDBLevelUp.Tag] = "Up";
+            UserSettingsManager.GetInstance.QuickSINControlKeys[cbPlayFile.Tag] = "F";
+            UserSettingsManager.GetInstance.QuickSINControlKeys[cbSetup.Tag] = "Home";
 
             InitControlKeyDropDowns();
         }
@@ -512,11 +512,12 @@ namespace AudioConsole.Presentation.Forms
         private void buttonPlayCalib_Click(object sender, EventArgs e)
         {
             // The same button both starts and stops playback, depending on whether the device
-            // reports that wav playback is busy.
-            if (USBcont.WavPlaying_busy)
+            // reports that wav playback is busy or the ATM4 sound card output is playing.
+            if (USBcont.WavPlaying_busy || (ATM4outputSound != null && ATM4outputSound.PlaybackState == PlaybackState.Playing))
             {
                 buttonPlayCalib.Text = _TextPlayCalibWavefile;
-                USBcont.StopWav();
+                if (ATM4outputSound != null && ATM4outputSound.PlaybackState == PlaybackState.Playing) ATM4outputSound.Stop();
+                else USBcont.StopWav();
                 buttonPlayCalib.Image = AudioConsole.Properties.Resources.play;
                 button1.Enabled = true;
                 button2.Enabled = true;
@@ -621,7 +622,7 @@ namespace AudioConsole.Presentation.Forms
         {
             if (USBManager.GetInstance.ConnectedDevice.Device_is_ATM4)
             {
-                if (SessionManager.GetInstance.A1.Cursor_dB_Speech < 100) SessionManager.GetInstance.A1.Cursor_dB_Speech -= 5;
+                SessionManager.GetInstance.A1.Cursor_dB_Speech -= 5;
                 label3.Text = SessionManager.GetInstance.A1.Cursor_dB_Speech.ToString() + "dB";
             }
             else
