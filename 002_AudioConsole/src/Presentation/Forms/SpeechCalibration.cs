@@ -95,14 +95,22 @@ namespace AudioConsole.Presentation.Forms
             // Each tick redraws a fresh copy of the wave image with a line at _count. With a 30 ms
             // interval and an image 89 wide, positions 0 through 89 take 90 x 30 ms = 2.7 s per
             // sweep.
-            Bitmap bitmap = new Bitmap(Quadetor.Common.GeneralHelper.GetInstance.ResizeImage(AudioConsole.Properties.Resources.wave,GeneralHelper.GetInstance.GetDPICorrectedSize(AudioConsole.Properties.Resources.wave.Size), true, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic));
+            Image wave = AudioConsole.Properties.Resources.wave;
+            Image resized = Quadetor.Common.GeneralHelper.GetInstance.ResizeImage(wave,GeneralHelper.GetInstance.GetDPICorrectedSize(wave.Size), true, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
+            Bitmap bitmap = new Bitmap(resized);
+            resized.Dispose();
+            wave.Dispose();
+            Image oldImage = pictureBox1.Image;
             pictureBox1.Image = bitmap;
+            if (oldImage != null && oldImage != bitmap)
+                oldImage.Dispose();
             Graphics graph = Graphics.FromImage(bitmap);
             // Alpha 190 makes the green line partly transparent. Its 3-pixel width is scaled for
             // DPI.
             Pen p = new Pen(Color.FromArgb(190, 0, 255, 0), (float)GeneralHelper.GetInstance.GetDPICorrectedVal(3));
             graph.DrawLine(p, (_count), 0, (_count), bitmap.Height);
             pictureBox1.Image = bitmap;
+            p.Dispose();
             graph.Dispose();
             _count++;
             if (_count > bitmap.Width)
@@ -114,6 +122,13 @@ namespace AudioConsole.Presentation.Forms
         private void button1_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            USBManager.GetInstance.ConnectedDevice.OnCalibrationFileLevelFound_done -= OnCalibrationFileLevelFound_done;
+            USBManager.GetInstance.ConnectedDevice.OnCalibrationFileLevelFound_Error -= OnCalibrationFileLevelFound_Error;
+            base.OnFormClosed(e);
         }
 
         /// <summary>
