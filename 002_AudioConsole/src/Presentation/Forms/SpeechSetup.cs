@@ -219,12 +219,12 @@ namespace AudioConsole.Presentation.Forms
             lblMaskingDBLevelUp.Text = LanguageManager.GetInstance.GetItem(376); // "Masking DB Level Up";
             lblMaskinOnOff.Text = LanguageManager.GetInstance.GetItem(375); //"Masking On/Off";
             lblMixer.Text = LanguageManager.GetInstance.GetItem(752); // "Speech Test Type";
-            lblTalkBack.Text = LanguageManager.GetInstance.GetItem(769); // "Talk Back";
+            lblTalkBack.Text = LanguageManager.GetInstance.GetItem(769); // "Talk Through" (the label sits beside cbTalkThrough)
             lblPlayFile.Text = LanguageManager.GetInstance.GetItem(768); // "Play File";
             lblRepeatWord.Text = LanguageManager.GetInstance.GetItem(770); // "Repeat Word";
             lblSetup.Text = LanguageManager.GetInstance.GetItem(338); // "Setup";
             lblStore.Text = LanguageManager.GetInstance.GetItem(750); // "Save";
-            lblTalkThrough.Text = LanguageManager.GetInstance.GetItem(753); // "Talk Through";
+            lblTalkThrough.Text = LanguageManager.GetInstance.GetItem(753); // "Talk Back" (the label sits beside cbTalkBack)
             lblWordDelay.Text = LanguageManager.GetInstance.GetItem(755); // "Word Delay";
             lblWordOK.Text = LanguageManager.GetInstance.GetItem(776); // "Word OK";
             lblWordTimeInterval.Text = LanguageManager.GetInstance.GetItem(754); // "Word Interval Time";
@@ -472,21 +472,22 @@ namespace AudioConsole.Presentation.Forms
         private void buttonDefaultControlKeys_Click(object sender, EventArgs e)
         {
 
-            UserSettingsManager.GetInstance.ControlKeys[cbTalkBack.Tag] = "N";
-            UserSettingsManager.GetInstance.ControlKeys[cbRepeatWord.Tag] = "R";
-            UserSettingsManager.GetInstance.ControlKeys[cbStore.Tag] = "S";
-            UserSettingsManager.GetInstance.ControlKeys[cbWordOK.Tag] = "O";
-            UserSettingsManager.GetInstance.ControlKeys[cbWordWrong.Tag] = "W";
-            UserSettingsManager.GetInstance.ControlKeys[cbMaskingOnOff.Tag] = "M";
-            UserSettingsManager.GetInstance.ControlKeys[cbMaskingDBLevelUp.Tag] = "K";
-            UserSettingsManager.GetInstance.ControlKeys[cbMaskingDBLevelDown.Tag] = "D";
-            UserSettingsManager.GetInstance.ControlKeys[cbTalkThrough.Tag] = "T";
-            UserSettingsManager.GetInstance.ControlKeys[cbSpeechTestType.Tag] = "I";
-            UserSettingsManager.GetInstance.ControlKeys[cbLeftRight.Tag] = "E";
-            UserSettingsManager.GetInstance.ControlKeys[cbDBLevelDown.Tag] = "Down";
-            UserSettingsManager.GetInstance.ControlKeys[cbDBLevelUp.Tag] = "Up";
-            UserSettingsManager.GetInstance.ControlKeys[cbPlayFile.Tag] = "F";
-            UserSettingsManager.GetInstance.ControlKeys[cbSetup.Tag] = "Home";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbTalkBack.Tag] = "N";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbRepeatWord.Tag] = "R";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbStore.Tag] = "S";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbWordOK.Tag] = "O";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbWordWrong.Tag] = "W";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbMaskingOnOff.Tag] = "M";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbMaskingDBLevelUp.Tag] = "K";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbMaskingDBLevelDown.Tag] = "D";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbTalkThrough.Tag] = "T";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbSpeechTestType.Tag] = "I";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbLeftRight.Tag] = "E";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbDBLevelDown.Tag] = "Down";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbDBLevelUp.Tag] = "Up";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbPlayFile.Tag] = "F";
+            UserSettingsManager.GetInstance.SpeechControlKeys[cbSetup.Tag] = "Home";
+            UserSettingsManager.GetInstance.UpdateSpeechControlKeys();
 
             InitControlKeyDropDowns();
         }
@@ -784,7 +785,8 @@ namespace AudioConsole.Presentation.Forms
         private void SpeechSetup_Load(object sender, EventArgs e)
         {
             label3.Text = USBcont.WaveVolume_dB.ToString() + "dB";
-            Write_Calibration_read_out();
+            if (SpeechMaterialManager.GetInstance.CurrentSpeechMaterial != null)
+                Write_Calibration_read_out();
             buttonMakeAutoCalib.Visible = !USBManager.GetInstance.ConnectedDevice.Device_is_ATM4;
         }
         private void Write_Calibration_read_out()
@@ -944,9 +946,12 @@ namespace AudioConsole.Presentation.Forms
                     Console.WriteLine("Send to Att in device: " + USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH1.Att_1.dB_10del.ToString());
                     USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH1.Intr.Value = true;
                     USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.Execute();
-                    // Reading this entry throws if CurrentSpeechWordIndex is outside
-                    // SpeechWordsArrayList, even though the value is not used afterwards.
-                    WordsControlStruct wcs = SpeechMaterialManager.GetInstance.SpeechWordsArrayList[SpeechMaterialManager.GetInstance.CurrentSpeechWordIndex];
+                    // The entry is read only when CurrentSpeechWordIndex is inside
+                    // SpeechWordsArrayList; the value is not used afterwards.
+                    if (SpeechMaterialManager.GetInstance.CurrentSpeechWordIndex >= 0 && SpeechMaterialManager.GetInstance.CurrentSpeechWordIndex < SpeechMaterialManager.GetInstance.SpeechWordsArrayList.Count)
+                    {
+                        WordsControlStruct wcs = SpeechMaterialManager.GetInstance.SpeechWordsArrayList[SpeechMaterialManager.GetInstance.CurrentSpeechWordIndex];
+                    }
 
 
                     // play file
