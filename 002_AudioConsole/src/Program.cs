@@ -42,7 +42,11 @@ namespace AudioConsole
             {
                 // The splash closes itself once its worker is done; in the update mode the worker
                 // brings the database up to date first.
-                Application.Run(new SplashForm(updateDatabase ? SplashScreenRunModes.DisplayStartupAndUpdate : SplashScreenRunModes.DisplayStartup));
+                SplashForm splash = new SplashForm(updateDatabase ? SplashScreenRunModes.DisplayStartupAndUpdate : SplashScreenRunModes.DisplayStartup);
+                Application.Run(splash);
+                // A failed update ends the start, as it does without the splash.
+                if (splash.UpdateError != null)
+                    throw new InvalidOperationException("Database update failed.", splash.UpdateError);
             }
             else if (updateDatabase)
             {

@@ -30,6 +30,11 @@ namespace AudioConsole.Presentation.Forms
 		double _opacityDecr = 0.1;
 		BusinessLogic.Concepts.SplashScreenRunModes _runMode = BusinessLogic.Concepts.SplashScreenRunModes.DisplayStartup;
 
+		/// <summary>
+		/// The database update's error once the worker has failed; Program ends the start with it.
+		/// </summary>
+		public Exception UpdateError { get; private set; }
+
 	
 		BackgroundWorker _bwPerformCheckAndUpdate;
 		private System.Windows.Forms.Timer timer;
@@ -467,6 +472,7 @@ namespace AudioConsole.Presentation.Forms
 		{
 			if (_runMode == BusinessLogic.Concepts.SplashScreenRunModes.DisplayStartupAndUpdate)
 			{
+				UpdateError = e.Error;
 				Thread.Sleep(2000);
 				this.Close();
 			}
