@@ -39,7 +39,8 @@ namespace AudioConsole.Presentation.Forms {
             }
 
             // This is the starting selection, kept if the saved default cannot be mapped below.
-            comboBox1.SelectedIndex = 0;
+            if (comboBox1.Items.Count > 0)
+                comboBox1.SelectedIndex = 0;
 
             try {
                 // DefaultTest is an index into im.AutoTests, not into the combo, so the test is
