@@ -167,14 +167,14 @@ namespace AudioConsole.Presentation.Forms
             // and Value 7 gives 20 dB.
             int val2 = (trackBar5.Value - 3) * 5;
             // The trackBar5 level must stay at least 5 dB below the trackBar3 level. If it does
-            // not, trackBar5 is moved down one notch, since ((val2 − 5) / 5) + 3 equals
-            // trackBar5.Value − 1.
+            // not, trackBar5 is moved to exactly 5 dB below it, since ((btmVal − 5) / 5) + 3
+            // equals trackBar3.Value + 2.
             if (val2 + 5 > btmVal)
             {
                 // Assigning Value raises trackBar5_ValueChanged, which applies its own rule back
                 // onto trackBar3. Changes to either bar can therefore chain through both handlers.
                 // TrackBar.Value throws if the result falls outside Minimum..Maximum.
-                trackBar5.Value = ((val2 - 5) / 5) + 3;
+                trackBar5.Value = ((btmVal - 5) / 5) + 3;
             }
             DrawdBlevelTestSequence(ref pictureBox1);
             // trackBar16 shares trackBar3's Value × 5 dB scale and is kept at or above it.
@@ -419,9 +419,17 @@ namespace AudioConsole.Presentation.Forms
         private void txtBoxes_TextChanged(object sender, EventArgs e)
         {
             TextBox txtBox = sender as TextBox;
-            // Only assistant boxes affect button1. It is enabled when the assistant is off or the
-            // edited box has text.
-            if (_maskingAssistantTextBoxes.Contains(txtBox)) button1.Enabled = !cbMaskingAssistant.Checked || txtBox.Text != string.Empty;
+            // Only assistant boxes affect button1. It is enabled when the assistant is off or
+            // every assistant box has text.
+            if (_maskingAssistantTextBoxes.Contains(txtBox))
+            {
+                bool allFilled = true;
+                foreach (TextBox box in _maskingAssistantTextBoxes)
+                {
+                    if (box.Text == string.Empty) allFilled = false;
+                }
+                button1.Enabled = !cbMaskingAssistant.Checked || allFilled;
+            }
         }
 
         private void trackBar10_ValueChanged(object sender, EventArgs e)
