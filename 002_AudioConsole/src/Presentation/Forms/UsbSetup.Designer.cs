@@ -2141,6 +2141,7 @@ namespace AudioConsole.Presentation.Forms
             this.ContKeyDrobDown26.TabIndex = 61;
             this.ContKeyDrobDown26.Tag = "Right";
             this.ContKeyDrobDown26.DropDown += new System.EventHandler(this.Generate_ControlKey_DropDownlist);
+            this.ContKeyDrobDown26.TextChanged += new System.EventHandler(this.SaveNewControlKey);
             // 
             // labelContKey26
             // 
@@ -2161,6 +2162,7 @@ namespace AudioConsole.Presentation.Forms
             this.ContKeyDrobDown25.TabIndex = 59;
             this.ContKeyDrobDown25.Tag = "Left";
             this.ContKeyDrobDown25.DropDown += new System.EventHandler(this.Generate_ControlKey_DropDownlist);
+            this.ContKeyDrobDown25.TextChanged += new System.EventHandler(this.SaveNewControlKey);
             // 
             // labelContKey25
             // 
