@@ -137,10 +137,9 @@ namespace AudioConsole.Presentation.Forms
         private void txtBoxes_TextChanged(object sender, EventArgs e)
         {
             TextBox txtSend = sender as TextBox;
-            // Only the box that just changed is checked. If this box is filled while another one
-            // is still empty, OK becomes enabled again.
+            // Every threshold box is checked. OK stays disabled while any of them is still empty.
             if (_maskingAssistantTextBoxes.Contains(txtSend))
-                button_ok.Enabled = ((!cbMaskingAssistant.Checked || txtSend.Text != string.Empty) ? (true) : (false));
+                button_ok.Enabled = ((!cbMaskingAssistant.Checked || _maskingAssistantTextBoxes.TrueForAll(tb => tb.Text != string.Empty)) ? (true) : (false));
         }
 
         private void button_ok_Click(object sender, EventArgs e)
