@@ -378,7 +378,7 @@ namespace AudioConsole.Presentation.UserControls
                     Graphics lockedDrawingSurface = null;
                     try
                     {
-                        Monitor.Enter(lockedDrawingSurface = AudiogramGitterGraphics1, ref lockTaken);
+                        Monitor.Enter(lockedDrawingSurface = AudiogramGitterGraphics0, ref lockTaken);
                         DrawAudiogram(AudiogramGitterGraphics0, true, true, audiogram_obj, Shadow_audiogram_obj);
                     }
                     finally
