@@ -42,7 +42,7 @@ namespace AudioConsole.Presentation.UserControls
             // off the chart and the rest of the chart still draws.
             try
             {
-                if (_point.Enabled && _point.Status == AudioPointStatus.NoResponse || _point.Status == AudioPointStatus.Heard)
+                if (_point.Enabled && (_point.Status == AudioPointStatus.NoResponse || _point.Status == AudioPointStatus.Heard))
                 {
                     // lets correct to DPI scale
                     Pen symbolPen = new Pen(_color, Quadetor.Common.GeneralHelper.GetInstance.GetDPICorrectedVal(2) + BoldSymbolFactor);
@@ -281,6 +281,7 @@ namespace AudioConsole.Presentation.UserControls
         }
         private void DrawCursor(Graphics DrawCursorObj, int freq, int dBLevel)
         {
+            bool cursorBusySet = false;
             try
             {
                 if (NotNull(DrawCursorObj))
@@ -301,6 +302,7 @@ namespace AudioConsole.Presentation.UserControls
                             BackbufferGraphicsIsBusy0 = true;
                         if (DrawCursorObj.Equals(BackbufferGraphics1))
                             BackbufferGraphicsIsBusy1 = true;
+                        cursorBusySet = true;
 
                         // lets correct to DPI scale
                         Pen CursorPen = new Pen(Color.FromArgb(80, 0, 0, 0), Quadetor.Common.GeneralHelper.GetInstance.GetDPICorrectedVal(10));
@@ -337,7 +339,7 @@ namespace AudioConsole.Presentation.UserControls
                             y2 = AudiogramHeight + TopMargin;
                         int x2 = x + cursorOffset;
                         if (x2 > AudiogramWidth + LeftMargin)
-                            x1 = AudiogramWidth + LeftMargin;
+                            x2 = AudiogramWidth + LeftMargin;
 
                         // In the translucent cursor, four arms run from the chart edges to the gap
                         // around the point. Flat caps sit at the edges and triangle caps point
@@ -563,7 +565,16 @@ namespace AudioConsole.Presentation.UserControls
                     }
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                if (cursorBusySet)
+                {
+                    if (DrawCursorObj.Equals(BackbufferGraphics0))
+                        BackbufferGraphicsIsBusy0 = false;
+                    if (DrawCursorObj.Equals(BackbufferGraphics1))
+                        BackbufferGraphicsIsBusy1 = false;
+                }
+            }
         }
 
         #endregion
