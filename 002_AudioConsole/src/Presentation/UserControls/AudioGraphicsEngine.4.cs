@@ -33,8 +33,7 @@ namespace AudioConsole.Presentation.UserControls
                         
 
                         // Marks the matched buffer busy before any drawing starts. The flag is
-                        // only cleared at the end of this block, so anything that throws in
-                        // between leaves it set and later calls for that buffer skip drawing.
+                        // cleared at the end of this block, or in the catch below if drawing throws.
                         if (DrawCursorObj.Equals(BackbufferGraphics0)) BackbufferGraphicsIsBusy0 = true;
                         if (DrawCursorObj.Equals(BackbufferGraphics1)) BackbufferGraphicsIsBusy1 = true;
 
@@ -175,6 +174,8 @@ namespace AudioConsole.Presentation.UserControls
             }
             catch (Exception )
             {
+                if (object.Equals(DrawCursorObj, BackbufferGraphics0)) BackbufferGraphicsIsBusy0 = false;
+                if (object.Equals(DrawCursorObj, BackbufferGraphics1)) BackbufferGraphicsIsBusy1 = false;
             }
         }
 
@@ -318,6 +319,8 @@ namespace AudioConsole.Presentation.UserControls
                 }
                 catch (Exception )
                 {
+                    if (object.Equals(DrawCursorObj, BackbufferGraphics0)) BackbufferGraphicsIsBusy0 = false;
+                    if (object.Equals(DrawCursorObj, BackbufferGraphics1)) BackbufferGraphicsIsBusy1 = false;
                 }
             }
         }
