@@ -512,12 +512,11 @@ namespace AudioConsole.Presentation.UserControls
 					{
 						this.dBVal = this.Conv.index_to_dB(i);
 						flag2 = true;
-						// The clamp here uses the frequency index that is current before this
-						// move. The column just chosen in step 1 only becomes current at the end
-						// of this method.
-						if (this.dBVal > InstrumentManager.GetInstance.CurrentMaxdBLevel[this.Cursorposition.freqIndex])
+						// The clamp here uses the frequency column chosen in step 1. That column
+						// only becomes current at the end of this method.
+						if (this.dBVal > InstrumentManager.GetInstance.CurrentMaxdBLevel[num2])
 						{
-							this.dBVal = InstrumentManager.GetInstance.CurrentMaxdBLevel[this.Cursorposition.freqIndex];
+							this.dBVal = InstrumentManager.GetInstance.CurrentMaxdBLevel[num2];
 							this.Cursorposition.dBlevelIndex = this.GetYpos_dB(this.dBVal);
 						}
 						else
@@ -539,9 +538,9 @@ namespace AudioConsole.Presentation.UserControls
 					{
 						this.dBVal = i - 15;
 						flag2 = true;
-						if (this.dBVal > InstrumentManager.GetInstance.CurrentMaxdBLevel[this.Cursorposition.freqIndex])
+						if (this.dBVal > InstrumentManager.GetInstance.CurrentMaxdBLevel[num2])
 						{
-							this.dBVal = InstrumentManager.GetInstance.CurrentMaxdBLevel[this.Cursorposition.freqIndex];
+							this.dBVal = InstrumentManager.GetInstance.CurrentMaxdBLevel[num2];
 							this.Cursorposition.dBlevel = this.dBVal;
 						}
 						else
@@ -553,18 +552,18 @@ namespace AudioConsole.Presentation.UserControls
 			}
 			if (this.AttStepSize == 2)
 			{
-				// At 2 dB steps the zone is a full grid step either side, and only even lines are
-				// tested. Line i stands for i - 16 dB, so i = 6 is -10 dB and i = 16 is 0 dB.
+				// At 2 dB steps the zone is a full grid step either side, and only lines at even
+				// levels are tested. Line i stands for i - 15 dB, so i = 5 is -10 dB and i = 15 is 0 dB.
 				float num5 = (float)(AudioGraphicsEngine.DrawGridY[2] - AudioGraphicsEngine.DrawGridY[1]);
-				for (int i = 6; i < 140; i += 2)
+				for (int i = 5; i < 140; i += 2)
 				{
 					if (YY > AudioGraphicsEngine.DrawGridY[i] - num5 && YY < AudioGraphicsEngine.DrawGridY[i] + num5 && !this.CursorYUpdated[i])
 					{
-						this.dBVal = i - 16;
+						this.dBVal = i - 15;
 						flag2 = true;
-						if (this.dBVal > InstrumentManager.GetInstance.CurrentMaxdBLevel[this.Cursorposition.freqIndex])
+						if (this.dBVal > InstrumentManager.GetInstance.CurrentMaxdBLevel[num2])
 						{
-							this.dBVal = InstrumentManager.GetInstance.CurrentMaxdBLevel[this.Cursorposition.freqIndex];
+							this.dBVal = InstrumentManager.GetInstance.CurrentMaxdBLevel[num2];
 							this.Cursorposition.dBlevel = this.dBVal;
 						}
 						else
