@@ -209,12 +209,11 @@ namespace AudioConsole.Presentation.UserControls
                     // The overview size overrides the grid-size choice because it is assigned
                     // last.
                     if (symbolOverview) symbolSize = 10;
-                    // These four unaided tests do not check Aided. They match on status and
-                    // masking alone.
-                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    // These four unaided tests match on status and masking, with Aided unset.
+                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_R_UNAID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
 
                     // The aided tests add the Aided flag to the same status and masking pairs. All
                     // symbols share the point's position and pen.
@@ -254,12 +253,11 @@ namespace AudioConsole.Presentation.UserControls
 
                     // Overview mode sets the symbol size to 10 after the grid-size steps.
                     if (symbolOverview) symbolSize = 10;
-                    // The unaided tests match on status and masking only. The Aided flag is not
-                    // checked here.
-                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    // The unaided tests match on status and masking, with the Aided flag unset.
+                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_L_UNAID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
 
                     // The aided tests repeat the status and masking pairs with Aided set.
                     if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_L_AID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
@@ -298,12 +296,12 @@ namespace AudioConsole.Presentation.UserControls
                     // The overview size replaces the grid-based size.
                     if (symbolOverview) symbolSize = 10;
 
-                    // The unaided binaural air symbols are selected by status and masking. Aided
-                    // is not checked in these four tests.
-                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    // The unaided binaural air symbols are selected by status and masking, with
+                    // Aided unset.
+                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_UNAID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
 
                     // The aided binaural air symbols are chosen by the same status and masking
                     // pairs, plus the Aided flag.
@@ -346,10 +344,10 @@ namespace AudioConsole.Presentation.UserControls
                     // The symbol ids come from the AST names and are looked up in _css.Symbols by
                     // their string form. Renaming an AST member without updating the symbol table
                     // throws here.
-                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_MCL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled) & (!_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_UNAID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
 
                     // The aided bone binaural branch draws the ids named in these four tests. The
                     // same position, pen and size are used as for the unaided symbols.
