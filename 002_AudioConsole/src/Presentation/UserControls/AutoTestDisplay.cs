@@ -162,7 +162,7 @@ namespace AudioConsole.Presentation.UserControls
 
         private void AutoTestDisplay_MouseDown(object sender, MouseEventArgs e)
         {
-            MessageBox.Show(this.Width.ToString());
+            System.Diagnostics.Debug.WriteLine(this.Width.ToString());
         }
     }
 }
