@@ -603,6 +603,13 @@ namespace AudioConsole.Presentation.UserControls
 
 
             auto = new AutoTestClass();
+			if (panelTrackbars.Visible)
+			{
+				int startStep = UserSettingsManager.GetInstance.AutomaticTest.StartLevelDB / 5;
+				int maxStep = UserSettingsManager.GetInstance.AutomaticTest.MaxLevelDB / 5;
+				trackbarStart.Value = startStep;
+				trackbarMax.Value = maxStep;
+			}
 			autoTest_dropdown1.Init();
 			// Setting TestIndex may raise OnTestIndexChanged, which would call SetupAutoTest
 			// before the explicit call below.
@@ -687,8 +694,10 @@ namespace AudioConsole.Presentation.UserControls
 				// Settings are stored in dB and trackbar steps are 5 dB, so a start level of 20 dB
 				// sets step 4. A stored value outside the trackbar range makes the Value setter
 				// throw.
-				trackbarStart.Value = UserSettingsManager.GetInstance.AutomaticTest.StartLevelDB / 5;
-				trackbarMax.Value = UserSettingsManager.GetInstance.AutomaticTest.MaxLevelDB / 5;
+				int startStep = UserSettingsManager.GetInstance.AutomaticTest.StartLevelDB / 5;
+				int maxStep = UserSettingsManager.GetInstance.AutomaticTest.MaxLevelDB / 5;
+				trackbarStart.Value = startStep;
+				trackbarMax.Value = maxStep;
 				// Setting Value only raises ValueChanged when the value actually changes, so the
 				// handler is called directly to keep the labels and settings in sync.
 				trackbarStart_ValueChanged(this, EventArgs.Empty);
@@ -887,11 +896,11 @@ namespace AudioConsole.Presentation.UserControls
 			auto.RaiseEvent(this.ExitAutoTest);
 
 			// State 100 is treated as a finished test. Only then are the test name and elapsed
-			// time recorded in the session. The name comes from the default test, not from the
-			// mode picked in the dropdown.
+			// time recorded in the session. The name comes from the mode picked in the dropdown,
+			// whose test index is the AutoTests index plus one.
 			if (this.auto.State == 100)
 			{
-				string sDescription = InstrumentManager.GetInstance.AutoTests[UserSettingsManager.GetInstance.AutomaticTest.DefaultTest].FriendlyName;
+				string sDescription = InstrumentManager.GetInstance.AutoTests[this.autoTest_dropdown1.TestIndex - 1].FriendlyName;
 
 				SessionManager.GetInstance.A1.AutoTestInfo[0] = LanguageManager.GetInstance.GetItem(306);
 				SessionManager.GetInstance.A1.AutoTestInfo[1] = sDescription;
