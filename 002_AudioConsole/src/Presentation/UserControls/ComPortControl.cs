@@ -31,6 +31,7 @@ namespace AudioConsole.Presentation.UserControls
         /// and B share this one slot.
         /// </summary>
         private int _databyte = -1 ;
+        private readonly object _slotLock = new object();
         public int DataByte
         {
             get
@@ -133,10 +134,13 @@ namespace AudioConsole.Presentation.UserControls
                     System.Threading.Thread.Sleep(20);
                     System.Windows.Forms.Application.DoEvents();
                 }
-                if (_databyte == -1)
+                lock (_slotLock)
                 {
-                    _databyte = serialPort1.ReadByte();
-                    if (DataRecivedEventPortA != null) DataRecivedEventPortA(this, EventArgs.Empty);                    
+                    if (_databyte == -1)
+                    {
+                        _databyte = serialPort1.ReadByte();
+                        if (DataRecivedEventPortA != null) DataRecivedEventPortA(this, EventArgs.Empty);
+                    }
                 }
             }
 
@@ -148,10 +152,13 @@ namespace AudioConsole.Presentation.UserControls
                     System.Threading.Thread.Sleep(20);
                     System.Windows.Forms.Application.DoEvents();
                 }
-                if (_databyte == -1)
+                lock (_slotLock)
                 {
-                    _databyte = serialPort1.ReadByte();
-                    if (DataRecivedEventPortA != null) DataRecivedEventPortA(this, EventArgs.Empty);                    
+                    if (_databyte == -1)
+                    {
+                        _databyte = serialPort1.ReadByte();
+                        if (DataRecivedEventPortA != null) DataRecivedEventPortA(this, EventArgs.Empty);
+                    }
                 }
             }            
         }
@@ -169,10 +176,13 @@ namespace AudioConsole.Presentation.UserControls
                     System.Threading.Thread.Sleep(20);
                     System.Windows.Forms.Application.DoEvents();
                 }
-                if (_databyte == -1)
+                lock (_slotLock)
                 {
-                    _databyte = serialPort2.ReadByte();
-                    if (DataRecivedEventPortB != null) DataRecivedEventPortB(this, EventArgs.Empty);                    
+                    if (_databyte == -1)
+                    {
+                        _databyte = serialPort2.ReadByte();
+                        if (DataRecivedEventPortB != null) DataRecivedEventPortB(this, EventArgs.Empty);
+                    }
                 }
             }
 
@@ -184,10 +194,13 @@ namespace AudioConsole.Presentation.UserControls
                     System.Threading.Thread.Sleep(20);
                     System.Windows.Forms.Application.DoEvents();
                 }
-                if (_databyte == -1)
+                lock (_slotLock)
                 {
-                    _databyte = serialPort2.ReadByte();
-                    if (DataRecivedEventPortB != null) DataRecivedEventPortB(this, EventArgs.Empty);                    
+                    if (_databyte == -1)
+                    {
+                        _databyte = serialPort2.ReadByte();
+                        if (DataRecivedEventPortB != null) DataRecivedEventPortB(this, EventArgs.Empty);
+                    }
                 }
             }            
         }
