@@ -216,12 +216,14 @@ namespace AudioConsole.Presentation.UserControls
                 }
                 else
                 {
-                    // On ATM4, turning off only clears CH3 Intr. The streaming engine started by
-                    // the on path keeps running.
+                    // On ATM4, turning off clears CH3 Intr and also stops the streaming engine
+                    // started by the on path.
                     if (USBManager.GetInstance.ConnectedDevice.Device_is_ATM4)
                     {
                         USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH3.Intr.Value=false;
                         USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.Execute();
+                        if (_streamingEngineOprToPatientNew.Running)
+                            _streamingEngineOprToPatientNew.Stop();
                     }
                     else
                     {
