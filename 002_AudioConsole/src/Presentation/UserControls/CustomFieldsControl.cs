@@ -188,12 +188,14 @@ namespace AudioConsole.Presentation.UserControls
                             string resValue = field.Value;
                             string resKey = "";
                             int resID = field.ID;
+                            int parsedID;
                             // In setup mode a name picked from the previously used names arrives
                             // as "ID<number>:<name>". Substring(2) skips the two leading
                             // characters and the number runs up to the first ':'. For example,
-                            // "ID12:Room" gives ID 12 and name "Room". Convert.ToInt32 throws if
-                            // the text between them is not an integer.
-                            if (resValue.IndexOf(":") != -1 && resValue.IndexOf("ID") != -1)
+                            // "ID12:Room" gives ID 12 and name "Room". Text without an integer
+                            // between them is taken as a typed name.
+                            if (resValue.IndexOf(":") != -1 && resValue.StartsWith("ID", StringComparison.Ordinal)
+                                && int.TryParse(resValue.Substring(2, resValue.IndexOf(":") - 2), out parsedID))
                             {
                                 resKey = resValue.Substring(resValue.IndexOf(":") + 1);
                                 string id = resValue.Substring(2);
