@@ -2345,6 +2345,7 @@ namespace AudioConsole.Presentation.UserControls
             if (StrStatusGroup != "")
                 StrStatusGroup = " : " + StrStatusGroup;
 
+            if (_instance.CurrentSpeechMaterialGroup != null)
             speechMaterialText = "(" + _instance.CurrentSpeechMaterial.SpeechMaterialFriendlyName + ", " +
                                   _instance.CurrentSpeechMaterialType.Name + ", " +
                                   LanguageManager.GetInstance.GetItem(780) + " " + _instance.CurrentSpeechMaterialGroup.Name + 
