@@ -261,7 +261,7 @@ namespace AudioConsole.Presentation.UserControls
             // The list was just cleared and refilled, so the old item objects are gone. The
             // selection is found again by ID. Setting SelectedItem raises the selection handler
             // when the index changes.
-            if (_audiogram.CurrentAudiogram[0].EarProtection != null)
+            if (_audiogram.CurrentAudiogram[leftrightIndex] != null && _audiogram.CurrentAudiogram[leftrightIndex].EarProtection != null)
             {
                 foreach (object item in cmbEarProtection.Items)
                 {
