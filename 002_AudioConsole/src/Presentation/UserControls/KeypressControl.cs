@@ -206,6 +206,7 @@ namespace AudioConsole.Presentation.UserControls
             AddControlKey("T", "");
             AddControlKey("U", "");
             AddControlKey("V", "");
+            AddControlKey("W", "");
             AddControlKey("X", "");
             AddControlKey("Y", "");
             AddControlKey("Z", "");
@@ -395,7 +396,7 @@ namespace AudioConsole.Presentation.UserControls
 
                     // Tag holds the ShortcutName used as the key into the group's settings table.
                     // Its stored key name is turned into the text shown in the combo.
-                    String fullKeyName = GetFullNameByKeyName(dicKeys[(String)cb[dx].Tag].ToString());
+                    String fullKeyName = GetFullNameByKeyName(Convert.ToString(dicKeys[(String)cb[dx].Tag]));
 
                     cb[dx].Items.Add(fullKeyName);
                     // Setting index 0 here does not trigger a save, because the handlers are only
