@@ -110,6 +110,24 @@ namespace AudioConsole.Presentation.UserControls
             L2_textBox_Air_Right_3K.Text = "";
             L2_textBox_Air_Right_4K.Text = "";
             L2_textBox_Air_Right_6K.Text = "";
+            L2_textBox_Air_Left_8K.Text = "";
+            L2_textBox_Air_Right_8K.Text = "";
+
+            L2_textBox_Bone_Left_05K.Text = "";
+            L2_textBox_Bone_Left_1K.Text = "";
+            L2_textBox_Bone_Left_2K.Text = "";
+            L2_textBox_Bone_Left_3K.Text = "";
+            L2_textBox_Bone_Left_4K.Text = "";
+            L2_textBox_Bone_Left_6K.Text = "";
+            L2_textBox_Bone_Left_8K.Text = "";
+
+            L2_textBox_Bone_Right_05K.Text = "";
+            L2_textBox_Bone_Right_1K.Text = "";
+            L2_textBox_Bone_Right_2K.Text = "";
+            L2_textBox_Bone_Right_3K.Text = "";
+            L2_textBox_Bone_Right_4K.Text = "";
+            L2_textBox_Bone_Right_6K.Text = "";
+            L2_textBox_Bone_Right_8K.Text = "";
 
 
             L2_messwerte_Left_1K.Text = "";
@@ -126,7 +144,8 @@ namespace AudioConsole.Presentation.UserControls
 
             // The date is built without zero padding, so day 5 of month 3 shows as "5.3." followed
             // by the year. The second header box shares the same text.
-            textBox41.Text = SA.A1.DateAndTime.Day.ToString() + "." + SA.A1.DateAndTime.Month.ToString()
+            if (SA.A1 != null)
+                textBox41.Text = SA.A1.DateAndTime.Day.ToString() + "." + SA.A1.DateAndTime.Month.ToString()
                              + "." + SA.A1.DateAndTime.Year.ToString();
 
             textBox40.Text = textBox41.Text;
@@ -176,14 +195,14 @@ namespace AudioConsole.Presentation.UserControls
                             if (IsPointValid(ptleft)) L2_textBox_Air_Left_05K.Text = ptleft.dBLevel.ToString(); 
                             if (IsPointValid(ptright)) L2_textBox_Air_Right_05K.Text = ptright.dBLevel.ToString(); 
 
-                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Left_05K.Text = ptB_Left.dBLevel.ToString();
-                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Right_05K.Text = ptB_Right.dBLevel.ToString();
+                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Left_05K.Text = ptB_Left.dBLevel.ToString();
+                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Right_05K.Text = ptB_Right.dBLevel.ToString();
                         }
                     }
 
                     if (i == 4)
                     {
-                        valide = IsBothPointValid(ptleft, ptright);
+                        valide &= IsBothPointValid(ptleft, ptright);
 
                         if (Larm1_activ)
                         {
@@ -196,8 +215,8 @@ namespace AudioConsole.Presentation.UserControls
                             if (IsPointValid(ptleft)) L2_textBox_Air_Left_1K.Text = ptleft.dBLevel.ToString();
                             if (IsPointValid(ptright)) L2_textBox_Air_Right_1K.Text = ptright.dBLevel.ToString();
 
-                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Left_1K.Text = ptB_Left.dBLevel.ToString(); 
-                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Right_1K.Text = ptB_Right.dBLevel.ToString(); 
+                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Left_1K.Text = ptB_Left.dBLevel.ToString(); 
+                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Right_1K.Text = ptB_Right.dBLevel.ToString(); 
                         }
 
                         if (!FirstExamination && SA.SA1 != null)
@@ -209,7 +228,7 @@ namespace AudioConsole.Presentation.UserControls
 
                     if (i == 6)
                     {
-                        valide = IsBothPointValid(ptleft, ptright);
+                        valide &= IsBothPointValid(ptleft, ptright);
 
                         if (Larm1_activ)
                         {
@@ -222,8 +241,8 @@ namespace AudioConsole.Presentation.UserControls
                             if (IsPointValid(ptleft)) L2_textBox_Air_Left_2K.Text = ptleft.dBLevel.ToString();
                             if (IsPointValid(ptright)) L2_textBox_Air_Right_2K.Text = ptright.dBLevel.ToString();
 
-                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Left_2K.Text = ptB_Left.dBLevel.ToString(); 
-                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Right_2K.Text = ptB_Right.dBLevel.ToString(); 
+                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Left_2K.Text = ptB_Left.dBLevel.ToString(); 
+                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Right_2K.Text = ptB_Right.dBLevel.ToString(); 
                         }
 
                         if (!FirstExamination && SA.SA1 != null)
@@ -235,7 +254,7 @@ namespace AudioConsole.Presentation.UserControls
 
                     if (i == 7)
                     {
-                        valide = IsBothPointValid(ptleft, ptright);
+                        valide &= IsBothPointValid(ptleft, ptright);
 
                         if (Larm1_activ)
                         {
@@ -248,8 +267,8 @@ namespace AudioConsole.Presentation.UserControls
                             if (IsPointValid(ptleft)) L2_textBox_Air_Left_3K.Text = ptleft.dBLevel.ToString();
                             if (IsPointValid(ptright)) L2_textBox_Air_Right_3K.Text = ptright.dBLevel.ToString();
 
-                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Left_3K.Text = ptB_Left.dBLevel.ToString();
-                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Right_3K.Text = ptB_Right.dBLevel.ToString();
+                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Left_3K.Text = ptB_Left.dBLevel.ToString();
+                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Right_3K.Text = ptB_Right.dBLevel.ToString();
                         }
 
                         if (!FirstExamination && SA.SA1 != null)
@@ -261,7 +280,7 @@ namespace AudioConsole.Presentation.UserControls
 
                     if (i == 8)
                     {
-                        valide = IsBothPointValid(ptleft, ptright);
+                        valide &= IsBothPointValid(ptleft, ptright);
 
                         if (Larm1_activ)
                         {
@@ -274,8 +293,8 @@ namespace AudioConsole.Presentation.UserControls
                             if (IsPointValid(ptleft)) L2_textBox_Air_Left_4K.Text = ptleft.dBLevel.ToString();
                             if (IsPointValid(ptright)) L2_textBox_Air_Right_4K.Text = ptright.dBLevel.ToString();
 
-                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Left_4K.Text = ptB_Left.dBLevel.ToString();
-                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Right_4K.Text = ptB_Right.dBLevel.ToString();
+                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Left_4K.Text = ptB_Left.dBLevel.ToString();
+                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Right_4K.Text = ptB_Right.dBLevel.ToString();
                         }
 
                         if (!FirstExamination && SA.SA1 != null)
@@ -287,7 +306,7 @@ namespace AudioConsole.Presentation.UserControls
 
                     if (i == 9)
                     {
-                        valide = IsBothPointValid(ptleft, ptright);
+                        valide &= IsBothPointValid(ptleft, ptright);
 
                         if (Larm1_activ)
                         {
@@ -300,8 +319,8 @@ namespace AudioConsole.Presentation.UserControls
                             if (IsPointValid(ptleft)) L2_textBox_Air_Left_6K.Text = ptleft.dBLevel.ToString();
                             if (IsPointValid(ptright)) L2_textBox_Air_Right_6K.Text = ptright.dBLevel.ToString(); 
 
-                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Left_6K.Text = ptB_Left.dBLevel.ToString();
-                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Right_6K.Text = ptB_Right.dBLevel.ToString();
+                            if (IsPointValid(ptB_Left)) L2_textBox_Bone_Left_6K.Text = ptB_Left.dBLevel.ToString();
+                            if (IsPointValid(ptB_Right)) L2_textBox_Bone_Right_6K.Text = ptB_Right.dBLevel.ToString();
                         }
 
                         if (!FirstExamination && SA.SA1 != null)
@@ -318,8 +337,8 @@ namespace AudioConsole.Presentation.UserControls
                         if (IsPointValid(ptleft)) L2_textBox_Air_Left_8K.Text = ptleft.dBLevel.ToString(); 
                         if (IsPointValid(ptright)) L2_textBox_Air_Right_8K.Text = ptright.dBLevel.ToString();
 
-                        if (IsPointValid(ptB_Right)) L2_textBox_Bone_Left_8K.Text = ptB_Left.dBLevel.ToString();
-                        if (IsPointValid(ptB_Left)) L2_textBox_Bone_Right_8K.Text = ptB_Right.dBLevel.ToString();
+                        if (IsPointValid(ptB_Left)) L2_textBox_Bone_Left_8K.Text = ptB_Left.dBLevel.ToString();
+                        if (IsPointValid(ptB_Right)) L2_textBox_Bone_Right_8K.Text = ptB_Right.dBLevel.ToString();
                     }
                 }
 
