@@ -84,8 +84,8 @@ namespace AudioConsole.Presentation.UserControls.Modules
                     this.pbStatus.BackColor = green_color;
                 else this.pbStatus.BackColor = red_color;
                 // The check above ran with the stored password. The box is then refilled with
-                // CryptedPassword, so that value is what a later check or OK will use.
-                this.txtPassword.Text = DBManager.GetInstance.CryptedPassword;
+                // the stored password, so that value is what a later check or OK will use.
+                this.txtPassword.Text = DBManager.GetInstance.Password;
             }
         }
 
@@ -113,15 +113,14 @@ namespace AudioConsole.Presentation.UserControls.Modules
                 SetupManager.GetInstance.UpdateDatabaseInfo();
 
                 this.pbStatus.BackColor = green_color;
-                // Only the server name box is wired to TextChanged, so editing the other fields
-                // does not re-enable OK.
+                // All four boxes are wired to TextChanged, so editing any field re-enables OK.
                 this.btnOK.Enabled = false;
                 _parent.DisplayTrivialDatabaseControl = false;
             }
             else this.pbStatus.BackColor = red_color;         
             // This runs after both success and failure, so the password box always ends up showing
-            // CryptedPassword.
-            this.txtPassword.Text = DBManager.GetInstance.CryptedPassword;
+            // the stored password.
+            this.txtPassword.Text = DBManager.GetInstance.Password;
           
         }
 
@@ -227,6 +226,7 @@ namespace AudioConsole.Presentation.UserControls.Modules
             this.txtDatabase.Name = "txtDatabase";
             this.txtDatabase.Size = new System.Drawing.Size(183, 20);
             this.txtDatabase.TabIndex = 24;
+            this.txtDatabase.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblDatabase
             // 
@@ -290,6 +290,7 @@ namespace AudioConsole.Presentation.UserControls.Modules
             this.txtPassword.Size = new System.Drawing.Size(183, 20);
             this.txtPassword.TabIndex = 40;
             this.txtPassword.UseSystemPasswordChar = true;
+            this.txtPassword.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // txtUsername
             // 
@@ -298,6 +299,7 @@ namespace AudioConsole.Presentation.UserControls.Modules
             this.txtUsername.Name = "txtUsername";
             this.txtUsername.Size = new System.Drawing.Size(183, 20);
             this.txtUsername.TabIndex = 30;
+            this.txtUsername.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblPassword
             // 
