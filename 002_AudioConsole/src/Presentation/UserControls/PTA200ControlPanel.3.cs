@@ -674,6 +674,7 @@ namespace AudioConsole.Presentation.UserControls
                 short _curMaxDB = Instrument.GetCurrentMaxdBLevel(_acon.G0.CH2.Output_selector.Value, _acon.G0.CH2.Input_selector_1.Value, _acon.G0.Cursor_Frequency.Index);
                 if (_acon.G0.CH2.Cursor_dB.dB > _curMaxDB)
                     _acon.G0.CH2.Cursor_dB.dB = _curMaxDB;
+                _acon.G0.CH2.Att_1.dB = _acon.G0.CH2.Cursor_dB.dB;
 
                 _acon.G0.DoNotAnswer.Value = true;
                 _acon.G0.Execute();
