@@ -707,10 +707,10 @@ namespace AudioConsole.Presentation.UserControls
             {
                 this.button_LockMasking.Image = GeneralHelper.GetInstance.ResizeImage(Resources.lookMasking, GeneralHelper.GetInstance.GetDPICorrectedSize(Resources.lookMasking.Size), true, InterpolationMode.HighQualityBicubic);
 
-                // Stores the CH1-to-CH2 gap as a positive offset, e.g. CH1 40 dB and CH2 55 dB
+                // Stores the CH1-to-CH2 gap as a signed offset, e.g. CH1 40 dB and CH2 55 dB
                 // give 15; SetMaskingValueLockMaskingdB then keeps masking at CH1 plus this offset
                 // while the lock is on.
-                LockMaskingdB = Math.Abs(_acon.G0.CH1.Cursor_dB.dB - _acon.G0.CH2.Cursor_dB.dB);
+                LockMaskingdB = _acon.G0.CH2.Cursor_dB.dB - _acon.G0.CH1.Cursor_dB.dB;
                 SetMaskingValueLockMaskingdB();
                 Set_Intr2_On();
             }
