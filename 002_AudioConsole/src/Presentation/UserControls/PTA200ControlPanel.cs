@@ -379,6 +379,10 @@ namespace AudioConsole.Presentation.UserControls
                 _acon.G0.CH1.Const.OnValChange -= new EventHandler(Const_CH1_OnValChange);
                 _acon.G0.CH1.Intr.OnValOn -= new EventHandler(Intr_1_OnValOn);
                 _acon.G0.CH1.Intr.OnValrOff -= new EventHandler(Intr_1_OnValrOff);
+                _acon.G0.CH2.Output_selector.OnChanged -= new EventHandler(Output_selector_CH2_OnChanged);
+                _acon.G0.CH2.Toggle.OnValChange -= new EventHandler(Toggle_CH2_OnValChange);
+                _acon.G0.CH2.Intr.OnValOn -= new EventHandler(Intr_2_OnValOn);
+                _acon.G0.CH2.Intr.OnValrOff -= new EventHandler(Intr_2_OnValOff);
                 _acon.G0.AutTestMode.OnChanged -= new EventHandler(AutTestMode_OnChanged);
                 _acon.G100.AutoTest_Select_button.OnValOn -= new EventHandler(AutoTest_Select_button_OnValOn);
                 _acon.G1.Succeed.OnValOn -= new EventHandler(Succeed_OnValOn);
