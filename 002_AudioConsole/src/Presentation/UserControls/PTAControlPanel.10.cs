@@ -88,9 +88,8 @@ namespace AudioConsole.Presentation.UserControls
                     {
                         System.Threading.Thread.Sleep(20);
                         Application.DoEvents();
-                        // Cancelling here calls the cancel handler but does not leave the loop, so
-                        // the wait goes on until the timer runs out.
-                        if (AutTestRun == false) buttonCanselSiSi_Click(this, EventArgs.Empty);
+                        // Cancelling here calls the cancel handler and leaves the test.
+                        if (AutTestRun == false) { buttonCanselSiSi_Click(this, EventArgs.Empty); return; }
                     }
                     // A response given during the pre-tone wait is thrown away; only answers after
                     // the bump count.
@@ -118,7 +117,7 @@ namespace AudioConsole.Presentation.UserControls
                         {
                             break;
                         }
-                        if (AutTestRun == false) buttonCanselSiSi_Click(this, EventArgs.Empty);
+                        if (AutTestRun == false) { buttonCanselSiSi_Click(this, EventArgs.Empty); return; }
                     }
                 }
                 SetStatusDrawSymbol(i, 2);
@@ -386,8 +385,8 @@ namespace AudioConsole.Presentation.UserControls
             }
             dBlevel = Audiogram0.CurrentAudiogram[leftrightIndex].Curve[freqIndex].dBLevel;
             string SisistoreBdB = dBlevel.ToString();
-            dBlevel += BusinessLogic.UserSettingsManager.GetInstance.SisiTest.SisiLevelFromTreshold;
-            label_SiSi_Test_values.Text = _TextTreshold + "[" + SisistoreBdB + "dB] + " + BusinessLogic.UserSettingsManager.GetInstance.SisiTest.SisiLevelFromTreshold.ToString() + "dB = " + dBlevel.ToString() + "dB";
+            var SisiTestdB = dBlevel + BusinessLogic.UserSettingsManager.GetInstance.SisiTest.SisiLevelFromTreshold;
+            label_SiSi_Test_values.Text = _TextTreshold + "[" + SisistoreBdB + "dB] + " + BusinessLogic.UserSettingsManager.GetInstance.SisiTest.SisiLevelFromTreshold.ToString() + "dB = " + SisiTestdB.ToString() + "dB";
             DrawSiSiTestsekvens();
         }
 
@@ -411,9 +410,12 @@ namespace AudioConsole.Presentation.UserControls
 
         private void SisidBDrobDown_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // This uses the list position directly as the frequency index, which is not the same
-            // as the text match used in the other handler.
+            // The frequency index is found by matching the text, as in the other handler.
             freqIndex = SisiFreqDrobDown.SelectedIndex;
+            for (int i = 0; i <= 10; i++)
+            {
+                if (SisiFreqDrobDown.SelectedItem.ToString() == Conv.index_to_freq(i) + "Hz") freqIndex = i;
+            }
             dBlevel = Audiogram0.CurrentAudiogram[leftrightIndex].Curve[freqIndex].dBLevel;
             DrawSiSiTestsekvens();
         }
