@@ -560,7 +560,7 @@ namespace AudioConsole.Presentation.UserControls
                                 case SignalOutput.AirConductorLeft:
                                 case SignalOutput.AirConductorRight:
                                 case SignalOutput.AirConductorBinaural:
-                                    dblevelCheck = (boneConductionAudioPoint.dBLevel > boneConductionAudioPoint.dBLevel + _attStepSize);
+                                    dblevelCheck = (boneConductionAudioPoint.dBLevel > airConductionAudioPoint.dBLevel + _attStepSize);
                                     break;
                                 case SignalOutput.BoneConductorLeft:
                                 case SignalOutput.BoneConductorRight:
