@@ -40,15 +40,15 @@ namespace AudioConsole.Presentation.UserControls
                             string outputfilenamedb = ((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings["XML2/XML3"]).OutputFilename;
                             PersistenceManager.GetInstance.GetInterfaceGateway2().ExportData(outputfilenamedb, AudioConsole.BusinessLogic.SessionManager.GetInstance.XML3InterfaceData);
                         }
-                        // Any exception from the export or the message box is swallowed, so a
-                        // failed export leaves the operator without a message.
+                        // An exception from the export or the message box is shown to the
+                        // operator in a message box.
                         MessageBox.Show(this, _TextAutomaticCompleted);
                         break;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                //do nothing
+                MessageBox.Show(this, ex.Message);
             }
         }
 
