@@ -213,12 +213,13 @@ namespace AudioConsole.Presentation.UserControls
 							if (sender.Equals(AutTestT1))
 							{
 								// Each miss raises the level by 5 dB. Once past MaxLevelDB, state
-								// 14 marks the frequency not heard and advances, but the call to
-								// state 3 that follows still runs.
+								// 14 marks the frequency not heard and advances instead of
+								// state 3.
 								dBlevel = dBlevel + 5;
 								if (dBlevel > UserSettingsManager.GetInstance.AutomaticTest.MaxLevelDB)
 									AutStateTest(14);
-								AutStateTest(3);
+								else
+									AutStateTest(3);
 							}
 							break;
 
@@ -242,9 +243,9 @@ namespace AudioConsole.Presentation.UserControls
 							break;
 
 						case 14: //See Manual chapter 4.5.2
-							// If the run was stopped from outside, the test ends here, but the
-							// lines below still run after it returns.
-							if (!AutTestRun) AutStateTest(99);
+							// If the run was stopped from outside, the test ends here and the
+							// lines below are skipped.
+							if (!AutTestRun) { AutStateTest(99); break; }
 							//Find noise left or right side to set color
 							T1DataSet.Staus = 3 + leftrightIndex;
 							//Update the table
@@ -571,7 +572,7 @@ namespace AudioConsole.Presentation.UserControls
 							break;
 
 						case 14: //Max dB to high, do not test more
-							if (!AutTestRun) AutStateTest(99); // if Interupted by user from Meny etc
+							if (!AutTestRun) { AutStateTest(99); break; } // if Interupted by user from Meny etc
 							//Find noise left or right side to set color
 							T1DataSet.Staus = 3 + leftrightIndex;
 							//Update the table
@@ -585,7 +586,7 @@ namespace AudioConsole.Presentation.UserControls
 							{
 								AutTesTableIndexState++;
 								//Halfway through the table the ear is changed, which needs user interaction
-								if (Audiogram0.SignalOutputPureTone == SignalOutput.BoneConductorLeft | Audiogram0.SignalOutputPureTone == SignalOutput.BoneConductorLeft)
+								if (Audiogram0.SignalOutputPureTone == SignalOutput.BoneConductorLeft | Audiogram0.SignalOutputPureTone == SignalOutput.BoneConductorRight)
 								{
 									// The table is laid out as one ear followed by the other.
 									// Reaching half the count means the ear changes, so the timer
@@ -877,7 +878,10 @@ namespace AudioConsole.Presentation.UserControls
 								if (dBlevel < UserSettingsManager.GetInstance.AutomaticTest.MinLevelDB)
 									dBlevel = UserSettingsManager.GetInstance.AutomaticTest.MinLevelDB;
 								if (dBlevel > UserSettingsManager.GetInstance.AutomaticTest.MaxLevelDB)
+								{
 									AutStateTest(14);
+									break;
+								}
 								// Reaching MinLevelDB counts as a response there. State 3 is still
 								// called afterwards, so the next tone is started regardless.
 								if (dBlevel == UserSettingsManager.GetInstance.AutomaticTest.MinLevelDB)
@@ -919,9 +923,10 @@ namespace AudioConsole.Presentation.UserControls
 									DrawTestsekvens();
 									AutStateTest(16);
 								}
-								if (dBlevel > UserSettingsManager.GetInstance.AutomaticTest.MaxLevelDB)
+								else if (dBlevel > UserSettingsManager.GetInstance.AutomaticTest.MaxLevelDB)
 									AutStateTest(14);  //Not heard...
-								AutStateTest(3); //Start again
+								else
+									AutStateTest(3); //Start again
 							}
 							if (sender.Equals(AutTestT1))
 							{
@@ -943,7 +948,7 @@ namespace AudioConsole.Presentation.UserControls
 							break;
 
 						case 14: //Max dB to high, do not test more
-							if (!AutTestRun) AutStateTest(99); // if Interupted by user from Meny etc.
+							if (!AutTestRun) { AutStateTest(99); break; } // if Interupted by user from Meny etc.
 							//Find noise left or right side to set color
 							T1DataSet.Staus = 3 + leftrightIndex;
 							//Update the table
@@ -1224,7 +1229,7 @@ namespace AudioConsole.Presentation.UserControls
 							break;
 
 						case 14: //Max dB to high, do not test more
-							if (!AutTestRun) AutStateTest(99);
+							if (!AutTestRun) { AutStateTest(99); break; }
 							T1DataSet.Staus = 3 + leftrightIndex;
 							// A not-heard result in a retest is final. In a basic test it flags
 							// the entry for a retest; in a pretest it never does.
