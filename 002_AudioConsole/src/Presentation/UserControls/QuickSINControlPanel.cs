@@ -233,6 +233,12 @@ namespace AudioConsole.Presentation.UserControls
                             // A new reader and WaveOut are built for every sentence; the file is
                             // reopened each time and only the window set by SkipOver and Take is
                             // played.
+                            if (ATM4outputSound != null)
+                            {
+                                ATM4outputSound.PlaybackStopped -= new EventHandler<StoppedEventArgs>(ATM4outputSound_PlaybackStopped);
+                                ATM4outputSound.Dispose();
+                            }
+                            if (ATM4waveReader != null) ATM4waveReader.Dispose();
                             ATM4waveReader = new AudioFileReader(SpeechMaterialManager.GetInstance.GetSpeechMaterial((int)MatType.quickSIN).SpeechMaterialPath + "\\" + _quickSINTestControl.CurrentQSList.QSMaterialList.FileName);
                             var offsetSampleProvider = new NAudio.Wave.SampleProviders.OffsetSampleProvider(ATM4waveReader);
                             // QSMSentence is 1-based while ActiveSentenceNumber runs 0 to 5, so
@@ -318,8 +324,13 @@ namespace AudioConsole.Presentation.UserControls
 
                 case (int)TEST_STATE.QS_PAUSE:
                     {
-                        // Only the USB device path is stopped here; this state does not touch the
-                        // ATM4 WaveOut.
+                        // Stops the ATM4 WaveOut without advancing the test, then the USB device
+                        // path.
+                        if (ATM4outputSound != null)
+                        {
+                            ATM4outputSound.PlaybackStopped -= new EventHandler<StoppedEventArgs>(ATM4outputSound_PlaybackStopped);
+                            ATM4outputSound.Stop();
+                        }
                         _USBcont.StopWav();
                         break;
                     }
