@@ -246,6 +246,7 @@ namespace AudioConsole.Presentation.UserControls
                 _qsButtonArray[i].CheckedChanged += new EventHandler(QuickSINSentenceControl_CheckedChanged);
             }
 
+            _score = 0;
             _scoreBox = new QuickSINButton();
             _scoreBox.Name = "scoreBox";
             _scoreBox.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
