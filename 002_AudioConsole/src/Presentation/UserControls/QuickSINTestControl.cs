@@ -432,7 +432,7 @@ namespace AudioConsole.Presentation.UserControls
                 }
             }
             // Without a valid index every item stays gray.
-            if (_currentQSTestIndex > -1) QStestListView.Items[_currentQSTestIndex].ForeColor = Color.Yellow;
+            if (_currentQSTestIndex > -1 && _currentQSTestIndex < QStestListView.Items.Count) QStestListView.Items[_currentQSTestIndex].ForeColor = Color.Yellow;
         }
 
         private void QSlistListView_SelectedIndexChanged(object sender, EventArgs e)
