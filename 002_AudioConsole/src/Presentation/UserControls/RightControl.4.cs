@@ -367,11 +367,15 @@ namespace AudioConsole.Presentation.UserControls
             }
             else if (tcMeasure.SelectedTab == tabLarm)
             {
-                double width = larm11.Width;
-                // The width is scaled for the screen DPI each time this tab is opened. The scaled
-                // width is written back, so every visit scales the already scaled value again.
-                width = GeneralHelper.GetInstance.GetDPICorrectedVal((int)width);
-                larm11.Width = (int)width;
+                if (!_larmWidthDpiCorrected)
+                {
+                    double width = larm11.Width;
+                    // The width is scaled for the screen DPI the first time this tab is opened.
+                    // The scaled width is written back and kept for later visits.
+                    width = GeneralHelper.GetInstance.GetDPICorrectedVal((int)width);
+                    larm11.Width = (int)width;
+                    _larmWidthDpiCorrected = true;
+                }
 
                 larm11.MapLarmStorageObjectToForm();
                 larm11.ShowCurrentLarm();
@@ -437,6 +441,8 @@ namespace AudioConsole.Presentation.UserControls
             MainForm.GetInstance.Cursor = Cursors.Default;
             MainForm.GetInstance.ResumeLayout();
         }
+
+        private bool _larmWidthDpiCorrected;
 
         private void SetApplyBtnEnabled(object sender, EventArgs e)
         {
