@@ -647,7 +647,7 @@ namespace AudioConsole.Presentation.UserControls
                 // is enabled.
                 if (_audiogramDisplayControl.MouseClickAndCursorEnable)
                 {
-                    _audiogramDisplayControl.Cursorposition.leftrightIndex = _audiogramDisplayControl.Cursorposition.leftrightIndex;
+                    _audiogramDisplayControl.Cursorposition.leftrightIndex = _audiogramDisplayControl.Cursorposition.LastleftrightIndex;
                     _PTControlPanel.leftrightIndex = _audiogramDisplayControl.Cursorposition.leftrightIndex;
                     _audiogramDisplayControl.Cursorposition.dBlevel = _audiogramDisplayControl.Cursorposition.LastdBlevel;
                     _audiogramDisplayControl.Cursorposition.freqIndex = _audiogramDisplayControl.Cursorposition.LastfreqIndex;
@@ -676,6 +676,7 @@ namespace AudioConsole.Presentation.UserControls
             // back here.
             _audiogramDisplayControl.Cursorposition.LastleftrightIndex = _PTControlPanel.leftrightIndex;
             _audiogramDisplayControl.Cursorposition.LastdBlevel = _PTControlPanel.dBlevel;
+            _audiogramDisplayControl.Cursorposition.LastfreqIndex = _PTControlPanel.freqIndex;
             _audiogramDisplayControl.ControlWithBone = _PTControlPanel.ControlWithBone;
             _audiogramDisplayControl.Cursorposition.Binaural = _PTControlPanel.Binaural;
             if (UserSettingsManager.GetInstance.AudiogramLayout.Dual_Audiogram)
