@@ -422,8 +422,8 @@ namespace AudioConsole.Presentation.UserControls
         }
         public SpeechTableEngine DualSpeechTableControl
         {
-            get { return MainSpeechGraphics.SpeechTableControl; }
-            set { MainSpeechGraphics.SpeechTableControl = value; }
+            get { return mainSpeechGraphicsDual.SpeechTableControl; }
+            set { mainSpeechGraphicsDual.SpeechTableControl = value; }
         }
         public OperationControlContainer OperationControlContainer
         {
