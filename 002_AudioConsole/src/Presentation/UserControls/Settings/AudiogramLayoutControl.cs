@@ -263,39 +263,30 @@ namespace AudioConsole.Presentation.UserControls.Settings
 			{
 			case 5:
 				cmbCursorWidth.SelectedIndex = 0;
-				_cursorWidth = 5;
 				break;
 			case 7:
 				cmbCursorWidth.SelectedIndex = 1;
-				_cursorWidth = 7;
 				break;
 			case 9:
 				cmbCursorWidth.SelectedIndex = 2;
-				_cursorWidth = 9;
 				break;
 			case 11:
 				cmbCursorWidth.SelectedIndex = 3;
-				_cursorWidth = 11;
 				break;
 			case 13:
 				cmbCursorWidth.SelectedIndex = 4;
-				_cursorWidth = 13;
 				break;
 			case 15:
 				cmbCursorWidth.SelectedIndex = 5;
-				_cursorWidth = 15;
 				break;
 			case 17:
 				cmbCursorWidth.SelectedIndex = 6;
-				_cursorWidth = 17;
 				break;
 			case 19:
 				cmbCursorWidth.SelectedIndex = 7;
-				_cursorWidth = 19;
 				break;
 			default:
 				cmbCursorWidth.SelectedIndex = 0;
-				_cursorWidth = 0;
 				break;
 			}
 			// NumericUpDown.Value throws ArgumentOutOfRangeException outside Minimum..Maximum, and
@@ -303,7 +294,6 @@ namespace AudioConsole.Presentation.UserControls.Settings
 			// that range or loading fails. Assigning the value also raises ValueChanged, which
 			// calls SetBtnApplyEnabled.
 			nudTransparency.Value = UserSettingsManager.GetInstance.AudiogramLayout.SpeechBananaBackgroundTransparent;
-			_speechBananaTransparency = UserSettingsManager.GetInstance.AudiogramLayout.SpeechBananaBackgroundTransparent;
 			// The stored line transparency and the value shown here are on different scales. The
 			// helper converts it for display, and SaveChanges converts it back with the matching
 			// helper, so the two conversions must stay paired. The result must also fit the 0..100
@@ -1000,6 +990,7 @@ namespace AudioConsole.Presentation.UserControls.Settings
 			btnBackgroundGradiantColor_Left.Size = new System.Drawing.Size(56, 22);
 			btnBackgroundGradiantColor_Left.TabIndex = 13;
 			btnBackgroundGradiantColor_Left.UseVisualStyleBackColor = true;
+			btnBackgroundGradiantColor_Left.Changed += new System.EventHandler(SetBtnApplyEnabled);
 			btnBackgroundGradiantColor_Right.Automatic = "Automatic";
 			btnBackgroundGradiantColor_Right.Color = System.Drawing.Color.Transparent;
 			btnBackgroundGradiantColor_Right.Location = new System.Drawing.Point(267, 40);
@@ -1008,6 +999,7 @@ namespace AudioConsole.Presentation.UserControls.Settings
 			btnBackgroundGradiantColor_Right.Size = new System.Drawing.Size(56, 22);
 			btnBackgroundGradiantColor_Right.TabIndex = 14;
 			btnBackgroundGradiantColor_Right.UseVisualStyleBackColor = true;
+			btnBackgroundGradiantColor_Right.Changed += new System.EventHandler(SetBtnApplyEnabled);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.Controls.Add(GB_BackgroundColor);
