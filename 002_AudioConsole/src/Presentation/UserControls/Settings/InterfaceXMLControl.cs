@@ -747,12 +747,9 @@ namespace AudioConsole.Presentation.UserControls.Settings
 
         private void btnChangePDFOutput_Click(object sender, EventArgs e)
         {
-            // The folder is created before the dialog opens so that SelectedPath points at an
-            // existing folder.
-            if (!Directory.Exists(txtPDFOutput.Text))
-                Directory.CreateDirectory(txtPDFOutput.Text);
-
-            _pdfOutputDialog.SelectedPath = txtPDFOutput.Text;
+            // SelectedPath is set only when the current path is an existing folder.
+            if (Directory.Exists(txtPDFOutput.Text))
+                _pdfOutputDialog.SelectedPath = txtPDFOutput.Text;
             DialogResult dlgRes = _pdfOutputDialog.ShowDialog();
 
             if (dlgRes == DialogResult.OK)
