@@ -486,11 +486,17 @@ namespace AudioConsole.Presentation.UserControls
         if (SA0.EarIndex == 0)
         {
           // 0xFD clears bit 0x2, the same as ~0x2 within a byte.
-          controlbyte &= (int)0xFD;
+          if (Ipsilateral_Speech)
+            controlbyte |= (int)0x2;
+          else
+            controlbyte &= (int)0xFD;
         }
         else
         {
-          controlbyte |= (int)0x2;
+          if (Ipsilateral_Speech)
+            controlbyte &= (int)0xFD;
+          else
+            controlbyte |= (int)0x2;
         }
         USBcont.send_command(4, 0, controlbyte, 0, SA0.Cursor_masking_dB_index);
       }
