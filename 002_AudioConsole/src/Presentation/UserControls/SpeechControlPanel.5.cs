@@ -305,7 +305,7 @@ namespace AudioConsole.Presentation.UserControls
                 USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH1.Intr.Value = true;
                 USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH2.Input_selector_1.Value = 11;
                 USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH2.Output_selector.Value = 3;
-                USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH1.Att_1.dB_10del = ATM4_Calculated_Speech_dB_10del_val();
+                USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH2.Att_1.dB_10del = ATM4_Calculated_Speech_dB_10del_val();
                 USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.CH2.Intr.Value = true;
                 USBManager.GetInstance.ConnectedDevice.AT64_D1.G0.C0.Execute();
             }
