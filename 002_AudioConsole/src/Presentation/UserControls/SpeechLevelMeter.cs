@@ -208,12 +208,12 @@
         Brush brush = Brushes.LightGreen;
 
         _VUval = GetVuValue(_dB_Buffer, 0);
-        float formelResultat = 100f / 256f;
+        float formelResultat = x / 256f;
  
         // Above 210 the bar is drawn red. With AmpFaktor 5 this is reached only near full scale.
         if (_VUval > 210) brush = Brushes.Red;
-        // 256 VU units map to the 100-pixel height. For example, a value of 128 puts the top of
-        // the bar at 100 - 50 = 50.
+        // 256 VU units map to the bitmap height. For example, at 100-pixel height a value of 128
+        // puts the top of the bar at 100 - 50 = 50.
         float _y = System.Convert.ToInt32(x - formelResultat * _VUval);
 
         g.FillRectangle(brush, 0, _y, y, (int)(_VUval));
