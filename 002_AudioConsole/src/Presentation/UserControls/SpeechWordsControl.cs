@@ -55,6 +55,7 @@ namespace AudioConsole.Presentation.UserControls
             try
             {
                 SpeechMaterialManager.GetInstance.CurrentSpeechMaterialTypeIndex = TestTypeIndex;
+                GruppeIndex = GruppeIndex;
                 SpeechMaterialManager.GetInstance.CurrentSpeechMaterialGroupIndex = GruppeIndex;
 
                 // Counters are shown 1-based; for example, index 2 of 5 types is shown as "[3/5]".
@@ -150,10 +151,14 @@ namespace AudioConsole.Presentation.UserControls
             {
                 // The indices are taken from the manager before the selection changes, so the
                 // stored type and group are kept and then clamped by the setters.
-                TestTypeIndex = SpeechMaterialManager.GetInstance.CurrentSpeechMaterialTypeIndex;
-                GruppeIndex = SpeechMaterialManager.GetInstance.CurrentSpeechMaterialGroupIndex;
+                int typeIndex = SpeechMaterialManager.GetInstance.CurrentSpeechMaterialTypeIndex;
+                int groupIndex = SpeechMaterialManager.GetInstance.CurrentSpeechMaterialGroupIndex;
 
                 comboBox1.SelectedIndex = 0;
+                SpeechMaterialManager.GetInstance.CurrentSpeechMaterialID = ((SpeechMaterialObject)comboBox1.SelectedItem).SpeechMaterialID;
+                TestTypeIndex = typeIndex;
+                SpeechMaterialManager.GetInstance.CurrentSpeechMaterialTypeIndex = TestTypeIndex;
+                GruppeIndex = groupIndex;
                 // Called explicitly because setting SelectedIndex to 0 does not raise the event
                 // when index 0 was already selected.
                 comboBox1_SelectedIndexChanged(this, EventArgs.Empty);
