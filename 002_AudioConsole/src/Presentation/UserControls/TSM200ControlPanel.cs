@@ -505,7 +505,7 @@ namespace AudioConsole.Presentation.UserControls
 				Int32 pbh = pictureBoxCavity.Height;
 				Font noFont = new Font("Arial", 7, FontStyle.Regular);
 				Pen greenPen = new Pen(Brushes.Black, Quadetor.Common.GeneralHelper.GetInstance.GetDPICorrectedVal(1));
-				Int32 _y = middleLevel/(pbh/400);
+				Int32 _y = (Int32)(middleLevel/(pbh/400.0));
 				g.DrawString(pbw + "x" + pbh + " level:" + middleLevel + "  Ylevel:" + _y, noFont, Brushes.Black,Quadetor.Common.GeneralHelper.GetInstance.GetDPICorrectedVal(10), Quadetor.Common.GeneralHelper.GetInstance.GetDPICorrectedVal(10));
 				Xindex++;
 				greenPen.Dispose();
@@ -1164,11 +1164,11 @@ namespace AudioConsole.Presentation.UserControls
 						
 						if(args.curv.SignalOutput == 2) //Contra
 						{
-							// Contra slots add 11 for Ear 0 and 10 for Ear 1. Example at 500 Hz:
-							// Ear 0 gives 3 + 11 = 14 and Ear 1 gives 3 + 10 = 13. The result then
+							// Contra slots add 10 for Ear 0 and 11 for Ear 1. Example at 500 Hz:
+							// Ear 0 gives 3 + 10 = 13 and Ear 1 gives 3 + 11 = 14. The result then
 							// indexes the cases in DataReady_OnValOn as is.
-							if(args.curv.Ear==0) _curvPointer= (short)(_curvPointer + 11);  //LEFT
-							if(args.curv.Ear==1) _curvPointer= (short)(_curvPointer + 10);  //RIGHT
+							if(args.curv.Ear==0) _curvPointer= (short)(_curvPointer + 10);  //LEFT
+							if(args.curv.Ear==1) _curvPointer= (short)(_curvPointer + 11);  //RIGHT
 							DisplayStatus.TextString = AudioConsole.BusinessLogic.LanguageManager.GetInstance.GetItem(963);
 						}
 						else //IPSI
