@@ -94,6 +94,8 @@ namespace AudioConsole.Presentation.UserControls
         public void refresh_TympanogramTable()
         {
             SetLanguage();
+            Image oldImage1 = pictureBox1.Image;
+            Image oldImage2 = pictureBox2.Image;
             // SwapLeftRight decides which ear goes into which box. With it off, pictureBox1 shows
             // the left ear and pictureBox2 the right ear; with it on, the two are exchanged.
             if (!BusinessLogic.UserSettingsManager.GetInstance.GeneralSettings.SwapLeftRight)
@@ -106,6 +108,10 @@ namespace AudioConsole.Presentation.UserControls
                 pictureBox1.Image = DrawTympTableBitmap(pictureBox1.Width, pictureBox1.Height, false, true);
                 pictureBox2.Image = DrawTympTableBitmap(pictureBox2.Width, pictureBox2.Height, true, false);
             }
+            if (oldImage1 != null)
+                oldImage1.Dispose();
+            if (oldImage2 != null)
+                oldImage2.Dispose();
         }
 
         /// <summary>
