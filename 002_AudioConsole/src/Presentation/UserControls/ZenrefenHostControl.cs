@@ -25,7 +25,7 @@ namespace AudioConsole.Presentation.UserControls
         {
             // Passes the inner control's selection on unchanged, with the same screen and event
             // arguments, as this control's SelectedWord.
-            this.SelectedWord(s, e);
+            this.SelectedWord?.Invoke(s, e);
         }
 
         protected override void Dispose(bool disposing)
