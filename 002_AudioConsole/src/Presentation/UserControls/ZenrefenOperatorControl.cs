@@ -123,7 +123,8 @@ namespace AudioConsole.Presentation.UserControls
                         zenrefenAnalysisControl.Dock = DockStyle.None;
                         zenrefenResultControl.Visible = true;
                         zenrefenResultControl.Anchor = AnchorStyles.Top;
-                        this.RefreshZenrefenScreen();
+                        if (_zenrefenTestForm != null)
+                            this.RefreshZenrefenScreen();
                         break;
                     // CANCELED resets the cursor and reloads the results but leaves control
                     // visibility as it was.
@@ -202,9 +203,10 @@ namespace AudioConsole.Presentation.UserControls
         public void SetCursor(int value)
         {
             _cursor = value;
-            // Keeps the control panel's TestCursor in step with _cursor; both must always change
-            // together.
-            MainForm.GetInstance.RightControl.OperationControlContainer.GetZenrefenControlPanel.TestCursor = value;
+            // Keeps the control panel's TestCursor in step with _cursor; both change together
+            // whenever the operation control container exists.
+            if (MainForm.GetInstance.RightControl.OperationControlContainer != null)
+                MainForm.GetInstance.RightControl.OperationControlContainer.GetZenrefenControlPanel.TestCursor = value;
         }
 
         /// <summary>
