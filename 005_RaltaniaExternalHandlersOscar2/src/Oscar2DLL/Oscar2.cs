@@ -286,9 +286,9 @@ namespace Raltania.ExternalHandlers.Oscar2.Oscar2DLL
                     // The ten bytes at 0xD2-0xDB are kept verbatim, NULs included.
                     Protection = System.Text.Encoding.ASCII.GetString(src, 0x0d2, 0x0a);
 
-                    // Only the legacy format reads StartTime from the pad. A zero year there gives
+                    // Both V5 formats read StartTime from the pad. A zero year there gives
                     // one day before now instead.
-                    if (Format == ScratchPadFormat.RaltaniaV5Legacy)
+                    if (Format == ScratchPadFormat.RaltaniaV5Legacy || Format == ScratchPadFormat.RaltaniaV5)
                     {
                         year = BitConverter.ToInt16(src, StartDateOffset);
                         month = src[0x0c9];
