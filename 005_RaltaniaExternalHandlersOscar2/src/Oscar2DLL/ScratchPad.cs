@@ -140,9 +140,8 @@ namespace Raltania.ExternalHandlers.Oscar2.Oscar2DLL
 
                     Gender = src[GenderOffset];
 
-                    // The start time is only read for the legacy format. Otherwise StartTime stays
-                    // at default(DateTime).
-                    if (Format == ScratchPadFormat.RaltaniaV5Legacy)
+                    // The start time is read for both the legacy and the current V5 format.
+                    if (Format == ScratchPadFormat.RaltaniaV5Legacy || Format == ScratchPadFormat.RaltaniaV5)
                     {
                         year = BitConverter.ToInt16(src, StartDateOffset);
                         month = src[StartDateOffset + 2];
