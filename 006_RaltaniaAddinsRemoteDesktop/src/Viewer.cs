@@ -317,7 +317,7 @@ namespace Raltania.Addins.RemoteDesktop
                     if (rds.Disabled) continue;
                     AddRemoteDesktop(i++, rds);
                     if (rds.Selected)
-                        selectedTab = rds.Number;
+                        selectedTab = i - 1;
                 }
             }
             RenamePages();
