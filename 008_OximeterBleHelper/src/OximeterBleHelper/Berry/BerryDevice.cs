@@ -128,6 +128,10 @@ namespace OximeterBleHelper.Berry
                     // Running is true.
                     Logger.LogException(this, ex);
                     closePort();
+                    lock (this)
+                    {
+                        data = new BerryOximeterData();
+                    }
                 }
             }
 
