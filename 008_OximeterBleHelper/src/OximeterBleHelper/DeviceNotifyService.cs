@@ -90,6 +90,10 @@ namespace OximeterBleHelper
 
         public void Reset()
         {
+            if (characteristic != null)
+            {
+                characteristic.ValueChanged -= Characteristic_ValueChanged;
+            }
             characteristic = null;
         }
 
@@ -127,11 +131,16 @@ namespace OximeterBleHelper
 
         /// <summary>
         /// Watches every device container. Filtering by deviceContainerId happens in the handler. A
-        /// second call replaces the field without stopping the first watcher.
+        /// second call stops the first watcher before replacing the field.
         /// </summary>
         private void StartDeviceConnectionWatcher()
         {
             // BT_Code: Initialize and starting a DeviceWatcher to monitor the device 
+            if (watcher != null)
+            {
+                watcher.Updated -= DeviceConnectionEstablished;
+                watcher.Stop();
+            }
 
             watcher = PnpObject.CreateWatcher(
                                 PnpObjectType.DeviceContainer,
@@ -157,7 +166,8 @@ namespace OximeterBleHelper
             // Parse should always succeed
             bool isConnected = false;
 
-            if ((deviceContainerId == args.Id) &&
+            if ((characteristic != null) &&
+                (deviceContainerId == args.Id) &&
                 (Boolean.TryParse(connectedNewValue.ToString(), out isConnected)) &&
                 (isConnected)) // Connect response
             {
