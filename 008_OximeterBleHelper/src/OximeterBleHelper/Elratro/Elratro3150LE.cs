@@ -477,7 +477,7 @@ namespace OximeterBleHelper.Elratro
 
             public bool SensorAlarm { get; set; }
 
-            public UInt16 HRValue { get; } = 127;
+            public UInt16 HRValue { get; } = kHRExtr;
 
             #endregion
 
