@@ -77,7 +77,7 @@ namespace OximeterBleHelper
 
         /// <summary>
         /// ContainerId is requested because ConfigureDeviceConnection and IsConnected index that
-        /// property. The selector-only overload does not request it. Select is deferred, so each
+        /// property. Both overloads request it. Select is deferred, so each
         /// enumeration creates new device objects.
         /// </summary>
         public static IEnumerable<IBluetoothDevice> GetDevices(Guid serviceUID)
@@ -91,7 +91,8 @@ namespace OximeterBleHelper
         public static IEnumerable<IBluetoothDevice> GetDevices()
         {
             return DeviceInformation.FindAllAsync(
-                                      BluetoothLEDevice.GetDeviceSelector()
+                                      BluetoothLEDevice.GetDeviceSelector(),
+                                      new string[] { "System.Devices.ContainerId"}
                         ).GetObject().Select(i => new WinBluetoothLEDevice(i));
         }
 
@@ -206,7 +207,8 @@ namespace OximeterBleHelper
 
                 if (readSize > 0)
                 {
-                    Array.Copy(value, 0, buffer, size, Math.Min(readSize, buffer.Length - size));
+                    if (size < buffer.Length)
+                        Array.Copy(value, 0, buffer, size, Math.Min(readSize, buffer.Length - size));
                     size += readSize;
                 }
                 Thread.Sleep(1);
