@@ -242,8 +242,8 @@ namespace SynoDex
 
 
         /// <summary>
-        /// Unlike Disconnect, this also drops both characteristics and leaves IsInitializated
-        /// unchanged.
+        /// Like Disconnect, this clears IsInitializated; unlike Disconnect, it also drops both
+        /// characteristics.
         /// </summary>
         public void ResetServiceObjects()
         {
@@ -252,6 +252,7 @@ namespace SynoDex
                 service.Dispose();
             }
             service = null;
+            IsInitializated = false;
             OxiNotifyService.Reset();
             CPNotifyService.Reset();
         }
