@@ -68,8 +68,8 @@ namespace Raltania.Integration.Proxies
 
             try
             {
-                // Close on a faulted channel throws, so failures are swallowed and the reference
-                // is always cleared.
+                // Close on a faulted channel throws, so failures abort the channel. An Abort that
+                // throws as well is swallowed, and the reference is always cleared.
                 if (client.State != CommunicationState.Closed && client.State != CommunicationState.Closing)
                 {
                     try
@@ -78,6 +78,13 @@ namespace Raltania.Integration.Proxies
                     }
                     catch
                     {
+                        try
+                        {
+                            client.Abort();
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
             }
