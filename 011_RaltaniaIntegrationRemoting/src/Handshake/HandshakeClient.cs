@@ -47,16 +47,21 @@ namespace Raltania.Integration.Remoting.Handshake
 
         private void RegisterChannel()
         {
-            ipcc = new IpcChannel();
+            var channel = new IpcChannel();
             // The false argument registers the channel with security off.
-            ChannelServices.RegisterChannel(ipcc, false);
+            ChannelServices.RegisterChannel(channel, false);
+            ipcc = channel;
         }
 
         private void UnregisterChannel()
         {
             // Called from both Dispose and the finalizer; SuppressFinalize stops the second call
             // after an explicit Dispose.
+            if (ipcc == null) {
+                return;
+            }
             ChannelServices.UnregisterChannel(ipcc);
+            ipcc = null;
         }
 
         public void Ping() 
