@@ -551,9 +551,9 @@ namespace Quadetor.Common
             #region Konvert
             public int Index
             {
-                // The getter returns dB minus 10. This is not the inverse of the setter table
-                // below, where index 0 is -10 dB and steps are 5 dB.
-                get { return dB - 10; }
+                // The getter is the inverse of the setter table below, where index 0 is -10 dB
+                // and steps are 5 dB.
+                get { return (dB + 10) / 5; }
                 set
                 {
                     // Indices outside 0..26 leave the level unchanged.
@@ -594,13 +594,13 @@ namespace Quadetor.Common
             public int AttStepSize = 5;
             public void StepUp()
             {
-                // Steps by AttStepSize whole dB. No upper bound is enforced.
-                if (dB >= -10) dB = (short)(dB + AttStepSize);
+                // Steps by AttStepSize whole dB, staying at or below 120 dB.
+                if (dB + AttStepSize <= 120) dB = (short)(dB + AttStepSize);
             }
             public void StepDown()
             {
-                // No lower bound is enforced, so repeated steps can go below -10 dB.
-                if (dB < 126) dB = (short)(dB - AttStepSize);
+                // Repeated steps stop at -10 dB and do not go below it.
+                if (dB - AttStepSize >= -10) dB = (short)(dB - AttStepSize);
             }
             #endregion
         }
