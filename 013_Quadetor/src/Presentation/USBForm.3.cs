@@ -124,7 +124,14 @@ namespace Quadetor.Presentation
 
                 //save calibration file
                 string filename = @"S:\ISO9000\Kalibreringscertifikater\FactoryCalFiles\" + FactoryCalib.Serielnumber + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml";
-                FactoryCalib.SaveToFile(filename);
+                try
+                {
+                    FactoryCalib.SaveToFile(filename);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Calibration file could not be saved: " + ex.Message);
+                }
 
 
                 //Write Cal file to List
@@ -438,7 +445,7 @@ namespace Quadetor.Presentation
                             TimerStartUsb.Stop();
                             MessageBox.Show("This version of the software doesn't support this instrument");
                             TimerStartUsb.Interval = 5000;
-                            break;
+                            return;
                     }
                     // The timer is disabled so later ticks don't restart the sequence while it
                     // runs.
@@ -523,9 +530,12 @@ namespace Quadetor.Presentation
                         // Each failed id read adds one to _counter before the card id is requested
                         // again.
                         _counter++;
-                        _state = 1;
-                        StartUp_State();
-                        if (_counter <3)
+                        if (_counter < 3)
+                        {
+                            _state = 1;
+                            StartUp_State();
+                        }
+                        else
                         {
                             MessageBox.Show("Error reading card-ID:" + SpeechCardID);
                             _state = 301;
