@@ -136,20 +136,22 @@ namespace Quadetor.Presentation
                     if (ControlId == 0) //Protokol 0-10; 2=Atten 3=ControlByte 4=0...
                     {
                         // Frequency and attenuation objects are recreated only when their byte
-                        // differs from the previous report.
-                        if (byte1 != CheckBuffer[1])
+                        // differs from the previous report, or that report was another protocol.
+                        if (byte1 != CheckBuffer[1] || CheckBuffer[4] != 0)
                             Freq = new Freq_Point() { Index = byte1 };
-                        if (byte2 != CheckBuffer[2])
+                        if (byte2 != CheckBuffer[2] || CheckBuffer[4] != 0)
                             AirBone_Att = new Att_Point() { Index = byte2 };
                         // Masking attenuation exists only in reports longer than 5 bytes.
                         if (args.data.Length > 5)
                         {
-                            if (byte5 != CheckBuffer[5])
+                            if (byte5 != CheckBuffer[5] || CheckBuffer[4] != 0)
                                 Mask_Att = new Att_Point() { Index = byte5 };
                         }
 
                         //--------------  Check bit data / protocol 10 ---------------------
-                        if ((byte3 & 0x01) != (CheckBuffer[3] & 0x01))//Bit_ToneOn (Bit 0)
+                        // Bits are compared with ControlByte, the last protocol 0 or 23 control byte; after
+                        // another protocol, byte 3 of the previous report is unrelated.
+                        if ((byte3 & 0x01) != (ControlByte & 0x01))//Bit_ToneOn (Bit 0)
                         {
                             if ((byte3 & 0x01) == 0x01)
                             {
@@ -167,7 +169,7 @@ namespace Quadetor.Presentation
                             }
                         }
 
-                        if ((byte3 & 0x02) != (CheckBuffer[3] & 0x02))
+                        if ((byte3 & 0x02) != (ControlByte & 0x02))
                         {
                             //LeftRight
                             if ((byte3 & 0x02) == 0x02)
@@ -185,7 +187,7 @@ namespace Quadetor.Presentation
                                     OnLeftEar(this, EventArgs.Empty);
                             }
                         }
-                        if ((byte3 & 0x04) != (CheckBuffer[3] & 0x04))//Bit_PulseOn (Bit 2)
+                        if ((byte3 & 0x04) != (ControlByte & 0x04))//Bit_PulseOn (Bit 2)
                         {
                             if ((byte3 & 0x04) == 0x04)
                             {
@@ -202,7 +204,7 @@ namespace Quadetor.Presentation
                                 PulseIndicator.BackColor = Color.White;
                             }
                         }
-                        if ((byte3 & 0x08) != (CheckBuffer[3] & 0x08))//Bit_PatientResponseOn (Bit 3)
+                        if ((byte3 & 0x08) != (ControlByte & 0x08))//Bit_PatientResponseOn (Bit 3)
                         {
                             if ((byte3 & 0x08) == 0x08)
                             {
@@ -226,7 +228,7 @@ namespace Quadetor.Presentation
                                 PatientResponseIndicator.BackColor = Color.White;
                             }
                         }
-                        if ((byte3 & 0x10) != (CheckBuffer[3] & 0x10))//Bit_ToneMaxdB (Bit 4)
+                        if ((byte3 & 0x10) != (ControlByte & 0x10))//Bit_ToneMaxdB (Bit 4)
                         {
                             if ((byte3 & 0x10) == 0x10)
                             {
@@ -237,7 +239,7 @@ namespace Quadetor.Presentation
                                 _Bit_ToneMaxdB = false;
                             }
                         }
-                        if ((byte3 & 0x20) != (CheckBuffer[3] & 0x20))//Bit_BoneOn (Bit 5)
+                        if ((byte3 & 0x20) != (ControlByte & 0x20))//Bit_BoneOn (Bit 5)
                         {
                             if ((byte3 & 0x20) == 0x20)
                             {
@@ -259,7 +261,7 @@ namespace Quadetor.Presentation
                         // and _Bit_MaskingOn is still true. So the Off event and the white
                         // indicator still happen when the previous report already had the bit
                         // clear. Once the flag is false, this extra path stops firing.
-                        if (((byte3 & 0x40) != (CheckBuffer[3] & 0x40)) || (((byte3 & 0x40) == 0) && (_Bit_MaskingOn == true)))//Bit_Masking (Bit 6)
+                        if (((byte3 & 0x40) != (ControlByte & 0x40)) || (((byte3 & 0x40) == 0) && (_Bit_MaskingOn == true)))//Bit_Masking (Bit 6)
                         {
                             if ((byte3 & 0x40) == 0x40)
                             {
@@ -277,7 +279,7 @@ namespace Quadetor.Presentation
                             }
                         }
 
-                        if ((byte3 & 0x80) != (CheckBuffer[3] & 0x80))//Bit_MaskingMaxdB (Bit 7)
+                        if ((byte3 & 0x80) != (ControlByte & 0x80))//Bit_MaskingMaxdB (Bit 7)
                         {
                             if ((byte3 & 0x80) == 0x80)
                             {
@@ -426,10 +428,12 @@ namespace Quadetor.Presentation
                     if (ControlId == 23)  //protokol 23
                     {
 
-                        // Protocol 23 carries its control bits in byte1, but each bit is compared
+                        // Protocol 23 carries its control bits in byte1. Each bit is compared
+                        // with byte 1 of the previous report when that was protocol 23, otherwise
                         // with CheckBuffer[3], the byte 3 slot of whatever report came before.
                         // That slot is the control byte when the previous report was protocol 0.
-                        if ((byte1 & 0x01) != (CheckBuffer[3] & 0x01))//Bit_ToneOn
+                        int prevControl = (CheckBuffer[4] == 23) ? CheckBuffer[1] : CheckBuffer[3];
+                        if ((byte1 & 0x01) != (prevControl & 0x01))//Bit_ToneOn
                         {
                             if ((byte1 & 0x01) == 0x01)
                             {
@@ -446,7 +450,7 @@ namespace Quadetor.Presentation
                                     OnToneOff(this, EventArgs.Empty);
                             }
                         }
-                        if ((byte1 & 0x02) != (CheckBuffer[3] & 0x02))//Bit_LeftRight
+                        if ((byte1 & 0x02) != (prevControl & 0x02))//Bit_LeftRight
                         {
                             if ((byte1 & 0x02) == 0x02)
                             {
@@ -463,7 +467,7 @@ namespace Quadetor.Presentation
                                     OnLeftEar(this, EventArgs.Empty);
                             }
                         }
-                        if ((byte1 & 0x04) != (CheckBuffer[3] & 0x04))//Bit_PulseOn (Bit 2)
+                        if ((byte1 & 0x04) != (prevControl & 0x04))//Bit_PulseOn (Bit 2)
                         {
                             if ((byte1 & 0x04) == 0x04)
                             {
@@ -480,7 +484,7 @@ namespace Quadetor.Presentation
                                 PulseIndicator.BackColor = Color.White;
                             }
                         }
-                        if ((byte1 & 0x08) != (CheckBuffer[3] & 0x08))//Bit_PatientResponseOn (Bit 3)
+                        if ((byte1 & 0x08) != (prevControl & 0x08))//Bit_PatientResponseOn (Bit 3)
                         {
                             if ((byte1 & 0x08) == 0x08)
                             {
@@ -503,7 +507,7 @@ namespace Quadetor.Presentation
                                 PatientResponseIndicator.BackColor = Color.White;
                             }
                         }
-                        if ((byte1 & 0x10) != (CheckBuffer[3] & 0x10))//Bit_ToneMaxdB (Bit 4)
+                        if ((byte1 & 0x10) != (prevControl & 0x10))//Bit_ToneMaxdB (Bit 4)
                         {
                             if ((byte1 & 0x10) == 0x10)
                             {
@@ -514,7 +518,7 @@ namespace Quadetor.Presentation
                                 _Bit_ToneMaxdB = false;
                             }
                         }
-                        if ((byte1 & 0x20) != (CheckBuffer[3] & 0x20))//Bit_BoneOn (Bit 5)
+                        if ((byte1 & 0x20) != (prevControl & 0x20))//Bit_BoneOn (Bit 5)
                         {
                             if ((byte1 & 0x20) == 0x20)
                             {
@@ -532,7 +536,7 @@ namespace Quadetor.Presentation
                             }
                         }
 
-                        if (((byte1 & 0x40) != (CheckBuffer[3] & 0x40)) || (((byte1 & 0x40) == 0) && (_Bit_MaskingOn == true)))//Bit_Masking (Bit 6)
+                        if (((byte1 & 0x40) != (prevControl & 0x40)) || (((byte1 & 0x40) == 0) && (_Bit_MaskingOn == true)))//Bit_Masking (Bit 6)
                         {
                             if ((byte1 & 0x40) == 0x40)
                             {
@@ -550,7 +554,7 @@ namespace Quadetor.Presentation
                             }
                         }
 
-                        if ((byte1 & 0x80) != (CheckBuffer[3] & 0x80))//Bit_MaskingMaxdB (Bit 7)
+                        if ((byte1 & 0x80) != (prevControl & 0x80))//Bit_MaskingMaxdB (Bit 7)
                         {
                             if ((byte1 & 0x80) == 0x80)
                             {
