@@ -402,8 +402,9 @@ namespace Quadetor.Presentation{
 
     private void button21_Click_1(object sender, EventArgs e)
     {
-      // SelectedItem is null when nothing is selected, so ToString throws. Only "D1" and "D2" lead
+      // SelectedItem is null when nothing is selected, so nothing is sent then. Only "D1" and "D2" lead
       // to a send.
+      if (comboBo_USBDevices.SelectedItem == null) return;
       if (comboBo_USBDevices.SelectedItem.ToString() == "D1") Send_commandXX(OutputTextboxArray.byteArray); 
       if (comboBo_USBDevices.SelectedItem.ToString() == "D2") Senddata200(OutputTextboxArray.byteArray, "D2"); 
     }
