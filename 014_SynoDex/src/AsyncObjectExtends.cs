@@ -38,7 +38,7 @@ public static class AsyncObjectExtends
     /// </summary>
     public static T GetObject<T>(this IAsyncOperation<T> async)
     {
-        async.Wait();
+        while (async.Status == AsyncStatus.Started) { Thread.Sleep(10); }
 
         return async.GetResults();
     }
