@@ -195,6 +195,13 @@ namespace SynoDex
         {
             // Until ConfigureServiceForNotifications runs again, members that use the
             // characteristic fail.
+            if (watcher != null)
+            {
+                watcher.Updated -= DeviceConnectionEstablished;
+                watcher.Stop();
+                watcher = null;
+            }
+
             characteristic = null;
         }
 
