@@ -303,6 +303,8 @@ namespace SynoDex
                         ElratroPulseOximetryService.Instance.CP_ValueChangeCompleted +=
                             Instance_CP_Characteristic_ValueChangeCompleted;
                     }
+                    ElratroPulseOximetryService.Instance.DeviceConnectionUpdated -=
+                        OnDeviceConnectionUpdated;
                     ElratroPulseOximetryService.Instance.DeviceConnectionUpdated +=
                         OnDeviceConnectionUpdated;
 
@@ -359,6 +361,7 @@ namespace SynoDex
             // Any measurement marks the device initialized and restarts the 5000 ms timeout.
             this.initializated = true;
             this.lastRead = Environment.TickCount;
+            this.DeviceLost = false;
 
             Log("Receiving Data...");
 
@@ -603,9 +606,10 @@ namespace SynoDex
                         Thread.Sleep(100);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    Log("Error: " + ex.Message);
+                    Thread.Sleep(1000);
                 }
             }
 
