@@ -18,6 +18,19 @@ namespace SynoDex
         StreamSocket socket;
         DataWriter writer;
         DataReader reader;
+        Windows.Foundation.IAsyncOperation<uint> load;
+
+        /// <summary>
+        /// Starts a one-byte load unless one is still pending, then waits up to 1000 ms for it.
+        /// </summary>
+        private void Load()
+        {
+            if (load == null || load.Status != Windows.Foundation.AsyncStatus.Started)
+            {
+                load = reader.LoadAsync(1);
+            }
+            load.Wait(1000);
+        }
 
         /// <summary>
         /// Every call resolves the device from its ID again and blocks while doing so.
@@ -102,7 +115,12 @@ namespace SynoDex
                 socket = new StreamSocket();
 
                 // Wait polls for about 1000 ms and returns without throwing on timeout.
-                socket.ConnectAsync(service.ConnectionHostName, service.ConnectionServiceName).Wait(1000);
+                var connect = socket.ConnectAsync(service.ConnectionHostName, service.ConnectionServiceName);
+                connect.Wait(1000);
+                if (connect.Status != Windows.Foundation.AsyncStatus.Completed)
+                {
+                    throw new TimeoutException();
+                }
                 reader = new DataReader(socket.InputStream);
                 writer = new DataWriter(socket.OutputStream);
             }
@@ -129,6 +147,7 @@ namespace SynoDex
                 reader.Dispose();
             }
             reader = null;
+            load = null;
             
             if (writer != null)
             {
@@ -159,7 +178,7 @@ namespace SynoDex
 
             // Partial lets LoadAsync(1) finish as soon as any byte is available.
             reader.InputStreamOptions = InputStreamOptions.Partial;
-            reader.LoadAsync(1).Wait(1000);
+            Load();
 
             long end = Environment.TickCount + timeout;
             while (Environment.TickCount < end)
@@ -171,9 +190,12 @@ namespace SynoDex
 
                     reader.ReadBytes(data);
                     // The next load starts right away so a later pass finds fresh data.
-                    reader.LoadAsync(1).Wait(1000);
+                    Load();
 
-                    Array.Copy(data, 0, buffer, bufferIndex, Math.Min(length, buffer.Length - bufferIndex));
+                    if (bufferIndex < buffer.Length)
+                    {
+                        Array.Copy(data, 0, buffer, bufferIndex, Math.Min(length, buffer.Length - bufferIndex));
+                    }
                     bufferIndex += length;
                 }
 
@@ -204,7 +226,10 @@ namespace SynoDex
 
                 if (length > 0)
                 {
-                    Array.Copy(data, 0, buffer, bufferIndex, Math.Min(length, buffer.Length - bufferIndex));
+                    if (bufferIndex < buffer.Length)
+                    {
+                        Array.Copy(data, 0, buffer, bufferIndex, Math.Min(length, buffer.Length - bufferIndex));
+                    }
                     bufferIndex += length;
                 }
 
