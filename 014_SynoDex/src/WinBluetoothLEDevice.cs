@@ -229,8 +229,9 @@ namespace SynoDex
 
                 if (length > 0)
                 {
-                    Array.Copy(data, 0, buffer, bufferIndex, Math.Min(length, buffer.Length - bufferIndex));
-                    bufferIndex += length;
+                    var copied = Math.Min(length, buffer.Length - bufferIndex);
+                    Array.Copy(data, 0, buffer, bufferIndex, copied);
+                    bufferIndex += (uint)copied;
                 }
 
                 System.Threading.Thread.Sleep(1);
