@@ -278,7 +278,7 @@ namespace DevExpress.ZenmeRix.Controls.XtraEditors {
 		}
 
 		void OnHeightControlChanged(object sender, EventArgs e) {
-			if(autoHeightControl == null || !autoHeightControl.SupportsAutoHeight || this.lockChangeHeight) return;
+			if(!AutoHeight || autoHeightControl == null || !autoHeightControl.SupportsAutoHeight || this.lockChangeHeight) return;
 			// Without a window handle nothing is measured and the height stays as it is.
 			if(!IsHandleCreated) return;
 			// The flag blocks re-entry: SetBoundsCore below raises OnResize, which calls
