@@ -70,11 +70,14 @@ namespace SQLiteMigrationToolFramework
                         if (!TableExists(sqliteConn, tableName))
                         {
                             CreateTableInSQLite(tableName, accessConn, sqliteConn);
+                            // A table that was not created has no rows copied.
+                            if (!TableExists(sqliteConn, tableName))
+                                continue;
                         }
 
                         // Copy data
-                        var command = new OleDbCommand($"SELECT * FROM [{tableName}]", accessConn);
-                        var reader = command.ExecuteReader();
+                        using (var command = new OleDbCommand($"SELECT * FROM [{tableName}]", accessConn))
+                        using (var reader = command.ExecuteReader())
 
                         // All rows of one table go into a single transaction, so a table's rows
                         // are committed together after the last row is read.
@@ -138,13 +141,12 @@ namespace SQLiteMigrationToolFramework
                 string dataType = TranslateAccessToSQLiteType(row["DATA_TYPE"].ToString());
 
                 // If the name starts with a digit, we need to put quotes around it
-                if (Char.IsDigit(columnName[0]))
-                    columnName = $"\"{columnName}\"";
+                string quotedName = Char.IsDigit(columnName[0]) ? $"\"{columnName}\"" : $"[{columnName}]";
 
-                queryBuilder.Append($"[{columnName}] {dataType}");
+                queryBuilder.Append($"{quotedName} {dataType}");
 
-                // Only a column whose final name equals the first primary key column gets PRIMARY
-                // KEY, so a composite key yields at most one marked column.
+                // Only the column of a single-column primary key gets PRIMARY KEY; a composite
+                // key marks no column.
                 if (columnName == primaryKey)
                     queryBuilder.Append(" PRIMARY KEY");
 
@@ -161,7 +163,11 @@ namespace SQLiteMigrationToolFramework
             // Translate Access data types to SQLite data types
             switch (accessType)
             {
+                case "2": return "INTEGER"; // SmallInt
                 case "3": return "INTEGER"; // Integer
+                case "5": return "REAL"; // Double
+                case "6": return "NUMERIC"; // Currency
+                case "11": return "INTEGER"; // Boolean
                 case "7": return "DATETIME"; // DateTime
                 case "202": return "TEXT"; // Text
                 case "205": return "BLOB"; // Binary data
@@ -221,10 +227,10 @@ namespace SQLiteMigrationToolFramework
         private static string GetPrimaryKey(OleDbConnection accessConn, string tableName)
         {
             var primaryKeys = accessConn.GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, new object[] { null, null, tableName });
-            if (primaryKeys != null && primaryKeys.Rows.Count > 0)
+            if (primaryKeys != null && primaryKeys.Rows.Count == 1)
             {
-                // Only the first row is used, so a key over several columns is reduced to its
-                // first column.
+                // Only a single-column key is returned; a key over several columns is not
+                // marked on any one column.
                 return primaryKeys.Rows[0]["COLUMN_NAME"].ToString();
             }
             return null; // No primary key found
