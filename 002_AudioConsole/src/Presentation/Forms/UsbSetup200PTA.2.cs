@@ -201,6 +201,7 @@ namespace AudioConsole.Presentation.Forms
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.EarPhones500 = ValidateAndConvertStringToInt16(txtEar500.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.EarPhones750 = ValidateAndConvertStringToInt16(txtEar750.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.EarPhones1000 = ValidateAndConvertStringToInt16(txtEar1K.Text);
+            UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.EarPhones1500 = ValidateAndConvertStringToInt16(txtEar1p5K.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.EarPhones2000 = ValidateAndConvertStringToInt16(txtEar2K.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.EarPhones3000 = ValidateAndConvertStringToInt16(txtEar3K.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.EarPhones4000 = ValidateAndConvertStringToInt16(txtEar4K.Text);
@@ -211,6 +212,7 @@ namespace AudioConsole.Presentation.Forms
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.InsertPhones500 = ValidateAndConvertStringToInt16(txtInsert500.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.InsertPhones750 = ValidateAndConvertStringToInt16(txtInsert750.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.InsertPhones1000 = ValidateAndConvertStringToInt16(txtInsert1K.Text);
+            UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.InsertPhones1500 = ValidateAndConvertStringToInt16(txtInsert1p5K.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.InsertPhones2000 = ValidateAndConvertStringToInt16(txtInsert2K.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.InsertPhones3000 = ValidateAndConvertStringToInt16(txtInsert3K.Text);
             UserSettingsManager.GetInstance.ManualTest.MaskingAssistant.InsertPhones4000 = ValidateAndConvertStringToInt16(txtInsert4K.Text);
