@@ -90,6 +90,18 @@ namespace AudioConsole.Data.Tests
         }
 
         [Fact]
+        public void OperatorSignatureIsLoadedBack()
+        {
+            Operator o = new Operator("OP-SIG");
+            o.Name = new Name("", "Eva", "", "Sig");
+            o.Address = new Address("", "", "", "");
+            o.Signature = new System.Drawing.Bitmap(40, 12);
+            Assert.Equal(1, PersistenceManager.GetInstance.GetOperatorDBGateway().CreateOperator(o));
+            Operator loaded = PersistenceManager.GetInstance.GetOperatorDBGateway().GetOperator("OP-SIG");
+            Assert.Equal(new System.Drawing.Size(40, 12), loaded.Signature.Size);
+        }
+
+        [Fact]
         public void AudiogramIsStoredForAPatientAndLoadedBack()
         {
             Patient p = StoredPatient("P-200", "Audio");
