@@ -63,6 +63,45 @@ namespace AudioConsole.Screens.Tests
             });
         }
 
+        /// <summary>A 1500 Hz masking-assistant value typed in UsbSetup or UsbSetup200PTA is kept by OK.</summary>
+        [Fact]
+        public void MaskingAssistant1500HzValueIsSaved()
+        {
+            _program.Run(() =>
+            {
+                MaskingAssistant ma = UserSettingsManager.GetInstance.ManualTest.MaskingAssistant;
+                int ear = ma.EarPhones1500, insert = ma.InsertPhones1500;
+                try
+                {
+                    UsbSetup usb = new UsbSetup();
+                    usb.InitSetupForm(Quadetor.Presentation.USBForm.GetInstance.UsbDeviceType);
+                    TypeAndOk(usb, "txtEar1p5K", "55", "button1");
+                    Assert.Equal(55, ma.EarPhones1500);
+                    UsbSetup200PTA usb200 = new UsbSetup200PTA();
+                    usb200.Init_gui();
+                    TypeAndOk(usb200, "txtInsert1p5K", "45", "button_ok");
+                    Assert.Equal(45, ma.InsertPhones1500);
+                }
+                finally
+                {
+                    ma.EarPhones1500 = ear;
+                    ma.InsertPhones1500 = insert;
+                    UserSettingsManager.GetInstance.UpdateManualTest();
+                }
+            });
+        }
+
+        private static void TypeAndOk(Form form, string box, string text, string okButton)
+        {
+            BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            form.Show();
+            ResultProgram.Pump(() => false, 300);
+            ((TextBox)form.GetType().GetField(box, all).GetValue(form)).Text = text;
+            ((Button)form.GetType().GetField(okButton, all).GetValue(form)).PerformClick();
+            ResultProgram.Pump(() => false, 300);
+            if (!form.IsDisposed) form.Close();
+        }
+
         /// <summary>A manual test starts on the start-up ear set in UsbSetup, for each new audiogram.</summary>
         [Fact]
         public void ManualTestStartsOnTheSetUpEar()
