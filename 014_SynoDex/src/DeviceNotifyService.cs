@@ -146,7 +146,12 @@ namespace SynoDex
         private void StartDeviceConnectionWatcher()
         {
             // Watches every device container and requests only the Connected property. Updates are
-            // filtered by container id in the handler.
+            // filtered by container id in the handler. A watcher already running is stopped first.
+            if (watcher != null)
+            {
+                watcher.Updated -= DeviceConnectionEstablished;
+                watcher.Stop();
+            }
             this.watcher = PnpObject.CreateWatcher(
                 PnpObjectType.DeviceContainer,
                 new string[] { "System.Devices.Connected" },
@@ -202,6 +207,10 @@ namespace SynoDex
                 watcher = null;
             }
 
+            if (characteristic != null)
+            {
+                characteristic.ValueChanged -= Characteristic_ValueChanged;
+            }
             characteristic = null;
         }
 
