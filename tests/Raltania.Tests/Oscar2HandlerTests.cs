@@ -54,7 +54,7 @@ namespace Raltania.Tests
         string[] Result => File.ReadAllLines(Path.Combine(dir, "result.txt"));
 
         /// <summary>A V5 scratchpad as the ECG system writes it: header, checksum, ID, names, birth date, gender, protection.</summary>
-        static byte[] ScratchPad(string id, string first, string last)
+        static byte[] ScratchPad(string id, string first, string last, DateTime start = default(DateTime))
         {
             var pad = new byte[256];
             Encoding.ASCII.GetBytes("\0\0\0Evvalin Ltd. Raltania?").CopyTo(pad, 0);
@@ -64,6 +64,7 @@ namespace Raltania.Tests
             BitConverter.GetBytes((ushort)1961).CopyTo(pad, 0xc2);
             pad[0xc4] = 4; pad[0xc5] = 23; pad[0xc6] = 1;
             Encoding.ASCII.GetBytes("PR0TECT10N").CopyTo(pad, 0xd2);
+            if (start.Year > 1) new byte[] { (byte)start.Year, (byte)(start.Year >> 8), (byte)start.Month, (byte)start.Day, (byte)start.Hour, (byte)start.Minute }.CopyTo(pad, 0xc7);
             BitConverter.GetBytes((uint)pad.Skip(0x44).Sum(b => b)).CopyTo(pad, 0x40);
             return pad;
         }
@@ -116,6 +117,17 @@ namespace Raltania.Tests
             Assert.Equal(7, lines.Length);
             // Recording stopped: the recorder's scheduler is off afterwards.
             Assert.Contains(File.ReadAllLines(Path.Combine(dir, "oscar2_recorder.txt")), l => l.StartsWith("options=") && l.Substring(8 + 73 * 2, 2) == "00");
+        }
+
+        [Fact]
+        public void ReadAndStopRecordKeepsTheProgrammedStartTime()
+        {
+            var command = ProgramCommand();
+            command[1] = Convert.ToBase64String(ScratchPad("P-1001", "Anna", "Kovacs", new DateTime(2024, 5, 6, 7, 8, 0)));
+            Assert.Equal(0, Handler(command, "command.txt", "result.txt", "3"));
+            Assert.Equal(0, Handler(new[] { "READ_AND_STOP_RECORD" }, "command.txt", "result.txt", "3"));
+
+            Assert.Equal(new byte[] { 0xe8, 0x07, 5, 6, 7, 8 }, Convert.FromBase64String(Result[0]).Skip(0xc7).Take(6));
         }
 
         [Fact]
