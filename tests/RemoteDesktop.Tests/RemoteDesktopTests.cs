@@ -45,6 +45,17 @@ namespace RemoteDesktop.Tests
         }
 
         [Fact]
+        public void TheSelectedWorkstationIsConnectedWhenADisabledOneComesBeforeIt()
+        {
+            addin.Show();
+            addin.Service.SetWorkstations(new[] { Workstation(0, 3389, disabled: true), Workstation(1, 3390, selected: true), Workstation(2, 3391) });
+
+            Assert.True(AddinFixture.Until(() => Connections().Length == 2 && Connections()[0].Contains("] 1 ")), string.Join("; ", Connections()));
+            Assert.Equal("Computer 2 - [127.0.0.1] 1 127.0.0.1:3390", Connections()[0]);
+            Assert.StartsWith("Computer 3 - [127.0.0.1] 0 ", Connections()[1]);
+        }
+
+        [Fact]
         public void ShowWindowPlacesTheWindow()
         {
             addin.Show(120, 90, 520, 410);
