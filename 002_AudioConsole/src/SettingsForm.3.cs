@@ -64,10 +64,8 @@ namespace AudioConsole
 
         private void btnChangePDFOutput_Click(object sender, EventArgs e)
         {
-            if (!System.IO.Directory.Exists(txtPDFOutput.Text))
-                System.IO.Directory.CreateDirectory(txtPDFOutput.Text);
-                    
-            _pdfOutputDialog.SelectedPath = txtPDFOutput.Text;
+            if (System.IO.Directory.Exists(txtPDFOutput.Text))
+                _pdfOutputDialog.SelectedPath = txtPDFOutput.Text;
 
             DialogResult result = _pdfOutputDialog.ShowDialog();
             if (result == DialogResult.OK)
