@@ -385,10 +385,19 @@ namespace AudioConsole.Presentation.UserControls
 
         /// <summary>
         /// Plays one word through NAudio on the patient sound card and, when one is set, on the
-        /// operator headset. Each call replaces the readers and players held in the fields.
+        /// operator headset. Each call disposes the readers and players held in the fields and
+        /// replaces them.
         /// </summary>
         private void PlayWavfileToPatientAndOperator(WordsControlStruct MyWord, byte InputTrackside)
         {
+            if (this.ATM4outputSound != null)
+            {
+                this.ATM4outputSound.PlaybackStopped -= new EventHandler<StoppedEventArgs>(this.ATM4outputSound_PlaybackStopped);
+                this.ATM4outputSound.Dispose();
+            }
+            if (this.ATM4waveReader != null) this.ATM4waveReader.Dispose();
+            if (this.OprHeadsetoutputSound != null) this.OprHeadsetoutputSound.Dispose();
+            if (this.OprHeadsetReader != null) this.OprHeadsetReader.Dispose();
             this.ATM4waveReader = new AudioFileReader(SpeechMaterialManager.GetInstance.CurrentSpeechMaterial.SpeechMaterialPath + "\\" + MyWord.WavFileName);
             OffsetSampleProvider offsetSampleProvider = new OffsetSampleProvider((ISampleProvider)this.ATM4waveReader);
             // Both outputs skip TimeOffset + StartPos ms and play TimeLenght ms, matching the
