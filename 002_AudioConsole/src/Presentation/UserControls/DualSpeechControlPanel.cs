@@ -1665,6 +1665,10 @@ namespace AudioConsole.Presentation.UserControls
         /// </summary>
         private void PlayWavfileToPatientAndOperator(WordsControlStruct MyWord, byte InputTrackside)
         {
+            if (ATM4outputSound != null) ATM4outputSound.Dispose();
+            if (ATM4waveReader != null) ATM4waveReader.Dispose();
+            if (OprHeadsetoutputSound != null) OprHeadsetoutputSound.Dispose();
+            if (OprHeadsetReader != null) OprHeadsetReader.Dispose();
             //contruct waveout for Patient at CH2
             ATM4waveReader = new AudioFileReader(BusinessLogic.SpeechMaterialManager.GetInstance.CurrentSpeechMaterial.SpeechMaterialPath + "\\" + MyWord.WavFileName);
             var trimmedWaveProvider = new OffsetSampleProvider(ATM4waveReader);
