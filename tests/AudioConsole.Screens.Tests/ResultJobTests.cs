@@ -310,6 +310,29 @@ namespace AudioConsole.Screens.Tests
             });
         }
 
+        /// <summary>
+        /// A contra reflex with the probe in the left ear: the device reports the stimulated (right) ear, and the
+        /// curve goes with that ear's level and result (Reflex.ContraLeft=500:90,...).
+        /// </summary>
+        [Fact]
+        public void ContraReflexCurveGoesWithItsEarsResult()
+        {
+            _program.Run(() =>
+            {
+                NewTympanogram();
+                Quadetor.Common.USB200_class usb200 = USBForm.GetInstance.USB200;
+                usb200.M100.G0.Stimulus.Value = 2;
+                usb200.M100.G0.ProbeEar.Value = 0;
+                usb200.M100.G0.Execute();
+                Tympanogram t = SessionManager.GetInstance.T1;
+                Assert.True(ResultProgram.Pump(() => t.RightContra2000Hz.ReflexResult == 1 && usb200.M100.G100.Ready.Value, 15000), "no measurement");
+                Assert.Equal(900, t.RightContra500Hz.ReflexLevel);
+                Assert.NotEqual("", t.RightContra500Hz.ReflexCurve.HexString);
+                Assert.Equal("", t.LeftContra500Hz.ReflexCurve.HexString);
+                MainForm.GetInstance.LeftControl.StopTest();
+            });
+        }
+
         /// <summary>A new tympanogram on the simulated T840, its panel shown.</summary>
         private TSM200ControlPanel NewTympanogram()
         {
