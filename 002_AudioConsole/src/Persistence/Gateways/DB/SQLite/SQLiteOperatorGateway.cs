@@ -164,7 +164,8 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
                 }
                 else
                 {
-                    signature = System.Drawing.Image.FromFile(@"Backup/data/bl.bin");
+                    using (System.Drawing.Image img = System.Drawing.Image.FromFile(@"Backup/data/bl.bin"))
+                        signature = new System.Drawing.Bitmap(img);
                 }
             }
             catch (System.Exception)
