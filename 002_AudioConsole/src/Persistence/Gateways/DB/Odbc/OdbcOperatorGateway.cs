@@ -140,7 +140,8 @@ namespace AudioConsole.Persistence.Gateways.DB.Odbc
                 {
                     // The path is relative, so it resolves against the process working directory,
                     // not the executable folder.
-                    signature = System.Drawing.Image.FromFile("Backup/data/bl.bin");
+                    using (System.Drawing.Image img = System.Drawing.Image.FromFile("Backup/data/bl.bin"))
+                        signature = new System.Drawing.Bitmap(img);
                 }
                 catch (Exception)
                 {
