@@ -366,7 +366,7 @@ namespace AudioConsole.BusinessLogic
                 row["SHADOW_TEST_DATE"] = shadowSession.DateAndTime.ToShortDateString();
                 row["SHADOW_TEST_TIME"] = shadowSession.DateAndTime.ToShortTimeString();
                 row["SHADOW_TEST_MEMO"] = shadowSession.Notes;
-                row["SHADOW_ID"] = shadowSession.Patient.ID;
+                row["SHADOW_ID"] = UserSettingsManager.GetInstance.GeneralSettings.HideSensitiveInfoInReport ? "--" : shadowSession.Patient.ID;
                 row["SHADOW_SECOND_NAME"] = shadowSession.Patient.Name.MiddleName;
                 row["SHADOW_LAST_NAME"] = shadowSession.Patient.Name.LastName;
                 row["SHADOW_ADRESS"] = shadowSession.Patient.Address.Street;
