@@ -155,7 +155,7 @@ namespace AudioConsole.BusinessLogic.DataImport
 
                         // MapAudiogramDataRow parses these in the current culture.
                         srcDr["dato"] = dateTime.ToShortDateString();
-                        srcDr["tid"] = dateTime.ToShortTimeString();
+                        srcDr["tid"] = dateTime.ToLongTimeString();
 
                         DataRow dstDr = dt.NewRow();
                         dstDr["patientRecID"] = patientRow["recID"].ToString();
