@@ -124,6 +124,22 @@ namespace AudioConsole.Tests
         }
 
         [Fact]
+        public void TympanogramWithASmallEarVolumeAndAFlatCurveRoundTrips()
+        {
+            // 0.8 ml is too small for type A, so the classification looks for a peak on the flat curve.
+            Tympanogram written = new Tympanogram();
+            written.LeftCompl.EarVolume = 0.8;
+            written.Encode();
+
+            Tympanogram read = new Tympanogram();
+            read.Data = written.Data;
+            read.Parse();
+
+            Assert.Equal(0.8, read.LeftCompl.EarVolume);
+            Assert.Equal("B", read.LeftCompl.CalculateJergerClassification()[0]);
+        }
+
+        [Fact]
         public void ImpedanceSession100RoundTrips()
         {
             ImpedanceSession100 written = new ImpedanceSession100();
