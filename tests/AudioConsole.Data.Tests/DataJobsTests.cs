@@ -227,6 +227,20 @@ namespace AudioConsole.Data.Tests
         }
 
         [Fact]
+        public void LastAuditbaseLineWithoutANewlineIsImported()
+        {
+            string[] columns = Enumerable.Repeat("", 155).ToArray();
+            columns[0] = "AB-53"; columns[1] = "Last"; columns[2] = "Line"; columns[3] = "15/06/2020"; columns[6] = "01/02/1970";
+            string file = WriteFile("adb52_last.csv",
+                "[ADB/5.2 Format]\r\nheader," + string.Join(",", new string[154]) + "\r\n" + string.Join(",", columns));
+            IDataImportObject import = CsvImport();
+
+            Assert.Equal(1, import.GetNumberOfPatientsCSV(file));
+            Assert.True(import.ImportPatientsFromCsv(file));
+            Assert.True(Patients.PatientExists("AB-53"));
+        }
+
+        [Fact]
         public void CsvLineWithAFieldMissingIsNotImported()
         {
             string shortLine = string.Join(",", AudioConsoleLine("C-501", "Short").Split(',').Take(16));
