@@ -428,7 +428,7 @@ namespace AudioConsole.Presentation.UserControls
             {
                 button_LockMasking.Image = GeneralHelper.GetInstance.ResizeImage(Properties.Resources.lookMasking, GeneralHelper.GetInstance.GetDPICorrectedSize(Properties.Resources.lookMasking.Size), true, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
                 if (!BusinessLogic.UserSettingsManager.GetInstance.ManualTest.OldStyleAttenuatorLock)
-                    LockMaskingdB = Math.Abs(_dBlevel - _MaskingdBlevel);
+                    LockMaskingdB = _MaskingdBlevel - _dBlevel;
                 SetMaskingValueLockMaskingdB();
                 SetMaskingOn();
             }
