@@ -418,6 +418,32 @@ namespace AudioConsole.Screens.Tests
             });
         }
 
+        /// <summary>Lärm II with bone thresholds on the left ear only: each ear's bone boxes show its own.</summary>
+        [Fact]
+        public void LarmIIShowsEachEarsOwnBoneThresholds()
+        {
+            _program.Run(() =>
+            {
+                NewAudiogram(new[] { 10, 10, 10, 15, 20, 25, 30, 35, 40, 45, 50 }, new[] { 5, 5, 10, 10, 15, 20, 25, 40, 55, 60, 50 });
+                PureToneAudiogram bone = SessionManager.GetInstance.A1.CreatePureToneAudiogram(SignalOutput.BoneConductorLeft, CurveType.HL_UnAided);
+                for (int i = 0; i < 11; i++)
+                    bone.InsertAudioPoint(new AudioPoint(bone, 15, false, 0, 0, 0) { Freq1 = AbstractAudiogram._freqs[i], Status = AudioPointStatus.Heard }, i);
+                Larm1 larm = Right.LarmControl;
+                larm.LS.SelectedLarm = 2;
+                EventHandler closeMessage = (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name.Contains("MessageBox")) f.Close();
+                };
+                Application.Idle += closeMessage;
+                larm.ShowCurrentLarm();
+                Application.Idle -= closeMessage;
+
+                Assert.Equal("15", Find<TextBox>(larm, "L2_textBox_Bone_Left_1K").Text);
+                Assert.Equal("", Find<TextBox>(larm, "L2_textBox_Bone_Right_1K").Text);
+            });
+        }
+
         [Fact]
         public void CategoriesAreComputedForTheAudiogram()
         {
