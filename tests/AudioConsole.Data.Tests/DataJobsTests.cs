@@ -227,6 +227,24 @@ namespace AudioConsole.Data.Tests
         }
 
         [Fact]
+        public void AuditbaseTestOfAStoredPatientRefersToThatPatient()
+        {
+            Patient p = StoredPatient("AB-54", "Stored");
+            string[] columns = Enumerable.Repeat("", 155).ToArray();
+            columns[0] = "AB-54"; columns[1] = "Stored"; columns[2] = "Anna"; columns[3] = "15/06/2020"; columns[6] = "03/05/1980"; columns[20] = "Manual";
+            string file = WriteFile("adb52_stored.csv",
+                "[ADB/5.2 Format]\r\nheader," + string.Join(",", new string[154]) + "\r\n" + string.Join(",", columns) + "\r\n");
+            DataTable patients = Patients.GetPatients().Clone();
+            DataTable audiograms = PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(-1).Clone();
+            CSVParser parser = new CSVParser(file, patients, audiograms);
+            parser.HandleCSVMetadata();
+            parser.ParseCSVFile();
+
+            Assert.Equal(0, patients.Rows.Count);
+            Assert.Equal(p.RecID, Convert.ToInt32(audiograms.Rows[0]["patientRecID"]));
+        }
+
+        [Fact]
         public void LastAuditbaseLineWithoutANewlineIsImported()
         {
             string[] columns = Enumerable.Repeat("", 155).ToArray();

@@ -309,7 +309,7 @@ namespace AudioConsole.BusinessLogic.DataImport
 
 
                     // recID advances for every data line, even when the patient already exists and
-                    // the row is not added. The test row still refers to this new recID.
+                    // the row is not added. Such a row then takes the stored patient's recID below.
                     row["recID"] = recID + 1;
                     recID++;
                     row["ID"] = PatientExtID;
@@ -380,9 +380,11 @@ namespace AudioConsole.BusinessLogic.DataImport
                     row["department"] = department;
 
                     // Patients whose external ID is already in the database are not added. Their
-                    // test rows are still built and added.
+                    // test rows are still built and added, referring to the stored patient.
                     if (!PersistenceManager.GetInstance.GetPatientDBGateway().PatientExists(PatientExtID))
                         _patientTable.Rows.Add(row);
+                    else
+                        row["recID"] = PersistenceManager.GetInstance.GetPatientDBGateway().GetPatient(PatientExtID).RecID;
 
                     // A non-empty WaveSPL other than "-" marks that this line carries a test.
                     bool unpopulatedElement = (WaveSPL.Trim() != string.Empty && WaveSPL.Trim() != "-");
