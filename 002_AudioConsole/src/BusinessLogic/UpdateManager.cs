@@ -1334,8 +1334,8 @@ namespace AudioConsole.BusinessLogic
                                         .MapDataRowToTympanogramObject(dataRow);
 
                                 // A row that the gateway cannot map returns null and keeps hasBLOB
-                                // = 0 and its old data. Its source columns are still dropped
-                                // below.
+                                // = 0 and its old data. The step then stops before the drops
+                                // below, so its source columns keep their values.
                                 if (tympanogram != null)
                                 {
                                     strComm = "UPDATE Tympanogram SET hasBLOB = 1, data = @data WHERE ID = @id";
@@ -1352,6 +1352,8 @@ namespace AudioConsole.BusinessLogic
                                     // Close the connection after a message has been sent to the database
                                     connAccessOleDb.Close();
                                 }
+                                else
+                                    throw new Exception("Tympanogram " + dataRow["ID"] + " could not be read; its columns are kept.");
                             }
                         }
                     }
@@ -1385,6 +1387,8 @@ namespace AudioConsole.BusinessLogic
                                     comm.ExecuteNonQuery();
                                     conn.Close();
                                 }
+                                else
+                                    throw new Exception("Tympanogram " + dataRow["ID"] + " could not be read; its columns are kept.");
                             }
                         }
                     }
