@@ -20,7 +20,7 @@ namespace AudioConsole.BusinessLogic.Commands
         /// <summary>
         /// Runs sqlcmd against the local audioconsole instance with the creation script in _path.
         /// The script's output goes to result.txt and the process's stdout is appended to
-        /// output.txt.
+        /// output.txt. The password goes to sqlcmd in SQLCMDPASSWORD, not on the command line.
         /// </summary>
         public void Execute()
         {
@@ -31,7 +31,8 @@ namespace AudioConsole.BusinessLogic.Commands
                     string StringFile = _path + "create_test_db.sql";
                     string ResultFile = _path + "result.txt";
                     p.StartInfo.FileName = @"C:\Programmer\Microsoft SQL Server\90\Tools\Binn\sqlcmd.exe";
-                    p.StartInfo.Arguments = "-Usa -P<password> -S (local)\\audioconsole -i\"" + StringFile + "\" -o\"" + ResultFile + "\"";
+                    p.StartInfo.Arguments = "-Usa -S (local)\\audioconsole -i\"" + StringFile + "\" -o\"" + ResultFile + "\"";
+                    p.StartInfo.EnvironmentVariables["SQLCMDPASSWORD"] = "<password>";
                     System.Windows.Forms.MessageBox.Show(p.StartInfo.Arguments);
 
                     p.StartInfo.UseShellExecute = false;
