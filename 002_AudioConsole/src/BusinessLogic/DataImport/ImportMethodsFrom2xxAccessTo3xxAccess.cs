@@ -1149,7 +1149,7 @@ namespace AudioConsole.BusinessLogic.DataImport
             DateTime dateTime;            
             
             // DateTime.Parse uses the current culture. ImportTympanograms rewrites these two
-            // fields in that culture's short formats first.
+            // fields in that culture's short date and long time formats first.
             aDate = DateTime.Parse(srcDr["measurement_date"].ToString());
             aTime = DateTime.Parse(srcDr["measurement_time"].ToString());
             dateTime = new DateTime(aDate.Year, aDate.Month, aDate.Day, aTime.Hour, aTime.Minute, aTime.Second);
@@ -1580,7 +1580,7 @@ namespace AudioConsole.BusinessLogic.DataImport
                     if (rows.Length == 0)
                     {
                         srcDr["measurement_date"] = dateTime.ToShortDateString();
-                        srcDr["measurement_time"] = dateTime.ToShortTimeString();
+                        srcDr["measurement_time"] = dateTime.ToLongTimeString();
 
                         dstDr["patientRecID"] = ((DataRow)NewPatients[TympanogramIDToPatientID[srcDr["ID"].ToString()]])["recID"].ToString();
                         dstDr["patientID"] = ((DataRow)NewPatients[TympanogramIDToPatientID[srcDr["ID"].ToString()]])["ID"].ToString();
