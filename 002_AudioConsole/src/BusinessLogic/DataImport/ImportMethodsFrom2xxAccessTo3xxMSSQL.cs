@@ -222,7 +222,7 @@ namespace AudioConsole.BusinessLogic.DataImport
                         continue;
 
                     srcDr["measurement_date"] = dateTime.ToShortDateString();
-                    srcDr["measurement_time"] = dateTime.ToShortTimeString();
+                    srcDr["measurement_time"] = dateTime.ToLongTimeString();
 
                     DataRow dstDr = dt.NewRow();
                     dstDr["patientRecID"] = patientRow["recID"].ToString();
