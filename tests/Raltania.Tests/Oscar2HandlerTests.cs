@@ -120,6 +120,15 @@ namespace Raltania.Tests
         }
 
         [Fact]
+        public void ReadAndStopRecordOfARecorderWithABlankScratchpad()
+        {
+            Assert.Equal(0, Handler(new[] { "READ_AND_STOP_RECORD" }, "command.txt", "result.txt", "3"));
+
+            Assert.Equal(new[] { "OS2-0417725", "3" }, Result.Skip(2).Take(2));
+            Assert.Equal(7, Result.Length);
+        }
+
+        [Fact]
         public void ReadAndStopRecordKeepsTheProgrammedStartTime()
         {
             var command = ProgramCommand();

@@ -273,13 +273,13 @@ namespace Raltania.ExternalHandlers.Oscar2.Oscar2DLL
                     FirstName = System.Text.Encoding.Unicode.GetString(src, FirstOffset, StrFieldLength).TrimEnd('\0');
                     LastName = System.Text.Encoding.Unicode.GetString(src, LastOffset, StrFieldLength).TrimEnd('\0');
 
-                    // The year is 16 bits at 0xC2 in machine byte order. A zero year, month or day
-                    // makes the DateTime constructor throw ArgumentOutOfRangeException.
+                    // The year is 16 bits at 0xC2 in machine byte order. A zero year (a new or
+                    // cleaned pad) gives now, as for V4.
                     int year = BitConverter.ToInt16(src, DateOffset);
                     int month = src[0xc4];
                     int day = src[0xc5];
 
-                    BirthDate = new DateTime(year, month, day);
+                    BirthDate = year > 0 ? new DateTime(year, month, day) : DateTime.Now;
 
                     Gender = src[GenderOffset];
 
