@@ -19,6 +19,11 @@ namespace Raltania.Addins.RemoteDesktop
 
         public void SelectionChanged(int selected)
         {
+            var form = RemoteDesktopViewer.CurrentInstance;
+            form.SyncContext.Post(_ =>
+                {
+                    form.OnRemoteDesktopSelected(selected);
+                }, null);
             if (callback != null) {
                 callback.NotifySelectionChanged(selected);
             }

@@ -87,6 +87,19 @@ namespace RemoteDesktop.Tests
 
             Assert.True(AddinFixture.Until(() => addin.Callback.Selections.Contains(1)));
         }
+
+        [Fact]
+        public void TheHostsSelectionChoosesTheTab()
+        {
+            addin.Show();
+            addin.Service.SetWorkstations(new[] { Workstation(0, 3389, selected: true), Workstation(1, 3390) });
+            Assert.True(AddinFixture.Until(() => Connections().Length == 2 && Connections()[0].Contains("] 1 ")));
+
+            addin.Service.SelectionChanged(1);
+
+            Assert.True(AddinFixture.Until(() => Connections()[1].Contains("] 1 ")), string.Join("; ", Connections()));
+            Assert.Equal(1, addin.OnUi(f => addin.Tabs(f).SelectedTabPageIndex));
+        }
     }
 
     /// <summary>The add-in program as the ECG system starts it, with its own .config.</summary>
