@@ -95,6 +95,16 @@ namespace Controls.Tests {
 		}
 
 		[Fact]
+		public void ShownMonthIsActiveWhenItIsNotTheDatesMonth() {
+			using(TestCalendar cal = new TestCalendar()) {
+				cal.ResetState(null, new DateTime(2026, 3, 15));
+				cal.StartDate = new DateTime(2026, 4, 1);
+				Assert.Equal(30, cal.Info.DayCells.Count(c => c.Date.Month == 4 && c.IsActive));
+				Assert.False(cal.Cell(new DateTime(2026, 3, 31)).IsActive);
+			}
+		}
+
+		[Fact]
 		public void ChosenDayBecomesItsDate() {
 			using(TestCalendar cal = new TestCalendar()) {
 				cal.ResetState(null, new DateTime(2026, 3, 15));

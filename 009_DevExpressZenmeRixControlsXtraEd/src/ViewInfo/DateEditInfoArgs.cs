@@ -64,11 +64,10 @@ namespace DevExpress.ZenmeRix.Controls.XtraEditors.ViewInfo {
 			return date.Month == CurrentMonth.Month || date < Calendar.StartDate || date > Calendar.EndDate;
 		}
 		protected override bool IsDateActive(DayNumberCellInfo cell) {
-			// With a single calendar, activity follows the month of the edit's value, not the
-			// displayed month.
+			// With a single calendar, the days of the displayed month are active.
 			if( Calendar.Calendars.Count == 1) {
 				DateTime dt = cell.Date;
-				return dt.Month == DateTime.Month;
+				return dt.Year == CurrentMonth.Year && dt.Month == CurrentMonth.Month;
 			}
 			return base.IsDateActive(cell);
 		}
