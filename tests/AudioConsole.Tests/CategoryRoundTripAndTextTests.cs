@@ -165,6 +165,19 @@ namespace AudioConsole.Tests
         }
 
         [Fact]
+        public void ImpedanceSession100WithoutA3000HzReflexKeepsItsPrivateData()
+        {
+            ImpedanceSession100 written = new ImpedanceSession100();
+            written.PrivateReflexTests[2].MeasCond.SignalLevel = 85;
+            written.Notes = "note";
+
+            ImpedanceSession100 read = ParseImpedanceSession100.ParseData(ParseImpedanceSession100.EncodeData(written));
+
+            Assert.Equal(85, read.PrivateReflexTests[2].MeasCond.SignalLevel);
+            Assert.Equal("note", read.Notes);
+        }
+
+        [Fact]
         public void TextIdResolvesToItsText()
         {
             // LanguageManager reads <program folder>\Languages\<file>; under the test host the

@@ -94,9 +94,8 @@ namespace AudioConsole.BusinessLogic.Noah
 		}
 
 		/// <summary>
-		/// Writes the full record. The private tail is 1906 or 9866 bytes only when reflex slot 3
-		/// holds a 3000 Hz test. Without it the tail is 8070 bytes, which the reader does not
-		/// recognize, so the text fields are not read back.
+		/// Writes the full record. The private tail always carries reflex slot 3, whatever its
+		/// frequency, so it is the 9866 bytes that the reader takes as the release layout.
 		/// </summary>
 		public void EncodeData(BlobWriter bw)
 		{
@@ -113,11 +112,10 @@ namespace AudioConsole.BusinessLogic.Noah
 
 			#region Private data for 3000Hz Reflex test - first data only
 
-			// Only slot 3 is carried in the private area. The reader puts the private 3000 Hz test
+			// Only slot 3 is carried in the private area, a 3000 Hz test or not. The reader puts it
 			// back into this same slot.
 			NoahReflexTestObject reflexTest30000Hz = _reflexTests[3];
 
-			if( reflexTest30000Hz.MeasCond.Frequency == 3000 )
 			{
 				// ReflexCrv
 				EncodeReflexCrv(bw, reflexTest30000Hz.ReflexCrv);
@@ -152,7 +150,6 @@ namespace AudioConsole.BusinessLogic.Noah
 			#region Private data for 3000Hz Reflex test - first data only
 			NoahReflexTestObject reflexTest30000Hz = _reflexTests[3];
 
-			if( reflexTest30000Hz.MeasCond.Frequency == 3000 )
 			{
 				// ReflexCrv
 				EncodeReflexCrv(bw, reflexTest30000Hz.ReflexCrv);
