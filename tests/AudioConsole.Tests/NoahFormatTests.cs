@@ -41,6 +41,14 @@ namespace AudioConsole.Tests
             Assert.Equal(300, read.SpeechSRTAudiogram[2].Curve[0].Intensity1);
             Assert.Equal(600, read.SpeechMCLAudiogram[0].Curve[0].Intensity1);
             Assert.Equal("SN-1", read.ToneMeasurementNotes.SerialNo);
+
+            // A session read from a blob is written again, at the same size.
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (BlobWriter bw = new BlobWriter(ms))
+                    read.EncodeData(bw);
+                Assert.Equal(data.Length, ms.ToArray().Length);
+            }
         }
     }
 }

@@ -110,10 +110,11 @@ namespace AudioConsole.BusinessLogic.Noah
     /// <summary>
     /// This constructor fills only the first four tone audiograms, the SISI tests, the speech
     /// audiograms and the tone notes; the MCL, UCL, ABLB, Stenger, DL, decay arrays and the speech
-    /// notes remain null, and everything else in the blob is skipped by byte count.
+    /// notes keep their empty objects, and everything else in the blob is skipped by byte count.
     /// </summary>
     public AudioSession200(BlobReader br)
     {
+      InitObjects();
       // DO NOT re-order the block! it is order dependant       
       ParseAudiograms(br, _audiogramTests);
       // The skip counts must equal the encoded size of the blocks passed over, or every following
