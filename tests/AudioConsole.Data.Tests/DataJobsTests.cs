@@ -133,6 +133,23 @@ namespace AudioConsole.Data.Tests
         }
 
         [Fact]
+        public void AudiogramThatCannotBeEncodedIsNotStored()
+        {
+            Patient p = StoredPatient("P-210", "Unencoded");
+            AudioSession a = new AudioSession();
+            a.Patient = p;
+            a.Operator = StoredOperator();
+            for (int i = 0; i < 21; i++)
+                a.QuickSINTests.Add(new QuickSINTest("Test " + i) { EarIndex = 1 });
+            // The error boxes are closed as soon as they are shown.
+            EventHandler close = (s, e) => { for (int i = System.Windows.Forms.Application.OpenForms.Count - 1; i >= 0; i--) System.Windows.Forms.Application.OpenForms[i].Close(); };
+            System.Windows.Forms.Application.Idle += close;
+            try { Assert.Equal(-1, PersistenceManager.GetInstance.GetAudioSessionDBGateway().CreateAudioSession(a)); }
+            finally { System.Windows.Forms.Application.Idle -= close; }
+            Assert.Equal(0, PersistenceManager.GetInstance.GetAudioSessionDBGateway().GetPatientAudioSessions(p.RecID).Rows.Count);
+        }
+
+        [Fact]
         public void TympanogramIsStoredForAPatientAndLoadedBack()
         {
             Patient p = StoredPatient("P-300", "Tymp");

@@ -19,9 +19,8 @@ namespace AudioConsole.BusinessLogic.Concepts
 
         /// <summary>
         /// Writes the public block (_data) and the private block (_privateData). The write order
-        /// must match ParseData exactly; any change shifts every field after it. Errors are traced
-        /// and shown in a message box instead of being thrown, leaving the earlier buffers in
-        /// place.
+        /// must match ParseData exactly; any change shifts every field after it. Errors are traced,
+        /// shown in a message box and thrown on, so that no caller stores the earlier buffers.
         /// </summary>
         public void EncodeData(bool noah)
         {
@@ -142,6 +141,7 @@ namespace AudioConsole.BusinessLogic.Concepts
             {
                 Trace.WriteLine(ee);
                 System.Windows.Forms.MessageBox.Show(ee.ToString());
+                throw;
             }
         }
 
