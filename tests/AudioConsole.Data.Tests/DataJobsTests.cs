@@ -415,6 +415,8 @@ namespace AudioConsole.Data.Tests
             Measure read = Assert.Single((System.Collections.Generic.List<Measure>)data[2]);
             Assert.Equal("Export", read.Patient.Name.LastName);
             Assert.Equal(0.6, ((Tympanogram)read).LeftCompl.Compliance, 3);
+            // The unmeasured ear volume comes back as unmeasured.
+            Assert.Equal(-32767, ((Tympanogram)read).LeftCompl.EarVolume);
 
             IDataImportObject import = CsvImport();
             Assert.Equal(1, import.GetTympanogramNumberXML3(file));

@@ -39,8 +39,9 @@ namespace AudioConsole.BusinessLogic.Concepts
 					//element array (as we almost always have imaginary = 1).
 					public static double GetDoubleFromComplVal (Int16 complVal)
 					{
-							 // Example: 85 gives 0.85. A -32767 marker turns into -327.67 and is
-							 // no longer recognised as missing.
+							 // Example: 85 gives 0.85. The -32767 marker stays -32767, the missing value.
+							 if (complVal == -32767)
+										return -32767;
 							 return Math.Round(Convert.ToDouble(complVal) / 100, 2);
 					}
 		 }
