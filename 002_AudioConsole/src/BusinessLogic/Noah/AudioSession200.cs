@@ -38,7 +38,8 @@ namespace AudioConsole.BusinessLogic.Noah
     ToneAvgCalcValues _toneAvgCalcValues = new ToneAvgCalcValues();
 
     /// <summary>
-    /// Eleven bytes match the reserved block that the reading constructor skips at the end.
+    /// Eleven reserved bytes that the encoded data does not carry: EncodeData, like
+    /// AudioSession.EncodeData, ends with the averaged tone values, and the readers stop there.
     /// </summary>
     public byte[] _reserved = new byte[11];
     private string _testMethod = "";
@@ -132,9 +133,6 @@ namespace AudioConsole.BusinessLogic.Noah
       // Skips the block that follows the tone notes, which includes the speech notes and the
       // averaged tone values.
       br.ReadBytes(412);
-
-      // ignore reserved part!
-      br.ReadBytes(11);
 
     }
     #endregion
