@@ -178,6 +178,22 @@ namespace AudioConsole.Tests
         }
 
         [Fact]
+        public void NoahTympanogramKeepsAMissingEarVolumeMissing()
+        {
+            Tympanogram written = new Tympanogram();
+            written.LeftCompl.Pressure = -20;
+            written.LeftCompl.Compliance = 0.8;
+            Himsa.Noah.Modules.Action action = new Himsa.Noah.Modules.Action();
+            action.SetPublicData(ParseImpedanceSession100.EncodeData(AC_HelpFunctions.GetInstance.MapAudioConsoleTympanogramToNoah(written, 1)));
+
+            Tympanogram read = new Tympanogram();
+            AC_HelpFunctions.GetInstance.MapExistingNoahTympanogramToAudioConsoleTympanogram(action, read, 1);
+
+            Assert.Equal(0.8, read.LeftCompl.Compliance);
+            Assert.Equal(-32767, read.LeftCompl.EarVolume);
+        }
+
+        [Fact]
         public void TextIdResolvesToItsText()
         {
             // LanguageManager reads <program folder>\Languages\<file>; under the test host the

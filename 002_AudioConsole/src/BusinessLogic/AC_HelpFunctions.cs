@@ -51,7 +51,8 @@ namespace AudioConsole.BusinessLogic
         private double GetDoubleFromNoahComplexNumber(Noah.ComplVal complexNumber)
         {
             // Reverses the ×100 scaling and rounds to two decimals: 544312 becomes 5443.12.
-            // ArgCompl2 is ignored.
+            // ArgCompl2 is ignored. The two sentinels come back unscaled, as GetNoahComplexNumber writes them.
+            if (complexNumber.ArgCompl1 == -32767 || complexNumber.ArgCompl1 == -32727) return complexNumber.ArgCompl1;
             return Math.Round(Convert.ToDouble(complexNumber.ArgCompl1) / 100.0, 2);
         }
 
