@@ -407,9 +407,10 @@ namespace AudioConsole.Presentation.UserControls
                 case ProgramInterfaces.NOAH:
                     if (measure != null)
                     {
-                        // Its Data is written as the database gateways write it: encoded first.
+                        // Its Data is written as the database gateways write it: encoded first. A
+                        // session that cannot be encoded (the error is shown) is not saved.
                         if (measure is AudioSession)
-                            ((AudioSession)measure).EncodeData();
+                            try { ((AudioSession)measure).EncodeData(); } catch (Exception) { break; }
                         if (SessionManager.GetInstance.ProgramState == ProgramState.ResumeTestMode)
                             Main.UpdateNoahMeasurement(measure);
                         else
