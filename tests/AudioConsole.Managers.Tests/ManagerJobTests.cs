@@ -62,6 +62,9 @@ namespace AudioConsole.Managers.Tests
             settings.SisiTest.SisiLevelFromTreshold = 25;
             settings.UpdateGeneralSettings();
             settings.UpdateSisiTest();
+            // TalkBack also stands under ControlKeys (Y), ahead of SpeechControlKeys.
+            settings.SpeechControlKeys["TalkBack"] = "N";
+            settings.UpdateSpeechControlKeys();
             settings.SaveConfigFile();
 
             settings.GeneralSettings.SwapLeftRight = false;
@@ -72,6 +75,8 @@ namespace AudioConsole.Managers.Tests
             Assert.True(settings.GeneralSettings.SwapLeftRight);
             Assert.Equal(3, settings.GeneralSettings.DefaultAudReportIndex);
             Assert.Equal(25, settings.SisiTest.SisiLevelFromTreshold);
+            Assert.Equal("N", settings.SpeechControlKeys["TalkBack"]);
+            Assert.Equal("Y", settings.ControlKeys["TalkBack"]);
         }
 
         [Fact]

@@ -1365,28 +1365,28 @@ namespace AudioConsole.BusinessLogic
         }
 
         /// <summary>
-        /// Looks up each key by tag name across the whole document, the same way as
-        /// UpdateControlKeys.
+        /// Each key's value goes to the element with that name under SpeechControlKeys, so a name
+        /// that also stands in another section leaves that section alone.
         /// </summary>
         public void UpdateSpeechControlKeys()
         {
-            XmlNodeList keys = this._setupData.GetElementsByTagName("SpeechControlKeys")[0].ChildNodes;
+            XmlNode keys = this._setupData.GetElementsByTagName("SpeechControlKeys")[0];
             foreach (string key in _SpeechcontrolKeys.Keys)
-                _setupData.GetElementsByTagName(key)[0].InnerText = _SpeechcontrolKeys[key].ToString();
+                keys[key].InnerText = _SpeechcontrolKeys[key].ToString();
         }
 
         public void UpdateQuickSINControlKeys()
         {
-            XmlNodeList keys = this._setupData.GetElementsByTagName("QuickSINControlKeys")[0].ChildNodes;
+            XmlNode keys = this._setupData.GetElementsByTagName("QuickSINControlKeys")[0];
             foreach (string key in _QuickSINcontrolKeys.Keys)
-                _setupData.GetElementsByTagName(key)[0].InnerText = _QuickSINcontrolKeys[key].ToString();
+                keys[key].InnerText = _QuickSINcontrolKeys[key].ToString();
         }
 
         public void UpdateDualSpeechControlKeys()
         {
-            XmlNodeList keys = this._setupData.GetElementsByTagName("DualSpeechControlKeys")[0].ChildNodes;
+            XmlNode keys = this._setupData.GetElementsByTagName("DualSpeechControlKeys")[0];
             foreach (string key in _DualSpeechcontrolKeys.Keys)
-                _setupData.GetElementsByTagName(key)[0].InnerText = _DualSpeechcontrolKeys[key].ToString();
+                keys[key].InnerText = _DualSpeechcontrolKeys[key].ToString();
         }
 
         /// <summary>
