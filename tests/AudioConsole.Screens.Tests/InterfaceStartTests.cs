@@ -326,6 +326,14 @@ namespace AudioConsole.Screens.Tests
             }
         }
 
+        /// <summary>A WEBAPI birth date that is no date: the start says the patient data is incomplete and ends (its message answered).</summary>
+        [Fact]
+        public void WebApiStartWithAnUnreadableBirthDateEnds()
+        {
+            RunStart("DEFAULT", Entry("WEBAPI", "webapi.in", "webapi.xml"), "None",
+                argument: "audioconsole:0|http://127.0.0.1:9/results/|X-Token|abc|REC1|W-801|Eva|Lund|Clinic|19801301|F|Dr Web|Provider");
+        }
+
         [Fact]
         public void NoahStartStoresTheThresholdsInTheNoahAction()
         {

@@ -600,7 +600,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
             }
 
             SessionManager.GetInstance.CurrentPatient = patient;
-            if (((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[ProgramInterfaces.WEBAPI.ToString()]).StoreDataInLocalDB)
+            if (patient != null && ((GenericInterfaceSettings)SetupManager.GetInstance.InterfaceSettings[ProgramInterfaces.WEBAPI.ToString()]).StoreDataInLocalDB)
                 CreatePatientInLocalDatabase(patient);
 
             return SessionManager.GetInstance.CurrentPatient;
