@@ -334,6 +334,33 @@ namespace AudioConsole.Screens.Tests
                 argument: "audioconsole:0|http://127.0.0.1:9/results/|X-Token|abc|REC1|W-801|Eva|Lund|Clinic|19801301|F|Dr Web|Provider");
         }
 
+        /// <summary>A WEBAPI call that ends with the operator's name, without the provider: the start runs on, its operator unnamed, and posts.</summary>
+        [Fact]
+        public void WebApiStartWithoutTheProviderRuns()
+        {
+            string prefix = "http://127.0.0.1:" + (54000 + new Random().Next(1000)) + "/results/";
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                Task<string> received = Task.Run(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    ctx.Response.Close();
+                    return ctx.Request.Headers["X-Token"];
+                });
+                RunStart("DEFAULT", Entry("WEBAPI", "webapi.in", "webapi.xml"), nameof(UnnamedOperatorAndExit),
+                    argument: "audioconsole:0|" + prefix + "|X-Token|abc|REC1|W-802|Eva|Lund|Clinic|19800101|F|Dr Web");
+                Assert.Equal("abc", received.Result);
+            }
+        }
+
+        private static void UnnamedOperatorAndExit(PTAControlPanel pta)
+        {
+            Assert.Equal("", SessionManager.GetInstance.CurrentOperator.Name.FirstName);
+            Exit();
+        }
+
         [Fact]
         public void NoahStartStoresTheThresholdsInTheNoahAction()
         {

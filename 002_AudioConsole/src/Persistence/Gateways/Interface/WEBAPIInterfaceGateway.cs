@@ -609,9 +609,9 @@ namespace AudioConsole.Persistence.Gateways.Interface
         public Operator GetOperator(string filename)
         {
             Operator oper = null;
-            // Inputs too short to hold operatorName give an operator with an empty name instead of
-            // reading past the end.
-            if (Program.WebString.Length > Array.IndexOf(Tags, "operatorName"))
+            // Inputs too short to hold provider, the last field read here, give an operator with an
+            // empty name instead of reading past the end.
+            if (Program.WebString.Length > Array.IndexOf(Tags, "provider"))
             {
                 try
                 {
