@@ -332,6 +332,10 @@ namespace AudioConsole.Screens.Tests
         {
             RunStart("DEFAULT", Entry("WEBAPI", "webapi.in", "webapi.xml"), "None",
                 argument: "audioconsole:0|http://127.0.0.1:9/results/|X-Token|abc|REC1|W-801|Eva|Lund|Clinic|19801301|F|Dr Web|Provider");
+            // The same with the earlier audiogram to be shown as the live one.
+            RunStart("DEFAULT", Entry("WEBAPI", "webapi.in", "webapi.xml"), "None",
+                argument: "audioconsole:0|http://127.0.0.1:9/results/|X-Token|abc|REC1|W-803|Eva|Lund|Clinic|19801301|F|1|20100101_120000|"
+                    + string.Join("|", Enumerable.Repeat("20", 22)) + "|Dr Web|Provider");
         }
 
         /// <summary>A WEBAPI call that ends with the operator's name, without the provider: the start runs on, its operator unnamed, and posts.</summary>

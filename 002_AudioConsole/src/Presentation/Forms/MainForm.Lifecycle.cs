@@ -127,8 +127,8 @@ namespace AudioConsole.Presentation.Forms
 
 					HandleGenericInterface(ProgramInterfaces.WEBAPI.ToString());
 	
-					// Lesen der Kurven 
-					if (Program.WebString.Length > WEBAPIInterfaceGateway.Tags1NoShadow.Length + 1)
+					// Lesen der Kurven (not after an aborted start, whose window is disposed)
+					if (!IsDisposed && Program.WebString.Length > WEBAPIInterfaceGateway.Tags1NoShadow.Length + 1)
 					{
 						// The AudiogramView tag value decides the view. "0" shows SA1 as a shadow
 						// only, "1" uses SA1 as the live audiogram, and any other value does
