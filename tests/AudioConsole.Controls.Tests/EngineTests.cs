@@ -79,6 +79,33 @@ namespace AudioConsole.Controls.Tests
         }
 
         [Fact]
+        public void AidedBinauralBoneSymbolIsTheChartsBoneSymbol()
+        {
+            AudioSession session = new AudioSession();
+            AudioPoint point = session.CreatePureToneAudiogram(SignalOutput.BoneConductorBinaural, CurveType.HL_Aided)[5];
+            point.SetdBLevel = 40;
+            point.Status = AudioPointStatus.Heard;
+            point.Aided = true;
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                AudioGraphicsEngine engine = new AudioGraphicsEngine { Dock = DockStyle.Fill };
+                form.Controls.Add(engine);
+                form.Show();
+                engine.InitAudioGraphicsEngine(true);
+                engine.ResizeAudiogram();
+                Bitmap chart = new Bitmap(900, 650), symbol = new Bitmap(900, 650);
+                Graphics g = Graphics.FromImage(chart);
+                engine.DrawSymbolByPoint(ref g, Color.Blue, point, SignalOutput.BoneConductorBinaural, false);
+                g = Graphics.FromImage(symbol);
+                engine.DrawSymbolPoint_Bone_Binaural(ref g, Color.Blue, point, false);
+                Assert.True(Count(chart, Blue) > 10);
+                for (int y = 0; y < chart.Height; y++)
+                    for (int x = 0; x < chart.Width; x++)
+                        Assert.Equal(chart.GetPixel(x, y), symbol.GetPixel(x, y));
+            }
+        }
+
+        [Fact]
         public void TympanogramCurveIsDrawn()
         {
             Tympanogram tympanogram = new Tympanogram();

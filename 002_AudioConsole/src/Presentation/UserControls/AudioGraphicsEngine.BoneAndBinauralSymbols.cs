@@ -351,10 +351,10 @@ namespace AudioConsole.Presentation.UserControls
 
                     // The aided bone binaural branch draws the ids named in these four tests. The
                     // same position, pen and size are used as for the unaided symbols.
-                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_AID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_AID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_AID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
-                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.AC_B_AID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.Heard) & (!_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_AID_HL.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (!_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_AID_HL_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.Heard) & (_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_AID_HL_WITH_MASK.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
+                    if ((_point.Status == AudioPointStatus.NoResponse) & (_point.MaskingEnabled) & (_point.Aided)) SymbolLib.byId(_css.Symbols[AST.BC_B_AID_HL_WITH_MASK_NOT_HEARD.ToString()], _gcanvas, pen, point1_pos_x, point1_pos_y, symbolSize);
                 }
             }
             catch (Exception e) { System.Windows.Forms.MessageBox.Show("DrawSymbolPoint_Bone_Binaural:Err" + _point.Freq1 + "__" + _point.Intensity1 + "__" + _point.Freq2 + "__" + _point.Intensity2 + "__Exception:" + e.ToString()); }
