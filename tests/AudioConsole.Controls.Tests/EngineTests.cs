@@ -106,6 +106,32 @@ namespace AudioConsole.Controls.Tests
         }
 
         [Fact]
+        public void ResponsePressedAgainWithinTheOffDelayStaysShown()
+        {
+            int delay = UserSettingsManager.GetInstance.ManualTest.ResponseOffDelay;
+            UserSettingsManager.GetInstance.ManualTest.ResponseOffDelay = 200;
+            try
+            {
+                using (Form form = new Form { Size = new Size(900, 650) })
+                {
+                    AudioGraphicsEngine engine = new AudioGraphicsEngine { Dock = DockStyle.Fill };
+                    form.Controls.Add(engine);
+                    form.Show();
+                    engine.InitAudioGraphicsEngine(true);
+                    engine.PatientResponseIndicator = true;
+                    engine.PatientResponseIndicator = false;
+                    engine.PatientResponseIndicator = true;
+                    System.Threading.Thread.Sleep(600);
+                    Assert.True(engine.PatientResponseIndicator);
+                }
+            }
+            finally
+            {
+                UserSettingsManager.GetInstance.ManualTest.ResponseOffDelay = delay;
+            }
+        }
+
+        [Fact]
         public void TympanogramCurveIsDrawn()
         {
             Tympanogram tympanogram = new Tympanogram();

@@ -348,6 +348,8 @@ namespace AudioConsole.Presentation.UserControls
             }
             set
             {
+                // A new press within the delay cancels the clear still pending from the release.
+                if (value) DelayResponseIndicator_Timer.Enabled = false;
                 if (_PatientResponseIndicator != value)
                 {
                     // Only the change from true to false is delayed, so a short patient response
