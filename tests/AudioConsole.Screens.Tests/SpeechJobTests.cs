@@ -218,6 +218,25 @@ namespace AudioConsole.Screens.Tests
             Assert.Equal(70, stored.Curve[0].Score);
         }
 
+        /// <summary>Live voice: switched from the left to the right ear, the voice goes to the right ear.</summary>
+        [Fact]
+        public void LiveVoiceGoesToTheEarSwitchedTo()
+        {
+            RunJob(nameof(LiveVoiceEarJob));
+        }
+
+        private static void LiveVoiceEarJob()
+        {
+            SpeechControlPanel speech = OpenSpeechPanel();
+            // the live voice source's state (its talk links need the operator's headset, not here)
+            typeof(SpeechControlPanel).GetField("WavFileTest", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(speech, false);
+            typeof(SpeechControlPanel).GetField("LiveVoiceTest", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(speech, true);
+            Field<GlossyDrobDown>(speech, "SignalOutputDrobDown").SelectedIndex = 1;
+            Assert.Equal(1, speech.SA0.EarIndex);
+            // USBForm stores outputs 0, 1, 2 (left, right, both) as 1, 2, 3
+            Assert.Equal(2, Field<int>(USBForm.GetInstance, "_TalkThroughOutput"));
+        }
+
         /// <summary>
         /// A second new audiogram in one run: its speech tab sets the panel up again (the set-up's
         /// start level, left ear), so the word list scored there is saved at that level and ear.

@@ -15,21 +15,13 @@ namespace AudioConsole.Presentation.UserControls
         /// </summary>
         private void UpdateSelectSignaloutput()
         {
-            // The talk-through output is set before the switch. For live voice it takes the
-            // EarIndex from before this call, because the cases below change EarIndex afterwards.
+            // A wave file test's talk-through output goes to all transducers. Live voice is set
+            // after the switch, from the EarIndex that its cases set.
             if (WavFileTest)
             {
                 if (!BusinessLogic.USBManager.GetInstance.ConnectedDevice.Device_is_ATM4)
                 {
                     USBcont.TalkThroughOutput = (int)(Quadetor.Common.TalkThroughOutput.WavefileAndMicToAllT);
-                    USBcont.SetTalkThroughOutput();
-                }
-            }
-            if(LiveVoiceTest)
-            {
-                if (!BusinessLogic.USBManager.GetInstance.ConnectedDevice.Device_is_ATM4)
-                {
-                    USBcont.TalkThroughOutput = _SA0.EarIndex;
                     USBcont.SetTalkThroughOutput();
                 }
             }
@@ -428,6 +420,14 @@ namespace AudioConsole.Presentation.UserControls
 
                     controlbyte &= 223;
                     break;
+            }
+            if(LiveVoiceTest)
+            {
+                if (!BusinessLogic.USBManager.GetInstance.ConnectedDevice.Device_is_ATM4)
+                {
+                    USBcont.TalkThroughOutput = _SA0.EarIndex;
+                    USBcont.SetTalkThroughOutput();
+                }
             }
             // Calibration offsets depend on the transducer chosen above, so they are sent only
             // after the switch has set SignalOutputSpeech.
