@@ -237,6 +237,23 @@ namespace AudioConsole.Screens.Tests
             Assert.Equal(2, Field<int>(USBForm.GetInstance, "_TalkThroughOutput"));
         }
 
+        /// <summary>Bone conduction right is the right ear's test: its ear, masking side and audiogram slot.</summary>
+        [Fact]
+        public void BoneConductionRightIsTestedOnTheRightEar()
+        {
+            RunJob(nameof(BoneRightJob));
+        }
+
+        private static void BoneRightJob()
+        {
+            SpeechControlPanel speech = OpenSpeechPanel();
+            Field<GlossyDrobDown>(speech, "SignalOutputDrobDown").SelectedIndex = 4;
+            Assert.Equal(SignalOutput.BoneConductorRight, speech.SA0.SignalOutputSpeech);
+            Assert.Equal(1, speech.SA0.EarIndex);
+            Assert.Equal(2, Field<int>(speech, "controlbyte") & 2);
+            Assert.Same(speech.SA0.GetSpeechAudiogram(SignalOutput.BoneConductorRight, speech.SA0.CurveTypeSpeech, 1), speech.SA0.CurrentSpeechAudiogram[1]);
+        }
+
         /// <summary>
         /// A second new audiogram in one run: its speech tab sets the panel up again (the set-up's
         /// start level, left ear), so the word list scored there is saved at that level and ear.

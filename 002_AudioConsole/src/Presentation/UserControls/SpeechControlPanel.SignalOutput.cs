@@ -323,7 +323,7 @@ namespace AudioConsole.Presentation.UserControls
 
                     controlbyte &= 223;
                     break;
-                case (int)BusinessLogic.Concepts.SignalOutput.BoneConductorRight:
+                case (int)BusinessLogic.Concepts.SignalOutput.BoneConductorLeft:
                     buttonLeftRight.Enabled = true;
                     USBcont.send_command(2, 0, 0, ((int)(Quadetor.Common.WaveSource.WaveFile1)), 0);
                     _SA0.EarIndex = (int)Quadetor.Common.Transducer.LeftAir;
@@ -351,7 +351,7 @@ namespace AudioConsole.Presentation.UserControls
 
                     Panel_Masking.Enabled = true;
                     break;
-                case (int)BusinessLogic.Concepts.SignalOutput.BoneConductorLeft:
+                case (int)BusinessLogic.Concepts.SignalOutput.BoneConductorRight:
                     buttonLeftRight.Enabled = true;
                     USBcont.send_command(2, 0, 0, ((int)(Quadetor.Common.WaveSource.WaveFile1)), 0);
                     _SA0.EarIndex = (int)Quadetor.Common.Transducer.RightAir;
