@@ -551,7 +551,12 @@ namespace AudioConsole.Presentation.UserControls
 
             // A mode other than audio, speech or impedance adds no pages, and the layout buttons
             // are then hidden below.
+            // Mono raises SelectedIndexChanged inside AddRange, on the first page: it is handled
+            // once the whole set is in.
+            _clearingTabPages = true;
             tcMeasure.TabPages.AddRange(visiblePages.ToArray());
+            _clearingTabPages = false;
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT && tcMeasure.SelectedIndex == 0) tcMeasure_SelectedIndexChanged(tcMeasure, EventArgs.Empty);
 
             // Touch keyboard events are attached again on every rebuild.
             foreach (TabPage t in tcMeasure.TabPages)
