@@ -423,7 +423,7 @@ namespace AudioConsole.Presentation.UserControls
 
             splitContainerQuickSIN.SplitterMoved -= new SplitterEventHandler(splitContainerQuickSIN_SplitterMoved);
 
-            // The flag is raised only for the duration of the Clear call.
+            // The flag is raised only for the duration of the Clear call (and of the AddRange below).
             _clearingTabPages = true;
             tcMeasure.TabPages.Clear();
             _clearingTabPages = false;
