@@ -97,8 +97,10 @@ namespace AudioConsole.Screens.Tests
                 // MainForm is touched only once the start has made it.
                 bool operatorStarts = SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.NOAH || SetupManager.GetInstance.ProgramInterface == ProgramInterfaces.DEFAULT;
                 // The panel is up (NOAH and the plain start: the operator starts the test), steadily:
-                // not while the device's set-up still runs. A start that shows a stored test (job "Shown...") has no panel.
+                // not while the device's set-up still runs, nor inside the device link's waits (which pump
+                // messages while the start's own code is still under way). A start that shows a stored test (job "Shown...") has no panel.
                 if (!Application.OpenForms.OfType<MainForm>().Any() || !USBForm.GetInstance.QuadetorDeviceArrivedAndReady ||
+                    new StackTrace().GetFrames().Any(f => f.GetMethod().Name == "DoEvents") ||
                     (!args[0].StartsWith("Shown") && (!MainForm.GetInstance.RightControl.OperationControlContainer.Visible ||
                     (!operatorStarts && (!MainForm.GetInstance.RightControl.PureToneControlPanel.Visible || SessionManager.GetInstance.ProgramState == ProgramState.FinishedMode)))))
                     steady = 0;
