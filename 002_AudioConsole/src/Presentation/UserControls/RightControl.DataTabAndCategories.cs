@@ -423,7 +423,7 @@ namespace AudioConsole.Presentation.UserControls
 
             splitContainerQuickSIN.SplitterMoved -= new SplitterEventHandler(splitContainerQuickSIN_SplitterMoved);
 
-            // The flag is raised only for the duration of the Clear call (and of the AddRange below).
+            // The flag is raised only for the duration of the Clear call.
             _clearingTabPages = true;
             tcMeasure.TabPages.Clear();
             _clearingTabPages = false;
@@ -551,12 +551,7 @@ namespace AudioConsole.Presentation.UserControls
 
             // A mode other than audio, speech or impedance adds no pages, and the layout buttons
             // are then hidden below.
-            // Mono raises SelectedIndexChanged inside AddRange, on the first page: it is handled
-            // once the whole set is in.
-            _clearingTabPages = true;
             tcMeasure.TabPages.AddRange(visiblePages.ToArray());
-            _clearingTabPages = false;
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT && tcMeasure.SelectedIndex == 0) tcMeasure_SelectedIndexChanged(tcMeasure, EventArgs.Empty);
 
             // Touch keyboard events are attached again on every rebuild.
             foreach (TabPage t in tcMeasure.TabPages)

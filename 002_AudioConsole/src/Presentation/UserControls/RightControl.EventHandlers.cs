@@ -195,7 +195,7 @@ namespace AudioConsole.Presentation.UserControls
 
         private void tcMeasure_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Tab changes raised while the tab pages are being cleared or added are ignored, so images are
+            // Tab changes raised while the tab pages are being cleared are ignored, so images are
             // not released and tab handling does not run on a half-built tab set.
             if (!_clearingTabPages)
             {
