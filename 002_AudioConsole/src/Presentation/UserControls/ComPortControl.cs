@@ -66,7 +66,7 @@ namespace AudioConsole.Presentation.UserControls
         /// <summary>
         /// The port is closed first because SerialPort does not allow PortName to change while the
         /// port is open. Example: comport 3 opens "COM3". On failure the error is dropped and the
-        /// label keeps its old text.
+        /// label shows "--", as the port is left closed.
         /// </summary>
         public void SetAndOpenComportA(int comport)
         {
@@ -81,6 +81,7 @@ namespace AudioConsole.Presentation.UserControls
             catch (Exception ex)
             {
                 string s = ex.Message;
+                label1.Text = "--";
             }
         }
 
@@ -100,6 +101,7 @@ namespace AudioConsole.Presentation.UserControls
             catch (Exception ex)
             {
                 string s = ex.Message;
+                label2.Text = "--";
                 MessageBox.Show(s);
             }
         }
