@@ -160,9 +160,15 @@ namespace SynoDex
                 var service = this.Service;
                 var async = service.OpenAsync(this.GattSharingMode);
                 // Wait returns after about 1000 ms either way; the Status check turns a slow open
-                // into an exception.
+                // into an exception, and so does an open that reports a status other than
+                // Success or AlreadyOpened (e.g. AccessDenied).
                 async.Wait(1000);
                 if (async.Status != Windows.Foundation.AsyncStatus.Completed)
+                {
+                    throw new Exception("Can not connected.");
+                }
+                var openStatus = async.GetResults();
+                if (openStatus != GattOpenStatus.Success && openStatus != GattOpenStatus.AlreadyOpened)
                 {
                     throw new Exception("Can not connected.");
                 }

@@ -1,13 +1,45 @@
+using System;
 using System.Diagnostics;
+using System.Linq;
 using OximeterBleHelper;
 using OximeterBleHelper.Berry;
 using OximeterBleHelper.Elratro;
+using Windows.Devices.Bluetooth.GenericAttributeProfile;
+using Windows.Devices.Enumeration;
 using Xunit;
 
 namespace Oximetry.Tests
 {
     public class OximeterBleHelperTests
     {
+        /// <summary>The oximeter is switched off between finding its service and opening it.</summary>
+        private class SwitchedOffWhileOpening : WinBluetoothLEDevice
+        {
+            public SwitchedOffWhileOpening(DeviceInformation info) : base(info)
+            {
+            }
+
+            public override GattDeviceService Service
+            {
+                get
+                {
+                    var service = base.Service;
+                    Wait.Radio("data/berry.sim");
+                    return service;
+                }
+            }
+        }
+
+        [Fact]
+        public void A_service_that_does_not_open_leaves_the_device_not_connected()
+        {
+            Wait.Radio("data/elratro.sim");
+            var found = (WinBluetoothLEDevice)WinBluetoothLEDevice.GetDevices().First();
+            var device = new SwitchedOffWhileOpening(found.Info);
+            Assert.ThrowsAny<Exception>(() => device.Connect());
+            Assert.False(device.Connected);
+        }
+
         [Fact]
         public void Elratro_reads_spo2_and_pulse_and_skips_a_repeated_sequence_counter()
         {

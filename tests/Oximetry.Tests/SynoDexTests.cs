@@ -1,13 +1,44 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using SynoDex;
+using Windows.Devices.Bluetooth.GenericAttributeProfile;
+using Windows.Devices.Enumeration;
 using Xunit;
 
 namespace Oximetry.Tests
 {
     public class SynoDexTests
     {
+        /// <summary>The oximeter is switched off between finding its service and opening it.</summary>
+        private class SwitchedOffWhileOpening : WinBluetoothLEDevice
+        {
+            public SwitchedOffWhileOpening(DeviceInformation info) : base(info)
+            {
+            }
+
+            public override GattDeviceService Service
+            {
+                get
+                {
+                    var service = base.Service;
+                    Wait.Radio("data/berry.sim");
+                    return service;
+                }
+            }
+        }
+
+        [Fact]
+        public void A_service_that_does_not_open_leaves_the_device_not_connected()
+        {
+            Wait.Radio("oximeters.sim");
+            var found = (WinBluetoothLEDevice)WinBluetoothLEDevice.GetDevices().First();
+            var device = new SwitchedOffWhileOpening(found.Info);
+            Assert.ThrowsAny<Exception>(() => device.Connect());
+            Assert.False(device.Connected);
+        }
+
         private static string Dir
         {
             get { return AppDomain.CurrentDomain.BaseDirectory; }

@@ -137,10 +137,17 @@ namespace OximeterBleHelper
                 var serviceOpenOp = service.OpenAsync(GattSharingMode);
 
                 // The default wait is 1000 ms. The Completed check turns a timeout or failure into
-                // an exception, which leads to Disconnect and a rethrow.
+                // an exception, which leads to Disconnect and a rethrow; so does an open that
+                // completes with a status other than Success or AlreadyOpened (e.g. AccessDenied).
                 serviceOpenOp.Wait();
 
                 if (serviceOpenOp.Status != Windows.Foundation.AsyncStatus.Completed)
+                {
+                    throw new Exception("Can not connected.");
+                }
+
+                var openStatus = serviceOpenOp.GetResults();
+                if (openStatus != GattOpenStatus.Success && openStatus != GattOpenStatus.AlreadyOpened)
                 {
                     throw new Exception("Can not connected.");
                 }

@@ -80,14 +80,19 @@ namespace OximeterBleHelper.Berry
         }
 
         /// <summary>
-        /// Each step waits up to 1000 ms and throws if it has not completed, then lists the
-        /// characteristics to the console.
+        /// Each step waits up to 1000 ms and throws if it has not completed, or if the service did
+        /// not open, then lists the characteristics to the console.
         /// </summary>
         public void Connect()
         {
             var op = service.OpenAsync(GattSharingMode.SharedReadOnly);
             op.Wait(1000);
             if (op.Status != Windows.Foundation.AsyncStatus.Completed)
+            {
+                throw new Exception("Can not connected.");
+            }
+            var openStatus = op.GetResults();
+            if (openStatus != GattOpenStatus.Success && openStatus != GattOpenStatus.AlreadyOpened)
             {
                 throw new Exception("Can not connected.");
             }
