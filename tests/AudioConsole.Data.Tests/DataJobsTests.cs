@@ -354,6 +354,43 @@ namespace AudioConsole.Data.Tests
             Assert.Equal("6301", gdt.GetGdtType(WriteFile("request6301.gdt", GdtLine("8000", "6301") + GdtLine("3000", "G-631"))));
         }
 
+        /// <summary>
+        /// WEBAPI version 2: a packed audiogram in the last field (type "A") is unpacked into the tag
+        /// fields, the protection curves included, and the shadow audiogram is read from them.
+        /// </summary>
+        [Fact]
+        public void WebApi2PackedAudiogramIsUnpacked()
+        {
+            string leading = "0|http://127.0.0.1:9/results/|X-Token|abc|REC1|W-900|Eva|Lund|Clinic|19800101|F|Dr Web|Provider|1|20100101_120000|A|";
+            // One type character and eleven hex bytes per curve (dB+10; FF unset): left air 20 dB at
+            // 1 kHz and 25 at 2 kHz, the first left protection curve and the second right one at 50 dB.
+            string packed = "0" + "FFFFFFFF1EFF23FFFFFFFF" + "8" + string.Concat(Enumerable.Repeat("3C", 11)) + "B" + string.Concat(Enumerable.Repeat("3C", 11));
+            string[] webString = Program.WebString;
+            WEBAPIInterfaceGateway.WebApiVersion = 2;
+            try
+            {
+                string[] web = WEBAPIInterfaceGateway.CreateWebStringFromRawInput(leading + packed);
+                string[] tags = WEBAPIInterfaceGateway.Tags2;
+                Assert.Equal(tags.Length, web.Length);
+                Assert.Equal("Provider", web[Array.IndexOf(tags, "provider")]);
+                Assert.Equal("-3276", web[Array.IndexOf(tags, "AIR_L_125")]);
+                Assert.Equal("20", web[Array.IndexOf(tags, "AIR_L_1000")]);
+                Assert.Equal("25", web[Array.IndexOf(tags, "AIR_L_2000")]);
+                Assert.Equal("", web[Array.IndexOf(tags, "AIR_R_1000")]);
+                Assert.Equal("50", web[Array.IndexOf(tags, "PROTECTION1_L125")]);
+                Assert.Equal("50", web[Array.IndexOf(tags, "PROTECTION2_R8000")]);
+
+                Program.WebString = web;
+                new WEBAPIInterfaceGateway().GetShadowAudiogram(null);
+                Assert.Equal(20, SessionManager.GetInstance.SA1.GetAudiogramFromOldACType("AIR_L")[4].dBLevel);
+            }
+            finally
+            {
+                WEBAPIInterfaceGateway.WebApiVersion = 1;
+                Program.WebString = webString;
+            }
+        }
+
         // ---- XML interface ----
 
         [Fact]

@@ -936,7 +936,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
                 // The list has one slot for every tag from the last field's index onward. For
                 // example, with 17 input fields, index 16 is "AIR_L_125" and the list covers the
                 // remaining tag slots.
-                unpackedWebString.AddRange(Enumerable.Repeat(String.Empty, Tags.Length - web.Length));
+                unpackedWebString.AddRange(Enumerable.Repeat(String.Empty, Tags.Length - (web.Length - 1)));
 
                 // Create chunks of 23 characters length: one type character and eleven two-digit hex values
                 int chunkSize = (1 + 11 * 2);
@@ -952,17 +952,15 @@ namespace AudioConsole.Persistence.Gateways.Interface
                     {'5', "BONE_R_" },
                     {'6', "BONE_MASK_L" },
                     {'7', "BONE_MASK_R" },
-                    {'8', "PROTECTION_1_L" },
-                    {'9', "PROTECTION_1_R" },
-                    {'A', "PROTECTION_2_L" },
-                    {'B', "PROTECTION_2_R" },
+                    {'8', "PROTECTION1_L" },
+                    {'9', "PROTECTION1_R" },
+                    {'A', "PROTECTION2_L" },
+                    {'B', "PROTECTION2_R" },
                 };
 
                 foreach (string pack in packedWebStringChunks)
                 {
-                    // A type character outside 0-9 and A-B throws KeyNotFoundException. The
-                    // protection names here use "PROTECTION_1_L", which is not in Tags2, so
-                    // IndexOf returns -1 for them and the store below fails.
+                    // A type character outside 0-9 and A-B throws KeyNotFoundException.
                     string type = types[pack[0]];
                     string frequencies = pack.Substring(1, pack.Length - 1);
 
@@ -1016,7 +1014,7 @@ namespace AudioConsole.Persistence.Gateways.Interface
                 // The copy keeps the leading fields. Copying the full web array writes the packed
                 // field at the last leading index, and the unpacked values are then copied over it
                 // from that same index.
-                var newWeb = new string[oldWeb.Length + unpackedWebString.Count + 1];
+                var newWeb = new string[oldWeb.Length + unpackedWebString.Count];
                 Array.Copy(web, newWeb, web.Length);
                 unpackedWebString.CopyTo(newWeb, web.Length - 1);
 
