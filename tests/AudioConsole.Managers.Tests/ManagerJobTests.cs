@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using AudioConsole.BusinessLogic;
 using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.Presentation.Forms;
@@ -77,6 +78,38 @@ namespace AudioConsole.Managers.Tests
             Assert.Equal(25, settings.SisiTest.SisiLevelFromTreshold);
             Assert.Equal("N", settings.SpeechControlKeys["TalkBack"]);
             Assert.Equal("Y", settings.ControlKeys["TalkBack"]);
+        }
+
+        /// <summary>
+        /// A newer shipped UserSettings.xml (Backup) takes the operator's values, the attributes of
+        /// the symbol Set included, and the version of the backup.
+        /// </summary>
+        [Fact]
+        public void OperatorSettingsAreMigratedToANewerShippedVersion()
+        {
+            UserSettingsManager settings = LoadOperatorSettings();
+            settings.GeneralSettings.SwapLeftRight = true;
+            settings.UpdateGeneralSettings();
+            SymbolManager.GetInstance.SymbolSets[0].Id = 7;
+            settings.UpdateSymbolSets();
+            settings.SpeechSettings.SpeechTestsAssociation[1].Enabled = true;
+            settings.SpeechSettings.SpeechTestsAssociation[1].SpeechMaterialID = 3;
+            settings.UpdateSpeechSettings();
+            XmlDocument backup = new XmlDocument();
+            backup.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backup", "UserSettings.xml"));
+            // The shipped Set lacks an attribute the operator's has: it is added.
+            backup.GetElementsByTagName("Set")[0].Attributes.RemoveNamedItem("isCurrent");
+
+            typeof(UserSettingsManager).GetMethod("UpdateConfigFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { backup, 1, 2 });
+
+            settings.GeneralSettings.SwapLeftRight = false;
+            Assert.Equal("", settings.LoadSetup());
+            Assert.True(settings.GeneralSettings.SwapLeftRight);
+            Assert.Equal(7, SymbolManager.GetInstance.SymbolSets[0].Id);
+            // The four speech associations share one element name: each keeps its own values.
+            Assert.True(settings.SpeechSettings.SpeechTestsAssociation[1].Enabled);
+            Assert.Equal(3, settings.SpeechSettings.SpeechTestsAssociation[1].SpeechMaterialID);
+            Assert.Contains("configVersion=\"2\"", File.ReadAllText(settings.SetupFile));
         }
 
         [Fact]

@@ -345,32 +345,34 @@ namespace AudioConsole.BusinessLogic
         /// <summary>
         /// Recursively copies values from the user's nodes onto matching backup nodes. A match
         /// needs the same element name and the same parent element name. Each config node updates
-        /// only the first matching backup node, because of the break below.
+        /// only the first matching backup node not updated yet, because of the break below.
         /// </summary>
         private void UpdateNodeValues(XmlNodeList configNodes, XmlNodeList backupNodes)
         {
+            List<XmlNode> updatedBackupNodes = new List<XmlNode>();
             foreach (XmlNode configNode in configNodes)
             {
                 foreach (XmlNode backupNode in backupNodes)
                 {
-                    // Matching is by name only, not by position. With repeated sibling names (for
-                    // example several Set elements), every config node matches the first backup
-                    // node of that name.
-                    if (configNode.Name == backupNode.Name && configNode.ParentNode.Name == backupNode.ParentNode.Name)
+                    // Matching is by name, and among repeated sibling names (for example the four
+                    // SpeechMaterialAssociation elements) by position: the n-th config node of a
+                    // name updates the n-th backup node of that name.
+                    if (configNode.Name == backupNode.Name && configNode.ParentNode.Name == backupNode.ParentNode.Name && !updatedBackupNodes.Contains(backupNode))
                     {
                         #region Insert new attribute (category) to all sets in SymbolSets
-                        // Attributes from the user's node are copied onto the backup node,
-                        // overwriting same-named ones and adding any the backup lacks. Attributes
-                        // found only in the backup are kept, which is how new attributes reach
-                        // existing sets.
+                        // Copies of the attributes from the user's node (made in the backup
+                        // document) are set on the backup node, overwriting same-named ones and
+                        // adding any the backup lacks. Attributes found only in the backup are
+                        // kept, which is how new attributes reach existing sets.
                         if (configNode.Attributes != null && configNode.Attributes.Count > 0)
                         {
                             foreach (XmlNode configNodeAttribute in configNode.Attributes)
                             {
+                                XmlNode backupNodeAttribute = backupNode.OwnerDocument.ImportNode(configNodeAttribute, true);
                                 if (backupNode.Attributes.GetNamedItem(configNodeAttribute.Name) != null)
-                                    backupNode.Attributes.SetNamedItem(configNodeAttribute);
+                                    backupNode.Attributes.SetNamedItem(backupNodeAttribute);
                                 else
-                                    backupNode.Attributes.Append(configNodeAttribute as XmlAttribute);
+                                    backupNode.Attributes.Append(backupNodeAttribute as XmlAttribute);
                             }
                         }
                         #endregion
@@ -390,6 +392,7 @@ namespace AudioConsole.BusinessLogic
                         else
                             backupNode.InnerText = configNode.InnerText;
 
+                        updatedBackupNodes.Add(backupNode);
                         // Stops after the first match so one config node never writes to several
                         // backup nodes.
                         break;
