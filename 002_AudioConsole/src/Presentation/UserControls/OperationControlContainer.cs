@@ -1213,6 +1213,7 @@ namespace AudioConsole.Presentation.UserControls
                         gbControlPanel.Visible = false;
                         _weberControlPanel.Visible = false;
                         _zenrefenControlPanel.Visible = false;
+                        _dualSpeechControlPanel.Visible = false;
                         if (_PTAControlPanel.AutTestRun)
                         {
                             this.Width = _PTAControlPanel.FrameAutotest_Public.Width;
@@ -1270,6 +1271,7 @@ namespace AudioConsole.Presentation.UserControls
                         _QuickSINControlPanel.Visible = false;
                         _weberControlPanel.Visible = false;
                         _zenrefenControlPanel.Visible = false;
+                        _dualSpeechControlPanel.Visible = false;
                         gbControlPanel.Visible = false;
                         this.Width = InstrumentManager.GetInstance.OperationControlPanelWidthTSM200;
                         this.Height = InstrumentManager.GetInstance.OperationControlPanelHeightUSB200;
@@ -1285,6 +1287,7 @@ namespace AudioConsole.Presentation.UserControls
                         _TSM200ControlPanel.Visible = false;
                         _weberControlPanel.Visible = false;
                         _zenrefenControlPanel.Visible = false;
+                        _dualSpeechControlPanel.Visible = false;
                         gbControlPanel.Visible = false;
                         this.Width = InstrumentManager.GetInstance.OperationControlPanelWidthQuickSIN;
 
@@ -1305,6 +1308,7 @@ namespace AudioConsole.Presentation.UserControls
                         _TSM200ControlPanel.Visible = false;
                         _weberControlPanel.Visible = true;
                         _zenrefenControlPanel.Visible = false;
+                        _dualSpeechControlPanel.Visible = false;
                         gbControlPanel.Visible = false;
                         this.Width = InstrumentManager.GetInstance.OperationControlPanelWidthWeber;
 
@@ -1364,6 +1368,7 @@ namespace AudioConsole.Presentation.UserControls
                 _TSM200ControlPanel.Visible = false;
                 _QuickSINControlPanel.Visible = false;
                 _weberControlPanel.Visible = false;
+                _zenrefenControlPanel.Visible = false;
                 _dualSpeechControlPanel.Visible = false;
                 gbControlPanel.Visible = true;
                 tableLayoutPanel1.Visible = false;
