@@ -770,9 +770,9 @@ namespace AudioConsole.Presentation.UserControls
                 _RecognitionScoreWR1 = value;
                 if (_anlTest)
                 {
-                    // In ANL mode the display shows masking minus speech level, and the score is
-                    // fixed at 100. For example, masking 60 and speech 50 show "10 dB".
-                    int _ANLval = SA0.Cursor_masking_dB - SA0.Cursor_dB_Speech;
+                    // In ANL mode the display shows speech minus masking level, as Keypress_StorePoint
+                    // does, and the score is fixed at 100. For example, speech 60 and masking 50 show "10 dB".
+                    int _ANLval = SA0.Cursor_dB_Speech - SA0.Cursor_masking_dB;
                     _SA0.CursorScore = 100;
                     Display_RecognitionScore.Text = _ANLval + " dB";
                 }
