@@ -36,7 +36,7 @@ namespace AudioConsole.Presentation.UserControls
         private string _TextFrequency = "Frequency [Hz]";
         private string _TextHearingLevel = "Hearing Level [dB]";
         private string _TextRight = "Right";
-        private string _TextLeft = "Right";
+        private string _TextLeft = "Left";
         private string _TextAge = "Year";
         private string _TextShadow;
 
