@@ -195,6 +195,22 @@ namespace AudioConsole.Controls.Tests
                 Assert.Equal(0, Count(empty, blue));
                 Assert.True(Count(picture, blue) > 100);
             }
+
+            // A left MCL at 50 dB on a chart above the largest grid size's threshold: its marker is drawn.
+            AudioSession mclSession = new AudioSession();
+            SpeechAudiogram mcl = mclSession.CreateSpeechAudiogram(SignalOutput.AirConductorLeft, CurveType.MCL_UnAided, 1);
+            mcl.AddAudioPoint(new AudioPoint(mcl, 50, false, 0, 0, 0) { Status = AudioPointStatus.Heard });
+            using (Form form = new Form { Size = new Size(1200, 1100) })
+            {
+                SpeechGraphicsEngine chart = new SpeechGraphicsEngine { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                Assert.True(chart.Width > 940 && chart.Height > 940);
+                chart.A0 = mclSession;
+                Bitmap picture = new Bitmap(chart.Width, chart.Height);
+                chart.DrawToBitmap(picture, new Rectangle(0, 0, chart.Width, chart.Height));
+                Assert.True(Count(picture, c => c.B > 100 && c.R < 60 && c.G < 60) > 0, "no MCL marker on the large chart");
+            }
         }
     }
 }

@@ -361,6 +361,24 @@ namespace AudioConsole.Screens.Tests
 
             // Save: the session, holding only the dual-speech result, is stored for the patient.
             Assert.Equal(1, SaveForNewPatient("D-1", dual.SA0));
+
+            // ANL (material 25 in the WR1 slot): the stored point's value is speech less masking, 60 - 50.
+            typeof(DualSpeechControlPanel).GetField("_anlTest", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dual, true);
+            dual.SA0.Cursor_dB_Speech = 60;
+            dual.SA0.Cursor_masking_dB = 50;
+            dual.RecognitionScoreWR1 = 100;
+            Assert.Equal("10 dB", Field<GlossyDisplay>(dual, "Display_RecognitionScore").Text);
+
+            // Another test's panel takes the dual speech panel's place.
+            foreach (int other in new[] { OperationControlContainer.PTA_CONTROLPANEL_INDEX, OperationControlContainer.TSM_200_CONTROLPANEL_INDEX, OperationControlContainer.QUICKSIN_CONTROLPANEL_INDEX, OperationControlContainer.WEBER_CONTROLPANEL_INDEX })
+            {
+                Panels.ChangeControlPanel(OperationControlContainer.DUAL_CHANNEL_SPEECH_CONTROL_PANEL_INDEX);
+                Panels.ChangeControlPanel(other);
+                Assert.False(dual.Visible, "dual speech panel still shown with panel " + other);
+            }
+            Panels.ChangeControlPanel(OperationControlContainer.ZENREFEN_CONTROL_PANEL_INDEX);
+            Panels.ChangeControlPanel(10);
+            Assert.False(Panels.GetZenrefenControlPanel.Visible, "Zenrefen panel still shown with panel 10");
         }
 
         /// <summary>
