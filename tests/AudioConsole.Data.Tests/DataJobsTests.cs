@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -10,6 +11,7 @@ using AudioConsole.BusinessLogic.Concepts;
 using AudioConsole.BusinessLogic.DataImport;
 using AudioConsole.Interfaces;
 using AudioConsole.Persistence.Gateways.DB;
+using AudioConsole.Persistence.Gateways.DB.SQLite;
 using AudioConsole.Persistence.Gateways.Interface;
 using Xunit;
 
@@ -172,6 +174,32 @@ namespace AudioConsole.Data.Tests
             Assert.Equal((short)-25, loaded.LeftCompl.Pressure);
             // The tympanogram is listed among the patient's measures.
             Assert.Contains(Patients.GetMeasuresToList(p.RecID).Rows.Cast<DataRow>(), r => r["measureType"].ToString() == "2");
+        }
+
+        [Fact]
+        public void OldSpeechSessionIsListedAndLoaded()
+        {
+            Patient p = StoredPatient("P-310", "Speech");
+            Operator o = StoredOperator();
+            SessionManager.GetInstance.Operators = new object[] { o };
+            using (SQLiteConnection cn = new SQLiteConnection(DBManager.GetInstance.GetConnectionString))
+            {
+                cn.Open();
+                SQLiteCommand cmd = new SQLiteCommand("INSERT INTO SpeechSession (dateYear, dateMonth, dateDay, timeHour, timeMinute, timeSecond, patientRecID, patientID, operatorID, notes, data) " +
+                    "VALUES (2009, 6, 7, 8, 9, 10, @recID, 'P-310', @operatorID, 'old speech', @data)", cn);
+                cmd.Parameters.AddWithValue("@recID", p.RecID);
+                cmd.Parameters.AddWithValue("@operatorID", o.ID);
+                cmd.Parameters.AddWithValue("@data", new byte[] { 1, 2, 3 });
+                Assert.Equal(1, cmd.ExecuteNonQuery());
+            }
+
+            DataRow row = SQLiteAudioSessionGateway.GetInstance.GetOldSpeechSessions().Rows.Cast<DataRow>().Single(r => r["patientID"].ToString() == "P-310");
+            AudioSession loaded = SQLiteAudioSessionGateway.GetInstance.MapDataRowToOldSpeechSessionObject(row);
+            Assert.NotNull(loaded);
+            Assert.Equal(new DateTime(2009, 6, 7, 8, 9, 10), loaded.DateAndTime);
+            Assert.Equal("old speech", loaded.Notes);
+            Assert.Same(o, loaded.Operator);
+            Assert.Equal(new byte[] { 1, 2, 3 }, loaded.Data);
         }
 
         // ---- CSV import ----

@@ -566,7 +566,9 @@ namespace AudioConsole.Persistence.Gateways.DB.Odbc
                     a.ParseData(true);
                 }
 
-                a.PrivateData = (byte[])audioSession["privateData"];
+                // The SpeechSession table has no privateData column.
+                if (audioSession.Table.Columns.Contains("privateData"))
+                    a.PrivateData = (byte[])audioSession["privateData"];
 
                 return a;
             }

@@ -575,10 +575,10 @@ namespace AudioConsole.Persistence.Gateways.DB.SQLite
                     session.OnlyParseOldSpeechSession = true;
                     session.ParseData(true);
                 }
-                // privateData is cast without a DBNull check, unlike the audiogram mapper. A null
-                // column throws here, and the catch returns null even though the data blob may
-                // already have been parsed.
-                session.PrivateData = (byte[])AudioSession["privateData"];
+                // The SpeechSession table has no privateData column, so it is read only from a row
+                // that carries one.
+                if (AudioSession.Table.Columns.Contains("privateData"))
+                    session.PrivateData = (byte[])AudioSession["privateData"];
 
                 return session;
             }
