@@ -159,5 +159,21 @@ namespace AudioConsole.Managers.Tests
             Assert.Contains("Halvorsen", text);
         }
 
+        [Fact]
+        public void AudiogramBlobIsParsedWithItsUndefinedValues()
+        {
+            // One 48-byte header of an unaided HL curve without points: the warble modulation
+            // frequency carries the undefined marker (signed -127), its size the value 5.
+            byte[] data = new byte[48];
+            data[1] = 0x81;
+            data[2] = 5;
+            data[11] = (byte)CurveType.HL_UnAided;
+
+            AudioSession session = new AudiogramBlobParser(false).ParseAudioSession(data);
+
+            Assert.Equal(-32767, session.PureToneAudiogramTests[0].MeasCond.WarbleModFreq1);
+            Assert.Equal(5, session.PureToneAudiogramTests[0].MeasCond.WarbleModSize1);
+        }
+
     }
 }

@@ -24,8 +24,8 @@ namespace AudioConsole.BusinessLogic
         /// </summary>
         private const short HEADER_LENGTH = 48;
         /// <summary>
-        /// A raw byte is read as 0..255, so it can never equal -127. Every byte therefore passes
-        /// through unchanged and -32767 is never produced by this comparison.
+        /// The undefined marker of a single-byte field, as a signed byte (0x81). Such a byte is
+        /// read as -32767, the undefined value of the decoded fields.
         /// </summary>
         private const short UNDEF_CHAR = -127;
         private List<AudiogramData> _audiograms;
@@ -279,11 +279,12 @@ namespace AudioConsole.BusinessLogic
         }
 
         /// <summary>
-        /// Widens one unsigned byte (0..255) to a short and moves the cursor forward by 1.
+        /// Widens one unsigned byte (0..255) to a short, the undefined marker to -32767, and moves
+        /// the cursor forward by 1.
         /// </summary>
         private short GetSingleByteShortAndIncrementCursor(Byte[] data)
         {
-            short temp = Convert.ToInt16(data[_cursor]) != UNDEF_CHAR ? Convert.ToInt16(data[_cursor]) : (short)-32767; 
+            short temp = (sbyte)data[_cursor] != UNDEF_CHAR ? Convert.ToInt16(data[_cursor]) : (short)-32767; 
             _cursor++;
             return temp;
         }
