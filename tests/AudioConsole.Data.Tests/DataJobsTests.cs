@@ -112,6 +112,7 @@ namespace AudioConsole.Data.Tests
             a.Operator = StoredOperator();
             a.DateAndTime = new DateTime(2026, 3, 4, 10, 11, 12);
             a.Notes = "left ear";
+            a.CustomFields.AddCustomField(new CustomField(7, "Ref", "A|B#C", true));
             PureToneAudiogram left = a.CreatePureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided);
             left.Curve[4].SetdBLevel = 35;
             left.Curve[4].Status = AudioPointStatus.Heard;
@@ -126,6 +127,8 @@ namespace AudioConsole.Data.Tests
             AudioSession loaded = PersistenceManager.GetInstance.GetAudioSessionDBGateway().MapDataRowToAudioSessionObject(rows.Rows[0]);
             Assert.Equal(a.DateAndTime, loaded.DateAndTime);
             Assert.Equal("left ear", loaded.Notes);
+            // A custom field value keeps the separators '|' and '#' it holds.
+            Assert.Equal("A|B#C", loaded.CustomFields.GetCustomField(7).Value);
             PureToneAudiogram back = loaded.GetPureToneAudiogram(SignalOutput.AirConductorLeft, CurveType.HL_UnAided);
             Assert.Equal(35, back.Curve[4].dBLevel);
             Assert.Equal(AudioPointStatus.Heard, back.Curve[4].Status);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text.RegularExpressions;
 using AudioConsole.Persistence.Gateways;
 using AudioConsole.BusinessLogic.Concepts;
 using Quadetor.Common;
@@ -119,7 +120,8 @@ namespace AudioConsole.BusinessLogic
 
             foreach (CustomField field in list.Items)
             {
-                dataString = dataString + "#" + field.ID + "|" + field.Key + "|" + field.Value;
+                // A '#' inside the value is written doubled, so it is not taken for the separator.
+                dataString = dataString + "#" + field.ID + "|" + field.Key + "|" + (field.Value ?? "").Replace("#", "##");
             }
 
             return dataString + "#";
@@ -127,7 +129,8 @@ namespace AudioConsole.BusinessLogic
 
         public void DeSerializeCustomFieldValues(CustomFieldObject list, string data, bool syncWithSetupManager)
         {
-            string[] fields = data.Split('#');
+            // A record ends at the last '#' of an odd run; the pairs before it are a '#' of the value.
+            string[] fields = Regex.Split(data, "(?<=(?:^|[^#])(?:##)*)#(?!#)");
 
             foreach (string field in fields)
             {
@@ -135,9 +138,9 @@ namespace AudioConsole.BusinessLogic
                 {
                     if (field.IndexOf('|') != -1)
                     {
-                        string[] fieldInfo = field.Split('|');
+                        string[] fieldInfo = field.Split(new char[] { '|' }, 3);
 
-                        CustomField f = new CustomField(GeneralHelper.GetInstance.ConvertFromStringToInt(fieldInfo[0]), fieldInfo[1], fieldInfo[2]);
+                        CustomField f = new CustomField(GeneralHelper.GetInstance.ConvertFromStringToInt(fieldInfo[0]), fieldInfo[1], fieldInfo[2].Replace("##", "#"));
                         CustomField systemCustomField = SetupManager.GetInstance.CustomFields.GetCustomField(f.ID);
 
                         if (!syncWithSetupManager)

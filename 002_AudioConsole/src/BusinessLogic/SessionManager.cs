@@ -457,7 +457,7 @@ namespace AudioConsole.BusinessLogic
                 if (dr.RowState != DataRowState.Deleted)
                 {
                     string customFieldData = dr["customFieldData"].ToString();
-                    string[] fields = customFieldData.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fields = customFieldData.Replace("##", "").Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
 
                     if (fields.Length > 0 && fields[0] != "" && !customFieldNames.Contains(fields[0]))
                     {
@@ -490,7 +490,7 @@ namespace AudioConsole.BusinessLogic
                 if (dr.RowState != DataRowState.Deleted)
                 {
                     string customFieldData = dr["customFieldData"].ToString();
-                    string[] fields = customFieldData.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fields = customFieldData.Replace("##", "").Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
 
                     if (fields.Length > 0 && fields[0] != "" && !customFieldIDs.Contains(fields[0]))
                     {
