@@ -66,7 +66,7 @@ namespace AudioConsole.Presentation.UserControls
         /// <summary>
         /// The port is closed first because SerialPort does not allow PortName to change while the
         /// port is open. Example: comport 3 opens "COM3". On failure the error is dropped and the
-        /// label shows "--", as the port is left closed.
+        /// port is shown closed ("--"), as it was closed first.
         /// </summary>
         public void SetAndOpenComportA(int comport)
         {
@@ -81,7 +81,7 @@ namespace AudioConsole.Presentation.UserControls
             catch (Exception ex)
             {
                 string s = ex.Message;
-                label1.Text = "--";
+                CloseComportA();
             }
         }
 
@@ -101,7 +101,7 @@ namespace AudioConsole.Presentation.UserControls
             catch (Exception ex)
             {
                 string s = ex.Message;
-                label2.Text = "--";
+                CloseComportB();
                 MessageBox.Show(s);
             }
         }
